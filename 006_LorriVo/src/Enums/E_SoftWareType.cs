@@ -1,0 +1,18 @@
+namespace LorriVo.Enums
+{
+    /// <summary>
+    /// The explicit values 0 and 1 fix the stored numbers, so keep them wherever values are saved
+    /// or sent.
+    /// </summary>
+    public enum E_SoftWareType
+    {
+        /// <summary>
+        /// 本地
+        /// </summary>
+        Local = 0,
+        /// <summary>
+        /// 在线
+        /// </summary>
+        Inter = 1
+    }
+}

@@ -1,0 +1,9 @@
+namespace VelbeNex
+{
+    public class AppSetting
+    {
+        public AppSetting()
+        {
+        }
+    }
+}

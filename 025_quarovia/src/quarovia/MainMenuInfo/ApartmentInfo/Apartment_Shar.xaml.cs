@@ -1,0 +1,54 @@
+using System.Windows;
+using System.Windows.Input;
+using BRIRIVIK;
+using WPF.UI;
+using NorvaLin;
+using JallaNex;
+using LorroTor;
+using LorriVo.ProductModel;
+using BRIRIVIK.Helper;
+using quarovia.Popup;
+using System.Windows.Forms;
+using lorroTor;
+using Singleton3D;
+using static JallaNex.EnumClass;
+using LorriVo.SceneModel;
+using LorriVo.ToolModel;
+using VelsaLix;
+
+namespace quarovia.MainMenuInfo.ApartmentInfo
+{
+    /// <summary>
+    /// Apartment_Shar.xaml 的交互逻辑
+    /// </summary>
+    public partial class Apartment_Shar : Window
+    {
+        public Apartment_Shar( )
+        {
+            InitializeComponent();
+            InitialData();
+        }
+        public void InitialData()
+        {
+            // The result is fetched but not used, so no area or type options are filled here.
+            string result = RightMenuServices.Get_HouseImage_Base_City();
+        }
+
+        #region 控件close
+        private void Opt_Close(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+        #endregion
+
+        #region 长按控件移动
+        private void Window_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            // DragMove only works while the left button is pressed. A right-button press throws
+            // InvalidOperationException.
+            DragMove();
+        }
+        #endregion
+
+    }
+}

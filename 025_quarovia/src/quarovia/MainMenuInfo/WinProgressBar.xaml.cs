@@ -1,0 +1,49 @@
+using System;
+using System.Threading;
+using System.Windows;
+
+namespace quarovia.MainMenuInfo
+{
+    /// <summary>
+    /// WinProgressBar.xaml 的交互逻辑
+    /// </summary>
+    public partial class WinProgressBar : Window
+    {
+        public WinProgressBar()
+        {
+            InitializeComponent();
+        }
+
+        #region 进度条循环滚动
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            Thread thread_bar = new Thread(() =>
+            {
+                // Loops forever on a background thread: 1..99, then restarts at 0, one step every
+                // 150 ms, about 15 s per cycle.
+                int i = 1;
+                while (true)
+                {
+                    bar1.Dispatcher.Invoke(
+                        new Action(
+                            delegate
+                            {
+                                bar1.Value = i;
+                            }
+                        ));
+                    i++;
+                    Thread.Sleep(150);
+                    if (i == 100)
+                    {
+                        i = 0;
+                    }
+                }
+            });
+            // Background thread, so it does not keep the process alive after the window closes.
+            thread_bar.SetApartmentState(ApartmentState.STA);
+            thread_bar.IsBackground = true;
+            thread_bar.Start();
+        }
+        #endregion
+    }
+}

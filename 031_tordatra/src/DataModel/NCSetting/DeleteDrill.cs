@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+using System.Xml.Serialization;
+namespace tordatra.DataModel.NCSetting
+{
+    public class DeleteDrill
+    {
+        private string name;
+        [XmlAttribute]
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        private List<Var> var;
+        [XmlElement]
+        public List<Var> Var
+        {
+            get { return var; }
+            set { var = value; }
+        }
+    }
+}
