@@ -814,7 +814,7 @@ namespace DormeRel
             foreach (PointH p in Y_points)
             {
                 cal.mirror(center, p, mirrortype);
-                if (p.N_Type != PointHType.STR)
+                if (p.N_Type != PointHType.Line)
                 {
                     flag = true;
                 }

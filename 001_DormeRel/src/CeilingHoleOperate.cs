@@ -160,7 +160,7 @@ namespace DormeRel
             HouseStyle hs = m_scene.getcurHouseStyle();
             if (hs != null)
             {
-                StyleColor sc = hs.getColorStyles();
+                Dictionary<string, ColorStyle> sc = hs.getColorStyles();
             }
             hole = new CeilingHole(m_scene, "hold");
             return hole;
@@ -303,7 +303,7 @@ namespace DormeRel
                 // its own old position within 150 units.
                 PointH tempPT = CatchPoint(cur, YYF_Cur_Point);
 
-                tempPT = m_scene.getcurhouse().YYF_CatchRoomInWallPoint(tempPT);
+                tempPT = m_scene.getcurhouse().VALLELIA_CatchRoomInWallPoint(tempPT);
                 UpPoint(YYF_Cur_Point, tempPT);
                 m_cur_Hold.m_textlineOne.showtxt.Visible = false;
                 m_cur_Hold.m_textlineOne.m_IsAddTxtLine = false;
@@ -522,7 +522,7 @@ namespace DormeRel
                             {
                                 SuspendedCeiling sus = (SuspendedCeiling)d;
 
-                                iscontain = sus.YYF_TestPintInSuspended(p);
+                                iscontain = sus.VALLELIA_TestPintInSuspended(p);
                                 if (iscontain)
                                 {
                                     // The point added is the snapped YF_AddFirstPoint set by
@@ -558,7 +558,7 @@ namespace DormeRel
                                 long id = m_cur_Hold.Y_Suspend_Id;
                                 DrawObject drawob = m_scene.getcurhouse().GetObjectByID(id);
                                 SuspendedCeiling suspend = (SuspendedCeiling)drawob;
-                                bool iscontain = suspend.YYF_TestPintInSuspended(p);
+                                bool iscontain = suspend.VALLELIA_TestPintInSuspended(p);
                                 if (iscontain)
                                 {
                                     m_cur_Hold.AddPoint(m_scene.YF_AddFirstPoint);
@@ -803,7 +803,7 @@ namespace DormeRel
             {
                 // Next to an arc vertex, a drag that comes within 200 of the chord between the
                 // neighbours is pushed out to 200 from it, so the arc keeps a minimum bulge.
-                if (p_temp[1].N_Type == PointHType.Arc)
+                if (p_temp[1].N_Type == PointHType.OutCricle)
                 {
                     PointH pt = CalTool.GetClosePt(p_temp[0], p_temp[2], newPT,true);
                     double len = CalTool.GetLineLength(pt, newPT);

@@ -8,9 +8,7 @@ namespace NorvaLin
     {
         WindowsFormsHost Initialize(Scence_Set scence_set);
         OperationResult<string> SaveFile(string Path);
-        OperationResult OpenCXDFile(string Path);
         int OpenCFD_From_File(string Path);
-        OperationResult NewProject();
         bool ComeTo2D();
         bool ComeTo3D();
     }

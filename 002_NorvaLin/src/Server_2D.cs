@@ -140,17 +140,12 @@ namespace NorvaLin
         /// </summary>
         public void KuanXuanOpt(KuangXuanOpt opt)
         {
-            // GroupSelect and AutoLineSelect do nothing here.
             switch (opt)
             {
-                case JallaNex.EnumClass.KuangXuanOpt.Delete_KuangXuan:
+                case KuangXuanOpt.Delete_KuangXuan:
                     Scence_Set.m_sence.New_DeleteKuangXuan();
                     break;
-                case JallaNex.EnumClass.KuangXuanOpt.GroupSelect:
-                    break;
-                case JallaNex.EnumClass.KuangXuanOpt.AutoLineSelect:
-                    break;
-                case JallaNex.EnumClass.KuangXuanOpt.Hidden_KuangXuan:
+                case KuangXuanOpt.Hidden_KuangXuan:
                     Scence_Set.m_sence.New_HiddenSelect();
                     break;
                 default:

@@ -158,12 +158,12 @@ namespace NorvaLin
             if (!Scence_Set.m_sence.New_TestHaveWallOrGround())
             {
                 result.ResultString = "户型无内容，保存失败";
-                result.Code = JallaNex.EnumClass.ResultCode.Fail;
+                result.Code = ResultCode.Fail;
             }
             else
             {
                 Scence_Set.New_SaveFile(Path, false);
-                result.Code = JallaNex.EnumClass.ResultCode.Success;
+                result.Code = ResultCode.Success;
                 result.ResultContext = Scence_Set.m_sence.N_OpenFileName;
                 result.ResultString = "保存成功";
             }
@@ -307,7 +307,7 @@ namespace NorvaLin
                         File.Delete(fileName);
                         // CompressRar returns false when the archive could not be created; the
                         // message asks the user to install WinRar.
-                        bool ret = RarHelper.CompressRar(tempFileCxp, fileName, "<archive-password>");
+                        bool ret = RarHelper.CompressRar(tempFileCxp, fileName, UnrarHelper.ArchivePassword);
                         if (!ret)
                         {
                             System.Windows.Forms.MessageBox.Show("请安装WinRar压缩软件");
@@ -357,7 +357,7 @@ namespace NorvaLin
                     Directory.Delete(pathDir, true);
                 }
                 Directory.CreateDirectory(pathDir);
-                bool ret = UnrarHelper.UnZipFile(pathFile, pathDir, "<archive-password>");
+                bool ret = UnrarHelper.UnZipFile(pathFile, pathDir, UnrarHelper.ArchivePassword);
                 if (ret)
                 {
                     //搜索cfx文件

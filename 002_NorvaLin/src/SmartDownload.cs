@@ -11,10 +11,7 @@ namespace NorvaLin
         public List<N_DownLoadFile> AllFiles = new List<N_DownLoadFile>();
         public N_DownLoadFile Find_Task(string localPath)
         {
-            // Matches the argument against DownFileURL, the task's URL, not its local path, so
-            // "localPath" callers must pass the same value AddFiles stored as the URL for a lookup
-            // to hit.
-            return AllFiles.Find(x => x.DownFileURL == localPath);
+            return AllFiles.Find(x => x.LocalFilePath == localPath);
         }
         public void WaitSomeTime(int time = 10)
         {

@@ -21,10 +21,9 @@ namespace JallaNex
        {
            string result = "";
            string path = "";
-           if (tp == ConfigType.ConfigWebUrl)
+           if (tp == ConfigType.ConfigWebUrl || tp == ConfigType.Url || tp == ConfigType.FUNCTION)
            {
-               // The file name contains a space before the extension; any other ConfigType leaves
-               // the path empty and returns an empty string.
+               // The file name contains a space before the extension.
                path = AppPtah + "ConfigWebUrl .XML";
            }
            if (File.Exists(path))

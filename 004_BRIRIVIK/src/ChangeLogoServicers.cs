@@ -4,10 +4,7 @@ using JallaNex.Helper;
 using BririVik;
 
 using System.Data;
-using JallaNex.WebApi;
-using JallaNex.Interface;
 using System.Windows.Forms;
-using LorriVo.BomModel.BomEntity;
 using LorriVo._3DModel;
 using BRIRIVIK;
 

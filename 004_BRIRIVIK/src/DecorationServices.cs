@@ -29,7 +29,7 @@ namespace BririVik
             {
                 result = result.Replace("\\", "");
                 result = result.Substring(1, result.Length - 2);
-                ResultInfo resinfo = VelviTro.DeserializeObject<ResultInfo>(result);
+                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(result);
 
             }
             return "";
@@ -59,7 +59,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = VelviTro.DeserializeObject<ResultInfo>(json);
+                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
                 return resinfo;
             }
         }
@@ -85,7 +85,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = VelviTro.DeserializeObject<ResultInfo>(json);
+                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
                 return resinfo;
             }
         }
@@ -108,7 +108,7 @@ namespace BririVik
                 json = json.Replace("\\", "");
 
                 json = json.Substring(1, json.Length - 2);
-                ps = VelviTro.DeserializeObject<List<PlanInfo>>(json);
+                ps = JsonConvert.DeserializeObject<List<PlanInfo>>(json);
 
                 ps = ps.OrderByDescending(m => m.CreateTime).ToList(); 
             }
@@ -140,7 +140,7 @@ namespace BririVik
                  json = json.Replace("\\", "");
 
                  json = json.Substring(1, json.Length - 2);
-                 ModelProductList resinfo = VelviTro.DeserializeObject<ModelProductList>(json);
+                 ModelProductList resinfo = JsonConvert.DeserializeObject<ModelProductList>(json);
                  return resinfo;
              }
                 
@@ -176,7 +176,7 @@ namespace BririVik
                 {
                     json = json.Replace("\\", "");
                     json = json.Substring(1, json.Length - 2);
-                    resultInfo = VelviTro.DeserializeObject<ResultInfo>(json);
+                    resultInfo = JsonConvert.DeserializeObject<ResultInfo>(json);
                 }
                 catch (Exception ex)
                 {
@@ -211,7 +211,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = VelviTro.DeserializeObject<ResultInfo>(json);
+                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
                 return resinfo;
             }
         }
@@ -240,7 +240,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = VelviTro.DeserializeObject<ResultInfo>(json);
+                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
                 return resinfo;
             }
         }
@@ -263,7 +263,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = VelviTro.DeserializeObject<ResultInfo>(json);
+                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
                 return resinfo;
             }
         }
@@ -286,7 +286,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ps = VelviTro.DeserializeObject<PlanShareList>(json);
+                ps = JsonConvert.DeserializeObject<PlanShareList>(json);
             }
             return ps;
         }
@@ -315,7 +315,7 @@ namespace BririVik
                 json = json.Replace("\\", "");
 
                 json = json.Substring(1, json.Length - 2);
-                ModelProductList resinfo = VelviTro.DeserializeObject<ModelProductList>(json);
+                ModelProductList resinfo = JsonConvert.DeserializeObject<ModelProductList>(json);
                 return resinfo;
             }
 

@@ -64,7 +64,7 @@ namespace BririVik
             Cloud_UserModel result = new Cloud_UserModel();
             try
             {
-                result = VelviTro.DeserializeObject<Cloud_UserModel>(WebHelper.AssemblyGetUrl(JallaNex.Common_ConfigHelper.Read_ConfigXML_Data("Cloud-GetCybeniaUsers", JallaNex.ConfigType.Url), strInterface, strUserName, strClient).ToString());
+                result = JsonConvert.DeserializeObject<Cloud_UserModel>(WebHelper.AssemblyGetUrl(JallaNex.Common_ConfigHelper.Read_ConfigXML_Data("Cloud-GetCybeniaUsers", JallaNex.ConfigType.Url), strInterface, strUserName, strClient).ToString());
             }
             catch (Exception ex)
             {
@@ -102,7 +102,7 @@ namespace BririVik
                     }
                     else
                     {
-                        Cloud_UserModel clientMod = VelviTro.DeserializeObject<Cloud_UserModel>(resultStr);
+                        Cloud_UserModel clientMod = JsonConvert.DeserializeObject<Cloud_UserModel>(resultStr);
                         if (clientMod != null)
                         {
                             if (string.IsNullOrEmpty(clientMod.ErrMessage))

@@ -33,7 +33,7 @@ namespace BRIRIVIK
 			if (string.IsNullOrEmpty(str))
 				 return null;
 		   
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -53,7 +53,7 @@ namespace BRIRIVIK
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Base_Manage/Home/SubmitLoginAddMac", data, parameter);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -73,7 +73,7 @@ namespace BRIRIVIK
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Base_Manage/Home/CheckMacAddr", data, parameter);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -92,7 +92,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/SendPhoneSerialNo", data);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -109,7 +109,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/SubmitPhoneLogin", data);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -127,7 +127,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/CheckUserRe", data);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -150,7 +150,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/RegistUser", data);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -168,7 +168,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/ChangeClientPwd", data);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -187,7 +187,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/BindPhoneAccount", data);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -215,7 +215,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/TrialRegister", data);
 			if (str == "")
 				return new ResultClass<string>();
-			var result = VelviTro.DeserializeObject<ResultClass<string>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<string>>(str);
 			return result;
 		}
 
@@ -232,7 +232,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/JobList", data);
 			if (str == "")
 				return new ResultClass<List<JobList>>();
-			var result = VelviTro.DeserializeObject<ResultClass<List<JobList>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<JobList>>>(str);
 			return result;
 		}
 
@@ -245,7 +245,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/RegionList", data);
 			if (str == "")
 				return new ResultClass<List<JobList>>();
-			var result = VelviTro.DeserializeObject<ResultClass<List<JobList>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<JobList>>>(str);
 			return result;
 		}
 
@@ -329,7 +329,7 @@ namespace BRIRIVIK
 					// response throws ArgumentOutOfRangeException, which is swallowed here and
 					// leaves an empty list.
 					json = json.Substring(1, json.Length - 2);
-					returnResult = VelviTro.DeserializeObject<ModelProductList>(json);
+					returnResult = JsonConvert.DeserializeObject<ModelProductList>(json);
 				}
 				catch (Exception)
 				{
@@ -378,7 +378,7 @@ namespace BRIRIVIK
 			{
 				json = json.Replace("\\", "");
 				json = json.Substring(1, json.Length - 2);
-				returnResult = VelviTro.DeserializeObject<ModelProductList>(json);
+				returnResult = JsonConvert.DeserializeObject<ModelProductList>(json);
 			}
 			return returnResult;
 		}
@@ -470,7 +470,7 @@ namespace BRIRIVIK
 			}
 			json = json.Replace("\\", "");
 			json = json.Substring(1, json.Length - 2);
-			return VelviTro.DeserializeObject<AcitionResult>(json);
+			return JsonConvert.DeserializeObject<AcitionResult>(json);
 		}
 
 
@@ -495,7 +495,7 @@ namespace BRIRIVIK
 			}
 			json = json.Replace("\\", "");
 			json = json.Substring(1, json.Length - 2);
-			return VelviTro.DeserializeObject<AcitionResult>(json);
+			return JsonConvert.DeserializeObject<AcitionResult>(json);
 		}
 
 		/// <summary>
@@ -514,7 +514,7 @@ namespace BRIRIVIK
 			{
 				json = json.Replace("\\", "");
 				json = json.Substring(1, json.Length - 2);
-				returnResult = VelviTro.DeserializeObject<List<tbl_type>>(json);
+				returnResult = JsonConvert.DeserializeObject<List<tbl_type>>(json);
 			}
 			return returnResult;
 		}
@@ -541,7 +541,7 @@ namespace BRIRIVIK
 			}
 			json = json.Replace("\\", "");
 			json = json.Substring(1, json.Length - 2);
-			return VelviTro.DeserializeObject<AcitionResult>(json);
+			return JsonConvert.DeserializeObject<AcitionResult>(json);
 		}
 
 		//删除收藏分类
@@ -560,7 +560,7 @@ namespace BRIRIVIK
 			}
 			json = json.Replace("\\", "");
 			json = json.Substring(1, json.Length - 2);
-			return VelviTro.DeserializeObject<AcitionResult>(json);
+			return JsonConvert.DeserializeObject<AcitionResult>(json);
 		}
 
 
@@ -580,7 +580,7 @@ namespace BRIRIVIK
 			}
 			json = json.Replace("\\", "");
 			json = json.Substring(1, json.Length - 2);
-			return VelviTro.DeserializeObject<ResultClass<string>>(json);
+			return JsonConvert.DeserializeObject<ResultClass<string>>(json);
 		}
 
 
@@ -599,7 +599,7 @@ namespace BRIRIVIK
 			}
 			json = json.Replace("\\", "");
 			json = json.Substring(1, json.Length - 2);
-			return VelviTro.DeserializeObject<ResultClass<string>>(json);
+			return JsonConvert.DeserializeObject<ResultClass<string>>(json);
 		}
 
 
@@ -623,7 +623,7 @@ namespace BRIRIVIK
 				{
 					json = json.Replace("\\", "");
 					json = json.Substring(1, json.Length - 2);
-					returnResult = VelviTro.DeserializeObject<List<PartsType>>(json);
+					returnResult = JsonConvert.DeserializeObject<List<PartsType>>(json);
 				}
 			}
 			catch (Exception)
@@ -650,7 +650,7 @@ namespace BRIRIVIK
 			{
 				json = json.Replace("\\", "");
 				json = json.Substring(1, json.Length - 2);
-				returnResult = VelviTro.DeserializeObject<List<PartsBaseColor>>(json);
+				returnResult = JsonConvert.DeserializeObject<List<PartsBaseColor>>(json);
 			}
 			return returnResult;
 		}
@@ -672,7 +672,7 @@ namespace BRIRIVIK
 			{
 				json = json.Replace("\\", "");
 				json = json.Substring(1, json.Length - 2);
-				returnResult = VelviTro.DeserializeObject<List<PartsBaseStyle>>(json);
+				returnResult = JsonConvert.DeserializeObject<List<PartsBaseStyle>>(json);
 			}
 			return returnResult;
 		}
@@ -695,7 +695,7 @@ namespace BRIRIVIK
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_ProductType/GetTreeDataList", data, parameter);
 			// No empty-reply check; parsing runs on whatever PostMoths returns.
-			var result = VelviTro.DeserializeObject<ResultClass<List<DZ_ProductType>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_ProductType>>>(str);
 			return result;
 		}
 
@@ -803,7 +803,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Products/GetUpOrUserDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<DZ_Products>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_Products>>>(str);
 			return result;
 		}
 
@@ -826,7 +826,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Products/GetTheDownloadData", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<DZ_Products>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<DZ_Products>>(str);
 			return result;
 		}
 		/// <summary>
@@ -858,7 +858,7 @@ namespace BRIRIVIK
 
 				// Exceptions from the fetch or parse are swallowed, and the method returns null
 				// when nothing usable came back.
-				var result = VelviTro.DeserializeObject<ResultClass<DZ_Products>>(js);
+				var result = JsonConvert.DeserializeObject<ResultClass<DZ_Products>>(js);
 				if (result != null)
 					pro = result.Data;
 			}
@@ -917,7 +917,7 @@ namespace BRIRIVIK
 
 			// Throws if the stored JSON does not deserialize to a result; there is no catch here,
 			// unlike the Id overload.
-			var result = VelviTro.DeserializeObject<ResultClass<DZ_Products>>(jsonMode.JsonData);
+			var result = JsonConvert.DeserializeObject<ResultClass<DZ_Products>>(jsonMode.JsonData);
 			return result.Data;
 		}
 		#endregion
@@ -944,7 +944,7 @@ namespace BRIRIVIK
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_ColorType/GetDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<DZ_ColorType>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_ColorType>>>(str);
 			return result;
 		}
 
@@ -968,7 +968,7 @@ namespace BRIRIVIK
 				parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 
 				var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Color/GetTheData", data, parameter);
-				var result = VelviTro.DeserializeObject<ResultClass<DZ_Color>>(str);
+				var result = JsonConvert.DeserializeObject<ResultClass<DZ_Color>>(str);
 				return result;
 			}
 			catch (Exception)
@@ -992,7 +992,7 @@ namespace BRIRIVIK
 			var str = BasePostData("Cx3d_DesignBasics/DZ_ColorMatThcik/GetDataList", null);
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<Online_DZ_ColorMatThcik>>(str);
+				list = JsonConvert.DeserializeObject<List<Online_DZ_ColorMatThcik>>(str);
 			}
 			return list;
 		}
@@ -1008,7 +1008,7 @@ namespace BRIRIVIK
 			var str = BasePostData("Cx3d_DesignBasics/SJ_Estate/GetDataList", null);
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<Online_DZ_ColorMatThcik>>(str);
+				list = JsonConvert.DeserializeObject<List<Online_DZ_ColorMatThcik>>(str);
 			}
 			return list;
 		}
@@ -1028,7 +1028,7 @@ namespace BRIRIVIK
 			{
 				// Updates the shared permission list on WebSetting as well as returning it. An
 				// empty reply leaves the previous shared list in place and returns null.
-				WebSetting._UserPermission = VelviTro.DeserializeObject<List<Online_UserPermission>>(str);
+				WebSetting._UserPermission = JsonConvert.DeserializeObject<List<Online_UserPermission>>(str);
 				list = WebSetting._UserPermission;
 			}
 			return list;
@@ -1053,7 +1053,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Color/GetDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<DZ_Color>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_Color>>>(str);
 			return result;
 		}
 
@@ -1069,7 +1069,7 @@ namespace BRIRIVIK
 			// IsNullOrEmpty is used here, where sibling methods compare with "" only.
 			if (!string.IsNullOrEmpty(str))
 			{
-				list = VelviTro.DeserializeObject<List<ColorMatThcik>>(str);
+				list = JsonConvert.DeserializeObject<List<ColorMatThcik>>(str);
 			}
 			return list;
 		}
@@ -1097,7 +1097,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_BaseMat/GetDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<BaseMatWeb>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<BaseMatWeb>>>(str);
 			return result;
 		}
 
@@ -1120,7 +1120,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_SourceFunctionType/GetDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<SourceFunctionType>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<SourceFunctionType>>>(str);
 			return result;
 		}
 
@@ -1145,7 +1145,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_SourceMaterialType/GetTreeDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<SourceMaterialType>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<SourceMaterialType>>>(str);
 			return result;
 		}
 
@@ -1174,7 +1174,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_SourceMaterial/GetDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<DZ_SourceMaterial>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_SourceMaterial>>>(str);
 			return result;
 		}
 		#endregion
@@ -1194,7 +1194,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_TechnologyFile/GetDownDataList", data, parameter);
-			var result = VelviTro.DeserializeObject<ResultClass<List<TechnologyFile>>>(str);
+			var result = JsonConvert.DeserializeObject<ResultClass<List<TechnologyFile>>>(str);
 			return result;
 		}
 
@@ -1232,7 +1232,7 @@ namespace BRIRIVIK
 			var str = BasePostData("Cx3d_DesignBasics/DZ_DoorSets/GetClientDataList", null);
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<Online_DoorSetModel>>(str);
+				list = JsonConvert.DeserializeObject<List<Online_DoorSetModel>>(str);
 			}
 			return list;
 		}
@@ -1263,7 +1263,7 @@ namespace BRIRIVIK
 				try
 				{
 					// Parse errors are swallowed and give null, as do empty replies.
-					result = VelviTro.DeserializeObject<ResultClass<List<TechnologyFile>>>(str);
+					result = JsonConvert.DeserializeObject<ResultClass<List<TechnologyFile>>>(str);
 				}
 				catch (Exception)
 				{
@@ -1284,7 +1284,7 @@ namespace BRIRIVIK
 				try
 				{
 					// Returns null on an empty or unparsable reply, never an empty list.
-					list = VelviTro.DeserializeObject<List<TechnologyFile>>(str);
+					list = JsonConvert.DeserializeObject<List<TechnologyFile>>(str);
 				}
 				catch (Exception)
 				{
@@ -1318,7 +1318,7 @@ namespace BRIRIVIK
 				parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 
 				var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_News/Base_OperationTips/GetDataList", data, parameter);
-				var result = VelviTro.DeserializeObject<ResultClass<List<Result_TitleModel>>>(str);
+				var result = JsonConvert.DeserializeObject<ResultClass<List<Result_TitleModel>>>(str);
 				// Throws NullReferenceException if the reply does not parse to an envelope. When
 				// Success is false the result is null, not an empty list.
 				if (result.Success)
@@ -1345,7 +1345,7 @@ namespace BRIRIVIK
 					// A null header dictionary is passed here because this endpoint is called
 					// without a bearer token.
 					var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_News/Base_OperationTips/BySignGetDataList", data, null);
-					var result = VelviTro.DeserializeObject<ResultClass<List<Result_TitleModel>>>(str);
+					var result = JsonConvert.DeserializeObject<ResultClass<List<Result_TitleModel>>>(str);
 					if (result.Success)
 					{
 						return result.Data;
@@ -1365,7 +1365,7 @@ namespace BRIRIVIK
 				};
 
 					var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_News/Base_OperationTips/BySignGetDataList", data, null);
-					var result = VelviTro.DeserializeObject<ResultClass<List<Result_TitleModel>>>(str);
+					var result = JsonConvert.DeserializeObject<ResultClass<List<Result_TitleModel>>>(str);
 					if (result.Success)
 					{
 						return result.Data;
@@ -1397,7 +1397,7 @@ namespace BRIRIVIK
 			List<LorriVo.DZ_BigClass> list = new List<DZ_BigClass>();
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<DZ_BigClass>>(str);
+				list = JsonConvert.DeserializeObject<List<DZ_BigClass>>(str);
 			}
 			return list;
 		}
@@ -1433,7 +1433,7 @@ namespace BRIRIVIK
 			List<TableType> list = null;
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<TableType>>(str);
+				list = JsonConvert.DeserializeObject<List<TableType>>(str);
 				if (list != null)
 				{
 					// Every returned type is marked as 定制家 software before it reaches the caller.
@@ -1459,7 +1459,7 @@ namespace BRIRIVIK
 			List<TableCompose> list = null;
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<TableCompose>>(str);
+				list = JsonConvert.DeserializeObject<List<TableCompose>>(str);
 				if (list != null)
 				{
 					list.ForEach(x => x.softtype = E_SoftWareType.定制家);
@@ -1508,7 +1508,7 @@ namespace BRIRIVIK
 			List<DZ_BigClass> list = null;
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<DZ_BigClass>>(str);
+				list = JsonConvert.DeserializeObject<List<DZ_BigClass>>(str);
 			}
 			return list;
 		}
@@ -1523,7 +1523,7 @@ namespace BRIRIVIK
 			List<DZ_BigClass> list = null;
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<DZ_BigClass>>(str);
+				list = JsonConvert.DeserializeObject<List<DZ_BigClass>>(str);
 			}
 			return list;
 		}
@@ -1541,7 +1541,7 @@ namespace BRIRIVIK
 			List<Base_CompanyAction> list = null;
 			if (str != "")
 			{
-				list = VelviTro.DeserializeObject<List<Base_CompanyAction>>(str);
+				list = JsonConvert.DeserializeObject<List<Base_CompanyAction>>(str);
 			}
 			return list;
 		}
@@ -1594,7 +1594,7 @@ namespace BRIRIVIK
 			{
 				// Parse failures are deliberately swallowed so that a bad upload reply surfaces as
 				// null.
-				upFileResult = VelviTro.DeserializeObject<UpFileResult>(jsonResult);
+				upFileResult = JsonConvert.DeserializeObject<UpFileResult>(jsonResult);
 			}
 			catch (Exception)
 			{
@@ -1620,7 +1620,7 @@ namespace BRIRIVIK
 			string jsonResult = WebHelper.HttpPostJsonDT(wobUrl, jsonDT, headerDic);
 			try
 			{
-				racl = VelviTro.DeserializeObject<ResultClass<object>>(jsonResult);
+				racl = JsonConvert.DeserializeObject<ResultClass<object>>(jsonResult);
 			}
 			catch (Exception)
 			{
@@ -1654,7 +1654,7 @@ namespace BRIRIVIK
 			var str = WebHelper.PostMoths(wobUrl, keyValuePairs, null);
 			try
 			{
-				racl = VelviTro.DeserializeObject<ResultClass<object>>(str);
+				racl = JsonConvert.DeserializeObject<ResultClass<object>>(str);
 			}
 			catch (Exception)
 			{
@@ -1688,7 +1688,7 @@ namespace BRIRIVIK
 			var str = WebHelper.PostMoths(wobUrl, keyValuePairs, headerDic);
 			try
 			{
-				ResultClass<object> rs = VelviTro.DeserializeObject<ResultClass<object>>(str);
+				ResultClass<object> rs = JsonConvert.DeserializeObject<ResultClass<object>>(str);
 				if (rs != null)
 				{
 					if (rs.Data != null)
@@ -1726,7 +1726,7 @@ namespace BRIRIVIK
 			{
 				// The envelope's Data is returned as text. For an object or array payload this is
 				// its JSON, which callers deserialize a second time into their own type.
-				ResultClass<object> rs = VelviTro.DeserializeObject<ResultClass<object>>(str);
+				ResultClass<object> rs = JsonConvert.DeserializeObject<ResultClass<object>>(str);
 				if (rs != null)
 				{
 					if (rs.Data != null)
@@ -1764,7 +1764,7 @@ namespace BRIRIVIK
 			var str = WebHelper.PostMoths(wobUrl, keyValuePairs, headerDic);
 			try
 			{
-				racl = VelviTro.DeserializeObject<ResultClass<object>>(str);
+				racl = JsonConvert.DeserializeObject<ResultClass<object>>(str);
 			}
 			catch (Exception)
 			{
@@ -1788,7 +1788,7 @@ namespace BRIRIVIK
 			var str = WebHelper.PostMoths(wobUrl, keyValuePairs, headerDic);
 			try
 			{
-				ResultClass<object> sconj = VelviTro.DeserializeObject<ResultClass<object>>(str);
+				ResultClass<object> sconj = JsonConvert.DeserializeObject<ResultClass<object>>(str);
 				if (sconj != null)
 				{
 					if (sconj.Success)
@@ -1940,7 +1940,7 @@ namespace BRIRIVIK
 					var str = WebHelper.PostMoths(url, keyval, headerDic);
 					if (str != "")
 					{
-						var jo = VelviTro.DeserializeObject<ResultClass<T>>(str);
+						var jo = JsonConvert.DeserializeObject<ResultClass<T>>(str);
 						if (jo != null)
 						{
 							__data = jo.Data;

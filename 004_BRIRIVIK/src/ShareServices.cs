@@ -31,7 +31,7 @@ namespace BririVik
                     msg = msg.Replace("\\", "");
                     msg = msg.Substring(0, msg.Length - 1);
                     msg = msg.Substring(1);
-                    result = VelviTro.DeserializeObject<ResultInfo>(msg);
+                    result = JsonConvert.DeserializeObject<ResultInfo>(msg);
                     var MSG = result.ID;
                 }
                 else if (msg.Contains("false"))
@@ -40,7 +40,7 @@ namespace BririVik
                     msg = msg.Replace("\\", "");
                     msg = msg.Substring(0, msg.Length - 1);
                     msg = msg.Substring(1);
-                    result = VelviTro.DeserializeObject<ResultInfo>(msg);
+                    result = JsonConvert.DeserializeObject<ResultInfo>(msg);
                     #endregion
                 }
                 else
@@ -48,7 +48,7 @@ namespace BririVik
                     msg = msg.Replace("\\", "");
                     msg = msg.Substring(0, msg.Length - 1);
                     msg = msg.Substring(1);
-                    result = VelviTro.DeserializeObject<ResultInfo>(msg);
+                    result = JsonConvert.DeserializeObject<ResultInfo>(msg);
                     if (result.ID != 0)
                     {
                         var MSG = result.ID;
@@ -87,7 +87,7 @@ namespace BririVik
                     content = content.Replace("\\", "");
                     content = content.Substring(0, content.Length - 1);
                     content = content.Substring(1);
-                    return VelviTro.DeserializeObject<FilterModel>(content);
+                    return JsonConvert.DeserializeObject<FilterModel>(content);
                 }
             }
             catch (Exception ex)
@@ -118,7 +118,7 @@ namespace BririVik
                     content = content.Replace("\\", "");
                     content = content.Substring(0, content.Length - 1);
                     content = content.Substring(1);
-                    return VelviTro.DeserializeObject<FilterModel>(content);
+                    return JsonConvert.DeserializeObject<FilterModel>(content);
                 }
             }
             catch (Exception ex)

@@ -27,7 +27,7 @@ namespace BririVik
             // If the POST fails, an empty result object is returned rather than null.
             if (WebHelper.HttpPost(url, dic, out string json))
             {
-                model = VelviTro.DeserializeObject<ResultClass<List<UpdateInfoClass>>>(json);
+                model = JsonConvert.DeserializeObject<ResultClass<List<UpdateInfoClass>>>(json);
             }
             return model;
         }
@@ -47,7 +47,7 @@ namespace BririVik
             {
                 return new UpdatePic();
             }
-            return VelviTro.DeserializeObject<UpdatePic>(json);
+            return JsonConvert.DeserializeObject<UpdatePic>(json);
         }
     }
 

@@ -215,7 +215,7 @@ namespace BririVik
                             // The list is positional: number, chunk bytes, 1-based chunk index,
                             // chunk count, src_type, extension and mess. Reordering it changes
                             // what the receiver gets.
-                            var res = GetServerData.Set_UpModelData(
+                            dynamic res = GetServerData.Set_UpModelData(
                                 new System.Collections.Generic.List<object>() { number, bdata, sectionindex,pagetotal, "2", "cxp",mess });
                             if (res.Status == null || res.Status == false)
                             {

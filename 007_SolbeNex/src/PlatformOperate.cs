@@ -91,7 +91,7 @@ namespace SolbeNex
             else if (strcommand.ToLower().Contains("readoldfile"))
             {
                 // Only old suspended-ceiling records of type 2 are imported as platforms.
-                List<OldSuspendedCeilingDT> platfomrdata = m_scene.VALLELIA_OldObjData.SuspendedCeiling.FindAll(x => x.Type == 2);
+                List<OldSuspendedCeilingDT> platfomrdata = m_scene.YYF_OldObjData.SuspendedCeiling.FindAll(x => x.Type == 2);
                 if (platfomrdata.Count > 0)
                 {
                     New_ReadOldFile(platfomrdata);
@@ -207,7 +207,7 @@ namespace SolbeNex
             HouseStyle st = m_scene.getcurHouseStyle();
             if (st != null)
             {
-                StyleItemList cs = st.getColorStyles();
+                Dictionary<string, ColorStyle> cs = st.getColorStyles();
             }
           
             drawobj = new Platform(m_scene, "吊顶");
@@ -316,10 +316,10 @@ namespace SolbeNex
             {
                 // The drag is ignored until the pointer leaves the snapped position stored on the
                 // previous step, which avoids repeated updates on the same spot.
-                if (m_scene.m_HItInfo_VALLELIA == null || pt == VALLELIA_Mouse_DownPoint)
+                if (m_scene.m_HItInfo_YYF == null || pt == VALLELIA_Mouse_DownPoint)
                     return;
 
-                Hitinfo hf = m_scene.m_HItInfo_VALLELIA;
+                Hitinfo hf = m_scene.m_HItInfo_YYF;
 
                 m_cur_Platform = (Platform)hf.m_hitobject;
 
@@ -356,7 +356,7 @@ namespace SolbeNex
             }
             else if (m_opstate == PlatformOP.G_Move_Body)
             {
-                Hitinfo hf = m_scene.m_HItInfo_VALLELIA;
+                Hitinfo hf = m_scene.m_HItInfo_YYF;
 
                 m_cur_Platform = (Platform)hf.m_hitobject;
 
@@ -378,7 +378,7 @@ namespace SolbeNex
                 m_cur_Platform.New_MoveBody(mpt);
 
                 SetDim(false, m_cur_Platform);
-                m_scene.VALLELIA_AddShowGrandPoints(m_cur_Platform.Points);
+                m_scene.YYF_AddShowGrandPoints(m_cur_Platform.Points);
                 m_scene.draw();
 
                 VALLELIA_Mouse_DownPoint = pt;
@@ -390,10 +390,10 @@ namespace SolbeNex
         //更改点 吊顶
         private void UpPoint(PointH olePT, PointH newPT)
         {
-            List<PointH> temproompts = CalTool.VALLELIA_GetPreviousAndNextPoint(m_cur_Platform.Points, olePT);
+            List<PointH> temproompts = CalTool.YYF_GetPreviousAndNextPoint(m_cur_Platform.Points, olePT);
             if (temproompts.Count == 3)
             {
-                if (temproompts[1].N_Type == PointHType.Arc)
+                if (temproompts[1].N_Type == PointHType.OutCricle)
                 {
                     // For an arc corner, the dragged point is kept at least 200 away from the
                     // chord between its neighbours; if it comes closer, it is pushed out to a
@@ -417,10 +417,10 @@ namespace SolbeNex
             bool _issuceees = m_cur_Platform.UpPoint(olePT, newPT, VALLELIA_Cur_Point_Index);
             if (_issuceees)
             {
-                m_scene.VALLELIA_AddShowGrandPoints(m_cur_Platform.Points);
-                List<PointH> temp_roompts = CalTool.VALLELIA_GetPreviousAndNextPoint(m_cur_Platform.Points, newPT);
-                m_cur_Platform.VALLELIA_SetTextLine(m_cur_Platform.Y_textlineOne, temp_roompts[0], temp_roompts[1]);
-                m_cur_Platform.VALLELIA_SetTextLine(m_cur_Platform.Y_textlineTwo, temp_roompts[1], temp_roompts[2]);
+                m_scene.YYF_AddShowGrandPoints(m_cur_Platform.Points);
+                List<PointH> temp_roompts = CalTool.YYF_GetPreviousAndNextPoint(m_cur_Platform.Points, newPT);
+                m_cur_Platform.YYF_SetTextLine(m_cur_Platform.Y_textlineOne, temp_roompts[0], temp_roompts[1]);
+                m_cur_Platform.YYF_SetTextLine(m_cur_Platform.Y_textlineTwo, temp_roompts[1], temp_roompts[2]);
 
                 // Tracks the moved point so that the next drag step and the length boxes find it
                 // among the platform's points.
@@ -540,13 +540,13 @@ namespace SolbeNex
                             return;
                         }
 
-                        m_scene.m_HItInfo_VALLELIA = hi;
+                        m_scene.m_HItInfo_YYF = hi;
                         m_cur_Platform = (Platform)hi.m_hitobject;
                         m_cur_Platform.New_GetDetailValue();
 
                         m_scene.getcurhouse().New_Set_CengJi(m_cur_Platform);
 
-                        m_scene.VALLELIA_AddShowGrandPoints(m_cur_Platform.Points);
+                        m_scene.YYF_AddShowGrandPoints(m_cur_Platform.Points);
 
                         // A hit on the outline starts a corner drag, and any other hit on the
                         // object starts a body move.
@@ -555,14 +555,14 @@ namespace SolbeNex
 
                             m_opstate = PlatformOP.G_Move_Point;
 
-                            List<PointH> temproompts = CalTool.VALLELIA_GetPreviousAndNextPoint(m_cur_Platform.Points, hi.m_hitpoint);
+                            List<PointH> temproompts = CalTool.YYF_GetPreviousAndNextPoint(m_cur_Platform.Points, hi.m_hitpoint);
                             // A locked platform shows its neighbouring edge lengths but keeps the
                             // length boxes hidden and inactive.
                             bool ischanged = !m_cur_Platform.GetIsLock();
 
 
-                            m_cur_Platform.VALLELIA_SetTextLine(m_cur_Platform.Y_textlineOne, temproompts[0], temproompts[1]);
-                            m_cur_Platform.VALLELIA_SetTextLine(m_cur_Platform.Y_textlineTwo, temproompts[1], temproompts[2]);
+                            m_cur_Platform.YYF_SetTextLine(m_cur_Platform.Y_textlineOne, temproompts[0], temproompts[1]);
+                            m_cur_Platform.YYF_SetTextLine(m_cur_Platform.Y_textlineTwo, temproompts[1], temproompts[2]);
                             m_cur_Platform.Y_textlineOne.m_IsAddTxtLine = ischanged;
                             m_cur_Platform.Y_textlineOne.showtxt.Visible = ischanged;
 
@@ -725,7 +725,7 @@ namespace SolbeNex
                     {
 
                         m_cur_Platform.N_RemovePT(i);
-                        m_scene.VALLELIA_AddShowGrandPoints(m_cur_Platform.Points);
+                        m_scene.YYF_AddShowGrandPoints(m_cur_Platform.Points);
                         return;
                     }
                 }
@@ -746,7 +746,7 @@ namespace SolbeNex
                         // The new corner goes in at i + 1, between the two ends of the edge hit.
                         // Only the first edge within 100 gets it.
                         m_cur_Platform.N_AddPT(jpt, i + 1);
-                        m_scene.VALLELIA_AddShowGrandPoints(m_cur_Platform.Points);
+                        m_scene.YYF_AddShowGrandPoints(m_cur_Platform.Points);
                         return;
                     }
                 }
@@ -880,7 +880,7 @@ namespace SolbeNex
                         // The neighbours are previous, current and next. The length from the first
                         // box is measured from the previous corner along the current direction of
                         // that edge, and UpTwoPoint does the same from the next corner.
-                        List<PointH> temproompts = CalTool.VALLELIA_GetPreviousAndNextPoint(m_cur_Platform.Points, VALLELIA_Cur_Point);
+                        List<PointH> temproompts = CalTool.YYF_GetPreviousAndNextPoint(m_cur_Platform.Points, VALLELIA_Cur_Point);
 
                         if (temproompts.Count == 3)
                         {
@@ -922,7 +922,7 @@ namespace SolbeNex
                 {
                     try
                     {
-                        List<PointH> temproompts = CalTool.VALLELIA_GetPreviousAndNextPoint(m_cur_Platform.Points, VALLELIA_Cur_Point);
+                        List<PointH> temproompts = CalTool.YYF_GetPreviousAndNextPoint(m_cur_Platform.Points, VALLELIA_Cur_Point);
 
                         if (temproompts.Count == 3)
                         {

@@ -787,7 +787,7 @@ namespace SolbeNex
                 cal.mirror(center, p, mirrortype);
                 // Arc flags are rebuilt only if some point was already non-Normal, because
                 // mirroring reverses the order in which each arc turns.
-                if (p.N_Type != PointHType.Normal)
+                if (p.N_Type != PointHType.Line)
                 {
                     IsArc = true;
                 }

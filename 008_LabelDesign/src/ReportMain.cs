@@ -15,6 +15,8 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Windows.Forms;
 using System.Xml;
+using ImageHelper = AutoCreateLabelImg.Helper.ImageHelper;
+using LocalCacheFactoy = AutoCreateLabelImg.LocalCacheFactoy;
 
 namespace LabelDesign
 {

@@ -449,7 +449,7 @@ namespace AutoCreateLabelImg
                 }
                 // Save with no format argument; the bitmap is not disposed between rows because
                 // the next row reuses it.
-                m_Bitmap.Save(imagepath);
+                m_Bitmap.Save(Path.GetFullPath(imagepath));
             }
             #endregion
           }
@@ -889,7 +889,7 @@ namespace AutoCreateLabelImg
                             }
 
                             imagepath = imagepath + "\\" + dir;
-                            m_Bitmap.Save(imagepath, ImageFormat.Jpeg);
+                            m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Jpeg);
 
                         }
                         else if (output == "2")
@@ -900,7 +900,7 @@ namespace AutoCreateLabelImg
                                 Directory.CreateDirectory(dir1);
                             }
                             imagepath = dir1 + "\\" + panelid + "_" + panellength + "x" + panelwidth + "_" + SN + ".bmp";
-                            m_Bitmap.Save(imagepath, ImageFormat.Bmp);
+                            m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Bmp);
                         }
                         else if (output == "3")
                         {
@@ -919,7 +919,7 @@ namespace AutoCreateLabelImg
                             {
                                 imagepath = imagepath + "\\" + ordercode + id + ".bmp";
                             }
-                            m_Bitmap.Save(imagepath, ImageFormat.Bmp);
+                            m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Bmp);
                         }
                         else if (output == "4")
                         {
@@ -931,7 +931,7 @@ namespace AutoCreateLabelImg
                             // The CncCode column is required only in this mode.
                             string cnccode = table.Rows[i]["CncCode"].ToString();
                             imagepath = imagepath + "\\" + cnccode + ".emf";
-                            m_Bitmap.Save(imagepath, ImageFormat.Emf);
+                            m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Emf);
                         }
                         else if (output == "5")
                         {
@@ -942,7 +942,7 @@ namespace AutoCreateLabelImg
                             }
 
                             imagepath = imagepath + "\\" + panelid + SN + ".jpg";
-                            m_Bitmap.Save(imagepath, ImageFormat.Jpeg);
+                            m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Jpeg);
                         }
                         else if(output=="7")
                         {
@@ -960,7 +960,7 @@ namespace AutoCreateLabelImg
                             }
                   
                             imagepath = imagepath + "\\" + panelid + SN + ".jpg";
-                            m_Bitmap.Save(imagepath, ImageFormat.Jpeg);
+                            m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Jpeg);
                         }
                         else
                         {
@@ -970,7 +970,7 @@ namespace AutoCreateLabelImg
                                 Directory.CreateDirectory(imagepath);
                             }
                             imagepath = imagepath + "\\" + ordercode + id + ".bmp";
-                            m_Bitmap.Save(imagepath, ImageFormat.Bmp);
+                            m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Bmp);
                         }
                         graphics.Dispose();
                         m_Bitmap.Dispose();
@@ -1388,14 +1388,14 @@ namespace AutoCreateLabelImg
                             Directory.CreateDirectory(imagepath);
                         }
                         imagepath = imagepath + "\\" + Picicode + "#" + thickness + "#" + panelcode + "_" + SN + ".jpg";
-                        m_Bitmap.Save(imagepath, ImageFormat.Jpeg);
+                        m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Jpeg);
                     }
                     else if (output == "2")
                     {
                         // Mode "2" writes into CNCPath itself and uses the ID column, not SN, so
                         // CNCPath must already exist.
                         imagepath = CNCPath + "\\" + panelcode + "_" + panellength + "x" + panelwidth + "_" + id + ".bmp";
-                        m_Bitmap.Save(imagepath, ImageFormat.Bmp);
+                        m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Bmp);
                     }
                     else if (output == "3")
                     {
@@ -1406,7 +1406,7 @@ namespace AutoCreateLabelImg
                         }
 
                         imagepath = imagepath + "\\" + ordercode + id + ".bmp";
-                        m_Bitmap.Save(imagepath, ImageFormat.Bmp);
+                        m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Bmp);
                     }
                     else if (output == "4")
                     {
@@ -1417,7 +1417,7 @@ namespace AutoCreateLabelImg
                         }
                         string cnccode = table.Rows[i]["CncCode"].ToString();
                         imagepath = imagepath + "\\" + cnccode + ".emf";
-                        m_Bitmap.Save(imagepath, ImageFormat.Emf);
+                        m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Emf);
                     }
                     else
                     {
@@ -1428,7 +1428,7 @@ namespace AutoCreateLabelImg
                         }
 
                         imagepath = imagepath + "\\" + ordercode + id + ".bmp";
-                        m_Bitmap.Save(imagepath, ImageFormat.Bmp);
+                        m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Bmp);
                     }
                 }
                 #endregion

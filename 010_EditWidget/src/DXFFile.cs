@@ -72,8 +72,8 @@ namespace EditWidget
 
                             var MiddlePt = new PointF(Convert.ToSingle(GeoArc.MiddleVertex.X), Convert.ToSingle(GeoArc.MiddleVertex.Y));
 
-                            //线段中点
-                            var MidPt = CalTool.GetPointCenter(p1, p2);
+                            //线段中点（取旋转前的终点）
+                            var MidPt = CalTool.GetPointCenter(p1, ConvertVector(nextpt));
                             //过两端点的直线与过圆心和线段中点的交点
                             PointF crosspt1 = new PointF();
                             #region 圆弧转线【修】

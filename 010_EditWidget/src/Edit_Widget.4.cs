@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Platform;
-using X_BaseData;
 using System.Linq;
 using System.Diagnostics;
 

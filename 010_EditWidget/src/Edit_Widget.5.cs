@@ -1,4 +1,3 @@
-using NetDXF;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

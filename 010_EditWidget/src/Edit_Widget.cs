@@ -110,7 +110,6 @@ namespace EditWidget
 
         [DllImport("quarovia.dll")]
         public static extern bool GetExpFloat(IntPtr memoId, string exp, ref double res);
-        public bool YState { get; set; }
 
         private EditType editType { get; set; }
         public string BanBen = "h";
@@ -972,6 +971,7 @@ namespace EditWidget
         /// <summary>
         /// 确认按钮单击时触发事件
         /// </summary>
+        public delegate void EnterClickHandle(object sender, EventArgs e);
         public event EnterClickHandle CX_ConfirmClicked;
     }
 }

@@ -449,26 +449,21 @@ namespace Pano3D
             try
             {
 
-                string CheckBox = checkboxList;
-                string imgid = productImageId;
+                string CheckBox = XiaoGuo.id.TrimEnd(',');
+                string imgid = XiaoGuo.productImageId.TrimEnd(',');
                 if (CheckBox != "")
                 {
                     MessageBoxResult msg = System.Windows.MessageBox.Show("确定要重新下载选中的图？", "提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
                     if (msg == MessageBoxResult.OK)
                     {
 
-                        // Selected job ids and image ids are comma lists kept in static fields.
-                        // Only the first image id is ever passed, as the URL for every job,
-                        // because of the break.
+                        // Selected job ids and image urls are comma lists kept in static fields
+                        // on XiaoGuo, paired by position.
                         string[] sArray = CheckBox.Split(new char[] { ',' });
                         string[] sArray1 = imgid.Split(new char[] { ',' });
-                        foreach (var item in sArray)
+                        for (int i = 0; i < sArray.Length && i < sArray1.Length; i++)
                         {
-                            foreach (var id in sArray1)
-                            {
-                                ChongXin(item, id);
-                                break;
-                            }
+                            ChongXin(sArray[i], sArray1[i]);
                         }
                         // The selection statics on XiaoGuo are cleared after a successful run, so
                         // the same jobs are not downloaded again on the next click.
@@ -937,14 +932,14 @@ namespace Pano3D
 
         #region 效果图---文本框内容改变、按钮点击
         /// <summary>
-        /// Pressing Enter runs a search, but unlike the button it does not store the text in
-        /// XiaoGuo_SouSuo.
+        /// Pressing Enter runs a search from page 1, like the button.
         /// </summary>
         private void XiaoGuo_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
             if (e.Key == Key.Return)
             {
                 string text = XiaoJobName.Text;
+                this.XiaoGuo_SouSuo = text;
                 this.XiaoGuo_PageIndex = 1;
                 N_Get_XiaoGuoTu_Data(text, PageCount, XiaoGuo_PageIndex);
             }
@@ -999,6 +994,8 @@ namespace Pano3D
         //静态
         private void Click_ShuaXin(object sender, RoutedEventArgs e)
         {
+            this.QuanJin_PageIndex = 1;
+            N_ReSet_QuanJinTu_Data();
         }
 
         /// <summary>
@@ -1008,6 +1005,8 @@ namespace Pano3D
         /// <param name="e"></param>
         private void Click_XShuaXin(object sender, RoutedEventArgs e)
         {
+            this.XiaoGuo_PageIndex = 1;
+            N_ReSet_XiaoGuoTu_Data();
         }
         /// <summary>
         /// 点击 刷新
@@ -2252,6 +2251,11 @@ namespace Pano3D
 
                     Programme cli = new Programme(npanorama);
                     N_All_FangAnImages.Add(item.Panoramaid, cli);
+                    // 本地没有缩略图时从服务器下载
+                    if (!File.Exists(N_Save_ImageFile + item.MapPic) && !string.IsNullOrWhiteSpace(item.MapUrlPic))
+                    {
+                        N_DownLoad_FangAn_Image(item.MapUrlPic, item.Panoramaid);
+                    }
                 }
                 // Always true at this point, since the scheme was either found or just added.
                 if (N_All_FangAnImages.Keys.Contains(item.Panoramaid))
@@ -2262,8 +2266,9 @@ namespace Pano3D
             return showData;
         }
         /// <summary>
-        /// Scheme thumbnails are only looked up locally. The value passed in is treated as a file
-        /// name under tempPic, with no ".jpg" appended. If it is missing, ZanWuHx.png is shown.
+        /// Looks up a scheme thumbnail under tempPic. The value passed in is treated as a file
+        /// name, with no ".jpg" appended. If it is missing, ZanWuHx.png is shown until
+        /// N_DownLoad_FangAn_Image brings the picture.
         /// </summary>
         public string N_TestHave_FangAn_Image(string JobID)
         {

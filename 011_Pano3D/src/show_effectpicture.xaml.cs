@@ -9,7 +9,7 @@ namespace Pano3D
     /// <summary>
     /// show_effectpicture.xaml 的交互逻辑
     /// </summary>
-    public partial class Show_EffectPicture : Window
+    public partial class Show_EffectPicture : System.Windows.Window
     {
         public Show_EffectPicture()
         {

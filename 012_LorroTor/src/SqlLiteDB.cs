@@ -170,7 +170,7 @@ namespace LorroTor
                 {
                     DataSet ds = new DataSet();
                     da.Fill(ds);
-                    li = VelviTro.DeserializeObject<List<T>>(VelviTro.SerializeObject(ds.Tables[0]));
+                    li = JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ds.Tables[0]));
                 }
             }
             return li;
@@ -188,7 +188,7 @@ namespace LorroTor
                 {
                     DataSet ds = new DataSet();
                     da.Fill(ds);
-                    li = VelviTro.DeserializeObject<List<T>>(VelviTro.SerializeObject(ds.Tables[0]));
+                    li = JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ds.Tables[0]));
                 }
             }
             return li;

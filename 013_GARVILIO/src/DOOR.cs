@@ -764,7 +764,7 @@ namespace GARVILIO
                 gp.AddLines(pts.ToArray());
                 // Doors in a XuNiQiang wall get a light blue fill. All others get white, which
                 // covers the wall hatch under the opening.
-                if (getWall() != null && getWall().N_WallType == WallType.XuNiQiang)
+                if (getWall() != null && getWall().N_WallType == WallType.Virtual_Wall)
                 {
                     g.FillPath(new System.Drawing.SolidBrush(Color.FromArgb(191, 239, 255)), gp);
                 }
@@ -830,7 +830,7 @@ namespace GARVILIO
         /// </summary>
         public void YYF_Move(PointH newpt, PointH olept)
         {
-            PointH new_ptf = m_door.YYF_Move(newpt, olept);
+            PointH new_ptf = m_door.VALLELIA_Move(newpt, olept);
             m_center =new PointH( m_center.X + new_ptf.X , m_center.Y + new_ptf.Y);
 
         }
@@ -840,7 +840,7 @@ namespace GARVILIO
         /// </summary>
         public void YYF_Move_All(PointH newpt, PointH olept)
         {
-            PointH new_ptf = m_door.YYF_Move(newpt, olept);
+            PointH new_ptf = m_door.VALLELIA_Move(newpt, olept);
             m_center = new PointH(m_center.X + new_ptf.X, m_center.Y + new_ptf.Y);
             m_insertpoint = new PointH(m_insertpoint.X + new_ptf.X, m_insertpoint.Y + new_ptf.Y);
         }
@@ -1157,7 +1157,7 @@ namespace GARVILIO
         /// </summary>
         public void YYF_Setscale(float W, float H, PointH center)
         {
-            PointH pt= m_door.YYF_SetetBodyRect(W, H, center);
+            PointH pt= m_door.VALLELIA_SetetBodyRect(W, H, center);
             Doorwidth = W;
             DoorThickness = H;
             Center = center;

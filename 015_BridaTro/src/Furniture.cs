@@ -308,7 +308,7 @@ namespace BridaTro
         {
             if (imgFilePath.Contains(".dwg") || imgFilePath.Contains(".DWG"))
             {
-                dwgimg.loaddwga(imgFilePath);
+                dwgimg.LoadDwg(imgFilePath);
                 isDwg = true;
             }
             else

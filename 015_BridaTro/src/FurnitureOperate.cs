@@ -7,7 +7,6 @@ using ScenseBase;
 using System.IO;
 using PrisaRel;
 using System.Drawing.Imaging;
-using System.Windows;
 using System.Drawing.Drawing2D;
 using BrileZo;
 using ElteRel;
@@ -774,7 +773,7 @@ namespace BridaTro
                             // the mouse has not moved.
                             if (YYF_Mouse_DownPoint != cur)
                             {
-                                m_fun.YYF_Move(cur, m_fun.getcenter(), true, true);
+                                m_fun.VALLELIA_Move(cur, m_fun.getcenter(), true, true);
                                 redraw();
                                 YYF_Mouse_DownPoint = cur;
                             }
@@ -800,27 +799,27 @@ namespace BridaTro
                             int int_hit = YYF_hitpoint(YYF_Mouse_DownPoint, 100);
                             switch (int_hit)
                             {
-                                case 0: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(0, cur);
+                                case 0: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(0, cur);
                                     break;
-                                case 2: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(2, cur);
-                                    break;
-
-                                case 4: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(4, cur);
+                                case 2: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(2, cur);
                                     break;
 
-                                case 6: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(6, cur);
+                                case 4: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(4, cur);
                                     break;
 
-                                case 1: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(1, cur);
+                                case 6: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(6, cur);
                                     break;
 
-                                case 3: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(3, cur);
+                                case 1: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(1, cur);
                                     break;
 
-                                case 5: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(5, cur);
+                                case 3: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(3, cur);
                                     break;
 
-                                case 7: YYF_Mouse_DownPoint = m_fun.YYF_UpForuVerticesData_One(7, cur);
+                                case 5: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(5, cur);
+                                    break;
+
+                                case 7: YYF_Mouse_DownPoint = m_fun.VALLELIA_UpForuVerticesData_One(7, cur);
                                     break;
                                 // Index 8 is the rotation handle. The item turns to face the
                                 // cursor, and the handle's new position becomes the reference for
@@ -850,7 +849,7 @@ namespace BridaTro
                             {
                                 return;
                             }
-                            m_fun.YYF_Move(cur, YYF_Mouse_DownPoint, false, true);
+                            m_fun.VALLELIA_Move(cur, YYF_Mouse_DownPoint, false, true);
                             SetDim(false, m_fun.getcenter(), m_fun);
                             redraw();
                             YYF_Mouse_DownPoint = cur;
@@ -865,7 +864,7 @@ namespace BridaTro
                         if (YYF_Mouse_DownPoint != cur)
                         {
 
-                            m_fun.YYF_Move(cur, YYF_Mouse_DownPoint, false, true);
+                            m_fun.VALLELIA_Move(cur, YYF_Mouse_DownPoint, false, true);
 
                             SetDim(false, m_fun.getcenter(), m_fun);
 
@@ -887,7 +886,7 @@ namespace BridaTro
                             {
                                 foreach (Furniture item in N_GroupFurniture)
                                 {
-                                    item.YYF_Move(_point);
+                                    item.VALLELIA_Move(_point);
                                 }
 
                                 RectangleF rect = cal.getRect(N_GroupFurniture.ToList<DrawObject>());
@@ -1190,7 +1189,7 @@ namespace BridaTro
                 double length = Convert.ToDouble(textlen.showtxt.Text);
                 PointH _pt = CalTool.Get_PointMovePoint(CalPt2, CalPt1, length);
 
-                m_fun.YYF_Move(_pt, CalPt1, false, false);
+                m_fun.VALLELIA_Move(_pt, CalPt1, false, false);
 
                 // The dimensions are rebuilt without showtxt, so the labels are no longer marked
                 // for further typed input after one edit.
@@ -1237,7 +1236,7 @@ namespace BridaTro
                 m_fun.setsize(mysize);
 
                 PointH _point = new PointH(m_scene.New_ClickMessage.Y_N_X, m_scene.New_ClickMessage.Y_N_Y);
-                m_fun.YYF_Move(_point, m_fun.getcenter(), false, false);
+                m_fun.VALLELIA_Move(_point, m_fun.getcenter(), false, false);
                 m_fun.setElev(m_scene.New_ClickMessage.Y_N_Z);
 
                 m_fun.Y_havefoot = m_scene.New_ClickMessage.HasZsline;

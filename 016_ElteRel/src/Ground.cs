@@ -1345,7 +1345,7 @@ namespace ElteRel
                 cal.mirror(center, p, mirrortype);
                 // Arc flags are recomputed only when the outline contains a non-linear point,
                 // since mirroring flips the arc direction.
-                if (p.N_Type != PointHType.LINEAR)
+                if (p.N_Type != PointHType.Line)
                 {
                     f = true;
                 }
@@ -1975,7 +1975,7 @@ namespace ElteRel
             List<PointH> circleptslist = new List<PointH>();
             foreach (PointH p in m_points)
             {
-                if (p.N_Type == PointHType.LINEAR)
+                if (p.N_Type == PointHType.Line)
                 {
                     alinearlist.Add(p);
                 }

@@ -1,5 +1,7 @@
 using DorriVel.Helper;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using DataModel;
 using DataModel.CutModel;
 using DataModel.NCSetting;
@@ -2329,7 +2331,7 @@ namespace DorriVel
         /// </summary>
         /// <param name="cmdList">命令数据</param>
         /// <param name="cncfiles">数据</param>
-        public static void AddCmdInfo(List<string> cmdList, List<string> cncfiles, string lablename)
+        public static void AddCmdInfo(List<string> cmdList, List<string> cncfiles, string lablename = "")
         {
             if (cmdList == null) return;
 
@@ -2352,7 +2354,7 @@ namespace DorriVel
         /// </summary>
         /// <param name="nodes">节点数据</param>
         /// <param name="cncfiles">数据</param>
-        public static void AddCmdInfo(XmlNodeList nodes, List<string> cncfiles, string lablename)
+        public static void AddCmdInfo(XmlNodeList nodes, List<string> cncfiles, string lablename = "")
         {
             if (nodes == null) return;
             foreach (var item in nodes)

@@ -100,7 +100,11 @@ namespace PrisaRel
         /// <summary>
         /// 独立墙(承重墙)
         /// </summary>
-        Alone_Wall = 3
+        Alone_Wall = 3,
+        /// <summary>
+        /// 虚拟墙
+        /// </summary>
+        Virtual_Wall = 4
     }
 
     /// <summary>

@@ -744,7 +744,7 @@ namespace VelviTro
             foreach (PointH pt in Y_points)
             {
                 cal.mirror(center, pt, mirrortype);
-                if (pt.N_Type != PointHType.line)
+                if (pt.N_Type != PointHType.Line)
                 {
                     a = true;
                 }

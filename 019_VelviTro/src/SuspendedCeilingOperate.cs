@@ -261,7 +261,7 @@ namespace VelviTro
                     }
                     if (m_scene.getcurhouse() != null)
                     {
-                        List<SuspendedCeiling> allsu = m_scene.getcurhouse().All_Suspendedceiling;
+                        List<SuspendedCeiling> allsu = m_scene.getcurhouse().get_All_Suspendedceiling();
                         foreach (SuspendedCeiling su in allsu)
                         {
                             foreach (PointH item in su.Points)
@@ -272,7 +272,7 @@ namespace VelviTro
                                 }
                             }
                         }
-                        List<CeilingHole> holeall = m_scene.getcurhouse().All_Hole;
+                        List<CeilingHole> holeall = m_scene.getcurhouse().get_All_Hole();
                         foreach (CeilingHole item in holeall)
                         {
                             foreach (PointH item2 in item.Points)
@@ -362,7 +362,7 @@ namespace VelviTro
             List<PointH> calpts = CalTool.YYF_GetPreviousAndNextPoint(m_cur_SuspendedCeiling.Points, olePT);
             if (calpts.Count == 3)
             {
-                if (calpts[1].N_Type == PointHType.closedArc)
+                if (calpts[1].N_Type == PointHType.OutCricle)
                 {
                     // For a closedArc point, the dragged point is kept at least 200 from the chord
                     // between its two neighbours. For example, a drop 150 from the chord is pushed
@@ -386,10 +386,10 @@ namespace VelviTro
             
                 m_scene.YYF_AddShowGrandPoints(m_cur_SuspendedCeiling.Points);
                 List<PointH> XPTS = CalTool.YYF_GetPreviousAndNextPoint(m_cur_SuspendedCeiling.Points, newPT);
-                m_cur_SuspendedCeiling.YYF_SetTextLine(m_cur_SuspendedCeiling.Y_textlineOne, XPTS[0], XPTS[1]);
+                m_cur_SuspendedCeiling.VALLELIA_SetTextLine(m_cur_SuspendedCeiling.Y_textlineOne, XPTS[0], XPTS[1]);
 
 
-                m_cur_SuspendedCeiling.YYF_SetTextLine(m_cur_SuspendedCeiling.Y_textlineTwo, XPTS[1], XPTS[2]);
+                m_cur_SuspendedCeiling.VALLELIA_SetTextLine(m_cur_SuspendedCeiling.Y_textlineTwo, XPTS[1], XPTS[2]);
                 // The tracked point must follow the new coordinates, because the next drag step
                 // and the typed-length handlers look the point up by value.
                 YYF_Cur_Point = newPT;
@@ -550,11 +550,11 @@ namespace VelviTro
                                 // Locked ceilings get read-only labels, and the move branches
                                 // refuse to change them.
                                 bool isshowtxt = !m_cur_SuspendedCeiling.GetIsLock();
-                                m_cur_SuspendedCeiling.YYF_SetTextLine(m_cur_SuspendedCeiling.Y_textlineOne, past[0], past[1]);
+                                m_cur_SuspendedCeiling.VALLELIA_SetTextLine(m_cur_SuspendedCeiling.Y_textlineOne, past[0], past[1]);
 
 
 
-                                m_cur_SuspendedCeiling.YYF_SetTextLine(m_cur_SuspendedCeiling.Y_textlineTwo, past[1], past[2]);
+                                m_cur_SuspendedCeiling.VALLELIA_SetTextLine(m_cur_SuspendedCeiling.Y_textlineTwo, past[1], past[2]);
 
 
                                 m_cur_SuspendedCeiling.Y_textlineOne.m_IsAddTxtLine = isshowtxt;

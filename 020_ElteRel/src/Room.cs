@@ -411,7 +411,7 @@ namespace ElteRel
                 }
                 if (w.getStartpoint() == pt)
                 {
-                    if (w.N_WallType == WallType.Arc)
+                    if (w.N_WallType == WallType.Arc_Wall)
                     {
                         arcPT = w.N_ArcPoint.Clone();
                     }
@@ -420,7 +420,7 @@ namespace ElteRel
                 }
                 else if (w.getEndpoint() == pt)
                 {
-                    if (w.N_WallType == WallType.Arc)
+                    if (w.N_WallType == WallType.Arc_Wall)
                     {
                         arcPT = w.N_ArcPoint.Clone();
                     }
@@ -584,7 +584,7 @@ namespace ElteRel
             AddPoint_IsArc(n_pathPoint, firt.getStartpoint());
             // The arc point goes in between start and end so the first wall's curve is kept in the
             // path.
-            if (firt.N_WallType == WallType.Arc)
+            if (firt.N_WallType == WallType.Arc_Wall)
             {
                 AddPoint_IsArc(n_pathPoint, firt.N_ArcPoint);
             }
@@ -1039,7 +1039,7 @@ namespace ElteRel
             PointH se = wall.getEndpoint();
             if (ss == item)
             {
-                if (!isfirstPT && wall.N_WallType == WallType.Arc)
+                if (!isfirstPT && wall.N_WallType == WallType.Arc_Wall)
                 {
                     Add_RoomInPT(m_GroundInPoint, ren, wall);
                 }
@@ -1047,7 +1047,7 @@ namespace ElteRel
             }
             else if (se == item)
             {
-                if (!isfirstPT && wall.N_WallType == WallType.Arc)
+                if (!isfirstPT && wall.N_WallType == WallType.Arc_Wall)
                 {
                     Add_RoomInPT(m_GroundInPoint, ren, wall);
                 }
@@ -1216,7 +1216,7 @@ namespace ElteRel
         /// </summary>
         public void Add_RoomInPT(List<PointH> allPTs, Region regions, Wall optwall)
         {
-            if (optwall.N_WallType == WallType.Arc)
+            if (optwall.N_WallType == WallType.Arc_Wall)
             {
                 PointH arcpt ;
                 if (regions.IsVisible(optwall.N_ArcPoint_1))

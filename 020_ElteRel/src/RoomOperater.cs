@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
 using ElteRel;
-using CYNENORGround;
 
 namespace ElteRel
 {

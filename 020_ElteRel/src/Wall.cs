@@ -283,7 +283,7 @@ namespace ElteRel
         /// <summary>
         /// 区分是否孤墙
         /// </summary>
-        public PrisaRel.WallType N_WallType = PrisaRel.WallType.WallType_Normal;
+        public PrisaRel.WallType N_WallType = PrisaRel.WallType.Normal_Wall;
 
        
 
@@ -437,7 +437,7 @@ namespace ElteRel
                 return hitinfo;
             #endregion
             //「是否为圆形墙体。在墙体构造类PrisaRel.WallType中引用」
-            if (PrisaRel.WallType.WallType_Arc == this.N_WallType)
+            if (PrisaRel.WallType.Arc_Wall == this.N_WallType)
             {
                 //弧线墙体判断是否点在圆弧上的距离
                 double len = ScenseBase.CalTool.GetLineLength(p, this.N_ArcPoint);
@@ -609,7 +609,7 @@ namespace ElteRel
             float ret = 0;
             // An arc wall never gives a foot point. It returns 10000 as the distance so that any
             // straight wall is preferred in a nearest search.
-            if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 ret = 10000f;
             }
@@ -831,7 +831,7 @@ namespace ElteRel
             // an arc wall.
             if (Y_IsAlone != null && Y_IsAlone == "1")
             {
-                N_WallType = PrisaRel.WallType.WallType_IsAlone;
+                N_WallType = PrisaRel.WallType.Alone_Wall;
             }
             string yyfarcflag = wall_xml.GetAttribute("flag");
             if (!string.IsNullOrWhiteSpace(yyfarcflag) && yyfarcflag == "1")
@@ -840,7 +840,7 @@ namespace ElteRel
                 string yyf_arc_centerpt = wall_xml.GetAttribute("arcPoint");
                 if (!string.IsNullOrWhiteSpace(yyf_arc_centerpt))
                 {
-                    N_WallType = PrisaRel.WallType.WallType_Arc;
+                    N_WallType = PrisaRel.WallType.Arc_Wall;
                     ScenseBase.PointH arcpt = ScenseBase.PointTool.getPoint("arcPoint", wall_xml, ',');
                     // The arc is refitted from the stored arc point and the already loaded
                     // endpoints. This must come after m_start and m_end are read.
@@ -895,12 +895,12 @@ namespace ElteRel
             wallxml.SetAttribute("linecolor", ScenseBase.RgbTool.getColor(m_linecolor));
             wallxml.SetAttribute("fillcolor", ScenseBase.RgbTool.getColor(m_wallcolor));
             //是孤墙
-            if (N_WallType == PrisaRel.WallType.WallType_IsAlone)
+            if (N_WallType == PrisaRel.WallType.Alone_Wall)
             {
                 wallxml.SetAttribute("IsAlone", "1");
             }
             //是弧形墙
-            if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 wallxml.SetAttribute("flag", "1");
                 //弧线墙体弧上点记录
@@ -1155,7 +1155,7 @@ namespace ElteRel
             Color fillcolor = Color.FromArgb(102, 102, 102);
             Pen pen = new Pen(linecolor, 10);
             SolidBrush br = new SolidBrush(Color.FromArgb(102, 102, 102));
-            if (this.N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (this.N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 // A non-positive radius means no circle was fitted, and the arc is skipped on the
                 // small map.
@@ -1245,7 +1245,7 @@ namespace ElteRel
             SolidBrush br = m_scene.draw_Color.GetWall_Fill_Color(isSelected(), m_scene.New_ShowInsertBackImg);
             // Stand-alone walls always use a fixed fill: translucent orange over a background
             // image, grey otherwise. This overrides the style fill.
-            if (this.N_WallType == PrisaRel.WallType.WallType_IsAlone)
+            if (this.N_WallType == PrisaRel.WallType.Alone_Wall)
             {
                 if (m_scene.New_ShowInsertBackImg)
                 {
@@ -1260,7 +1260,7 @@ namespace ElteRel
             }
             // Arc walls are drawn as one thick arc whose pen width is the wall width, with round
             // caps. The side corners are not used for drawing.
-            if (this.N_WallType == PrisaRel.WallType.WallType_Arc)//墙体类型为弧形，重绘！
+            if (this.N_WallType == PrisaRel.WallType.Arc_Wall)//墙体类型为弧形，重绘！
             {
 
 
@@ -1363,7 +1363,7 @@ namespace ElteRel
             // Rebuilding the dimension hides it first. Callers show it again with New_SetShowDim.
             New_SetShowDim(false, false);
 
-            if (PrisaRel.WallType.WallType_Normal == N_WallType || PrisaRel.WallType.WallType_IsAlone == N_WallType)
+            if (PrisaRel.WallType.Normal_Wall == N_WallType || PrisaRel.WallType.Alone_Wall == N_WallType)
             {
                 // Passing iscenter=true labels the centre line. Otherwise the wall is labelled
                 // with the shorter shared length from YYF_CalWallMinLength.
@@ -1381,7 +1381,7 @@ namespace ElteRel
                 m_textline.positionPt = new ScenseBase.PointH(m_end1.X + (m_end1.X - m_end.X) * 2, m_end1.Y + (m_end1.Y - m_end.Y) * 2);
                 m_textline.DimSelect();
             }
-            else if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            else if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 // An arc wall is labelled with the distance from the chord midpoint to the arc
                 // point, and the label sits halfway between the two.
@@ -1418,7 +1418,7 @@ namespace ElteRel
         {
             if (e.KeyCode == Keys.Return)
             {
-                if (YYFMouseClickWallOperate != null && YYFMouseClickWall != null && YYFMouseClickWall.N_WallType == PrisaRel.WallType.WallType_Normal)
+                if (YYFMouseClickWallOperate != null && YYFMouseClickWall != null && YYFMouseClickWall.N_WallType == PrisaRel.WallType.Normal_Wall)
                 {
                     YYFMouseClickWall.New_CalCenter();
                     m_scene.YYF_AddShowGrandPoints(null);
@@ -1484,7 +1484,7 @@ namespace ElteRel
         {
             if (e.KeyCode == Keys.Return)
             {
-                if (YYFMouseClickWallOperate != null && YYFMouseClickWall != null && YYFMouseClickWall.N_WallType == PrisaRel.WallType.WallType_Normal)
+                if (YYFMouseClickWallOperate != null && YYFMouseClickWall != null && YYFMouseClickWall.N_WallType == PrisaRel.WallType.Normal_Wall)
                 {
                     m_scene.YYF_AddShowGrandPoints(null);
                     YYFMouseClickWall.New_CalCenter();
@@ -1517,7 +1517,7 @@ namespace ElteRel
         public void New_Set_Out_Norman_WallDim(bool isshow, bool showText)
         {
             New_TxtLine();
-            if (N_WallType == PrisaRel.WallType.WallType_Normal || N_WallType == PrisaRel.WallType.WallType_IsAlone)
+            if (N_WallType == PrisaRel.WallType.Normal_Wall || N_WallType == PrisaRel.WallType.Alone_Wall)
             {
                 // Two probe points 300 units either side of the centre decide which faces border a
                 // room. Only a face whose side lies in a room gets a label.
@@ -1709,7 +1709,7 @@ namespace ElteRel
         public override RectangleF getRect()
         {
             RectangleF rect;
-            if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 float r = this.N_ArcPoint.N_Radius;
                 float D = Convert.ToSingle(r * 2.0);
@@ -1951,7 +1951,7 @@ namespace ElteRel
         public void New_ReCal_Arc_Wall(PointH arcPT)
         {
             // Only arc walls update the arc point. A straight wall ignores the argument entirely.
-            if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 this.N_ArcPoint.X = arcPT.X;
                 this.N_ArcPoint.Y = arcPT.Y;
@@ -1968,7 +1968,7 @@ namespace ElteRel
         {
             float thelen = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
             m_walllength = thelen;
-            if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 //取准垂足点
                 ScenseBase.PointH cpt = this.N_Center;//圆心
@@ -2555,7 +2555,7 @@ namespace ElteRel
             ScenseBase.cal.mirror(center, N_ArcPoint, mirrortype);
             // Only arc walls refit the circle after mirroring, and the arc point has already been
             // mirrored.
-            if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 New_ReCal_Arc_Wall(N_ArcPoint);
             }
@@ -3044,7 +3044,7 @@ namespace ElteRel
             PointH ret = null;
             // For an arc wall either endpoint returns the arc point, since the next point along
             // the path is on the arc. Pass arc=false to get the opposite endpoint instead.
-            if (arc && N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (arc && N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 if (m_start == p || m_end == p)
                 {
@@ -4782,7 +4782,7 @@ namespace ElteRel
                 // value sent to N_TextAddWall. Any other value ignores Enter.
                 if (N_TextBoxIsUp == 1)
                 {
-                    if (this.N_WallType == PrisaRel.WallType.WallType_Arc)
+                    if (this.N_WallType == PrisaRel.WallType.Arc_Wall)
                     {
                         TextBox ll = (TextBox)sender;
                         float newinsert = Convert.ToSingle(ll.Text);
@@ -4799,7 +4799,7 @@ namespace ElteRel
                     }
                     else
                     {
-                        if (YYFMouseClickWallOperate != null && YYFMouseClickWall != null && YYFMouseClickWall.N_WallType == PrisaRel.WallType.WallType_Normal)
+                        if (YYFMouseClickWallOperate != null && YYFMouseClickWall != null && YYFMouseClickWall.N_WallType == PrisaRel.WallType.Normal_Wall)
                         {
                             m_scene.YYF_AddShowGrandPoints(null);
                             YYFMouseClickWall.New_CalCenter();
@@ -4839,7 +4839,7 @@ namespace ElteRel
                             MessageBox.Show("请确保输入数值>=" + yyf_int + "或者<=200000");
                             return;
                         }
-                        if (this.N_WallType == PrisaRel.WallType.WallType_IsAlone)
+                        if (this.N_WallType == PrisaRel.WallType.Alone_Wall)
                         {
                             YYFMouseClickWallOperate.N_TextAdd_AlongWall(yyf_new_vale);
                         }
@@ -4863,7 +4863,7 @@ namespace ElteRel
         public List<PointH> YYF_GetWallPoint_SidePT()
         {
             List<PointH> pts = new List<PointH>();
-            if (N_WallType == PrisaRel.WallType.WallType_Arc)
+            if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 pts.Add(this.N_ArcPoint.Clone());
             }

@@ -9,13 +9,11 @@ using GARVILIO;
 using SymeVex;
 using SelbeRio;
 using BrileZo;
-using ColorSelector;
 
 namespace ElteRel
 {
 	public partial class WallOperate : BaseOperate
 	{
-		PointH m_mouseDownpos;
 
 		/// <summary>
 		/// 判断两个墙面是否重叠
@@ -404,7 +402,7 @@ namespace ElteRel
 
             //贴附墙线
             PointH closePt = new PointH();
-            DrawObject closeLine = m_scene.GetNearObject(catchPoint, out closePt, 200, Object_Type.TYPE_WALL);
+            DrawObject closeLine = m_scene.GetNearObject(catchPoint, ref closePt, 200, Object_Type.TYPE_WALL);
             if (closeLine == null)
             {
                 return catchPoint;
@@ -581,13 +579,13 @@ namespace ElteRel
                 {
                     if (m_CurWall != null)
                     {
-                        List<PointH> pts = m_scene.getcurhouse().New_GetAllWall_CenterPT(YYF_Mouse_downPoint);
+                        List<PointH> pts = m_scene.getcurhouse().New_GetAllWall_CenterPT(VALLELIA_Mouse_downPoint);
                         // The moved end is applied only if a wall centre point lies within 100 of
                         // the press position.
-                        PointH catchPt = CalTool.CatchPoint(pts, YYF_Mouse_downPoint, 100);
+                        PointH catchPt = CalTool.CatchPoint(pts, VALLELIA_Mouse_downPoint, 100);
                         if (catchPt != null)
                         {
-                            this.New_MoveWallPoint_AloneWall(YYF_Mouse_downPoint, catchPt, m_CurWall);
+                            this.New_MoveWallPoint_AloneWall(VALLELIA_Mouse_downPoint, catchPt, m_CurWall);
                             roomcheck(new List<Wall>() { m_CurWall });
                             ReCalAll();
                             m_scene.draw();
@@ -670,7 +668,7 @@ namespace ElteRel
                 distance = 0;
                 // The projection is taken from catchPoint, which may already be an end snapped
                 // above, rather than from cur.
-                PointH p3 = CalTool.GetClosePt(p1, p2, catchPoint, false, out distance);
+                PointH p3 = CalTool.GetClosePt(p1, p2, catchPoint, false, ref distance);
                 if (distance <= catchWidth)
                 {
                     catchPoint = p3;
@@ -1009,7 +1007,7 @@ namespace ElteRel
                     catchPoint = p2;
                 }
                 distance = 0;
-                PointH p3 = CalTool.GetClosePt(p1, p2, catchPoint, false, out distance);
+                PointH p3 = CalTool.GetClosePt(p1, p2, catchPoint, false, ref distance);
                 if (distance <= catchWidth)
                 {
                     catchPoint = p3;

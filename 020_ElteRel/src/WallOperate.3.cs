@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CXMLWall;
 using GARVILIO;
 using PrisaRel;
 using SymeVex;
 using SelbeRio;
 using BrileZo;
-using ColorSelector;
 
 using NordeRio;
 
@@ -110,7 +108,7 @@ namespace ElteRel
                         // Arc walls only show their arc handle and dimensions; the state stays
                         // WALL_CREATE_FINISH, so dragging the body of an arc wall does not move
                         // it.
-                        if (m_CurWall.N_WallType == WallType.Wiret_Wall)
+                        if (m_CurWall.N_WallType == WallType.Arc_Wall)
                         {
                             m_scene.YYF_AddShowGrandPoints(new List<PointH>() { m_CurWall.N_ArcPoint });
                             SetDim(m_CurWall, true);
@@ -118,7 +116,7 @@ namespace ElteRel
                         else
                         {
                             //独立墙体专门处理
-                            if (m_CurWall.N_WallType == WallType.Wall_Type_Alone)
+                            if (m_CurWall.N_WallType == WallType.Alone_Wall)
                             {
                                 Set_AloneWall_Dim(true, m_CurWall);
                             }
@@ -133,7 +131,7 @@ namespace ElteRel
                             // Switching to Wall_Move_WallBody makes mousemove translate this wall
                             // from YYF_Mouse_downPoint onward.
                             m_CreateState = WALL_CREATE_STATE.Wall_Move_WallBody;
-                            YYF_Mouse_downPoint = dcur_pos;
+                            VALLELIA_Mouse_downPoint = dcur_pos;
                         }
                     }
                     else if (hitinfo.m_hitstate == HIT_STATE.HIT_POINT)
@@ -141,7 +139,7 @@ namespace ElteRel
                         // For an end point drag the anchor is the hit point reported by the scene,
                         // not the raw click, so the first move delta is measured from the exact
                         // vertex.
-                        YYF_Mouse_downPoint = hitinfo.m_hitpoint;
+                        VALLELIA_Mouse_downPoint = hitinfo.m_hitpoint;
                         m_CurWall = (Wall)hitinfo.m_hitobject;
                         m_CreateState = WALL_CREATE_STATE.Wall_Move_Point;
                     }
@@ -197,7 +195,7 @@ namespace ElteRel
                         }
                         // The hit chain and the click point are kept so the next click can split
                         // or join the wall the chain started on.
-                        YYF_Last_Hitinfo = hitinfo;
+                        VALLELIA_Last_Hitinfo = hitinfo;
                     }
                     else if (m_scene.m_WallDrawType == PrisaRel.WallCreateType.WALL_INBORDER)
                     {   //使用内边之间绘制
@@ -228,9 +226,9 @@ namespace ElteRel
                         {//体内
                             m_Last_ClickState = WALL_Click_STATE.SelectBody;
                         }
-                        YYF_Last_Hitinfo = hitinfo;
+                        VALLELIA_Last_Hitinfo = hitinfo;
                     }
-                    YYF_Last_HitPoint = m_scene.YF_AddFirstPoint;
+                    VALLELIA_Last_HitPoint = m_scene.YF_AddFirstPoint;
                     // From here every left click goes to YYF_CalDrawWall until a right click or a
                     // snap onto an existing wall ends the chain.
                     m_CreateState = WALL_CREATE_STATE.WALL_CREATE_NEXT;
@@ -264,7 +262,7 @@ namespace ElteRel
                     }
                     m_CurWall = NewWall();
                     // Alone walls have both sides marked free and are not joined to neighbours.
-                    m_CurWall.N_WallType = WallType.Wall_Type_Alone;
+                    m_CurWall.N_WallType = WallType.Alone_Wall;
                     m_CurWall.setLeftSide(true);
                     m_CurWall.setRightSide(true);
                     m_CurWall.setstartPoint(m_scene.YF_AddFirstPoint);
@@ -342,7 +340,7 @@ namespace ElteRel
             // screen.
             m_scene.ResetTempObject();
 
-            if (optwall.N_WallType == WallType.Line_Wall)
+            if (optwall.N_WallType == WallType.Normal_Wall)
             {
                 List<Wall> caculatelist = new List<Wall>();
                 List<Wall> startCalList = YYF_GetWallByPoint(optwall.getStartpoint());
@@ -373,14 +371,14 @@ namespace ElteRel
                     }
                 }
             }
-            else if (optwall.N_WallType == WallType.Wiret_Wall)
+            else if (optwall.N_WallType == WallType.Arc_Wall)
             {
                 optwall.YYFMouseClickWallOperate = this;
                 optwall.N_TextBoxIsUp = 1;
                 optwall.New_CalWallDim(false);
                 optwall.New_SetShowDim(true, showtext);
             }
-            else if (optwall.N_WallType == WallType.Wall_Type_Alone)
+            else if (optwall.N_WallType == WallType.Alone_Wall)
             {
                 optwall.New_CalWallDim(false);
                 optwall.New_SetShowDim(true, false);
@@ -450,7 +448,7 @@ namespace ElteRel
                     // Every wall sharing the start vertex plus the new wall are passed to
                     // calShareWall so their joints are recalculated together.
                     List<Wall> curHitWalls = new List<Wall>();
-                    for (Hitinfo info = YYF_Last_Hitinfo; info != null; info = info.m_next)
+                    for (Hitinfo info = VALLELIA_Last_Hitinfo; info != null; info = info.m_next)
                     {
                         if (info.m_hitobject.ClassName == "wall")//为墙
                         {
@@ -458,7 +456,7 @@ namespace ElteRel
                         }
                     }
                     curHitWalls.Add(m_CurWall);
-                    calShareWall(YYF_Last_HitPoint, curHitWalls);
+                    calShareWall(VALLELIA_Last_HitPoint, curHitWalls);
                     addWall(m_CurWall);
                     Add_arraylist(m_CurWall);
                     if (m_lastwall != null)
@@ -473,8 +471,8 @@ namespace ElteRel
                     // new piece to every room that held the old wall, then joins all three walls
                     // at that point.
                     Add_arraylist(m_CurWall);  
-                    Wall cutwall = (Wall)YYF_Last_Hitinfo.m_hitobject;
-                    Wall newcreatewall = breakWall(cutwall, YYF_Last_HitPoint);
+                    Wall cutwall = (Wall)VALLELIA_Last_Hitinfo.m_hitobject;
+                    Wall newcreatewall = breakWall(cutwall, VALLELIA_Last_HitPoint);
                     addWall(newcreatewall);
                     Room temproom = new Room(m_scene, "temproom");
                     List<Room> rooms = temproom.getRoomsByWall(cutwall);
@@ -486,7 +484,7 @@ namespace ElteRel
                     tempcurhit.Add(cutwall);
                     tempcurhit.Add(newcreatewall);
                     tempcurhit.Add(m_CurWall);
-                    calShareWall(YYF_Last_HitPoint, tempcurhit);
+                    calShareWall(VALLELIA_Last_HitPoint, tempcurhit);
                     addWall(m_CurWall);
                     if (m_lastwall != null)
                     {
@@ -592,7 +590,7 @@ namespace ElteRel
                     Add_arraylist(m_CurWall);
                     PointH hitPT = new PointH();
                     List<Wall> crossWalls = new List<Wall>();
-                    for (Hitinfo info = YYF_Last_Hitinfo; info != null; info = info.m_next)
+                    for (Hitinfo info = VALLELIA_Last_Hitinfo; info != null; info = info.m_next)
                     {
                         if (info.m_hitobject.ClassName == "wall")//为墙
                         {
@@ -615,7 +613,7 @@ namespace ElteRel
                             Wall hitWall = crossWalls[0];
                             // Whichever end of the hit wall lies at the previous click is moved to
                             // the intersection, so both walls meet at one exact point.
-                            bool flagstart1 = hitWall.YYF_GetWallStartOrPoint(YYF_Last_Hitinfo.m_hitpoint);
+                            bool flagstart1 = hitWall.YYF_GetWallStartOrPoint(VALLELIA_Last_Hitinfo.m_hitpoint);
                             if (flagstart1)
                             {
                                 hitWall.setstartPoint(croosPT);
@@ -694,7 +692,7 @@ namespace ElteRel
                         else//多条墙体相交
                         {
                             //这里考虑两条墙平像素的情况
-                            PointH centerPointH = crossWall[0].YYF_GetWallCenterPoint(YYF_Last_Hitinfo.m_hitpoint);
+                            PointH centerPointH = crossWall[0].YYF_GetWallCenterPoint(VALLELIA_Last_Hitinfo.m_hitpoint);
                             m_CurWall.setstartPoint(centerPointH);
                             reCalcrossWall(centerPointH);
                         }
@@ -711,7 +709,7 @@ namespace ElteRel
                 {
                     addWall(m_CurWall);
                     Add_arraylist(m_CurWall);
-                    Wall cutwall = (Wall)YYF_Last_Hitinfo.m_hitobject;
+                    Wall cutwall = (Wall)VALLELIA_Last_Hitinfo.m_hitobject;
                     PointH hitPT = new PointH();
                     bool flag = CalTool.Get2LineCrossPt(cutwall.getStartpoint(), cutwall.getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref hitPT);
                     if (flag)
@@ -755,7 +753,7 @@ namespace ElteRel
                     m_CurWall.setstart1point(m_scene.YF_AddFirstPoint);
                     m_CurWall.setend1point(m_scene.YF_AddFirstPoint);
                     m_scene.AddTempObject(m_CurWall);
-                    YYF_Last_Hitinfo = hitinfo1;
+                    VALLELIA_Last_Hitinfo = hitinfo1;
                     m_Last_ClickState = WALL_Click_STATE.SelectNone;
                     m_CreateState = WALL_CREATE_STATE.WALL_CREATE_NEXT;//继续绘制
                 }
@@ -931,7 +929,7 @@ namespace ElteRel
             {
                 // A move event at the press position is ignored, so a simple click on a wall does
                 // not start a zero-length move.
-                if (YYF_Mouse_downPoint == mouse_cur_pos)
+                if (VALLELIA_Mouse_downPoint == mouse_cur_pos)
                 {
                     return;
                 }
@@ -939,22 +937,22 @@ namespace ElteRel
                 m_scene.YLine = 0;
                 // Snap guides and the end point markers are hidden once a drag starts.
                 m_scene.YYF_AddShowGrandPoints(null);
-                if (m_CurWall.N_WallType == WallType.Line_Wall)
+                if (m_CurWall.N_WallType == WallType.Normal_Wall)
                 {
                     m_scene.m_drawpanel.Focus();
                     m_scene.ResetTempObject();
                     // Straight walls are moved from the original press point and the anchor is not
                     // advanced, so the offset is always taken from where the drag began.
-                    N_YYF_NewWallMove(YYF_Mouse_downPoint, mouse_cur_pos, m_CurWall);//墙体平移                                       
+                    N_YYF_NewWallMove(VALLELIA_Mouse_downPoint, mouse_cur_pos, m_CurWall);//墙体平移                                       
                     SetDim(m_CurWall, false);
                     New_ReCallAreals();
                 }
-                else if (m_CurWall.N_WallType == WallType.Wall_Type_Alone)
+                else if (m_CurWall.N_WallType == WallType.Alone_Wall)
                 {
-                    YYF_NewWallMove_AloneWall(YYF_Mouse_downPoint, mouse_cur_pos, m_CurWall);
+                    YYF_NewWallMove_AloneWall(VALLELIA_Mouse_downPoint, mouse_cur_pos, m_CurWall);
                     // Alone walls move by the delta since the last event, so the anchor is
                     // advanced after each step.
-                    YYF_Mouse_downPoint = mouse_cur_pos.Clone();
+                    VALLELIA_Mouse_downPoint = mouse_cur_pos.Clone();
                     redraw();
                 }
                 return;
@@ -962,11 +960,11 @@ namespace ElteRel
             //移动 墙体 Pointyy
             if (m_CreateState == WALL_CREATE_STATE.Wall_Move_Point)
             {
-                if (YYF_Mouse_downPoint == mouse_cur_pos)
+                if (VALLELIA_Mouse_downPoint == mouse_cur_pos)
                 {
                     return;
                 }
-                if (m_CurWall.N_WallType == WallType.Wall_Type_Alone)
+                if (m_CurWall.N_WallType == WallType.Alone_Wall)
                 {
                     // The dragged wall's own corners and the anchor are excluded from snapping, so
                     // the point does not catch onto itself.
@@ -975,23 +973,23 @@ namespace ElteRel
                     Ignoredps.Add(m_CurWall.getstart2point());
                     Ignoredps.Add(m_CurWall.getend1point());
                     Ignoredps.Add(m_CurWall.getend2point());
-                    Ignoredps.Add(YYF_Mouse_downPoint);
+                    Ignoredps.Add(VALLELIA_Mouse_downPoint);
                     // The cursor snaps to any other wall point within 100 before the end point is
                     // moved.
                     mouse_cur_pos = this.m_scene.getcurhouse().New_CatchWall_AllPoint(mouse_cur_pos, Ignoredps, 100d);
-                    New_MoveWallPoint_AloneWall(YYF_Mouse_downPoint, mouse_cur_pos,m_CurWall);
-                    YYF_Mouse_downPoint = mouse_cur_pos.Clone();
+                    New_MoveWallPoint_AloneWall(VALLELIA_Mouse_downPoint, mouse_cur_pos,m_CurWall);
+                    VALLELIA_Mouse_downPoint = mouse_cur_pos.Clone();
                 }
-                else if (m_CurWall.N_WallType == WallType.Wiret_Wall)
+                else if (m_CurWall.N_WallType == WallType.Arc_Wall)
                 {
                     New_MoveArcPoint(mouse_cur_pos);//移动弧线墙体途中x和y节点的移动
-                    YYF_Mouse_downPoint = mouse_cur_pos.Clone();
+                    VALLELIA_Mouse_downPoint = mouse_cur_pos.Clone();
 
                 }
-                else if (m_CurWall.N_WallType == WallType.Line_Wall)
+                else if (m_CurWall.N_WallType == WallType.Normal_Wall)
                 {
-                    New_MoveWallPoint(YYF_Mouse_downPoint, mouse_cur_pos, m_CurWall);
-                    YYF_Mouse_downPoint = mouse_cur_pos.Clone();
+                    New_MoveWallPoint(VALLELIA_Mouse_downPoint, mouse_cur_pos, m_CurWall);
+                    VALLELIA_Mouse_downPoint = mouse_cur_pos.Clone();
                 }
                 return;
             }

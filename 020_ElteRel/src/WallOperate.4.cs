@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ScenseBase;
-using CYNENORGround;
 using System.Windows.Forms;
 
 namespace ElteRel

@@ -1,8 +1,10 @@
 namespace ElteRel
 {
-    using CXML_Tool;
     using PrisaRel;
     using ScenseBase;
+    using SymeVex;
+    using SelbeRio;
+    using GARVILIO;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -236,7 +238,7 @@ namespace ElteRel
         /// </summary>
         public bool LinkWallOneLine(PointH center, Wall onewall1, Wall onewall2)
         {
-            if (onewall1.N_WallType == PrisaRel.WallType.XMTWALL_ARC || onewall2.N_WallType == PrisaRel.WallType.XMTWALL_ARC)
+            if (onewall1.N_WallType == PrisaRel.WallType.Arc_Wall || onewall2.N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 this.LinkWallOneLine_Arc(center, onewall1, onewall2);
                 return true;
@@ -382,7 +384,7 @@ namespace ElteRel
             // The face circle's radius is the centreline radius plus or minus half the wall width,
             // depending on whether this side's stored radius lies outside or inside the centreline
             // arc.
-            if (onewall1.N_WallType == PrisaRel.WallType.XMTWALL_ARC)
+            if (onewall1.N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 CenterPtX = onewall1.N_ArcPoint.N_RCenterPT.X;
                 CenterPtY = onewall1.N_ArcPoint.N_RCenterPT.Y;
@@ -415,7 +417,7 @@ namespace ElteRel
                 pt9.Y = ff;
             }
 
-            if (onewall2.N_WallType == PrisaRel.WallType.XMTWALL_ARC)
+            if (onewall2.N_WallType == PrisaRel.WallType.Arc_Wall)
             {
                 CenterPtX = onewall2.N_ArcPoint.N_RCenterPT.X;
                 CenterPtY = onewall2.N_ArcPoint.N_RCenterPT.Y;

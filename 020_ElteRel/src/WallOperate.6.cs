@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ScenseBase;
 using SelbeRio;
-using CYNENORGround;
 using SymeVex;
 using NordeRio;
 using GARVILIO;
@@ -803,7 +802,7 @@ namespace ElteRel
             }
             if (OverlapState == 3)
             {
-                YYF_Mouse_downPoint = NewPT;
+                VALLELIA_Mouse_downPoint = NewPT;
                 return;
             }
 

@@ -422,7 +422,7 @@ namespace ElteRel
             Room _roomInfo = new Room(m_scene, "房间");
             // If the wall's midpoint lies in an existing room, that room is split again with the
             // wall; every wall whose midpoint is inside the room is added to its candidates.
-            bool boo = m_scene.getcurhouse().YYF_CalIsRoomIn(_centerPt, ref _roomInfo);
+            bool boo = m_scene.getcurhouse().VALLELIA_CalIsRoomIn(_centerPt, ref _roomInfo);
             if (boo)
             {
                 List<PointH> _roomInstPt = _roomInfo.YYF_GetRoomIn_Point();//区间点集合
@@ -731,12 +731,12 @@ namespace ElteRel
             }
             // Plain walls get their dimensions refreshed after the move; free-standing walls use
             // their own move routine.
-            if (m_CurWall.N_WallType == WallType.QianBiTi)
+            if (m_CurWall.N_WallType == WallType.Normal_Wall)
             {
                 this.YYF_NewWallMove(oldPT, newPT, m_CurWall);
                 SetDim(m_CurWall, false);
             }
-            else if (m_CurWall.N_WallType == WallType.DuLiQiang)
+            else if (m_CurWall.N_WallType == WallType.Alone_Wall)
             {
                 YYF_NewWallMove_AloneWall(oldPT, newPT, m_CurWall);
             }

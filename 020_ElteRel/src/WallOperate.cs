@@ -308,14 +308,14 @@ namespace ElteRel
                     // If the type text does not parse, WType keeps its default value.
                     Enum.TryParse(m_scene.New_ClickMessage.N_WallType, out WType);
 
-                    if (WType == WallType.CENTER_CRITICAL)
+                    if (WType == WallType.Alone_Wall)
                     {
                         m_CurWall.N_WallType = WType;
                         m_CurWall.Fill_Center_Wall();
                         m_CurWall.ReCalDoorWindowBalcony();
                     }
                     else
-                        if (WType == WallType.NORMAL)
+                        if (WType == WallType.Normal_Wall)
                         {
                             m_CurWall.N_WallType = WType;
                             ReCalHouse(m_scene.getcurhouse());
@@ -329,7 +329,7 @@ namespace ElteRel
                             }
                         }
                         else
-                            if (m_CurWall.N_WallType != WallType.ROUND_WALL && WType == WallType.ROUND_WALL)
+                            if (m_CurWall.N_WallType != WallType.Arc_Wall && WType == WallType.Arc_Wall)
                             {
                                 //设置相同属性
                                 m_CurWall.N_WallType = WType;
@@ -500,9 +500,9 @@ namespace ElteRel
             {
                 // Shift opens the length input only for normal and centre walls. It focuses the
                 // text box and selects its text so that a typed number replaces the old value.
-                if (this.m_CurWall != null && (m_CurWall.N_WallType == WallType.NORMAL || m_CurWall.N_WallType == WallType.CENTER_CRITICAL))
+                if (this.m_CurWall != null && (m_CurWall.N_WallType == WallType.Normal_Wall || m_CurWall.N_WallType == WallType.Alone_Wall))
                 {
-                    m_CurWall.VALLELIAMouseClickWallOperate = this;
+                    m_CurWall.YYFMouseClickWallOperate = this;
                     m_CurWall.N_TextBoxIsUp = 2;
                     m_CurWall.New_SetShowDim(true, true);
                     this.redraw();
@@ -549,7 +549,7 @@ namespace ElteRel
                 this.m_CurWall.Fill_Center_Wall();
                 this.addWall(m_CurWall);
                 this.m_CurWall.New_SetShowDim(false, false);
-                this.VALLELIAFinishCreate_AloneWall();
+                this.YYFFinishCreate_AloneWall();
             }
         }
 
@@ -580,8 +580,8 @@ namespace ElteRel
                         // previous end point.
                         float t = (float)lastendp.Y - l2;
 
-                        VALLELIA_CreateWallMove(new PointH(r, t), 10, false);
-                        VALLELIA_CalDrawWall();
+                        YYF_CreateWallMove(new PointH(r, t), 10, false);
+                        YYF_CalDrawWall();
                         m_scene.New_SetAngle(false);
                     }
                 }
@@ -597,7 +597,7 @@ namespace ElteRel
                 {
                     // Draw type 0 measures the length along the centre line. Any other type
                     // measures it along the first face line.
-                    m_MousePoint = this.VALLELIA_CalWallEndPoint(this.m_CurWall.getStartpoint(), this.m_CurWall.getEndpoint(), len);
+                    m_MousePoint = this.YYF_CalWallEndPoint(this.m_CurWall.getStartpoint(), this.m_CurWall.getEndpoint(), len);
                     ScenseBase.PointH hitStartPoint = m_CurWall.getStartpoint();
                     // If the computed end point equals the start point, nothing is drawn, so a
                     // zero-length wall is never added.
@@ -608,7 +608,7 @@ namespace ElteRel
                 }
                 else
                 {
-                    m_MousePoint = this.VALLELIA_CalWallEndPoint(this.m_CurWall.getstart1point(), this.m_CurWall.getend1point(), len);
+                    m_MousePoint = this.YYF_CalWallEndPoint(this.m_CurWall.getstart1point(), this.m_CurWall.getend1point(), len);
                     ScenseBase.PointH hitStartPoint = m_CurWall.getstart1point();
                     if (m_MousePoint.X == hitStartPoint.X && hitStartPoint.Y == m_MousePoint.Y)
                     {
@@ -618,8 +618,8 @@ namespace ElteRel
 
                 if (this.m_CreateState == WALL_CREATE_STATE.WALL_CREATE_NEXT)
                 {
-                    this.VALLELIA_CreateWallMove(m_MousePoint, 10, false);
-                    this.VALLELIA_CalDrawWall();
+                    this.YYF_CreateWallMove(m_MousePoint, 10, false);
+                    this.YYF_CalDrawWall();
                     //第二点动态绘图
                 }
                 else if (m_CreateState == WALL_CREATE_STATE.Wall_Create_AloneWall_Next)
@@ -628,7 +628,7 @@ namespace ElteRel
                     this.m_CurWall.Fill_Center_Wall();
                     this.addWall(m_CurWall);
                     this.m_CurWall.New_SetShowDim(false, false);
-                    this.VALLELIAFinishCreate_AloneWall();
+                    this.YYFFinishCreate_AloneWall();
                 }
                 m_scene.New_SetAngle(false);
                 this.redraw();
@@ -831,7 +831,7 @@ namespace ElteRel
             else if (strcommand == "ReadOldFile")
             {
                 List<PrisaRel.OldWallDT> OLDWs = new List<PrisaRel.OldWallDT>();
-                OLDWs = m_scene.VALLELIA_OldObjData.Walls;
+                OLDWs = m_scene.YYF_OldObjData.Walls;
                 if (OLDWs.Count > 0)
                 {
                     New_ReadOldFile(OLDWs);

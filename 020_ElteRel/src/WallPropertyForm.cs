@@ -9,7 +9,6 @@ using System.Drawing.Drawing2D;
 
 using ScenseBase;
 using ColorHelper;
-using CYNENORGround;
 
 
 

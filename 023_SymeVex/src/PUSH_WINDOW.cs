@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using CXCommand;
-using CXDBBase;
 
 namespace SymeVex
 {

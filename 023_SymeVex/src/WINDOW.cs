@@ -681,7 +681,7 @@ namespace SymeVex
             GraphicsPath GP = new GraphicsPath();
             GP.AddLines(ltPt.ToArray());
             // Windows in Wai-type walls get a blue fill, other walls get white.
-            if (this.getWall() != null && this.getWall().N_WallType == WallType.Wai)
+            if (this.getWall() != null && this.getWall().N_WallType == WallType.Virtual_Wall)
             {
                 g.FillPath(new SolidBrush(Color.FromArgb(191, 239, 255)), GP);
             }
@@ -924,12 +924,12 @@ namespace SymeVex
                 PointF start1 = new PointF(Center.X + ((Center.X - footpoint.X) * WindowThickness) / (2 * ldMin) + m_start.X - footpoint.X, Center.Y + ((Center.Y - footpoint.Y) * WindowThickness) / (2 * ldMin) + m_start.Y - footpoint.Y);
                 PointF end1 = new PointF(Center.X + ((Center.X - footpoint.X) * WindowThickness) / (2 * ldMin) + m_end.X - footpoint.X, Center.Y + ((Center.Y - footpoint.Y) * WindowThickness) / (2 * ldMin) + m_end.Y - footpoint.Y);
                 PointF start2 = new PointF(Center.X + ((footpoint.X - Center.X) * WindowThickness) / (2 * ldMin) + m_start.X - footpoint.X, Center.Y + ((footpoint.Y - Center.Y) * WindowThickness) / (2 * ldMin) + m_start.Y - footpoint.Y);
-                PointF end2 = new PointF(Center.X + ((footpoint.X - Center.X) * WindowThickness) / (2 * ldMin) + m_end.X - footpoint.X, Center.Y + ((footpoint.Y - Center.Y) * WindowThickness) / (2 * ldMin) + m_end.Y - footpoint.Y);
+                PointF end2f = new PointF(Center.X + ((footpoint.X - Center.X) * WindowThickness) / (2 * ldMin) + m_end.X - footpoint.X, Center.Y + ((footpoint.Y - Center.Y) * WindowThickness) / (2 * ldMin) + m_end.Y - footpoint.Y);
                 // Corner order start1, end1, end2, start2 goes around the rectangle; isHit and
                 // getRect build their shapes from this order.
                 pts[0] = start1;
                 pts[1] = end1;
-                pts[2] = end2;
+                pts[2] = end2f;
                 pts[3] = start2;
             } 
         }
@@ -960,12 +960,12 @@ namespace SymeVex
 		}
         public void YYF_Move(PointH newpt, PointH olept)
         {
-           PointH  vpter = m_window.YYF_Move(newpt, olept);
+           PointH  vpter = m_window.VALLELIA_Move(newpt, olept);
            m_center = new PointH(m_center.X + vpter.X, m_center.Y + vpter.Y);
         }
         public void YYF_Setscale(float W, float H, PointH center)
         {
-            PointH p = m_window.YYF_SetetBodyRect(W, H, center);
+            PointH p = m_window.VALLELIA_SetetBodyRect(W, H, center);
             // Only the size and center are updated; the opening points are not rebuilt here.
             Windowwidth = W;
             WindowThickness = H;

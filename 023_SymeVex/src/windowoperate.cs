@@ -217,7 +217,7 @@ namespace SymeVex
         {
             if (strcommand.ToLower().Contains("readoldfile"))
             {
-                List<OldWindowDT> olddatas = m_scene.VALLELIA_OldObjData.Windows;
+                List<OldWindowDT> olddatas = m_scene.YYF_OldObjData.Windows;
                 if (olddatas.Count > 0)
                 {
                     New_ReadOldFile(olddatas);
@@ -636,7 +636,7 @@ namespace SymeVex
                 // The new centre is halfway between the fixed corner PT0 and the projected cursor.
                 // The insert point is then re-projected onto the wall centre line.
                 PointH center = new PointH((PT0.X + closept.X) / 2.0f, (PT0.Y + closept.Y) / 2.0f);
-                m_cur.VALLELIA_Setscale((float)width, thickness, center);
+                m_cur.YYF_Setscale((float)width, thickness, center);
                 Wall wall = m_cur.getWall();
                 m_cur.insertPt = CalTool.GetClosePt(wall.getStartpoint(), wall.getEndpoint(), center, true);
                 m_cur.lineToWindow();
@@ -711,7 +711,7 @@ namespace SymeVex
                             m_cur = (WINDOW)hit.m_hitobject;
                             break;
                         }
-                        m_scene.m_HItInfo_VALLELIA = hit;
+                        m_scene.m_HItInfo_YYF = hit;
                         hit = hit.m_next;
                     } while (hit != null);
                     // m_cur can still hold a window from an earlier selection. In that case the
@@ -763,8 +763,8 @@ namespace SymeVex
                     }
                     else if (m_scene.m_WallDrawType == 1)
                     {
-                        start = wall.Get_VALLELIAInStart();
-                        end = wall.Get_VALLELIAInEnd();
+                        start = wall.Get_YYFInStart();
+                        end = wall.Get_YYFInEnd();
                     }
                     // The distance is capped so the window cannot pass the far end. Adding half
                     // the width turns the edge distance into a centre distance. For example, on a
@@ -783,7 +783,7 @@ namespace SymeVex
                     double dy = -distance * Math.Sin(angle);
                     PointH newpt = new PointH((float)(start.X + dx), (float)(start.Y + dy));
                     PointH oldpt = m_cur.insertPt.Clone();
-                    m_cur.VALLELIA_Move(newpt, oldpt);
+                    m_cur.YYF_Move(newpt, oldpt);
                     m_cur.insertPt = newpt;
                     m_cur.lineToWindow();
                     m_cur.getWall().DoorToPts();
@@ -831,11 +831,11 @@ namespace SymeVex
                     // This must run before reading VALLELIA_InStart and VALLELIA_InEnd, because it
                     // refreshes them. The inner ends are projected onto the centre line so the
                     // dimensions lie along it.
-                    wall.VALLELIA_CalWallMinLength();
+                    wall.YYF_CalWallMinLength();
                     PointH wallstart = wall.getStartpoint();
                     PointH wallend = wall.getEndpoint();
-                    PointH instart = wall.VALLELIA_InStart.Clone();
-                    PointH inend = wall.VALLELIA_InEnd.Clone();
+                    PointH instart = wall.YYF_InStart.Clone();
+                    PointH inend = wall.YYF_InEnd.Clone();
                     PointH dimstart = CalTool.GetClosePt(wallstart, wallend, instart, true);
                     PointH dimend = CalTool.GetClosePt(wallstart, wallend, inend, true);
                     m_leftdim.startPt = dimstart;
@@ -905,8 +905,8 @@ namespace SymeVex
                     }
                     else if (m_scene.m_WallDrawType == 1)
                     {
-                        start = wall.Get_VALLELIAInEnd();
-                        end = wall.Get_VALLELIAInStart();
+                        start = wall.Get_YYFInEnd();
+                        end = wall.Get_YYFInStart();
                     }
                     double maxdistance = CalTool.GetLineLength(start, end) - m_cur.Windowwidth;
                     if (distance >= maxdistance)
@@ -919,7 +919,7 @@ namespace SymeVex
                     double dy = -distance * Math.Sin(angle);
                     PointH newpt = new PointH((float)(start.X + dx), (float)(start.Y + dy));
                     PointH oldpt = m_cur.insertPt.Clone();
-                    m_cur.VALLELIA_Move(newpt, oldpt);
+                    m_cur.YYF_Move(newpt, oldpt);
                     m_cur.insertPt = newpt;
                     m_cur.lineToWindow();
                     m_cur.getWall().DoorToPts();

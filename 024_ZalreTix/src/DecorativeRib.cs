@@ -691,13 +691,13 @@ namespace ZalreTix
                 {
                     // A straight point followed by an arc end has no straight part to test here;
                     // that segment is covered when the loop reaches the arc end point.
-                    if (pt2.N_Type == PointHType.Arc_End)
+                    if (pt2.N_Type == PointHType.OutCricle)
                     {
                         continue;
                     }
 
                     GraphicsPath path;
-                    if (pt2.N_Type == PointHType.Arc_Start)
+                    if (pt2.N_Type == PointHType.InCricle)
                     {
                         // Before an arc start, the straight part stops at the arc's cut start
                         // point so it does not overlap the arc band.
@@ -719,7 +719,7 @@ namespace ZalreTix
                         }
                     }
                 }
-                else if (pt1.N_Type == PointHType.Arc_End)
+                else if (pt1.N_Type == PointHType.OutCricle)
                 {
                     GraphicsPath path = Helper_DrawGraph.N_PathIsArc(pt1, 150f);
                     using (Region reg = new Region(path))

@@ -168,7 +168,7 @@ namespace ZalreTix
         {
             DecorativeRib result = null;
             HouseStyle curstyle = m_scene.getcurHouseStyle();
-            ColorStyles style;
+            Dictionary<string, ColorStyle> style;
             if (curstyle != null)
             {
                 style = curstyle.getColorStyles();
@@ -246,7 +246,7 @@ namespace ZalreTix
 
                     if (m_scene.getcurhouse() != null)
                     {
-                        List<SuspendedCeiling> allSuspendedceiling = m_scene.getcurhouse().All_Suspendedceiling;
+                        List<SuspendedCeiling> allSuspendedceiling = m_scene.getcurhouse().get_All_Suspendedceiling();
                         foreach (SuspendedCeiling sus in allSuspendedceiling)
                         {
                             foreach (PointH ponit in sus.Points)
@@ -856,7 +856,7 @@ namespace ZalreTix
 
             if (FrontAndAfter.Count == 3)
             {
-                if (FrontAndAfter[1].N_Type == PointHType.ARC)
+                if (FrontAndAfter[1].N_Type == PointHType.OutCricle)
                 {
                     PointH linePt = CalTool.GetClosePt(FrontAndAfter[0], FrontAndAfter[2], newPT, true);
                     double MinLine = CalTool.GetLineLength(linePt, newPT);
@@ -934,7 +934,7 @@ namespace ZalreTix
         /// </summary>
         public void New_UpObjValue_PointType(PointH upPT, string type, float radius)
         {
-            PointHType pType = PointHType.NONE;
+            PointHType pType = PointHType.Line;
             Enum.TryParse<PointHType>(type, out pType);
             foreach (PointH pt in m_cur_DecorativeRib.Points)
             {

@@ -1,4 +1,3 @@
-using CXML;
 
 namespace ScenseBase
 {

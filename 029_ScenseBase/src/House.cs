@@ -285,7 +285,7 @@ namespace ScenseBase
 			}
 			
 		}
-        public override void VALLELIA_MoveAll(PointH startPT, PointH endPT)
+        public override void YYF_MoveAll(PointH startPT, PointH endPT)
         {
             foreach (var item in m_objs)
             {
@@ -731,7 +731,7 @@ namespace ScenseBase
                 Hitinfo temphi = item.isHit(p, w, bAddSelect);
                 if (temphi != null)
                 {
-                    if (temphi.m_hitstate != Hit_State.EMPTY)
+                    if (temphi.m_hitstate != HIT_STATE.OBJ_UNHIT)
                     {
                         m_scene.setcurhouse(this);
                         temphi.m_hithouse = this;
@@ -812,7 +812,7 @@ namespace ScenseBase
                 Hitinfo temphi = item.isHit(p, w, bAddSelect);
                 if (temphi != null)
                 {
-                    if (temphi.m_hitstate != Hit_State.EMPTY)
+                    if (temphi.m_hitstate != HIT_STATE.OBJ_UNHIT)
                     {
                         if (m_scene.getcurhouse() != this)
                         {
@@ -1279,7 +1279,7 @@ namespace ScenseBase
             List<Wall> allwall = getWallList(false);
             foreach (var item in allwall)
             {
-                List<PointH> allpts = item.VALLELIA_GetAllPoint();
+                List<PointH> allpts = item.YYF_GetAllPoint();
                 foreach (var item1 in allpts)
                 {
                     if (!retallPT.Contains(item1))
@@ -1317,7 +1317,7 @@ namespace ScenseBase
             List<Wall> allwall = getWallList(false);
             foreach (var item in allwall)
             {
-                List<PointH> allpts = item.VALLELIA_GetWallPoint_SidePT();
+                List<PointH> allpts = item.YYF_GetWallPoint_SidePT();
                 foreach (var item1 in allpts)
                 {
                     if (!retallPT.Contains(item1))
@@ -1594,7 +1594,7 @@ namespace ScenseBase
             foreach (var item in m_rooms)
             {
                 Room room = (Room)item;
-                List<PointH> inpts = room.VALLELIA_GetRoomIn_Point();
+                List<PointH> inpts = room.YYF_GetRoomIn_Point();
                 foreach (var pt in inpts)
                 {
                     double len = CalTool.GetLineLength(pt, curPT);
@@ -1616,7 +1616,7 @@ namespace ScenseBase
             foreach (var item in m_rooms)
             {
                 Room room = (Room)item;
-                foreach (var pt in room.VALLELIA_GetRoomIn_Point())
+                foreach (var pt in room.YYF_GetRoomIn_Point())
                 {
                     if (!retallPT.Contains(pt))
                     {
@@ -1687,7 +1687,7 @@ namespace ScenseBase
                 if (item.gettype() == Object_Type.OBJ_WALL)
                 {
                     Wall wall = (Wall)item;
-                    if (notaloe && wall.N_WallType != WallType.Normal)
+                    if (notaloe && wall.N_WallType != WallType.Normal_Wall)
                         continue;
                     retwalls.Add(wall);
                 }
@@ -1704,7 +1704,7 @@ namespace ScenseBase
                 if (item.gettype() == Object_Type.OBJ_WALL)
                 {
                     Wall wall = (Wall)item;
-                    if (wall.N_WallType == WallType.Virtual)
+                    if (wall.N_WallType == WallType.Virtual_Wall)
                         continue;
                     retwalls.Add(wall);
                 }

@@ -79,7 +79,7 @@ namespace ScenseBase
         public bool Ground_CalArea = true;
         public float N_Roomheight = 3000.0f;
         public string N_PointType = PointHType.Line.ToString();
-        public string N_WallType = PrisaRel.WallType.soild.ToString();
+        public string N_WallType = PrisaRel.WallType.Normal_Wall.ToString();
         public float Y_N_Radius = 0.0f;
         public bool N_IsLock = false; 
     }

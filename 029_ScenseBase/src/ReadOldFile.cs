@@ -30,7 +30,7 @@ namespace ScenseBase
         {
             // Lines are joined with no separator. Only the text before the first "|||" is parsed
             // as the 2D section.
-            if (tp == Old_DataSours_TP.Txt)
+            if (tp == Old_DataSours_TP.CXF旧文件)
             {
                 StreamReader sr = new StreamReader(Path, System.Text.Encoding.Default);
                 string text;
@@ -46,7 +46,7 @@ namespace ScenseBase
                 string sectionData = txtcontext[0];
                 return ReadOld_TxtContent(sectionData);
             }
-            else if (tp == Old_DataSours_TP._3WXML)
+            else if (tp == Old_DataSours_TP.三维家文件)
             {
                 return Read3WJ_TxtContext(Path, otherdt);
             }
@@ -121,7 +121,7 @@ namespace ScenseBase
             // image centre becomes the scene origin. For example, a backSize of 2000×1000 gives an
             // offset of (-1000, -500).
             PointF secen = new PointF(-backSize.X / 2, -backSize.Y / 2);
-            OldObject oldobjectdata = new OldObject(Old_DataSours_TP.xml);
+            OldObject oldobjectdata = new OldObject(Old_DataSours_TP.自动识别户型);
             var datas = data.Split(new char[] { '!' });
             foreach (var item in datas)
             {
@@ -301,7 +301,7 @@ namespace ScenseBase
 
         public bool Read3WJ_TxtContext(string Path, string version)
         {
-            OldObject oldobjectdata = new OldObject(Old_DataSours_TP._3WXML);
+            OldObject oldobjectdata = new OldObject(Old_DataSours_TP.三维家文件);
             oldobjectdata.Version = version;
             Common_XMLHelper xmlhp = new Common_XMLHelper(Path);
             var isVersionEqu = false;
@@ -338,17 +338,17 @@ namespace ScenseBase
                 var dwbtp = Common_XMLHelper.Select_XMLNode_Value_ByAttribute(item, "Type", ""); ;
 
                 float Px = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "PosX", ref Px);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "PosX", out Px);
                 float Py = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "PosY", ref Py);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "PosY", out Py);
                 float Length = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Length", ref Length);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Length", out Length);
                 float Width = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Width", ref Width);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Width", out Width);
                 float Height = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Height", ref Height);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Height", out Height);
                 float RZ = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "RotateZ", ref RZ);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "RotateZ", out RZ);
 
                 // Any Type other than "DOOR" or "Window" is read as a balcony.
                 if (dwbtp == "DOOR")
@@ -406,17 +406,17 @@ namespace ScenseBase
             foreach (XmlNode item in WallList)
             {
                 float ReStartX = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "StartX", ref ReStartX);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "StartX", out ReStartX);
                 float ReStartY = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "StartY", ref ReStartY);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "StartY", out ReStartY);
                 float ReEndX = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "EndX", ref ReEndX);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "EndX", out ReEndX);
                 float ReEndY = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "EndY", ref ReEndY);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "EndY", out ReEndY);
                 float ReThickness = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Thickness", ref ReThickness);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Thickness", out ReThickness);
                 float ReHeight = new float();
-                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Height", ref ReHeight);
+                _xml.Select_XMLNode_Value_ByAttribute_ToFloat(item, "Height", out ReHeight);
 
                 var wall = new OldWallDT();
                 wall.WallHeight = (ReHeight);
@@ -476,19 +476,19 @@ namespace ScenseBase
                     if (cabiTP == "doorWindow")
                     {
                         var Px = new float();
-                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "PX", ref Px);
+                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "PX", out Px);
                         var Py = new float();
-                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "PY", ref Py);
+                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "PY", out Py);
                         var Pz = new float();
-                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "PZ", ref Pz);
+                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "PZ", out Pz);
                         var D = new float();
-                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "D", ref D);
+                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "D", out D);
                         var W = new float();
-                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "W", ref W);
+                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "W", out W);
                         var H = new float();
-                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "H", ref H);
+                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "H", out H);
                         var RZ = new float();
-                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "RZ", ref RZ);
+                        _xml.Select_XMLNode_Value_ByAttribute_ToFloat(partValues, "RZ", out RZ);
 
                         var diaspt = new PointF(Px, -Py);
                         // All four door-like part types become a plain opening named "开口" with no
@@ -574,7 +574,7 @@ namespace ScenseBase
                 // record. All 2D sizes and positions are multiplied by it.
                 var calsc = Convert.ToSingle(datas[0].Split(new char[] { '&' })[0].Split(new char[] { '=' })[1]); // 2D 缩放比例
 
-                OldObject oldobjectdata = new OldObject(Old_DataSours_TP.Txt);
+                OldObject oldobjectdata = new OldObject(Old_DataSours_TP.CXF旧文件);
                 List<OldWallDT> walldata = new List<OldWallDT>();
                 List<OldDoorDT> doordata = new List<OldDoorDT>();
                 List<OldWindowDT> windowdata = new List<OldWindowDT>();
@@ -1025,7 +1025,7 @@ namespace ScenseBase
                 if (isCanSave)
                 {
                     // 分割得到具体的房间
-                    var havedata = m_sence.getcurhouse().YYF_CalIsRoomIn(new PointH(pt.X, pt.Y));
+                    var havedata = m_sence.getcurhouse().VALLELIA_CalIsRoomIn(new PointH(pt.X, pt.Y));
                     if (havedata != null)
                     {
                         Room room = (Room)havedata;

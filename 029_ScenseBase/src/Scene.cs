@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Reflection;
 using ElteRel;
-using CXMTGround;
 using VelviTro;
 using DormeRel;
 using BridaTro;
@@ -246,7 +245,7 @@ namespace ScenseBase
 
 
         private Up_State m_UpState = Up_State.UP_ADD;
-        private CXMTGrid m_grid = null;
+        private CYNENORGrid m_grid = null;
         #endregion
 
 
@@ -299,7 +298,7 @@ namespace ScenseBase
 
             m_CopyObjs = new List<DrawObject>();
 
-            m_grid = new CXMTGrid(this, "Grid");
+            m_grid = new CYNENORGrid(this, "Grid");
             m_systeminfo = new systeminfo(this);
 
 
@@ -654,7 +653,7 @@ namespace ScenseBase
             }
         }
 
-        public CXMTGrid grid
+        public CYNENORGrid grid
         {
             get { return m_grid; }
         }
@@ -3105,7 +3104,12 @@ namespace ScenseBase
         /// <returns></returns>
         public BaseOperate LoadOperate(string className)
         {
-            BaseOperate retOp = null;
+            BaseOperate retOp = typeof(Scene).Assembly.CreateInstance(className) as BaseOperate;
+            if (retOp != null)
+            {
+                retOp.setScene(this);
+                retOp.InitUI();
+            }
             return retOp;
         }
 
@@ -3284,7 +3288,7 @@ namespace ScenseBase
                 Hitinfo curhit = obj.isHit(p, w, false);
                 if (curhit != null)
                 {
-                    if (curhit.m_hitstate == HITSTATE.NOHIT)
+                    if (curhit.m_hitstate == HIT_STATE.OBJ_UNHIT)
                     {
                         continue;
                     }
@@ -3407,7 +3411,7 @@ namespace ScenseBase
                 Hitinfo curhit = obj.isHit(p, w, bAddSelect);
                 if (curhit != null)
                 {
-                    if (curhit.m_hitstate == HITSTATE.NOHIT)
+                    if (curhit.m_hitstate == HIT_STATE.OBJ_UNHIT)
                     {
                         continue;
                     }
@@ -3726,6 +3730,7 @@ namespace ScenseBase
             newPlugin.m_op = "RoomOperater";
             // Only the returned dictionary gets the room entry; it is added after the plugin loop.
             plugins.Add(newPlugin.m_OutClass, newPlugin);
+            addoperate(newPlugin.m_op, LoadOperate(newPlugin.m_classname));
 
 
             BaseOperate houseOp = new HouseOperate(this);
@@ -3781,6 +3786,7 @@ namespace ScenseBase
             newPlugin.m_classname = "ElteRel.RoomOperater";
             newPlugin.m_op = "RoomOperater";
             plugins.Add(newPlugin.m_OutClass, newPlugin);
+            addoperate(newPlugin.m_op, LoadOperate(newPlugin.m_classname));
 
 
             BaseOperate houseOp = new HouseOperate(this);
@@ -3841,6 +3847,7 @@ namespace ScenseBase
             newPlugin.m_classname = "ElteRel.RoomOperater";
             newPlugin.m_op = "RoomOperater";
             plugins.Add(newPlugin.m_OutClass, newPlugin);
+            addoperate(newPlugin.m_op, LoadOperate(newPlugin.m_classname));
 
 
             BaseOperate houseOp = new HouseOperate(this);
@@ -4964,7 +4971,7 @@ namespace ScenseBase
             draw();
             ReadOldFile readOldFile = new ReadOldFile();
             readOldFile.m_sence = this;
-            return readOldFile.ReadFile(xmlPath, Old_DataSours_TP.In_DataSours_VJ, version);
+            return readOldFile.ReadFile(xmlPath, Old_DataSours_TP.三维家文件, version);
         }
 
         /// <summary>
@@ -5604,7 +5611,7 @@ namespace ScenseBase
                     PointH p1 = item.getStartpoint();
                     PointH p2 = item.getEndpoint();
                     PointF tempp1, tempp2;
-                    if (item.N_WallType == PrisaRel.WallType.ArcWall)
+                    if (item.N_WallType == PrisaRel.WallType.Arc_Wall)
                     {
                         item.New_ReCal_Arc_Wall(item.N_ArcPoint);
                         PointH vv1 = item.N_ArcPoint;

@@ -179,6 +179,11 @@ namespace DataModel
         public static string NcSavePath = "";
         public static string WorkPath = "";
         public static string SquarePathIn = "0";
+        /// <summary>
+        /// 铣槽X/Y起始轴宽（平铣轴宽、立铣轴宽1、立铣轴宽2）
+        /// </summary>
+        public static string NotchXBegin = "";
+        public static string NotchYBegin = "";
         static AppSettings()
         {
             // Only the two path values come from config.ini. If the file is absent, NcSavePath and

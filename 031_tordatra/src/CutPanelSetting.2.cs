@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml;
-using tordatra.PanelCommon;
-using tordatra.PanelBll;
 using tordatra.Log;
 
 namespace tordatra

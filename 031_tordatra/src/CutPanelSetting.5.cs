@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
-using DataObject_;
 
 namespace tordatra
 {

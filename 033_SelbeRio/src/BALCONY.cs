@@ -540,7 +540,7 @@ namespace SelbeRio
             gpWallRect.AddLines(pointlist.ToArray());
             // Walls above a window get a light blue fill, and all others are filled white. The
             // fill covers the wall band so that the wall lines under the balcony are hidden.
-            if (getWall() != null && getWall().N_WallType == PrisaRel.WallType.AboveWindowWall_YYF)//窗上墙
+            if (getWall() != null && getWall().N_WallType == PrisaRel.WallType.Virtual_Wall)//窗上墙
             {
                 g.FillPath(new System.Drawing.SolidBrush(Color.FromArgb(191, 239, 255))   , gpWallRect);
             }
@@ -1067,7 +1067,7 @@ namespace SelbeRio
         public void YYF_Move(PointH newpt, PointH olept)
         {
             // The centre follows the offset that the base drawing reports for this move.
-            PointH basemove = m_balcony.YYF_Move(newpt, olept);
+            PointH basemove = m_balcony.VALLELIA_Move(newpt, olept);
             m_center = new PointH(m_center.X + basemove.X, m_center.Y + basemove.Y);
         }
 
@@ -1075,7 +1075,7 @@ namespace SelbeRio
         {
             // The base drawing is resized around the given centre first, then the stored width,
             // thickness and centre are set to match. The outline is not rebuilt here.
-            PointH s = m_balcony.YYF_SetetBodyRect( W, H, center);
+            PointH s = m_balcony.VALLELIA_SetetBodyRect( W, H, center);
             Balconywidth = W;
              BalconyThickness = H;
             Center = center;

@@ -326,10 +326,10 @@ namespace SelbeRio
             {
                 // The two faces get rotations half a turn apart, so the balcony faces away from
                 // the wall on either side. Angles are in radians.
-                m_cur.setAngle(Math.PI * 2 - functionangle);
+                m_cur.setAngle((float)(Math.PI * 2 - functionangle));
             }
             else {
-                m_cur.setAngle(Math.PI - functionangle);
+                m_cur.setAngle((float)(Math.PI - functionangle));
             }
 
             m_flag = 1;
@@ -1188,11 +1188,11 @@ namespace SelbeRio
 
             if (ctrWallmaximum == 0)//注意在旋转问题角度单位为弧度
             {
-                optObj.setAngle(Math.PI * 2 - functionangle);
+                optObj.setAngle((float)(Math.PI * 2 - functionangle));
             }
             else
             {
-                optObj.setAngle(Math.PI - functionangle);
+                optObj.setAngle((float)(Math.PI - functionangle));
             }
 
             m_flag = 1;

@@ -915,5 +915,311 @@ namespace JallaNex.EnumClass
         FuncID_AiCheckLimit=5398,
         #endregion
         #endregion
+        #region 调用方使用的命令名（多为上面命令的别名）
+        /// <summary>
+        /// 关闭当前场景（新场景打开前）
+        /// </summary>
+        Command_NewCloseScene = FuncID_ClearScene,
+        /// <summary>
+        /// 清场
+        /// </summary>
+        ResetSceense = FuncID_ClearScene,
+        /// <summary>
+        /// 重新加载场景数据
+        /// </summary>
+        ResetSceense_Refresh = FuncID_ReloadState,
+        /// <summary>
+        /// 二维户型数据传给三维
+        /// </summary>
+        FuncID_GiSvr3DPath = FuncID_Get2dData,
+        /// <summary>
+        /// 平面显示柜体
+        /// </summary>
+        Command_ViewCab_Home = FuncID_ViewCab,
+        /// <summary>
+        /// 保存柜体组合文件
+        /// </summary>
+        FuncID_GuiGroup = FuncID_SaveGuiGroup,
+        /// <summary>
+        /// 保存定制饰品文件
+        /// </summary>
+        FuncID_DingZhiCompose = FuncID_SaveCompose,
+        /// <summary>
+        /// 鼠标移动时的信息
+        /// </summary>
+        GetMouseMove_Info = FuncID_GetData,
+        /// <summary>
+        /// 加载文件数据
+        /// </summary>
+        LoadD3dFile = FuncID_LoadCxfData,
+        /// <summary>
+        /// 设置临时CXF文件路径
+        /// </summary>
+        SetTempCxfFile = FuncID_SetCxfPath,
+        /// <summary>
+        /// 保存三维文件
+        /// </summary>
+        Save3dFile = FuncID_Save3D,
+        /// <summary>
+        /// 场景另存到文件
+        /// </summary>
+        Save3DScenseAs = FuncID_SaveXmlFile,
+        /// <summary>
+        /// 保存文件
+        /// </summary>
+        SaveFile = FuncID_SaveXmlFile,
+        /// <summary>
+        /// 另存全部文件
+        /// </summary>
+        CloseSave = FuncID_SaveXmlAll,
+        /// <summary>
+        /// 移动相机点
+        /// </summary>
+        ReLocationCamera = FuncID_CamPos,
+        /// <summary>
+        /// 移动目标点
+        /// </summary>
+        ChangelTargetStand = FuncID_CamTarget,
+        /// <summary>
+        /// 设置房间（楼层编号）
+        /// </summary>
+        SetFloorId = FuncID_FloorID,
+        /// <summary>
+        /// 设置开门数据
+        /// </summary>
+        SaveOpenDoorInfo = FuncID_DoorSD,
+        /// <summary>
+        /// 设置抽屉数据
+        /// </summary>
+        SaveOpenDrawerInfo = FuncID_DrawerSD,
+        /// <summary>
+        /// 产品库类型（在线/本地）
+        /// </summary>
+        SetStyle = FuncID_OnlineVer,
+        /// <summary>
+        /// 智能审核权限
+        /// </summary>
+        Show_Merge_Wall_Components = FuncID_AiCheckLimit,
+        /// <summary>
+        /// BOM设置
+        /// </summary>
+        SetConfigCommandString = FuncID_GetBomset,
+        /// <summary>
+        /// 智能审核规则
+        /// </summary>
+        SetConfigCheckSetting = FuncID_GetAiCheckRule,
+        /// <summary>
+        /// 线框状态
+        /// </summary>
+        Set_WireState = FuncID_WireState,
+        /// <summary>
+        /// 标注显示
+        /// </summary>
+        SetIsShowDis = FuncID_DimState,
+        /// <summary>
+        /// 效果/下单模式
+        /// </summary>
+        Set_EffectMode = FuncID_OrderMode,
+        /// <summary>
+        /// 客户名称
+        /// </summary>
+        SetClientName = uncID_ClientName,
+        /// <summary>
+        /// 备注显示状态
+        /// </summary>
+        SetShowMemoState = FuncID_MemoState,
+        /// <summary>
+        /// 漫游状态
+        /// </summary>
+        Set_WalkViewState = FuncID_WalkViewState,
+        /// <summary>
+        /// 捕捉状态
+        /// </summary>
+        SetSnapState = FuncID_SetSnapState,
+        /// <summary>
+        /// 文件编码警告
+        /// </summary>
+        IsClickOptWarn = FuncID_FileCodeWarn,
+        /// <summary>
+        /// 用户权限类型
+        /// </summary>
+        SetPowerType = FuncID_UserPowerType,
+        /// <summary>
+        /// 在线门规则
+        /// </summary>
+        OnlineSetDoorRule = FuncID_DoorLinkData,
+        /// <summary>
+        /// 在线配件规则
+        /// </summary>
+        OnlineSetPeiJianRule = FuncID_PeijianData,
+        /// <summary>
+        /// 在线排除颜色
+        /// </summary>
+        OnlineExcColorSet = FuncID_BoardExclude,
+        /// <summary>
+        /// 界面风格
+        /// </summary>
+        SetModelType = FuncID_UiStyle,
+        /// <summary>
+        /// 二维墙体视角
+        /// </summary>
+        Set_WallPosSight2d = 5401,
+        /// <summary>
+        /// 切换到三维
+        /// </summary>
+        Cut3D = 5402,
+        /// <summary>
+        /// 文件加载完成
+        /// </summary>
+        LoadFile_IsOk = 5403,
+        #endregion
+        #region 主界面使用的命令名（未列出值者为新增命令号）
+        COMMAND_SET_BACK_IMG = FuncID_Backimage,
+        COMMAND_XS_AXIS = FuncID_ViewAxis,
+        CYNENOR_SwitchOrderMode = FuncID_OrderMode,
+        FuncID_Btn_Undo = FuncID_Undo,
+        FuncID_ShowGridState = FuncID_ShowGrid,
+        SetCurSceneDrill = FuncID_CurSceneDrill,
+        SetFileCodeWarn = FuncID_FileCodeWarn,
+        SetModLinkState = FuncID_ModLinkState,
+        删除对象 = FuncID_Delete,
+        镜像操作 = FuncID_MirrorX,
+        AutoSaveCache = 5404,
+        BiaoZhunMoKuai = 5405,
+        C3DCHANGECABSIZE = 5406,
+        C3DCHANGEMATERIALSIZE = 5407,
+        C3DTOCADPAREMTOSETDLGDATA = 5408,
+        CAD_LINK = 5409,
+        CMC_修改板件类型 = 5410,
+        CMC_更换抽面风格 = 5411,
+        CMC_更换拉手 = 5412,
+        CMC_更换框架板材 = 5413,
+        CMC_更改孔位属性 = 5414,
+        CMC_更改抽面板材 = 5415,
+        CMC_更改组替材料 = 5416,
+        CMC_组替板材 = 5417,
+        COMMAND_CHANGE_ALL_STYLE = 5418,
+        COMMAND_CHANGE_OPT_BODIAN = 5419,
+        COMMAND_CHANGE_TYPE_3D = 5420,
+        COMMAND_CHANGE_WALL_ALL = 5421,
+        COMMAND_LIULANFANGSHI_Visibility = 5422,
+        COMMAND_NEW_BUGHUO = 5423,
+        COMMAND_TO_LIGHTOPTSHOW = 5424,
+        COMMAND_XS_ALL = 5425,
+        COMMAND_XS_BIRD = 5426,
+        COMMAND_XS_CAMERA = 5427,
+        COMMAND_XS_RUS = 5428,
+        COMMAND_XS_SIT = 5429,
+        CT_NODESETTING_GET_JSON = 5430,
+        CT_NODESETTING_GET_SELECTNODETYPE = 5431,
+        CYNENOR_CreateOrderBom = 5432,
+        CYNENOR_ExportAllGroupXml = 5433,
+        CYNENOR_Print_PrintImage = 5434,
+        CYNENOR_SaveSelectedObjToModel = 5435,
+        CabinetStruct_OpenFittingsDlg_FromClient = 5436,
+        CaiZhiBianJi = 5437,
+        ComSet_3DSetRenderSize = 5438,
+        ComSet_3DSetSheXiangTou = 5439,
+        ComSet_3DSetXJCJ = 5440,
+        ComSet_3DSetXJGD = 5441,
+        ComSet_3DSetXJSJ = 5442,
+        DESIGN_SELECT3D_CEILING = 5443,
+        DESIGN_SELECT3D_ISSOLO = 5444,
+        Export3DAXML = 5445,
+        FuncID_Btn_LookWall = 5446,
+        FuncID_CenterShow = 5447,
+        FuncID_HoleCrevice = 5448,
+        FuncID_LightMove = 5449,
+        FuncID_XuanZhuanG_Frame = 5450,
+        HIDDEN_MOUSE_INFO = 5451,
+        HY_MP_CMD64 = 5452,
+        ImportCustomXml = 5453,
+        InitFilterNode_Method20 = 5454,
+        LINEARRULE = 5455,
+        MODEL_SWITH = 5456,
+        MOVERULE = 5457,
+        NORMALRULE = 5458,
+        Noun_XuanZeZhengTi = 5459,
+        OneKeyClear = 5460,
+        OnlyAllowFrozenScreen = 5461,
+        OpenSelGui_DoorSave = 5462,
+        OpenSelGui_GroupSave = 5463,
+        OpenSelGui_GuiSave = 5464,
+        OpenSelGui_MatSave = 5465,
+        OpenSelGui_SaveGui = 5466,
+        RETURN_TO_CMD_15_OUTALLMAX = 5467,
+        RETURN_TO_CMD_18 = 5468,
+        RETURN_TO_CMD_19 = 5469,
+        RETURN_TO_CMD_2 = 5470,
+        ROTATERULE = 5471,
+        RemapSceneFloorID_Method14 = 5472,
+        RenderCameraAngle = 5473,
+        RenderCameraCutoff = 5474,
+        RenderCameraHeight = 5475,
+        RenderOpenCamera = 5476,
+        RenderWidthHeight = 5477,
+        SETMEATERIALZROT = 5478,
+        SET_CMD_EXPORT_LOD = 5479,
+        SET_INFO_BYTYPE_58 = 5480,
+        SET_INFO_BYTYPE_59 = 5481,
+        SET_MATINFO = 5482,
+        SET_MAT_CAIDAN = 5483,
+        SET_OUTSTOCK_CMD = 5484,
+        SET_OUTSTOCK_CMD_2 = 5485,
+        SET_POPMENU_CMD5 = 5486,
+        SHOW_LIGHT_MANAGE = 5487,
+        SaveOrWriteInfo = 5488,
+        SomeCabinetReplace = 5489,
+        TempOpenC3dEditor = 5490,
+        TranSelectOper_Method32 = 5491,
+        TransferShowLine_Method52 = 5492,
+        ViewCutMode = 5493,
+        XL_HELP = 5494,
+        command_3dsolution_EditPart = 5495,
+        command_3dsolution_JiaoXian = 5496,
+        command_3dsolution_copy = 5497,
+        command_3dsolution_del = 5498,
+        command_3dsolution_return = 5499,
+        setting_AnalysisCDF = 5500,
+        setting_AutoCreateModel_Scene = 5501,
+        setting_CXFOpenAndPURR = 5502,
+        setting_GetAllModelToTemp = 5503,
+        setting_GetHideXmPos = 5504,
+        setting_GetRunGatherInfo = 5505,
+        setting_SetGroupObjectModel = 5506,
+        修改Obj参数 = 5507,
+        修改家具的参数 = 5508,
+        修改对象的材质 = 5509,
+        修改房间类型 = 5510,
+        修改线段 = 5511,
+        切换场景 = 5512,
+        切换灯具 = 5513,
+        切梁柱 = 5514,
+        吊顶设置 = 5515,
+        复制对象 = 5516,
+        导出当前墙面的边框数据 = 5517,
+        导出当前异形根柜中的切片 = 5518,
+        导出效果图重置镜头 = 5519,
+        摆放单一模型 = 5520,
+        旋转柜体单元 = 5521,
+        材质替换 = 5522,
+        材质替换_柜体 = 5523,
+        模型菜单颜色修改 = 5524,
+        清除家具配置五金件 = 5525,
+        物体显示隐藏 = 5526,
+        移动抽屉 = 5527,
+        移动抽屉_1 = 5528,
+        移动门 = 5529,
+        移动门_1 = 5530,
+        经由传入数据设置异形墙 = 5531,
+        编辑单窗饰品 = 5532,
+        编辑异形板件 = 5533,
+        获取当前窗口图片 = 5534,
+        获得房间名称 = 5535,
+        设置场景 = 5536,
+        设置物体参数 = 5537,
+        隐藏或显示曲尺复线 = 5538,
+        顶面墙面地面柜体设计 = 5539,
+        #endregion
     }
 }

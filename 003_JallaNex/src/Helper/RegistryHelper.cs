@@ -97,7 +97,7 @@ namespace JallaNex.Helper
                 if (WebHelper.HttpGet(loginUrl + "?" + strURL, out outRecvData))
                 {
                     string dealdata = EncodeDecode.AesEncrypt(outRecvData, EncodeDecode.NormalKey);
-                    File.WriteAllText(exePath + "/logininformation.info", dealdata);
+                    File.WriteAllText(exePath + "\\logininformation.info", dealdata);
                 }
                 else
                 {//没网络

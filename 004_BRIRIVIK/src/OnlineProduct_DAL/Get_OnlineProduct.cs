@@ -53,7 +53,7 @@ namespace BririVik.OnlineProduct_DAL
             result = result.Replace("\\", "");
             // A body shorter than two characters makes Substring throw here.
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<ResultInfo>(result);
+            return JsonConvert.DeserializeObject<ResultInfo>(result);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace BririVik.OnlineProduct_DAL
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
             // The newest plans come first.
-            return VelviTro.DeserializeObject<List<PlanInfo>>(result).OrderByDescending(m => m.CreateTime).ToList();
+            return JsonConvert.DeserializeObject<List<PlanInfo>>(result).OrderByDescending(m => m.CreateTime).ToList();
         }
 
 
@@ -99,7 +99,7 @@ namespace BririVik.OnlineProduct_DAL
                 return new ModelProductList { DataList = new List<ModelProducts>() };
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<ModelProductList>(result);
+            return JsonConvert.DeserializeObject<ModelProductList>(result);
         }
 
 
@@ -122,7 +122,7 @@ namespace BririVik.OnlineProduct_DAL
                 return new ResultInfo();
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<ResultInfo>(result);
+            return JsonConvert.DeserializeObject<ResultInfo>(result);
         }
 
 
@@ -143,7 +143,7 @@ namespace BririVik.OnlineProduct_DAL
                 return new ResultInfo();
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<ResultInfo>(result);
+            return JsonConvert.DeserializeObject<ResultInfo>(result);
         }
 
 
@@ -171,7 +171,7 @@ namespace BririVik.OnlineProduct_DAL
                 return new ResultInfo();
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<ResultInfo>(result);
+            return JsonConvert.DeserializeObject<ResultInfo>(result);
         }
 
 
@@ -191,7 +191,7 @@ namespace BririVik.OnlineProduct_DAL
                 return new ResultInfo();
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<ResultInfo>(result);
+            return JsonConvert.DeserializeObject<ResultInfo>(result);
         }
 
 
@@ -217,7 +217,7 @@ namespace BririVik.OnlineProduct_DAL
                 return new PlanShareList();
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<PlanShareList>(result);
+            return JsonConvert.DeserializeObject<PlanShareList>(result);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace BririVik.OnlineProduct_DAL
                 return new ModelProductList { DataList = new List<ModelProducts>() };
             result = result.Replace("\\", "");
             result = result.Substring(1, result.Length - 2);
-            return VelviTro.DeserializeObject<ModelProductList>(result);
+            return JsonConvert.DeserializeObject<ModelProductList>(result);
         }
         #endregion
     }

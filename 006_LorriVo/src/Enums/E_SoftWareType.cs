@@ -13,6 +13,14 @@ namespace LorriVo.Enums
         /// <summary>
         /// 在线
         /// </summary>
-        Inter = 1
+        Inter = 1,
+        /// <summary>
+        /// 定制家（在线定制产品）
+        /// </summary>
+        定制家 = 2,
+        /// <summary>
+        /// 标准库（本地 standard.mdb）
+        /// </summary>
+        CYNENOR_ZenroroStandard = 3
     }
 }

@@ -19,7 +19,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="path"></param>
         /// <param name="datas"></param>
-        public static void CreateMain(string path, List<DataModel> datas)
+        public static void CreateMain(string path, List<Model.DataModel> datas)
         {
             // HSSFWorkbook writes the legacy .xls format, which holds at most 65536 rows per
             // sheet. A longer list makes CreateRow throw, and that exception is only logged.
@@ -89,13 +89,13 @@ namespace LabelDesign.Helper
                 row.Sheet.SetColumnWidth(5, 2560);
 
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
 
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.WrapText = true;//自动换行
 
                 // The column order here must match the cell order in createDataTableRow.
@@ -119,7 +119,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="row"></param>
         /// <param name="model"></param>
-        private static void createDataTableRow(IRow row, DataModel model)
+        private static void createDataTableRow(IRow row, Model.DataModel model)
         {
             try
             {
@@ -128,13 +128,13 @@ namespace LabelDesign.Helper
                 // This style is built again for every row, with the same borders and centring as
                 // the header.
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
 
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.WrapText = true;//自动换行
 
                 var cell = row.CreateCell(0); cell.CellStyle = cellStyle; cell.SetCellValue(model.PiciCode);
@@ -157,7 +157,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="path"></param>
         /// <param name="datas"></param>
-        public static void CreateMain2(string path, List<DataModel> datas)
+        public static void CreateMain2(string path, List<Model.DataModel> datas)
         {
             IWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("优化清单");
@@ -219,13 +219,13 @@ namespace LabelDesign.Helper
                 row.Sheet.SetColumnWidth(7, 2560);
 
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
 
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.WrapText = true;//自动换行
 
                 // The column order here must match the cell order in createDataTableRow2.
@@ -250,20 +250,20 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="row"></param>
         /// <param name="model"></param>
-        private static void createDataTableRow2(IRow row, DataModel model)
+        private static void createDataTableRow2(IRow row, Model.DataModel model)
         {
             try
             {
                 row.HeightInPoints = 20;
 
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
 
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.WrapText = true;//自动换行
 
                 // The cell order follows the header in createDataTableHeadRow2. Rate and CutArea
@@ -290,7 +290,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="path"></param>
         /// <param name="datas"></param>
-        public static void CreateMain3(string path, List<DataModel> datas, string picicode)
+        public static void CreateMain3(string path, List<Model.DataModel> datas, string picicode)
         {
             IWorkbook book = new HSSFWorkbook();
             FileStream file = null;
@@ -417,7 +417,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="row"></param>
         /// <param name="model"></param>
-        private static void createDataTableRow3(IRow row, int index, DataModel model,string username)
+        private static void createDataTableRow3(IRow row, int index, Model.DataModel model,string username)
         {
             try
             {
@@ -451,13 +451,13 @@ namespace LabelDesign.Helper
             if (row == null) return null;
             // Each call adds a new style to the workbook, and callers call this once per row.
             ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
 
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             cellStyle.WrapText = true;//自动换行
             return cellStyle;
         }

@@ -17,12 +17,12 @@ namespace AutoCreateLabelImg.Helper
                 Bitmap btp;
                 // The image is copied into a new Bitmap so the source is released before the file
                 // is overwritten. GDI+ keeps a file locked while a Bitmap loaded from it is alive.
-                using (Bitmap source = new Bitmap(path))
+                using (Bitmap source = new Bitmap(Path.GetFullPath(path)))
                 {
                     btp = new Bitmap(source);
                 }
                 btp.RotateFlip(RotateFlipType.RotateNoneFlipX);
-                btp.Save(path);
+                btp.Save(Path.GetFullPath(path));
                 btp.Dispose();
             }
             using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))

@@ -67,7 +67,7 @@ namespace Pano3D.DAL
             dataPara.Add(software);
             dataPara.Add(comman);
             string realPathWsdl = GetPanoServer;
-            object proxyInstance = AssemblyGetUrl(realPathWsdl, "GetCybeniaUsers", dataPara.ToArray<object>());
+            object proxyInstance = AssemblyGetUrl(realPathWsdl, "GetCybeniaUser", dataPara.ToArray<object>());
             // Throws if the service returns null, because ToString is called without a check.
             Cloud_UserModel result = VelviTro.DeserializeObject<Cloud_UserModel>(proxyInstance.ToString());
             return result;

@@ -2,7 +2,6 @@ namespace Pano3D.New_ServiceGetPano {
     using System;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="New_ServiceGetPano.GetPanoServerSoap")]
     public interface GetPanoServerSoap {

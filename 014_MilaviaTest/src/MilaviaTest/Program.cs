@@ -11,7 +11,7 @@ using DorriVel.Helper;
 using DataModel;
 using System.Diagnostics.CodeAnalysis;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using Microsoft.Win32;
 using VelbeNex.ServiceReference1;
 
@@ -389,7 +389,7 @@ namespace MilaviaTest
             string[] filenames = Directory.GetFileSystemEntries(strFile);
             foreach (string file in filenames)
             {
-                if (file != staticZipFile)
+                if (Path.GetFullPath(file) != Path.GetFullPath(staticZipFile))
                 {
                     if (Directory.Exists(file))
                     {

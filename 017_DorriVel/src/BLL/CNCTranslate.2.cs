@@ -10,6 +10,8 @@ using DataModel.Helper;
 using System.Drawing;
 using DorriVel.Drawing;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 
 namespace DorriVel.BLL
 {
@@ -24,7 +26,7 @@ namespace DorriVel.BLL
         /// <param name="data"></param>
         /// <param name="border">板材信息</param>
         /// <param name="cutDirection">刀路方向</param>
-        public static void CreateGCode(Config data, Board border, DorriVel.Model.CNCSettingModel setModel, string qg, string CNCPath, double aq, string cutDirection, XmlDocument xmldoc, XmlDocument xmlDocMT,Board nextBoard)
+        public static void CreateGCode(Config data, Board border, global::DorriVel.Model.CNCSettingModel setModel, string qg, string CNCPath, double aq, string cutDirection, XmlDocument xmldoc, XmlDocument xmlDocMT,Board nextBoard)
         {
             // Both config documents are read unguarded further down, so a missing one ends the
             // call before any file, label or folder is produced.
@@ -486,7 +488,7 @@ namespace DorriVel.BLL
                 PanelPointModel port = new PanelPointModel();
                 ///记录板件的范围的长宽值 计算长宽值
                 port.IsDealWidth = false;
-                port.PanelShape = model.PanelType == "矩形板" ? PanelShape.Rectangle : PanelShape.Irregular;
+                port.PanelShape = model.PanelType == "矩形板" ? PanelShape.矩形 : PanelShape.异形;
                 port.Points = point;
                 port.Panel = model;
                 // Surface decides which panel coordinate counts as X, so the sort and the path use

@@ -2,9 +2,9 @@ using DataModel;
 using DataModel.CutModel;
 using DataModel.Helper;
 using DataModel.NCSetting;
-using DataModel.PrintModel;
-using DataModel.DataOrder;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -76,7 +76,7 @@ namespace DorriVel.BLL
                     double d = Convert.ToDouble(m.CutDiam);
                     // A hole is matched to a tool only by exact diameter equality. For example, a
                     // 10 mm hole is milled only by a 10 mm tool.
-                    var list = drillList.Where(a => a.Diam == d && ((AppSettings.NotchXBegin == "平铣轴宽" && AppSettings.NotchYBegin == "平铣轴宽") || (Math.Abs(Convert.ToDouble(a.XA) - Convert.ToDouble(border.length) / 2) < 30 || Math.Abs(Convert.ToDouble(a.YA) - Convert.ToDouble(border.width) / 2) < 30)) || ((AppSettings.NotchXBegin == "立铣轴宽1" || AppSettings.NotchXBegin == "立铣轴宽2") || (AppSettings.NotchYBegin == "立铣轴宽1" || AppSettings.NotchYBegin == "立铣轴宽2"))).ToList();
+                    var list = drillList.Where(a => Convert.ToDouble(a.Diam) == d && ((AppSettings.NotchXBegin == "平铣轴宽" && AppSettings.NotchYBegin == "平铣轴宽") || (Math.Abs(Convert.ToDouble(a.XA) - Convert.ToDouble(border.length) / 2) < 30 || Math.Abs(Convert.ToDouble(a.YA) - Convert.ToDouble(border.width) / 2) < 30)) || ((AppSettings.NotchXBegin == "立铣轴宽1" || AppSettings.NotchXBegin == "立铣轴宽2") || (AppSettings.NotchYBegin == "立铣轴宽1" || AppSettings.NotchYBegin == "立铣轴宽2"))).ToList();
 
                     if (list.Count > 0)
                     {

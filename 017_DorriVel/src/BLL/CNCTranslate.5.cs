@@ -5,17 +5,16 @@ using System.Xml;
 using DataModel;
 using DataModel.CutModel;
 using DataModel.NCSetting;
-using AutoCreateLabelImg;
 
 
 namespace DorriVel.BLL
 {
     public partial class CNCTranslate
     {
-        private static DorriVel.Model.CutToolModel OutPutGrooveList(List<Drill> drillList, List<string> cncfile, XmlDocument xmldoc,
+        private static global::DorriVel.Model.CutToolModel OutPutGrooveList(List<Drill> drillList, List<string> cncfile, XmlDocument xmldoc,
             Board border, double aq)
         {
-            DorriVel.Model.CutToolModel model = new DorriVel.Model.CutToolModel();
+            global::DorriVel.Model.CutToolModel model = new global::DorriVel.Model.CutToolModel();
             string tempDiam = "0";
             // Diameters are sorted largest first and then made distinct as strings, so "8" and
             // "8.0" count as two groups, each with its own tool change.

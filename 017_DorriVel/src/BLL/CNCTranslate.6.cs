@@ -1,8 +1,9 @@
 using DorriVel.Drawing;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using DataModel;
 using DataModel.CutModel;
-using DataModel.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,6 +6,8 @@ using System.Text;
 using System.Xml;
 using DorriVel.Drawing;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 
 using DataModel;
 using DataModel.Helper;

@@ -2,12 +2,9 @@ using DataModel;
 using DataModel.Helper;
 using DataModel.Template;
 using DorriVel.Model;
-using DorriVel.Model.KKMachine;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using DorriVel.Model.KKUB481;
-using HPMachineTranslate.Model.AutoLabel;
-using HPMachineTranslate.Model.ERP;
-using HPMachineTranslate.Model.ERP.AutoLabel;
-using HPMachineTranslate.Model.JDMachine;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,8 +12,6 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using DataModel.CutModel;
-using DataModel.RemapModel;
-using DorriVel.Model.ONCE_AITI;
 
 namespace DorriVel.BLL
 {
@@ -202,8 +197,8 @@ namespace DorriVel.BLL
             foreach (var border in data.Board) //一块板件一个cyc
             {
                 string cycPath = layoutPath + "\\Label_" + border.ID + "_" + border.length + "x" + border.width + ".cyc";
-                var xml = new DorriVel.Model.KKUB481.CycleFile();
-                xml.Cycle = new List<DorriVel.Model.KKUB481.Cycle>();
+                var xml = new global::DorriVel.Model.KKUB481.CycleFile();
+                xml.Cycle = new List<global::DorriVel.Model.KKUB481.Cycle>();
                 foreach (var item in border.Panel)
                 {
                     var itempon = new Position();
@@ -224,23 +219,23 @@ namespace DorriVel.BLL
                     }
 
                     var cyc = new Cycle();
-                    cyc.Field = new List<DorriVel.Model.KKUB481.Field>();
+                    cyc.Field = new List<global::DorriVel.Model.KKUB481.Field>();
                     cyc.Name = "Cycle_Label";
 
-                    var name = new DorriVel.Model.KKUB481.Field() { Name = "LabelName", Value = border.ID + "_" + border.length + "x" + border.width + "_" + item.SN + ".bmp" };
+                    var name = new global::DorriVel.Model.KKUB481.Field() { Name = "LabelName", Value = border.ID + "_" + border.length + "x" + border.width + "_" + item.SN + ".bmp" };
                     cyc.Field.Add(name);
 
-                    var x = new DorriVel.Model.KKUB481.Field() { Name = "X", Value = itempon.X.ToString() };
+                    var x = new global::DorriVel.Model.KKUB481.Field() { Name = "X", Value = itempon.X.ToString() };
                     cyc.Field.Add(x);
 
-                    var y = new DorriVel.Model.KKUB481.Field() { Name = "Y", Value = itempon.Y.ToString() };
+                    var y = new global::DorriVel.Model.KKUB481.Field() { Name = "Y", Value = itempon.Y.ToString() };
                     cyc.Field.Add(y);
 
-                    var r = new DorriVel.Model.KKUB481.Field() { Name = "R", Value = "0" };
+                    var r = new global::DorriVel.Model.KKUB481.Field() { Name = "R", Value = "0" };
                     cyc.Field.Add(r);
                     xml.Cycle.Add(cyc);
                 }
-                DataModel.LocalCacheFactoy.ToFile2<DorriVel.Model.KKUB481.CycleFile>(cycPath, xml);
+                DataModel.LocalCacheFactoy.ToFile2<global::DorriVel.Model.KKUB481.CycleFile>(cycPath, xml);
             }
         }
 
@@ -265,20 +260,20 @@ namespace DorriVel.BLL
             // Preview images are read from data\layout under the current working directory, not
             // under savepath. The result therefore depends on where the process was started.
             var basedir =Path.Combine(Environment.CurrentDirectory, "data", "layout");
-            var xml = new DorriVel.Model.KKUB481.CycleFile();
-            xml.Cycle = new List<DorriVel.Model.KKUB481.Cycle>();
+            var xml = new global::DorriVel.Model.KKUB481.CycleFile();
+            xml.Cycle = new List<global::DorriVel.Model.KKUB481.Cycle>();
             foreach (var item in data.Board)
             {
                 var cyc = new Cycle();
-                cyc.Field = new List<DorriVel.Model.KKUB481.Field>();
+                cyc.Field = new List<global::DorriVel.Model.KKUB481.Field>();
                 cyc.Name = "Cycle_List";
-                var no = new DorriVel.Model.KKUB481.Field() { Name = "PlateID", Value = item.ID + "_" + item.length + "x" + item.width + ".nc" };
+                var no = new global::DorriVel.Model.KKUB481.Field() { Name = "PlateID", Value = item.ID + "_" + item.length + "x" + item.width + ".nc" };
                 cyc.Field.Add(no);
-                var lable = new DorriVel.Model.KKUB481.Field() { Name = "LabelName", Value = "Label_" + item.ID + "_" + item.length + "x" + item.width + ".cyc" };
+                var lable = new global::DorriVel.Model.KKUB481.Field() { Name = "LabelName", Value = "Label_" + item.ID + "_" + item.length + "x" + item.width + ".cyc" };
                 cyc.Field.Add(lable);
-                var img1 = new DorriVel.Model.KKUB481.Field() { Name = "LargeImage", Value = "LargePreview_" + item.ID + "_" + item.length + "x" + item.width + ".bmp" };
+                var img1 = new global::DorriVel.Model.KKUB481.Field() { Name = "LargeImage", Value = "LargePreview_" + item.ID + "_" + item.length + "x" + item.width + ".bmp" };
                 cyc.Field.Add(img1);
-                var img2 = new DorriVel.Model.KKUB481.Field() { Name = "SmallImage", Value = "SmallPreview_" + item.ID + "_" + item.length + "x" + item.width + ".bmp" };
+                var img2 = new global::DorriVel.Model.KKUB481.Field() { Name = "SmallImage", Value = "SmallPreview_" + item.ID + "_" + item.length + "x" + item.width + ".bmp" };
                 cyc.Field.Add(img2);
                 var sourcePath = Path.Combine(basedir, item.ID + ".png");
                 var targetPath = Path.Combine(imagespath, img1.Value);
@@ -292,14 +287,14 @@ namespace DorriVel.BLL
                     File.Copy(sourcePath, targetPath, true);
                 }
 
-                var color = new DorriVel.Model.KKUB481.Field() { Name = "Color", Value = item.basename + item.colorname + item.thickness };
+                var color = new global::DorriVel.Model.KKUB481.Field() { Name = "Color", Value = item.basename + item.colorname + item.thickness };
                 cyc.Field.Add(color);
-                var thickness = new DorriVel.Model.KKUB481.Field() { Name = "Thickness", Value = item.thickness };
+                var thickness = new global::DorriVel.Model.KKUB481.Field() { Name = "Thickness", Value = item.thickness };
                 cyc.Field.Add(thickness);
 
                 xml.Cycle.Add(cyc);
             }
-            DataModel.LocalCacheFactoy.ToFile2<DorriVel.Model.KKUB481.CycleFile>(cycPath, xml);
+            DataModel.LocalCacheFactoy.ToFile2<global::DorriVel.Model.KKUB481.CycleFile>(cycPath, xml);
         }
 
         /// <summary>

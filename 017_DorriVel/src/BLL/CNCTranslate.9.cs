@@ -1,4 +1,6 @@
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using DorriVel.Model.Lables;
 using DataModel.NCSetting;
 using DataModel.Template;

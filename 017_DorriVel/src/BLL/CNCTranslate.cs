@@ -5,8 +5,9 @@ using System.Xml;
 using DataModel.CutModel;
 using DataModel.NCSetting;
 using DataModel;
-using DataModel.COModel;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 
 namespace DorriVel.BLL
 {

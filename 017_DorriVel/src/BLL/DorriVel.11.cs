@@ -6,6 +6,8 @@ using DataModel.CutModel;
 using System.Xml;
 using DorriVel.Drawing;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using System.IO;
 
 

@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using DataModel;
 using DataModel.CutModel;
-using Tool;
 using DorriVel.Drawing;
 
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 namespace DorriVel.BLL
 {
     public partial class DorriVel

@@ -7,7 +7,6 @@ using DataModel;
 using DataModel.CutModel;
 using System.Drawing;
 using System.IO;
-using AutoCreateLabelImg.Common;
 
 namespace DorriVel.BLL
 {

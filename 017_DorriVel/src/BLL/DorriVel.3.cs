@@ -6,10 +6,7 @@ using System.Text;
 using System.Xml;
 using System.IO;
 using DataModel.CutModel;
-using DorriVel.BLL.CommonCls;
-using DorriVel.BLL.SqlTransmit;
 using System.Runtime.InteropServices;
-using DorriVel.BLL.StaCrystal;
 
 namespace DorriVel.BLL
 {

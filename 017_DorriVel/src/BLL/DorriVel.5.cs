@@ -6,8 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using DataModel.CutModel;
-using DataModel.Other;
-using DataModel.Enum;
 using DataModel;
 
 

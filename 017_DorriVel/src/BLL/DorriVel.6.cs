@@ -1,12 +1,11 @@
 using DorriVel.Model;
-using GFastStory.XMLHelper;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using DorriVel.Drawing;
-using DorriVel.LIB;
-using GFastStory.XMLHelper;
 using AutoCreateLabelImg;
 
 using System.Drawing.Printing;

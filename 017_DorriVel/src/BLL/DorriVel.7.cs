@@ -13,7 +13,7 @@ namespace DorriVel.BLL
     /// Builds one router program for a whole board in a fixed order: drilled holes, then grooves,
     /// then the panel cut-outs, all between the start and end code passed in.
     /// </summary>
-    public class DorriVel
+    public partial class DorriVel
     {
         /// <summary>
         /// 生成光力达板材切割机械加工代码

@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DAMA;
 using System.Xml;
 using DorriVel.Drawing;
-using DorriVel.Parameter;
-using DorriVel.Dal;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using System.Linq;
 using DataModel;
 using DataModel.CutModel;
-using LabelPrinting;
 using AutoCreateLabelImg;
-using DataModel.BoringModel;
-using Language;
 
 namespace DorriVel.BLL
 {

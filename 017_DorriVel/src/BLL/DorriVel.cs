@@ -2,7 +2,6 @@ using System;
 using DataModel.CutModel;
 using System.Windows.Forms;
 using System.Xml;
-using DataModel.DataTypes;
 
 namespace DorriVel.BLL
 {

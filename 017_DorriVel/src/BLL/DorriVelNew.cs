@@ -5,6 +5,8 @@ using DataModel;
 using DataModel.CutModel;
 using DorriVel.Drawing;
 using DorriVel.Model;
+using Panel = DataModel.CutModel.Panel;
+using Drill = DataModel.CutModel.Drill;
 using System.Xml;
 
 namespace DorriVel.BLL

@@ -1,3 +1,4 @@
+using VelsaLix.UploadFileZenroro;
 namespace VelsaLix.UpLoadFileCeShi {
     
     

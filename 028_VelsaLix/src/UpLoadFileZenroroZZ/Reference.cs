@@ -56,12 +56,12 @@ namespace VelsaLix.UpLoadFileZenroroZZ {
     public class UploadResponse {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public VelsaLix.UpLoadFileZenroroZZ.UploadReturnModel UploadResult;
+        public VelsaLix.UploadFileZenroro.UploadReturnModel UploadResult;
         
         public UploadResponse() {
         }
         
-        public UploadResponse(VelsaLix.UpLoadFileZenroroZZ.UploadReturnModel UploadResult) {
+        public UploadResponse(VelsaLix.UploadFileZenroro.UploadReturnModel UploadResult) {
             this.UploadResult = UploadResult;
         }
     }
@@ -91,26 +91,26 @@ namespace VelsaLix.UpLoadFileZenroroZZ {
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        VelsaLix.UpLoadFileZenroroZZ.UploadHouseResponse VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouse(VelsaLix.UpLoadFileZenroroZZ.UploadHouseRequest request) {
+        VelsaLix.UploadFileZenroro.UploadHouseResponse VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouse(VelsaLix.UploadFileZenroro.UploadHouseRequest request) {
             return base.Channel.UploadHouse(request);
         }
         
-        public string UploadHouse(byte[] zipfiles, byte[] imageFile, VelsaLix.UpLoadFileZenroroZZ.ModelHouse model) {
-            VelsaLix.UpLoadFileZenroroZZ.UploadHouseRequest inValue = new VelsaLix.UpLoadFileZenroroZZ.UploadHouseRequest();
+        public string UploadHouse(byte[] zipfiles, byte[] imageFile, VelsaLix.UploadFileZenroro.ModelHouse model) {
+            VelsaLix.UploadFileZenroro.UploadHouseRequest inValue = new VelsaLix.UploadFileZenroro.UploadHouseRequest();
             inValue.zipfiles = zipfiles;
             inValue.imageFile = imageFile;
             inValue.model = model;
-            VelsaLix.UpLoadFileZenroroZZ.UploadHouseResponse retVal = ((VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap)(this)).UploadHouse(inValue);
+            VelsaLix.UploadFileZenroro.UploadHouseResponse retVal = ((VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap)(this)).UploadHouse(inValue);
             return retVal.UploadHouseResult;
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        System.Threading.Tasks.Task<VelsaLix.UpLoadFileZenroroZZ.UploadHouseResponse> VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouseAsync(VelsaLix.UpLoadFileZenroroZZ.UploadHouseRequest request) {
+        System.Threading.Tasks.Task<VelsaLix.UploadFileZenroro.UploadHouseResponse> VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouseAsync(VelsaLix.UploadFileZenroro.UploadHouseRequest request) {
             return base.Channel.UploadHouseAsync(request);
         }
         
-        public System.Threading.Tasks.Task<VelsaLix.UpLoadFileZenroroZZ.UploadHouseResponse> UploadHouseAsync(byte[] zipfiles, byte[] imageFile, VelsaLix.UpLoadFileZenroroZZ.ModelHouse model) {
-            VelsaLix.UpLoadFileZenroroZZ.UploadHouseRequest inValue = new VelsaLix.UpLoadFileZenroroZZ.UploadHouseRequest();
+        public System.Threading.Tasks.Task<VelsaLix.UploadFileZenroro.UploadHouseResponse> UploadHouseAsync(byte[] zipfiles, byte[] imageFile, VelsaLix.UploadFileZenroro.ModelHouse model) {
+            VelsaLix.UploadFileZenroro.UploadHouseRequest inValue = new VelsaLix.UploadFileZenroro.UploadHouseRequest();
             inValue.zipfiles = zipfiles;
             inValue.imageFile = imageFile;
             inValue.model = model;
@@ -118,27 +118,27 @@ namespace VelsaLix.UpLoadFileZenroroZZ {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Response VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouse2(VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Request request) {
+        VelsaLix.UploadFileZenroro.UploadHouse2Response VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouse2(VelsaLix.UploadFileZenroro.UploadHouse2Request request) {
             return base.Channel.UploadHouse2(request);
         }
         
-        public string UploadHouse2(byte[] zipfiles, byte[] imageFile, VelsaLix.UpLoadFileZenroroZZ.ModelHouse model, string ext) {
-            VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Request inValue = new VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Request();
+        public string UploadHouse2(byte[] zipfiles, byte[] imageFile, VelsaLix.UploadFileZenroro.ModelHouse model, string ext) {
+            VelsaLix.UploadFileZenroro.UploadHouse2Request inValue = new VelsaLix.UploadFileZenroro.UploadHouse2Request();
             inValue.zipfiles = zipfiles;
             inValue.imageFile = imageFile;
             inValue.model = model;
             inValue.ext = ext;
-            VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Response retVal = ((VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap)(this)).UploadHouse2(inValue);
+            VelsaLix.UploadFileZenroro.UploadHouse2Response retVal = ((VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap)(this)).UploadHouse2(inValue);
             return retVal.UploadHouse2Result;
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        System.Threading.Tasks.Task<VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Response> VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouse2Async(VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Request request) {
+        System.Threading.Tasks.Task<VelsaLix.UploadFileZenroro.UploadHouse2Response> VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap.UploadHouse2Async(VelsaLix.UploadFileZenroro.UploadHouse2Request request) {
             return base.Channel.UploadHouse2Async(request);
         }
         
-        public System.Threading.Tasks.Task<VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Response> UploadHouse2Async(byte[] zipfiles, byte[] imageFile, VelsaLix.UpLoadFileZenroroZZ.ModelHouse model, string ext) {
-            VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Request inValue = new VelsaLix.UpLoadFileZenroroZZ.UploadHouse2Request();
+        public System.Threading.Tasks.Task<VelsaLix.UploadFileZenroro.UploadHouse2Response> UploadHouse2Async(byte[] zipfiles, byte[] imageFile, VelsaLix.UploadFileZenroro.ModelHouse model, string ext) {
+            VelsaLix.UploadFileZenroro.UploadHouse2Request inValue = new VelsaLix.UploadFileZenroro.UploadHouse2Request();
             inValue.zipfiles = zipfiles;
             inValue.imageFile = imageFile;
             inValue.model = model;
@@ -146,19 +146,19 @@ namespace VelsaLix.UpLoadFileZenroroZZ {
             return ((VelsaLix.UpLoadFileZenroroZZ.UploadFileSoap)(this)).UploadHouse2Async(inValue);
         }
         
-        public string FileUpLoads(VelsaLix.UpLoadFileZenroroZZ.FileUpLoads model) {
+        public string FileUpLoads(VelsaLix.UploadFileZenroro.FileUpLoads model) {
             return base.Channel.FileUpLoads(model);
         }
         
-        public System.Threading.Tasks.Task<string> FileUpLoadsAsync(VelsaLix.UpLoadFileZenroroZZ.FileUpLoads model) {
+        public System.Threading.Tasks.Task<string> FileUpLoadsAsync(VelsaLix.UploadFileZenroro.FileUpLoads model) {
             return base.Channel.FileUpLoadsAsync(model);
         }
         
-        public string Update(VelsaLix.UpLoadFileZenroroZZ.ModelHouse model) {
+        public string Update(VelsaLix.UploadFileZenroro.ModelHouse model) {
             return base.Channel.Update(model);
         }
         
-        public System.Threading.Tasks.Task<string> UpdateAsync(VelsaLix.UpLoadFileZenroroZZ.ModelHouse model) {
+        public System.Threading.Tasks.Task<string> UpdateAsync(VelsaLix.UploadFileZenroro.ModelHouse model) {
             return base.Channel.UpdateAsync(model);
         }
         
@@ -167,7 +167,7 @@ namespace VelsaLix.UpLoadFileZenroroZZ {
             return base.Channel.Upload(request);
         }
         
-        public VelsaLix.UpLoadFileZenroroZZ.UploadReturnModel Upload(string md5, string fname, string company, byte[] files, int index, int count, long length, string type, string ext) {
+        public VelsaLix.UploadFileZenroro.UploadReturnModel Upload(string md5, string fname, string company, byte[] files, int index, int count, long length, string type, string ext) {
             VelsaLix.UpLoadFileZenroroZZ.UploadRequest inValue = new VelsaLix.UpLoadFileZenroroZZ.UploadRequest();
             inValue.md5 = md5;
             inValue.fname = fname;

@@ -96,7 +96,7 @@ namespace DataModel.Helper
         /// <param name="attrName">属性名</param>
         /// <param name="defaultvalue">默认值</param>
         /// <returns></returns>
-        public static string ReadAttribute(XmlNode node, string attrName, string defaultvalue)
+        public static string ReadAttribute(XmlNode node, string attrName, string defaultvalue = "")
         {
             try
             {

@@ -70,7 +70,7 @@ namespace NorvaLin.Service_Business.DownFile
                 var newPath = Common_DownFile.Get_DirectoryName_WithoutExtension(local);
                 if (!System.IO.Directory.Exists(newPath))
                 {
-                    result = UnrarHelper.UnZipFile(local, newPath, "<zip-password>");
+                    result = UnrarHelper.UnZipFile(local, newPath, UnrarHelper.ArchivePassword);
                 }
             }
             return result;

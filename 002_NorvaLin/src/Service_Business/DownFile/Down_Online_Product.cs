@@ -121,7 +121,7 @@ namespace NorvaLin.Service_Business.DownFile
                         var cxpNamePath = WebSetting.exePath + "\\webbase\\" + pno + "\\";
                         if (!Directory.Exists(cxpNamePath))
                         {
-                            if (UnrarHelper.UnZipFile(fileModel.Save_PackAge_Path, cxpNamePath, "<zip-password>"))
+                            if (UnrarHelper.UnZipFile(fileModel.Save_PackAge_Path, cxpNamePath, UnrarHelper.ArchivePassword))
                             {
                                 flag = true;
                             }
@@ -171,7 +171,7 @@ namespace NorvaLin.Service_Business.DownFile
                         {
                             var cxpNamePath = WebSetting.exePath + "\\webbase\\" + pno + "\\";
                             FileHelper.DeleteDir(cxpNamePath, false);
-                            if (UnrarHelper.UnZipFile(fileModel.Save_PackAge_Path, cxpNamePath, "<zip-password>"))
+                            if (UnrarHelper.UnZipFile(fileModel.Save_PackAge_Path, cxpNamePath, UnrarHelper.ArchivePassword))
                             {
                                 UpdateFilesName(cxpNamePath, pno);
                                 CopyFiles(cxpNamePath, localFile);
@@ -210,7 +210,7 @@ namespace NorvaLin.Service_Business.DownFile
                             File.Copy(fileModel.Save_PackAge_Path, cxbNamePath, true);
                         }
 
-                        var dicCxb = SmartDownFile.TestGrpFile(fileModel.Save_PackAge_Path, ref flag);
+                        var dicCxb = SmartDownFile.TestGrpFile(fileModel.Save_PackAge_Path, out flag);
                         if (flag)
                         {
                             foreach (var keyValue in dicCxb)
@@ -317,7 +317,7 @@ namespace NorvaLin.Service_Business.DownFile
         {
             bool flag = false;
             FileHelper.DeleteDir(cxpNamePath, false);
-            if (UnrarHelper.UnZipFile(packPath, cxpNamePath, "<zip-password>"))
+            if (UnrarHelper.UnZipFile(packPath, cxpNamePath, UnrarHelper.ArchivePassword))
             {
                 UpdateFilesName(cxpNamePath, pno);
                 CopyFiles(cxpNamePath, savePath);

@@ -114,7 +114,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                     // never redone.
                     if (!Directory.Exists(WebSetting.exePath + @"\webproduct\" + pno))
                     {
-                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno, "ARCHIVE_PASSWORD");
+                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno, UnrarHelper.ArchivePassword);
                     }
                     DirectoryInfo dir = new DirectoryInfo(WebSetting.exePath + @"\webproduct\" + pno);
                     // First throws if the unpacked folder holds no file whose name contains
@@ -207,7 +207,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                     // after the file.
                     if (File.Exists(newPath) && !Path.GetExtension(newPath).Contains("jpg"))
                     {
-                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno1, "ARCHIVE_PASSWORD");
+                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno1, UnrarHelper.ArchivePassword);
                     }
                 }
             }
@@ -256,7 +256,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                 if (!Directory.Exists(path1))
                 {
                     isNeedUp = true;
-                    UnrarHelper.UnZipFile(newPath, path1, "ARCHIVE_PASSWORD");
+                    UnrarHelper.UnZipFile(newPath, path1, UnrarHelper.ArchivePassword);
                 }
                 if (Directory.Exists(path1))
                 {
@@ -353,7 +353,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                     WebHelper.DownloadFile(newPath, url);
                     if (File.Exists(newPath) && !Path.GetExtension(newPath).Contains("jpg"))
                     {
-                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno1, "ARCHIVE_PASSWORD");
+                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno1, UnrarHelper.ArchivePassword);
                     }
                 }
             }

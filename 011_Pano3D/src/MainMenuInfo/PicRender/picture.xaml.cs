@@ -831,9 +831,9 @@ namespace Pano3D.MainMenuInfo.PicRender
             {
                 for (int i = 0; i + 4 < rgbaValues.Length; i += 4)
                 {
-                    int R = rgbaValues[i];
+                    int B = rgbaValues[i];
                     int G = rgbaValues[i + 1];
-                    int B = rgbaValues[i + 2];
+                    int R = rgbaValues[i + 2];
                     int A = rgbaValues[i + 3];
                     sss.Cal_RGBA(ref R, ref G, ref B, ref A);
                     R = R > 255 ? 255 : R;
@@ -844,9 +844,9 @@ namespace Pano3D.MainMenuInfo.PicRender
                     B = B < 0 ? 0 : B;
                     A = A > 255 ? 255 : A;
                     A = A < 0 ? 0 : A;
-                    rgbaValues[i] = (byte)R;
+                    rgbaValues[i] = (byte)B;
                     rgbaValues[i + 1] = (byte)G;
-                    rgbaValues[i + 2] = (byte)B;
+                    rgbaValues[i + 2] = (byte)R;
                     rgbaValues[i + 3] = (byte)A;
                 }
             }
@@ -876,9 +876,9 @@ namespace Pano3D.MainMenuInfo.PicRender
             {
                 for (int i = 0; i + 4 < rgbaValues.Length; i += 4)
                 {
-                    int R = rgbaValues[i];
+                    int B = rgbaValues[i];
                     int G = rgbaValues[i + 1];
-                    int B = rgbaValues[i + 2];
+                    int R = rgbaValues[i + 2];
                     int A = rgbaValues[i + 3];
                     sss.Cal_RGBA(ref R, ref G, ref B, ref A);
                     R = R > 255 ? 255 : R;
@@ -889,9 +889,9 @@ namespace Pano3D.MainMenuInfo.PicRender
                     B = B < 0 ? 0 : B;
                     A = A > 255 ? 255 : A;
                     A = A < 0 ? 0 : A;
-                    rgbaValues[i] = (byte)R;
+                    rgbaValues[i] = (byte)B;
                     rgbaValues[i + 1] = (byte)G;
-                    rgbaValues[i + 2] = (byte)B;
+                    rgbaValues[i + 2] = (byte)R;
                     rgbaValues[i + 3] = (byte)A;
                 }
             }

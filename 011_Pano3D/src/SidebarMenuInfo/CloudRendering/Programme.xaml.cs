@@ -286,7 +286,7 @@ namespace Pano3D.SidebarMenuInfo.CloudRendering
                     productImage.Dispatcher.Invoke(new Action(() =>
                         {
                             productImage.Visibility = Visibility.Visible;
-                            productImage.Source = FileHelper.GetBitmapImage(temp);
+                            productImage.Source = GetBitmapImage(temp);
                             // Tag keeps the remote address while Source shows the local copy.
                             productImage.Tag = path;
                         }));
@@ -335,7 +335,7 @@ namespace Pano3D.SidebarMenuInfo.CloudRendering
                     productImage.Dispatcher.Invoke(new Action(() =>
                         {
                             productImage.Visibility = Visibility.Visible;
-                            productImage.Source = FileHelper.GetBitmapImage(temp);
+                            productImage.Source = GetBitmapImage(temp);
                             productImage.Tag = path;
                         }));
                 }

@@ -1,0 +1,21 @@
+namespace BririVik.PartsProduct {
+    /// <summary>
+    /// 服务处理结果: UploadMat 以 Success 表示成败, New_CUpload_CXB 以 Status 表示成败
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AjaxResult", Namespace="http://tempuri.org/")]
+    public partial class AjaxResult : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=0)]
+        public bool Success { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=1)]
+        public bool? Status { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string Msg { get; set; }
+    }
+}

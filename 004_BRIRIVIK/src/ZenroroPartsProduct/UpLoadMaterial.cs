@@ -1,0 +1,15 @@
+namespace BririVik.ZenroroPartsProduct {
+    /// <summary>
+    /// 批量上传的贴图
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UpLoadMaterial", Namespace="http://tempuri.org/")]
+    public partial class UpLoadMaterial : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public UpLoadMaterialModel[] models { get; set; }
+    }
+}

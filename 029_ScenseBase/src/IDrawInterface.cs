@@ -1,0 +1,6 @@
+namespace ScenseBase
+{
+    public interface IDrawInterface
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace ScenseBase
+{
+    public enum Operator_MoveRule
+    {
+        MoveRuleNone,
+        MoveRuleStartPoint,
+        MoveRuleEndPoint,
+        MoveRuleBody
+    }
+}

@@ -1,0 +1,8 @@
+namespace ScenseBase
+{
+    public enum Up_State
+    {
+        UP_ADD,
+        UP_MODIFY
+    }
+}

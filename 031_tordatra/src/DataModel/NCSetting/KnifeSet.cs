@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace tordatra.DataModel.NCSetting
+{
+    /// <summary>
+    /// 刀具设置
+    /// </summary>
+    public class KnifeSet
+    {
+        private string name;
+        [XmlAttribute]
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        private List<Var> var;
+        [XmlElement]
+        public List<Var> Var
+        {
+            get { return var; }
+            set { var = value; }
+        }
+    }
+}

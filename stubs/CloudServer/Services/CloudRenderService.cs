@@ -1,0 +1,62 @@
+// ASMX service CloudRenderService.asmx of a render server (http://tempuri.org/), as Pano3D's MainWindow asks it
+// for the render queue through CommonServiceHelper: GetJobs() answers the jobs still waiting (Process "max")
+// or rendering, oldest first, with PreCount = number of jobs ahead. Data: PanoData jobs.json (RenderStatus
+// 2 waiting, 3 rendering, as Pano3D's EnumJob_Status).
+using System;
+using System.Linq;
+using System.Text;
+
+namespace CloudServer.Services
+{
+    public class CloudRenderService : AsmxService
+    {
+        protected override string Path { get { return "/CloudRenderService.asmx"; } }
+        protected override string ServiceName { get { return "CloudRenderService"; } }
+        protected override string Ns { get { return "http://tempuri.org/"; } }
+
+        protected override string Types
+        {
+            get
+            {
+                return "<s:complexType name=\"JobReturnResult\"><s:sequence>" +
+                       "<s:element minOccurs=\"1\" maxOccurs=\"1\" name=\"JobCount\" type=\"s:int\" />" +
+                       "<s:element minOccurs=\"0\" maxOccurs=\"1\" name=\"Jobs\" type=\"tns:ArrayOfJobModel\" />" +
+                       "</s:sequence></s:complexType>" +
+                       "<s:complexType name=\"ArrayOfJobModel\"><s:sequence>" +
+                       "<s:element minOccurs=\"0\" maxOccurs=\"unbounded\" name=\"JobModel\" nillable=\"true\" type=\"tns:JobModel\" />" +
+                       "</s:sequence></s:complexType>" +
+                       "<s:complexType name=\"JobModel\"><s:sequence>" +
+                       "<s:element minOccurs=\"0\" maxOccurs=\"1\" name=\"JobId\" type=\"s:string\" />" +
+                       "<s:element minOccurs=\"1\" maxOccurs=\"1\" name=\"PreCount\" type=\"s:int\" />" +
+                       "<s:element minOccurs=\"0\" maxOccurs=\"1\" name=\"Process\" type=\"s:string\" />" +
+                       "<s:element minOccurs=\"1\" maxOccurs=\"1\" name=\"CreationTime\" type=\"s:dateTime\" />" +
+                       "</s:sequence></s:complexType>";
+            }
+        }
+
+        protected override void Operations()
+        {
+            Op("GetJobs", "tns:JobReturnResult", (a, st) => GetJobs(st));
+        }
+
+        static Xml GetJobs(Store store)
+        {
+            var queue = PanoData.Read<PanoData.Job, PanoData.Job[]>(store, "jobs.json", l => l
+                .Where(j => !j.IfDelete && (j.RenderStatus == 2 || j.RenderStatus == 3))
+                .OrderBy(j => j.UploadTime, StringComparer.Ordinal).ToArray());
+            var sb = new StringBuilder();
+            sb.Append("<JobCount>").Append(queue.Length).Append("</JobCount><Jobs>");
+            for (int i = 0; i < queue.Length; i++)
+            {
+                DateTime created;
+                if (!DateTime.TryParse(queue[i].UploadTime, out created)) created = DateTime.Now;
+                sb.Append("<JobModel><JobId>").Append(SoapRequest.SecurityElementEscape(queue[i].jobid)).Append("</JobId>")
+                  .Append("<PreCount>").Append(i).Append("</PreCount>")
+                  .Append("<Process>").Append(queue[i].RenderStatus == 2 ? "max" : "render").Append("</Process>")
+                  .Append("<CreationTime>").Append(created.ToString("s")).Append("</CreationTime></JobModel>");
+            }
+            sb.Append("</Jobs>");
+            return new Xml(sb.ToString());
+        }
+    }
+}

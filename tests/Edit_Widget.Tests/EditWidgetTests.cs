@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EditWidget;
+using Xunit;
+
+namespace Edit_Widget.Tests
+{
+    public class EditWidgetTests
+    {
+        // A 600 x 400 board with a round hole and a square hole, as quarovia's EditPanel passes ObjData
+        // ('$' already turned into '&', ObjID the engine's object pointer).
+        const string BoardData = "classname=dbar&objectname=背板&size=600,400,18"
+            + "&shape=0,0,0,,,;600,0,0,,,;600,400,0,,,;0,400,0,,,"
+            + "&holes=1;300,200,50,,,!0;100,100,0,,,;200,100,0,,,;200,150,0,,,;100,150,0,,,"
+            + "&closepath=1&matdir=0&ObjID=0x1A2B";
+
+        static T Field<T>(EditWidget.Edit_Widget w, string name)
+        {
+            return (T)typeof(EditWidget.Edit_Widget).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w);
+        }
+
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        static Dictionary<string, string> Parse(string msg)
+        {
+            return msg.Split('&').Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1]);
+        }
+
+        static List<double[]> Points(string list)
+        {
+            return list.Split(';').Select(p => p.Split(',').Take(3).Select(v => double.Parse(v, CultureInfo.CurrentCulture)).ToArray()).ToList();
+        }
+
+        static void WithWidget(Action<Form, EditWidget.Edit_Widget> act)
+        {
+            using (Form form = new Form { ClientSize = new System.Drawing.Size(1000, 600) })
+            {
+                EditWidget.Edit_Widget w = new EditWidget.Edit_Widget { Dock = DockStyle.Fill };
+                form.Controls.Add(w);
+                form.Show();
+                Application.DoEvents();
+                act(form, w);
+            }
+        }
+
+        static void LoadBoard(EditWidget.Edit_Widget w)
+        {
+            string objID = "0x1A2B";
+            Assert.True(w.CX_SetPointsMessage("node1", BoardData, "client", "1", Edit_CompType.ALL_MODE, objID));
+        }
+
+        [Fact]
+        public void BoardOutline_PointEditedByExpression_ReadBack()
+        {
+            WithWidget((form, w) =>
+            {
+                LoadBoard(w);
+                // the corner (600,0) on the canvas: the outline is centred and fitted to 80% of the canvas
+                Control pan = Field<Control>(w, "ImgPan");
+                float zoom = Math.Min(pan.Height * 0.8f / 400, pan.Width * 0.8f / 600);
+                int x = (int)Math.Round(pan.Width / 2f + 300 * zoom), y = (int)Math.Round(pan.Height / 2f - 200 * zoom);
+                Raise(pan, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Raise(pan, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Assert.Equal("1", Field<Label>(w, "lblPointId").Text);
+
+                // X by expression, worked out by the engine's GetExpFloat
+                TextBox exX = Field<TextBox>(w, "TxtExX");
+                exX.Text = "600+50";
+                Raise(exX, "OnKeyDown", new KeyEventArgs(Keys.Return));
+
+                var msg = Parse(w.CX_GetPointsMessage());
+                Assert.Equal("node1", msg["NodeID"]);
+                var shape = Points(msg["Shape"]);
+                Assert.Equal(4, shape.Count);
+                Assert.Equal(650, shape[1][0], 1);
+                Assert.Equal(0, shape[1][1], 1);
+                Assert.Equal(400, shape[2][1], 1);
+                Assert.Contains(",600+50,", msg["Shape"]);
+                string[] holes = msg["Holes"].Split('!');
+                Assert.Equal(2, holes.Length);
+                var round = Points(holes[0].Substring(2))[0];
+                Assert.Equal(new[] { 300.0, 200.0, 50.0 }, round.Select(v => Math.Round(v, 1)));
+                Assert.Equal(4, Points(holes[1].Substring(2)).Count);
+                Assert.Equal("1", msg["ClosePath"]);
+            });
+        }
+
+        [Fact]
+        public void DxfFile_ImportsIntoShape_ScaledToBoard()
+        {
+            // outline 300 x 200 whose right side bulges out to x = 400 (bulge 1, half circle), with a square hole
+            string path = Path.Combine(Path.GetTempPath(), "edit_widget_test.dxf");
+            File.WriteAllText(path, string.Join("\n", new[] {
+                "0", "SECTION", "2", "ENTITIES",
+                "0", "LWPOLYLINE", "8", "0", "90", "4", "70", "1",
+                "10", "0", "20", "0", "10", "300", "20", "0", "42", "1", "10", "300", "20", "200", "10", "0", "20", "200",
+                "0", "LWPOLYLINE", "8", "0", "90", "4", "70", "1",
+                "10", "100", "20", "50", "10", "200", "20", "50", "10", "200", "20", "150", "10", "100", "20", "150",
+                "0", "ENDSEC", "0", "EOF" }));
+            WithWidget((form, w) =>
+            {
+                LoadBoard(w);
+                string str = new DXFFile().Generated_String(path);
+                w.Reset_DisPost_BuJian(str);
+
+                var msg = Parse(w.CX_GetPointsMessage());
+                // the outline's box (400 x 200) is scaled to the board's 600 x 400
+                var shape = Points(msg["Shape"]);
+                Assert.Equal(5, shape.Count);
+                Assert.Equal(new[] { 450.0, 0 }, shape[1].Take(2).Select(v => Math.Round(v)));
+                // the arc point in the middle of the bulge, with the radius of the circle through its neighbours
+                Assert.Equal(new[] { 600.0, 200, 208 }, shape[2].Select(v => Math.Round(v)));
+                Assert.Equal(new[] { 450.0, 400 }, shape[3].Take(2).Select(v => Math.Round(v)));
+                var hole = Points(msg["Holes"].Substring(2));
+                Assert.Equal(new[] { 150.0, 100 }, hole[0].Take(2).Select(v => Math.Round(v)));
+                Assert.Equal(new[] { 300.0, 300 }, hole[2].Take(2).Select(v => Math.Round(v)));
+            });
+        }
+    }
+}
