@@ -289,8 +289,7 @@ namespace LabelDesign
 
 		/// <summary>
 		/// One-time normalisation of AutoCut.xml. Once IsDealWidth="1" is written, later calls
-		/// return at once, so the leftover panels and the numbering are added only once. Deleting
-		/// that attribute makes the next load append the 余料 panels a second time.
+		/// return at once, so the leftover panels and the numbering are added only once.
 		/// </summary>
 		private static void DealWidthData()
 		{
@@ -366,6 +365,12 @@ namespace LabelDesign
 					XmlHelper.CreateAttribute(xmlElement, "LabelXpos", value5);
 					XmlHelper.CreateAttribute(xmlElement, "LabelYpos", value6);
 					xmlNode2.AppendChild(xmlElement);
+				}
+				// The leftovers are panels now; LostPanels itself has no X and Y to sort by.
+				XmlNode lostPanels = xmlNode2.SelectSingleNode("LostPanels");
+				if (lostPanels != null)
+				{
+					xmlNode2.RemoveChild(lostPanels);
 				}
 				// XmlSort sorts the leftovers together with the existing parts, so they receive SN
 				// and PN in the same sequence. The sort takes every child of the board, which

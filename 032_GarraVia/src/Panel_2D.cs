@@ -1,6 +1,5 @@
 using JallaNex;
 using JallaNex.EnumClass;
-using LorriVo.HelpModel;
 using LorriVo._2DModel;
 using ScenseBase;
 using System.Collections.Generic;
@@ -473,15 +472,15 @@ namespace GarraVia
                 OnShow2DToolBarOpt(false, 0, 0, null, "");
                 // N_PointType is mapped from the PointHType member name to the display text the
                 // point editor uses. UpPointType maps it back. The two mappings must stay in step.
-                if (m_sence.New_ClickMessage.N_PointType == PointHType.直角.ToString())
+                if (m_sence.New_ClickMessage.N_PointType == PointHType.Line.ToString())
                 {
                     m_sence.New_ClickMessage.N_PointType = "直角";
                 }
-                else if (m_sence.New_ClickMessage.N_PointType == PointHType.内切圆.ToString())
+                else if (m_sence.New_ClickMessage.N_PointType == PointHType.InCricle.ToString())
                 {
                     m_sence.New_ClickMessage.N_PointType = "内切圆";
                 }
-                else if (m_sence.New_ClickMessage.N_PointType == PointHType.外接圆.ToString())
+                else if (m_sence.New_ClickMessage.N_PointType == PointHType.OutCricle.ToString())
                 {
                     m_sence.New_ClickMessage.N_PointType = "外接圆";
                 }
@@ -676,16 +675,16 @@ namespace GarraVia
             // closes the point editor.
             if (model.PointType == "直角")
             {
-                m_sence.New_ClickMessage.N_PointType = PointHType.直角.ToString();
+                m_sence.New_ClickMessage.N_PointType = PointHType.Line.ToString();
             }
             else if (model.PointType == "内切圆")
             {
-                m_sence.New_ClickMessage.N_PointType = PointHType.内切圆.ToString();
+                m_sence.New_ClickMessage.N_PointType = PointHType.InCricle.ToString();
                 m_sence.New_ClickMessage.Y_N_Radius = model.Redius;
             }
             else if (model.PointType == "外接圆")
             {
-                m_sence.New_ClickMessage.N_PointType = PointHType.外接圆.ToString();
+                m_sence.New_ClickMessage.N_PointType = PointHType.OutCricle.ToString();
             }
             m_sence.New_UpObjValue(false);
             OnShowUpPoint?.Invoke(false, null);

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using JallaNex;
+using EnumClass = JallaNex.EnumClass;
 using JallaNex.Helper;
 using LorriVo;
 using BRIRIVIK.Helper;

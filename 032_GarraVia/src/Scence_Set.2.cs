@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using JallaNex;
+using EnumClass = JallaNex.EnumClass;
 using LorriVo;
 using System.Windows.Forms;
 using ScenseBase;

@@ -1,4 +1,5 @@
 using JallaNex;
+using EnumClass = JallaNex.EnumClass;
 using JallaNex.Helper;
 using BRIRIVIK.Helper;
 using LorriVo;
@@ -830,7 +831,7 @@ namespace GarraVia
                                 string exepath = exePath + "\\webbase\\compose\\" + downname + "\\";
                                 if (!Directory.Exists(exepath))
                                 {
-                                    UnrarHelper.UnZipFile(strLocalFilePath, exepath, "<archive-password>");
+                                    UnrarHelper.UnZipFile(strLocalFilePath, exepath, UnrarHelper.ArchivePassword);
                                 }
                             }
                         }
@@ -841,7 +842,7 @@ namespace GarraVia
                                 string exepath = exePath + "\\webproduct\\" + downname + "\\";
                                 if (!Directory.Exists(exepath))
                                 {
-                                    UnrarHelper.UnZipFile(strLocalFilePath, exepath, "<archive-password>");
+                                    UnrarHelper.UnZipFile(strLocalFilePath, exepath, UnrarHelper.ArchivePassword);
                                 }
                             }
                         }
@@ -851,7 +852,7 @@ namespace GarraVia
                             string exepath = exePath + "\\webbase\\" + downname + "\\";
                             if (strLocalFilePath.Contains(".cxp"))
                             {
-                                UnrarHelper.UnZipFile(strLocalFilePath, exepath, "<archive-password>");
+                                UnrarHelper.UnZipFile(strLocalFilePath, exepath, UnrarHelper.ArchivePassword);
                                 //重命名--将文件中的文件改为name.后缀名
                                 UpdateFilesName(exepath, pname);
                                 //复制至files需要的文件

@@ -1,13 +1,5 @@
-using quarovia.PluginsLoad;
-using BaseControl;
-using CAD_3D_Control;
-using ConnectionEV;
 using BririVik;
-using LorriVo.WikutModel;
-using Cxmt_WinPartServer;
 using LorroTor;
-using Design;
-using HanShowWindow;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -17,8 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using quarovia.ChildForm;
 using quarovia.MainMenuInfo;
-using SetcamerangleNameSpace;
-using WindowsFormsApplication4;
 using JallaNex.EnumClass;
 using Newtonsoft.Json;
 using GarraVia;
@@ -26,14 +16,7 @@ using NorvaLin;
 using ICSharpCode.SharpZipLib.Zip;
 using quarovia.MainMenuInfo.ZestPartInfo;
 using JallaNex;
-using quarovia.MainMenuInfo.SmallModelInfo;
-using ImportExcel.Export;
-using Quartet.Model;
-using quarovia.DecorationInfo;
-using Cxmt_3DAna.CaiLiaoManage.ChildWindow;
-using Cxmt_3DAna.Global;
 using BRIRIVIK;
-using LorriVo.TempModel;
 
 namespace quarovia
 {

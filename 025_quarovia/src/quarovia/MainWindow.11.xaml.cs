@@ -1,7 +1,6 @@
 using GarraVia;
 using BRIRIVIK;
 using BRIRIVIK.Helper;
-using VelsaLix.Api;
 using Newtonsoft.Json;
 using System;
 using System.Diagnostics;
@@ -24,9 +23,7 @@ using LorriVo;
 using NorvaLin;
 using LorroTor;
 using ZdfFlatUI;
-using JallaNex.XamlControl;
 using JallaNex.Helper;
-using quarovia.DelOrderControls;
 using System.Windows.Media.Effects;
 
 namespace quarovia

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using BririVik;
 using BRIRIVIK;
-using BririVik.RenderServices;
+using static BririVik.RenderServices;
 using JallaNex.EnumClass;
 using quarovia.ChildForm;
 using LorriVo;
@@ -25,15 +25,12 @@ using NorvaLin.Service_Business.Online_DZ_Product_Business;
 using JallaNex.Helper;
 using BRIRIVIK.Helper;
 using Newtonsoft.Json;
-using WPF_3DUI;
 using System.Linq.Expressions;
 using System.Windows.Controls;
-using BM_Model.csdata;
 using System.Security.Policy;
 using System.Drawing;
 using ReportDataModel;
 using LorroTor;
-using PreviewNewProFile;
 
 namespace quarovia
 {

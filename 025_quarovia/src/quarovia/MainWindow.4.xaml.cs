@@ -19,11 +19,9 @@ using Newtonsoft.Json;
 using JallaNex;
 using quarovia.ChildForm;
 using Panel = GarraVia.Panel_3D;
-using quarovia.Window_main;
-using JallaNex.Bridge;
 using quarovia.Popup;
 using GarviMex;
-using static JallaNex.EnumClass;
+using JallaNex.EnumClass;
 using BririVik;
 using NorvaLin;
 

@@ -1,7 +1,6 @@
 using BRIRIVIK;
 using BRIRIVIK.Helper;
 using LorroTor;
-using MainMenuInfo.Update;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -12,16 +11,10 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using WPF3D;
-using WPF3D.Scense;
 using quarovia.ChildForm;
-using LorriVo.Beans;
 using ICSharpCode.SharpZipLib.Zip;
 using JallaNex.Helper;
 using JallaNex;
-using LorriVo.Ums_TempleteHD;
-using Edit_Widget.Roller;
-using LorriVo.FurnitureModel;
-using System.Printing;
 using System.Windows.Documents.Serialization;
 using LorriVo._2DModel;
 using System.Windows.Controls;
@@ -30,23 +23,9 @@ using quarovia.Popup;
 using quarovia.MainMenuInfo;
 using MainMenuInfo.Management;
 using System.Windows.Forms.Integration;
-using OsgRenderer;
-using ZenroroRenderwall;
-using ZenroroLayoutCAD;
-using zenroro.window3DTree;
-using Report;
 using System.Windows.Threading;
-using MainMenuInfo.Windows2D3D;
-using Model;
-using CYNENOR_BLL.WebService;
-using CYNENOR_BLL.NetWork;
-using LorriVo.abutment_external_system;
-using CYNENOR_Core;
-using CYNENOR_Core.Utils;
 using System.Windows.Forms;
-using GarraVia.Connect2d3d;
 using GarraVia;
-using CYNENOR_BLL3D.FileBLL;
 
 namespace quarovia
 {

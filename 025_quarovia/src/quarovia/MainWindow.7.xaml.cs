@@ -1,6 +1,5 @@
 using NorvaLin;
 using LorroTor;
-using LorroTor.Application;
 using GarraVia;
 using BRIRIVIK.Helper;
 using JallaNex;
@@ -10,11 +9,8 @@ using BririVik;
 using LorriVo;
 using LorriVo._2DModel;
 using LorriVo._3DModel;
-using LorriVo.HouTaiModel;
 using quarovia.Popup;
-using quarovia.Helpers;
 using quarovia.MainMenuInfo;
-using Edit_Widget;
 using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
@@ -38,29 +34,16 @@ using RadioButton = System.Windows.Controls.RadioButton;
 using Timer = System.Timers.Timer;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using static quarovia.XianChang_Class;
-using static quarovia.XianChang_Class.ValueViewModel;
-using static quarovia.XianChang_Class.TableViewModel;
-using BririVik.TableModel;
 using Path = System.IO.Path;
-using JallaNex.Dialog;
 using System.Windows.Forms;
 using Cursors = System.Windows.Input.Cursors;
 using UserControl = System.Windows.Controls.UserControl;
 using Window = System.Windows.Window;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
-using HoliUserControl;
 using System.Threading;
 using System.Windows.Threading;
 using System.Windows.Markup;
-using quarovia.Services;
-using quarovia.Helpers.Api;
 using SearchOption = System.IO.SearchOption;
-using quarovia.Model;
-using quarovia.Popup.DetailWindow.CubView;
-using _3DSecene.Helper.TaskProvider;
-using _3DSecene.Helper.Request;
-using quarovia.Popup.Modle;
 
 
 namespace quarovia

@@ -7,28 +7,18 @@ using System.Windows.Threading;
 using System.IO;
 using JallaNex.EnumClass;
 using LorriVo;
-using CCWin;
 using BririVik;
 using BRIRIVIK.Helper;
 using LorroTor;
 using JallaNex.Helper;
 using VelsaLix;
 using System.ServiceModel;
-using JallaNex.Models.Uilt;
 using WPF3D.Helper;
-using aiost_zb.Utils;
 using GarviMex.Operation3D;
-using WinFormEx;
 using System.Windows.Forms.Integration;
 using GarraVia;
 using quarovia.ChildForm;
-using CXMT_Service.win10;
-using CXMT_UserData.Model.City;
-using CXMT_UserData.Bll;
-using WindowsFormsApp3.Serializable;
 using Application = System.Windows.Forms.Application;
-using UserControlHeader = LorriVo.cxmtgroup.UserControlHeader;
-using CXMT_Service.win7;
 
 namespace quarovia
 {

@@ -15,25 +15,17 @@ using JallaNex.Helper;
 using BRIRIVIK;
 using BRIRIVIK.Helper;
 using System.Configuration;
-using quarovia.CommonWindow;
-using View;
-using BRIRIVIK.ScencesServices;
 using quarovia.MainMenuInfo;
 using GarraVia;
-using LorriVo.Content;
 using LorriVo._2DModel;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Diagnostics;
-using LorriVo.Template;
 using LorroTor;
 using VelsaLix;
 using System.IO;
 using LorriVo._3DModel;
-using BRIRIVIK.Helper.exDAL;
-using View.miansheji;
 using WELBENOR;
-using quarovia.xiugai;
 
 namespace quarovia
 {

@@ -1,8 +1,5 @@
 using JallaNex;
-using JallaNex.DLL;
-using JallaNex.ExtensionClass;
 using JallaNex.Helper;
-using JallaNex.Win;
 using LorriVo;
 using BRIRIVIK;
 using quarovia.UC_Control;
@@ -12,7 +9,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using static JallaNex.EnumClass;
+using JallaNex.EnumClass;
 
 namespace quarovia
 {

@@ -14,7 +14,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using static quarovia.UC_Control.Uc_WebDecorate;
 
 namespace quarovia
 {

@@ -1,5 +1,4 @@
 using JallaNex;
-using BririVik.DA;
 using LorriVo;
 using System;
 using System.Collections.Generic;
@@ -18,7 +17,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using Newtonsoft.Json;
-using WPF.MDI;
 using WpfAnimatedGif;
 using static quarovia.UC_Control.Uc_HardDecorate;
 

@@ -1,4 +1,3 @@
-using Eta.Widget;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Net.Configuration;

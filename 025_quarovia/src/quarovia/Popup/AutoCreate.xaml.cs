@@ -12,7 +12,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using BririVik;
-using static ScenseBase.UC_Control.UC_Mark;
 using JallaNex.Helper;
 using quarovia.MainMenuInfo.Decoration;
 

@@ -1,4 +1,3 @@
-using quarovia.ControlInfo;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -2,15 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using JallaNex;
-using quarovia.MainMenuInfo.SystemMsg;
 using WpfAnimatedGif;
 using System.Windows.Media.Animation;
-using LorriVo.PageInfo;
-using quarovia.MainMenuInfo.Record;
 using quarovia.MainMenuInfo;
-using quarovia.DrawInfo;
-using LorriVo.ToLastDraw;
-using quarovia.DAL;
 using BRIRIVIK;
 
 namespace quarovia.Popup

@@ -1,0 +1,15 @@
+namespace ElteRel
+{
+    /// <summary>
+    /// 地面操作状态
+    /// </summary>
+    enum GroundOP : byte
+    {
+        S_CREAT_NO = 0,
+        S_CREAT_FIRST = 1,
+        S_CREAT_NEXT = 2,
+        G_SET_MAP = 3,
+        G_Move_Point = 4,
+        G_Move_Body = 5,
+    }
+}

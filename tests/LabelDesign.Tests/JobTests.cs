@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.ServiceModel;
+using System.Windows.Forms;
+using System.Xml;
+using LabelDesign.Cynenor_Data;
+using Xunit;
+
+namespace LabelDesign.Tests
+{
+    [Collection("batch folder")]
+    public class JobTests
+    {
+        readonly BatchFolder folder;
+
+        public JobTests(BatchFolder folder)
+        {
+            this.folder = folder;
+        }
+
+        List<string> PNs(string xpath)
+        {
+            return folder.Form.AutoCuts.SelectNodes(xpath + "/@PN").Cast<XmlNode>().Select(n => n.Value).OrderBy(s => s).ToList();
+        }
+
+        List<string> Selected()
+        {
+            return folder.Form.OutPutPanels.Keys.OrderBy(s => s).ToList();
+        }
+
+        [Fact]
+        public void Grid_FilterByBoardThenInvert_SelectsTheBoardsPanelsThenTheRest()
+        {
+            List<string> all = PNs("Config/Board/Panel");
+            List<string> board2 = PNs("Config/Board[@ID='2']/Panel");
+
+            Assert.Equal(all.Count, BatchFolder.Get<DataGridView>(folder.Form, "dgv").Rows.Count);
+            BatchFolder.Get<ToolStripComboBox>(folder.Form, "cbBorads").SelectedItem = "2";
+            Assert.Equal(board2, Selected());
+            BatchFolder.Get<ToolStripButton>(folder.Form, "tsbSelect").PerformClick();
+            Assert.Equal(all.Except(board2), Selected());
+        }
+
+        [Fact]
+        public void PreviewSelectedLabels_DrawsOneLabelPagePerCheckedPanel()
+        {
+            BatchFolder.Get<ToolStripComboBox>(folder.Form, "cbBorads").SelectedItem = "1";
+            var table = (DataTable)folder.Call("SelectPanelData", "0");
+
+            using (var preview = new fmReport(table, folder.Form.DefaultLableTemplate))
+            {
+                List<Bitmap> pages = BatchFolder.Get<FastReport.Preview.PreviewControl>(preview, "previewControl1").Report.PreparedPages;
+                Assert.Equal(PNs("Config/Board[@ID='1']/Panel").Count, pages.Count);
+                Bitmap page = pages[pages.Count - 1];
+                Assert.Contains(Enumerable.Range(0, page.Width), x => page.GetPixel(x, page.Height / 4).R < 128);
+            }
+        }
+
+        [Fact]
+        public void OneClickUpload_ServerStoresTheBatchMaterialRows()
+        {
+            var table = (DataTable)folder.Call("TransData");
+
+            using (var client = new Cynenor_DataClient(new BasicHttpBinding(), new EndpointAddress(folder.Server.BaseUrl + "Cynenor_Data.svc")))
+            {
+                Assert.Equal(table.Rows.Count, client.ExcelInsertBatchOrderOptimize(table));
+            }
+            var stored = folder.Server.Store.Table("BatchOrderOptimize").Values.Cast<Dictionary<string, string>>().ToList();
+            Assert.Equal(table.Rows.Count, stored.Count);
+            Assert.All(stored, r => Assert.Equal("B001", r["批次号"]));
+            Assert.Equal(table.AsEnumerable().Sum(r => int.Parse(r["张数"].ToString())), stored.Sum(r => int.Parse(r["张数"])));
+        }
+    }
+}

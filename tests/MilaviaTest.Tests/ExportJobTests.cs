@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using DataModel;
+using DataModel.CutModel;
+using DorriVel.BLL;
+using Xunit;
+
+namespace MilaviaTest.Tests
+{
+    [Collection("export folder")]
+    public class ExportJobTests
+    {
+        readonly ExportFolder folder;
+
+        public ExportJobTests(ExportFolder folder)
+        {
+            this.folder = folder;
+        }
+
+        [Fact]
+        public void M1_QuietExport_WritesOneProgramPerSheetAndNumbersTheBatch()
+        {
+            string outDir = Path.Combine(folder.Work, "out", "B001");
+            Directory.CreateDirectory(outDir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"), Path.Combine(outDir, "AutoCut.xml"), true);
+
+            folder.RunMain(outDir);
+
+            string sheet1 = File.ReadAllText(Path.Combine(outDir, "1白颗粒板18.nc"));
+            string sheet2 = File.ReadAllText(Path.Combine(outDir, "2白颗粒板18.nc"));
+            Assert.Contains("G0 X60.0000 Y60.0000", sheet1);          // hole of A1
+            Assert.Contains("G1 X646.0000 Y60.0000 F6000", sheet1);   // groove of A2
+            Assert.Matches("G[23] X1935.0 Y310.0 R103.0", sheet1);    // rounded corner of A3 offset by the 6 mm tool
+            Assert.EndsWith("M30", sheet2.TrimEnd());
+            var batch = new XmlDocument();
+            batch.Load(Path.Combine(outDir, "AutoCut.xml"));
+            Assert.Equal("1", batch.DocumentElement.GetAttribute("IsDealWidth"));
+            Assert.Equal("6", batch.DocumentElement.GetAttribute("PanelCount"));
+            var a1 = (XmlElement)batch.SelectSingleNode("Config/Board/Panel[@Name='侧板']");
+            Assert.Equal("A1", a1.GetAttribute("ID"));
+            Assert.Equal("2", a1.GetAttribute("WorkCount"));
+            Assert.Equal("打孔", a1.GetAttribute("C_Memo"));
+            Assert.NotNull(batch.SelectSingleNode("Config/Board[@ID='1']/Panel[@Name='余料' and @CncCode='B0010010001']"));
+        }
+
+        [Fact]
+        public void M2_ExportWithLabels_DrawsOneLabelPerPanel()
+        {
+            folder.ResetBatch();
+            AppSettings.IsLable = "1";
+            try
+            {
+                folder.RunMain();
+            }
+            finally
+            {
+                AppSettings.IsLable = "0";
+            }
+
+            string labels = Path.Combine(folder.NcSave, "B001", "Lables");
+            var names = Directory.GetFiles(labels).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { ".bmp", "D01A1.bmp", "D01A2.bmp", "D01A3.bmp", "D02B1.bmp", "D02B2.bmp" }, names);
+            using (var label = new System.Drawing.Bitmap(Path.GetFullPath(Path.Combine(labels, "D01A3.bmp"))))
+            {
+                Assert.Equal(378, label.Width);
+            }
+        }
+
+        [Fact]
+        public void M3_ExportZipAndUpload_ServerHoldsTheZip()
+        {
+            folder.ResetBatch();
+            try
+            {
+                folder.RunMain("1");
+            }
+            finally
+            {
+                AppSettings.IsLable = "0";
+            }
+
+            string local = Path.Combine(folder.NcSave, "B001", "B001.zip");
+            string stored = Path.Combine(folder.Server.Store.DataFolder, "CutPlan", "B001.zip");
+            Assert.Equal(File.ReadAllBytes(local), File.ReadAllBytes(stored));
+            using (var zip = ZipFile.OpenRead(stored))
+            {
+                Assert.Contains("B001/1白颗粒板18.nc", zip.Entries.Select(e => e.FullName));
+                Assert.Contains("B001/Lables/D02B1.bmp", zip.Entries.Select(e => e.FullName));
+            }
+        }
+
+        [Fact]
+        public void NoToolForThickness_WritesNoProgramAndReportsTheThickness()
+        {
+            string outDir = Path.Combine(folder.Work, "out", "B002");
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(folder.Sample("NoTool"));
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+            AppSettings.OptimizationResults = "";
+
+            CNCTranslate.CutXmlTranslateGCode(data, outDir, 20, settings, machine);
+
+            Assert.StartsWith("当前板件厚度为：25\n板材库配置缺少对应的板材和对应的刀具。", AppSettings.OptimizationResults);
+            Assert.Empty(Directory.GetFiles(outDir, "*.nc"));
+        }
+
+        [Theory]
+        [InlineData("RYF", "白18颗粒板_1.cnc")]
+        [InlineData("KKUB481", "白18颗粒板_18_1.U00")]
+        [InlineData("JiDong", "白18颗粒板_18_1.nc")]
+        [InlineData("GuangLiDa", "白18颗粒板_18_1.nc")]
+        [InlineData("BaoLong", "白18颗粒板_1.nc")]
+        [InlineData("GL", "白18颗粒板_1.nc")]
+        public void M4_BrandTranslator_WritesAProgramPerSheet(string brand, string firstSheet)
+        {
+            string outDir = Path.Combine(folder.Work, "brand", brand);
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            var cutDrill = new XmlDocument();
+            cutDrill.Load(Path.Combine(folder.Work, "samples", "Brand", "CutDrill.xml"));
+            var millingKnife = new XmlDocument();
+            millingKnife.Load(Path.Combine(folder.Work, "samples", "Brand", "MillingKnife.xml"));
+
+            typeof(DorriVel.BLL.DorriVel).GetMethod("CutXmlTranslate" + brand + "GCode")
+                .Invoke(null, new object[] { data, outDir, 20.0, cutDrill, millingKnife });
+
+            Assert.Equal(2, Directory.GetFiles(outDir).Length);
+            string program = File.ReadAllText(Path.Combine(outDir, firstSheet), Encoding.GetEncoding("GB2312"));
+            Assert.Contains("M30", program);
+        }
+    }
+}
