@@ -178,7 +178,7 @@ namespace FastReport
         /// </summary>
         public void Design()
         {
-            using (Form form = new Form { Text = "标签设计 - " + Path.GetFileName(FileName), Width = 900, Height = 700 })
+            using (Form form = new Form { Text = "标签设计 - " + Path.GetFileName(FileName), Width = 800, Height = 560 })
             {
                 TextBox text = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Text = File.ReadAllText(FileName) };
                 Button save = new Button { Text = "保存", Dock = DockStyle.Bottom };

@@ -70,7 +70,7 @@ namespace LabelDesign.Tests
             var stored = folder.Server.Store.Table("BatchOrderOptimize").Values.Cast<Dictionary<string, string>>().ToList();
             Assert.Equal(table.Rows.Count, stored.Count);
             Assert.All(stored, r => Assert.Equal("B001", r["批次号"]));
-            Assert.Equal(table.AsEnumerable().Sum(r => int.Parse(r["张数"].ToString())), stored.Sum(r => int.Parse(r["张数"])));
+            Assert.Equal(table.Rows.Cast<DataRow>().Sum(r => int.Parse(r["张数"].ToString())), stored.Sum(r => int.Parse(r["张数"])));
         }
     }
 }

@@ -33,7 +33,7 @@ namespace FastReport.Export.Image
             }
         }
 
-        public void Export(string fileName)
+        private void Export(string fileName)
         {
             if (report.PreparedPages.Count == 0 && !report.Prepare())
             {
