@@ -25,5 +25,9 @@ namespace LorriVo
         /// 返回数据
         /// </summary>
         public T Data { get; set; }
+        /// <summary>
+        /// 分页查询的总条数
+        /// </summary>
+        public int Total { get; set; }
     }
 }

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -71,6 +74,26 @@ namespace LabelDesign.Tests
             Assert.Equal(table.Rows.Count, stored.Count);
             Assert.All(stored, r => Assert.Equal("B001", r["批次号"]));
             Assert.Equal(table.Rows.Cast<DataRow>().Sum(r => int.Parse(r["张数"].ToString())), stored.Sum(r => int.Parse(r["张数"])));
+        }
+
+        [Fact]
+        public void Load_TurnsEachLeftoverIntoOne余料PanelLabelledAtItsCentre()
+        {
+            var original = new XmlDocument();
+            original.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            List<XmlElement> lost = original.SelectNodes("Config/Board/LostPanels/LostBoard").Cast<XmlElement>().ToList();
+            List<XmlElement> leftovers = folder.Form.AutoCuts.SelectNodes("Config/Board/Panel[@Name='余料']").Cast<XmlElement>().ToList();
+
+            Assert.NotEmpty(lost);
+            Assert.Equal(lost.Count, leftovers.Count);
+            Assert.Empty(folder.Form.AutoCuts.SelectNodes("Config/Board/LostPanels"));
+            float x = Convert.ToSingle(lost[0].GetAttribute("X")), length = Convert.ToSingle(lost[0].GetAttribute("length"));
+            Assert.Equal((x + length / 2f).ToString("0.0"), leftovers[0].GetAttribute("LabelXpos"));
+
+            typeof(ReportMain).GetMethod("DealWidthData", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null);
+            var again = new XmlDocument();
+            again.Load(Path.Combine(folder.Work, "data", "AutoCut.xml"));
+            Assert.Equal(leftovers.Count, again.SelectNodes("Config/Board/Panel[@Name='余料']").Count);
         }
     }
 }

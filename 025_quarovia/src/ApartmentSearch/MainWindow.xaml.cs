@@ -129,7 +129,7 @@ namespace ApartmentSearch
             // A null result leaves the list, the total and the page labels as they were.
             if (RC != null)
             {
-                List<SJ_Apartmentlayout> list = VelviTro.DeserializeObject<List<SJ_Apartmentlayout>>(RC.Data.ToString());
+                List<SJ_Apartmentlayout> list = JsonConvert.DeserializeObject<List<SJ_Apartmentlayout>>(RC.Data.ToString());
                 
                 // Clearing ItemsSource first makes the ListBox rebuild even if the new list is the
                 // same instance.
@@ -158,7 +158,7 @@ namespace ApartmentSearch
             string RCData = RightMenuServices.BasePostData(url, data);
             if (RCData != "")
             {
-                List<Base_Province> clist = VelviTro.DeserializeObject<List<Base_Province>>(RCData);
+                List<Base_Province> clist = JsonConvert.DeserializeObject<List<Base_Province>>(RCData);
                 foreach (Base_Province p in clist)
                 {
                     RadioButton rdtn = CreateRadioButton(p.Name);
@@ -195,7 +195,7 @@ namespace ApartmentSearch
             {
                 // If the response is empty, allCity keeps its earlier contents, which starts as an
                 // empty list.
-                this.allCity = VelviTro.DeserializeObject<List<Base_City>>(RCData);
+                this.allCity = JsonConvert.DeserializeObject<List<Base_City>>(RCData);
             }
         }
         public void BindShi(string shengId)
@@ -247,7 +247,7 @@ namespace ApartmentSearch
             string RCData = RightMenuServices.BasePostData(url, data);
             if (RCData != "")
             {
-                List<Base_SJ_Estate> clist = VelviTro.DeserializeObject<List<Base_SJ_Estate>>(RCData);
+                List<Base_SJ_Estate> clist = JsonConvert.DeserializeObject<List<Base_SJ_Estate>>(RCData);
                 if (clist.Count >= 1)
                 {
                     this.obj_loupanComb.ItemsSource = clist;
@@ -284,7 +284,7 @@ namespace ApartmentSearch
             string RCData = RightMenuServices.BasePostData(url, data);
             if (RCData != "")
             {
-                List<Base_SJ_ApartmentLayoutArea> clist = VelviTro.DeserializeObject<List<Base_SJ_ApartmentLayoutArea>>(RCData);
+                List<Base_SJ_ApartmentLayoutArea> clist = JsonConvert.DeserializeObject<List<Base_SJ_ApartmentLayoutArea>>(RCData);
                 if (clist.Count > 0)
                 {
                     allList.AddRange(clist);
@@ -326,7 +326,7 @@ namespace ApartmentSearch
             string RCData = RightMenuServices.BasePostData(url, data);
             if (RCData != "")
             {
-                List<SJ_ApartmentLayoutType> clist = VelviTro.DeserializeObject<List<SJ_ApartmentLayoutType>>(RCData);
+                List<SJ_ApartmentLayoutType> clist = JsonConvert.DeserializeObject<List<SJ_ApartmentLayoutType>>(RCData);
                 if (clist.Count > 0)
                 {
                     allList.AddRange(clist);

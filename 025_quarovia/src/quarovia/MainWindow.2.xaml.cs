@@ -590,10 +590,6 @@ namespace quarovia
 
 
 
-        private void Opt_deletelinmotu_Click(object sender, RoutedEventArgs e)//清除线模图
-        {
-            Scence_Set.m_sence.N_RemoveBackImg();
-        }
 
         #endregion
 

@@ -26,6 +26,7 @@ using System.Windows.Forms.Integration;
 using System.Windows.Threading;
 using System.Windows.Forms;
 using GarraVia;
+using EnumClass = JallaNex.EnumClass;
 
 namespace quarovia
 {

@@ -112,10 +112,6 @@ namespace quarovia
         /// </summary>
         public bool IsVerManagement;
 
-        /// <summary>
-        ///是不是产品管理，是：显示设置按钮，不是：不显示设置按钮
-        /// </summary>
-        public bool IsVerManageProduct;
 
         /// <summary>
         /// 全局设置面板

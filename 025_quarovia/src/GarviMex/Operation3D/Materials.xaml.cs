@@ -21,7 +21,6 @@ using System.Windows.Media.Imaging;
 using System.IO;
 using WPF3D.DAL;
 using System.Net;
-using LorriVo._3DModel.ExportMold;
 using System.Windows.Threading;
 using ZdfFlatUI;
 

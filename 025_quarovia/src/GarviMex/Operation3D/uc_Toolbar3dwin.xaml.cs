@@ -6,15 +6,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using JallaNex;
-using JallaNex.Enums;
 using JallaNex.Helper;
 using quarovia;
 using quarovia.Popup;
 using quarovia.MainMenuInfo;
 using System.IO;
 using LorriVo.LocalModel;
-using LorroTorClass.Vaules;
-using ReportDataModel.ReportModel;
 using LorriVo;
 using NorvaLin.Service_3D;
 using quarovia.CYNENOR_Page;
@@ -1353,7 +1350,7 @@ namespace GarviMex.Operation3D
                 state= state.Substring(0, 1);
                 if (state != "")
                 {
-                    mainWindow.win_rightmenu.Load_Common_Frame(Enum_Page.整体风格页面, "选择切换", state);
+                    mainWindow.win_rightmenu.Load_Common_Frame(quarovia.CXMT_Page.Enum_Page.整体风格页面, "选择切换", state);
                 }
             }
         }

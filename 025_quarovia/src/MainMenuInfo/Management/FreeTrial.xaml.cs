@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using quarovia;
+using Popup = quarovia.Popup;
 
 namespace MainMenuInfo.Management
 {

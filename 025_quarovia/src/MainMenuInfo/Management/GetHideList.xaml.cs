@@ -1,4 +1,5 @@
 using JallaNex;
+using EnumClass = JallaNex.EnumClass;
 using GarraVia;
 using quarovia.UC_Control;
 using System;

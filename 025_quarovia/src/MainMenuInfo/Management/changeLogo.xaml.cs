@@ -87,7 +87,7 @@ namespace MainMenuInfo.Management
         {
 
             String strSoftware = textSoftwareName.Text.Trim();
-            var bool_Conn = AccessHelper.GetConnection(@"\db\PRODUCT.cdb", "<access-db-password>");
+            var bool_Conn = AccessHelper.GetConnection(@"\db\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd);
             bool_Conn.Open();
             string str = "Update TablePicLogo Set SoftwareName = @name where Id = 1";
             OleDbCommand OleCmd = new OleDbCommand(str, bool_Conn);

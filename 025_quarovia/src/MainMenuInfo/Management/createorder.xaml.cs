@@ -40,7 +40,7 @@ namespace MainMenuInfo.Management
                 obj_tp.Text = "导出生产数据";
                 obj_resetopt.Visibility = Visibility.Visible;
             }
-            else if (tp == OpenType.ShengChenDinDan)
+            else if (tp == OpenType.ShenChenDingDan)
             {
                 obj_tp.Text = "生成订单";
                 obj_resetopt.Visibility = Visibility.Collapsed;

@@ -17,6 +17,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using quarovia.CXMT_Page;
+using quarovia.UC_Control;
 
 namespace quarovia.CYNENOR_Page
 {

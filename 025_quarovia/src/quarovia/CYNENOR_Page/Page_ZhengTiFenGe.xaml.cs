@@ -13,6 +13,7 @@ using NorvaLin.Service_3D;
 using JallaNex.EnumClass;
 using BRIRIVIK.Helper;
 using quarovia.ChildForm;
+using quarovia.CXMT_Page;
 
 namespace quarovia.CYNENOR_Page
 {

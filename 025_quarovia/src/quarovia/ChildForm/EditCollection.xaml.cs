@@ -197,7 +197,7 @@ namespace quarovia.ChildForm
                 return;
             }
 
-            var intresult = RightMenuServices.EditOrAddCustomPartsTypes(classvalueNew);
+            var intresult = RightMenuServices.EditOrAddCustomPartsTypes(classvalueNew, "0");
             if (intresult.Result)
             {
                 // Becomes the row's Tag string; nothing in this class reads it back.

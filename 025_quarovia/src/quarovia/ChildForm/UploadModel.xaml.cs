@@ -14,7 +14,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using WPF.UI;
 using quarovia.MainMenuInfo;
 using BririVik;
 using JallaNex;
@@ -199,7 +198,7 @@ namespace quarovia.ChildForm
 
 
             //解析服务器返回数据
-            ResultClass<string> result = VelviTro.DeserializeObject<ResultClass<string>>(json);
+            ResultClass<string> result = JsonConvert.DeserializeObject<ResultClass<string>>(json);
             if (result.Result)
             {
                 CXMessageBox cxd = new CXMessageBox(BoxType.Info, "上传成功！");

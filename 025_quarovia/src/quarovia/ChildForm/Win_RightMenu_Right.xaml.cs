@@ -12,8 +12,6 @@ using VelsaLix;
 using BRIRIVIK.Helper;
 using BririVik;
 using LorriVo._2DModel;
-using GarraVia.Instruct;
-using LorriVo._2DModel.HX;
 
 namespace quarovia.ChildForm
 {

@@ -377,7 +377,7 @@ namespace quarovia.ChildForm
         {
             // Overwrites the whole cache file, then refetches so the in-memory list is rebuilt
             // from server data plus the saved choices.
-            string jsonstr = VelviTro.SerializeObject(modelS);
+            string jsonstr = JsonConvert.SerializeObject(modelS);
             StreamWriter sw = new StreamWriter(SaveFilePath, false);
             sw.Write(jsonstr);
             sw.Close();
@@ -407,7 +407,7 @@ namespace quarovia.ChildForm
                 try
                 {
                     //反序列化本地保存的设置
-                    models = VelviTro.DeserializeObject<TitleModelS>(jsonText);
+                    models = JsonConvert.DeserializeObject<TitleModelS>(jsonText);
                 }
                 catch (Exception)
                 {

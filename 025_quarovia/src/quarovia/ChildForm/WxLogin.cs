@@ -104,7 +104,7 @@ namespace quarovia.ChildForm
 
                 string strJson = webBrowser1.Document.All["jwtLogin"].GetAttribute("value");
 
-                JObject obj = (JObject)VelviTro.DeserializeObject(strJson);
+                JObject obj = (JObject)JsonConvert.DeserializeObject(strJson);
 
                 // IsRegist false means the login is not complete yet, so keep polling.
                 if (!Convert.ToBoolean(obj["IsRegist"].ToString()))
@@ -113,7 +113,7 @@ namespace quarovia.ChildForm
                 }
                 string userName = obj["Token"].ToString();
 
-                var res = VelviTro.DeserializeObject<LorriVo.LoginData>(strJson);
+                var res = JsonConvert.DeserializeObject<LorriVo.LoginData>(strJson);
                 WebSetting.LoginResultData = res;
                 WebSetting.resultClass = new LorriVo.ResultClass<LorriVo.LoginData>() { Data = res };
                 //登录成功

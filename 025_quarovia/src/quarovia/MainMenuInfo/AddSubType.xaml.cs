@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using WPF3D.DAL;
-using WPF3D.Data;
-using Edit_UI.Param;
 using quarovia.Popup;
 
 namespace quarovia.MainMenuInfo

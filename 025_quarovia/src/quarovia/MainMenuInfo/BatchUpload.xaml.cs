@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using quarovia.KongJian;
 using quarovia.Popup;
 using LorriVo;
 using System.ComponentModel;

@@ -1,10 +1,10 @@
 using JallaNex;
+using EnumClass = JallaNex.EnumClass;
 using JallaNex.Helper;
 using BririVik;
 using BRIRIVIK.Helper;
 using GarraVia;
 using quarovia.Popup;
-using LorriVo.Enum;
 using System;
 using System.IO;
 using System.Linq;

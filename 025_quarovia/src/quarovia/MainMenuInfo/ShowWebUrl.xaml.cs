@@ -205,7 +205,7 @@ namespace quarovia.MainMenuInfo {
 						}
 					} else if (strFileType == "5") {
 						if (strExtension.Contains("cxp") || strExtension.Contains("rar")) {
-							UnrarHelper.UnZipFile(file, DownloadDir + strFileNameWithout, "ARCHIVE_PASSWORD");
+							UnrarHelper.UnZipFile(file, DownloadDir + strFileNameWithout, UnrarHelper.ArchivePassword);
 						}
 						DirectoryInfo dir = new DirectoryInfo(DownloadDir + strFileNameWithout);
 						FileInfo[] files = dir.GetFiles("*.xml");
@@ -562,7 +562,7 @@ namespace quarovia.MainMenuInfo {
 						this.Dispatcher.BeginInvoke(act);
 					} else if (strFileType == "5") {
 						if (strExtension.Contains("cxp") || strExtension.Contains("rar")) {
-							UnrarHelper.UnZipFile(file, DownloadDir + strFileNameWithout, "ARCHIVE_PASSWORD");
+							UnrarHelper.UnZipFile(file, DownloadDir + strFileNameWithout, UnrarHelper.ArchivePassword);
 						}
 						DirectoryInfo dir = new DirectoryInfo(DownloadDir + strFileNameWithout);
 						FileInfo[] files = dir.GetFiles("*.xml");
@@ -584,9 +584,9 @@ namespace quarovia.MainMenuInfo {
 						string strCfdFileTemp = DownloadDir + "\\" + strFileNameWithout + "\\" + strFileNameWithout + ".cfd";
 						if (!File.Exists(strCfdFileTemp)) {
 							if (strExtension.Contains("zip")) {
-								UnZipFloClass.UnZipFile(file, DownloadDir + "\\" + strFileNameWithout + "\\", "ARCHIVE_PASSWORD");
+								UnZipFloClass.UnZipFile(file, DownloadDir + "\\" + strFileNameWithout + "\\", UnrarHelper.ArchivePassword);
 							} else if (strExtension.Contains("cxp") || strExtension.Contains("rar")) {
-								bool isUnZip = UnrarHelper.UnZipFile(file, DownloadDir + "\\" + strFileNameWithout + "\\", "ARCHIVE_PASSWORD");
+								bool isUnZip = UnrarHelper.UnZipFile(file, DownloadDir + "\\" + strFileNameWithout + "\\", UnrarHelper.ArchivePassword);
 								if (!isUnZip) {
 									File.Delete(file);
 									System.Windows.MessageBox.Show("场景文件解压失败，请重新下载");
@@ -646,7 +646,7 @@ namespace quarovia.MainMenuInfo {
 						}
 					} else if (strFileType == "4") {//定制模块
 						if (strExtension.Contains("cxp")) {
-							UnrarHelper.UnZipFile(file, DownloadDir + strFileNameWithout, "ARCHIVE_PASSWORD");
+							UnrarHelper.UnZipFile(file, DownloadDir + strFileNameWithout, UnrarHelper.ArchivePassword);
 							UpdateFilesName(DownloadDir + strFileNameWithout, strFileNameWithout);
 							//发送消息到 定制模块
 							string temSie = GetLineHelper.GetLineVar(data0, "PartsSpecs");
@@ -789,7 +789,7 @@ namespace quarovia.MainMenuInfo {
 					if (partsName != "" && IsPlainFileName(partsName)) {
 						if (tempFile.ToLower().Contains(".cxp")) {
 							string namePath = WebSetting.exePath + "\\webbase\\" + partsName + "\\";
-							UnrarHelper.UnZipFile(tempFile, namePath, "ARCHIVE_PASSWORD");
+							UnrarHelper.UnZipFile(tempFile, namePath, UnrarHelper.ArchivePassword);
 							UpdateFilesName(namePath, partsName);
 							CopyFiles(namePath, WebSetting.exePath + "\\webbase\\files\\");
 						} else if (tempFile.ToLower().Contains(".jpg") && File.Exists(WebSetting.exePath + "\\webbase\\files\\" + partsName + ".jpg") && !File.Exists(WebSetting.exePath + "\\webbase\\files\\" + partsName + ".jpg")) {

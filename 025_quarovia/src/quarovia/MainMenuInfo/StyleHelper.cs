@@ -45,7 +45,7 @@ namespace quarovia.MainMenuInfo
         public T retDT { set; get; }
     }
 
-    public class StyleHelper
+    public static class StyleHelper
     {
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace quarovia.MainMenuInfo
         /// <summary>
         /// 获取控件绑定实体
         /// </summary>
-        public static T GetControl_DataContext<T>(object sender, string propName = "DataContext") where T : class, new()
+        public static T GetControl_DataContext<T>(this object sender, string propName = "DataContext") where T : class, new()
         {
             T mod1 = null;
             PropertyInfo property1 = sender.GetType().GetProperty(propName);
@@ -637,7 +637,7 @@ namespace quarovia.MainMenuInfo
         {
             if (File.Exists(path))
             {
-                var bit = path.LoadImageFreeze(orgImg);
+                var bit = FileHelper.LoadImageFreeze(path, orgImg);
 
                 if (bit != null)
                 {
@@ -661,7 +661,7 @@ namespace quarovia.MainMenuInfo
         {
             if (File.Exists(path))
             {
-                var bit = path.LoadImageFreeze(orgImg);
+                var bit = FileHelper.LoadImageFreeze(path, orgImg);
 
                 if (bit != null)
                 {
@@ -746,7 +746,7 @@ namespace quarovia.MainMenuInfo
                 // local-path helpers, it returns null when the fallback file is missing.
                 if (File.Exists(defaultUrl))
                 {
-                    imsrc =  defaultUrl.LoadImageFreeze(false);
+                    imsrc =  FileHelper.LoadImageFreeze(defaultUrl, false);
                 }
             }
             return imsrc;
@@ -765,13 +765,13 @@ namespace quarovia.MainMenuInfo
              {
                  // Local images are always loaded with true for orgImg. It returns null if both
                  // the file and the fallback are missing.
-                 imsrc = locPath.LoadImageFreeze(true);
+                 imsrc = FileHelper.LoadImageFreeze(locPath, true);
              }
             else
              {
                 if(File.Exists(defaultUrl))
                  {
-                    imsrc = defaultUrl.LoadImageFreeze(true);
+                    imsrc = FileHelper.LoadImageFreeze(defaultUrl, true);
                  }
             }
             return imsrc;
@@ -782,13 +782,13 @@ namespace quarovia.MainMenuInfo
             ImageSource imsrc = null;
             if (File.Exists(locPath))
             {
-                imsrc = locPath.LoadImageFreeze(true);
+                imsrc = FileHelper.LoadImageFreeze(locPath, true);
             }
             else
             {
                 if (File.Exists(NoteImgPath))
                 {
-                    imsrc = NoteImgPath.LoadImageFreeze(true);
+                    imsrc = FileHelper.LoadImageFreeze(NoteImgPath, true);
                 }
             }
             return imsrc;

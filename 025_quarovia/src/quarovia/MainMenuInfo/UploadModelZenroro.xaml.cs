@@ -175,7 +175,7 @@ namespace quarovia.MainMenuInfo
             result = new BririVik.ZenroroPartsProduct.PartsProductSoapClient().Update(tbl_products,client);
             // The reply is a JSON ResultClass. On failure the raw reply string is shown to the
             // user.
-            ResultClass<string> resultClass = VelviTro.DeserializeObject<ResultClass<string>>(result);
+            ResultClass<string> resultClass = JsonConvert.DeserializeObject<ResultClass<string>>(result);
             if (resultClass.Result == true)
             {
                 CXMessageBox alert1 = new CXMessageBox(BoxType.Info, "上传成功！");

@@ -13,7 +13,6 @@ using System.Threading;
 
 using WPF3D.Helper;
 using System.Text.RegularExpressions;
-using UnBix.Service.Client;
 using System.IO;
 using JallaNex;
 using Newtonsoft.Json;
@@ -106,7 +105,7 @@ namespace quarovia.MainMenuInfo
 
             // Both size boxes must hold an integer, because int.Parse throws FormatException on
             // empty text. The pixel height is stored as plength.
-            tbl_products tbl_products = new tbl_products {
+            BririVik.PartsProduct.tbl_products tbl_products = new BririVik.PartsProduct.tbl_products {
                 pname = textPName.Text.Trim(),
                 pno = textNumber.Text.Trim(),
                 utypeId = typeid,
@@ -121,7 +120,7 @@ namespace quarovia.MainMenuInfo
             string sign = RightMenuServices.GetClient(0);//客户端类型
             // Update replies with a JSON string shaped as ResultClass<string>. Only its Result
             // flag decides success.
-            ResultClass<string> result = VelviTro.DeserializeObject<ResultClass<string>> (soapClient.Update(tbl_products,sign)) ;
+            ResultClass<string> result = JsonConvert.DeserializeObject<ResultClass<string>> (soapClient.Update(tbl_products,sign)) ;
 
             if (result.Result)
             {

@@ -58,7 +58,7 @@ namespace quarovia.MainMenuInfo
                     return;
                 }
                 string json = MyIE.Document.All["jwtLogin"].GetAttribute("value");
-                JObject jo = (JObject)VelviTro.DeserializeObject(json);
+                JObject jo = (JObject)JsonConvert.DeserializeObject(json);
 
                 // A JSON true renders as "True", so only a registered account completes sign-in.
                 if (jo["IsRegist"].ToString() != "True")
@@ -67,7 +67,7 @@ namespace quarovia.MainMenuInfo
                 }
                 
                 var strtoken = jo["Token"].ToString();
-                LoginData loginData = VelviTro.DeserializeObject<LoginData>(json);
+                LoginData loginData = JsonConvert.DeserializeObject<LoginData>(json);
                 WebSetting.LoginResultData = loginData;
                 WebSetting.resultClass = new ResultClass<LoginData> {  Data = loginData };
                 // The login Id becomes the serial code later sent as sn with uploads.

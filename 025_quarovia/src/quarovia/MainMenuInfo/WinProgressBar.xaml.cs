@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Windows;
+using System.Windows.Media;
 
 namespace quarovia.MainMenuInfo
 {
@@ -12,6 +13,38 @@ namespace quarovia.MainMenuInfo
         public WinProgressBar()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// 状态文字
+        /// </summary>
+        public string State
+        {
+            get { return textState.Text; }
+            set { textState.Text = value; }
+        }
+
+        /// <summary>
+        /// 进度条颜色
+        /// </summary>
+        public Color ColorNumber
+        {
+            get { return colorNumber; }
+            set
+            {
+                colorNumber = value;
+                bar1.Foreground = new SolidColorBrush(value);
+            }
+        }
+        private Color colorNumber;
+
+        /// <summary>
+        /// 背景面板透明度
+        /// </summary>
+        public double stackPanelOpacity
+        {
+            get { return stackPanel.Opacity; }
+            set { stackPanel.Opacity = value; }
         }
 
         #region 进度条循环滚动

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
-using Edit_UI;
-using WPF3D.Data;
 
 namespace quarovia.MainMenuInfo
 {

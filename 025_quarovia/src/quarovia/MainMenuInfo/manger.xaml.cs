@@ -196,7 +196,7 @@ namespace quarovia.MainMenuInfo
             }
             else if (optType == 0 || optType == 1)
             {
-                list = NewPartsBaseHelper.GetTablePartsTypeTreeZest(MenuType.ToString());
+                list = NewPartsBaseHelper.GetTablePartsTypeTreeZest(MenuType.ToString(), "", true);
             }
 
             if (list.Count > 0)
@@ -249,7 +249,7 @@ namespace quarovia.MainMenuInfo
             if (strPSMemo.Contains("m"))
             {
                 strPSMemo = strPSMemo.Replace("m", "");
-                TablePartsList = NewPartsBaseHelper.SelectTablePartsByPMTypeID(id);
+                TablePartsList = NewPartsBaseHelper.SelectTablePartsByPMTypeID(id, "");
             }
             else if (strPSMemo.Contains("ps"))
             {

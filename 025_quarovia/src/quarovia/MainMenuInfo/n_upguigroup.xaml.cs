@@ -1,5 +1,4 @@
 using LorriVo;
-using LorriVo.Model;
 using LorriVo.OnlineDecor.ShareModel;
 using BRIRIVIK;
 using BRIRIVIK.Helper;
@@ -55,7 +54,7 @@ namespace quarovia.MainMenuInfo
             obj_shejiwenjian.Text = xmlPath;
             //调接口查询
             string getStr = RightMenuServices.Get_DZ_Product(id);
-            UpDateDZ = VelviTro.DeserializeObject<Up_DZ_Products>(getStr);
+            UpDateDZ = JsonConvert.DeserializeObject<Up_DZ_Products>(getStr);
             if (UpDateDZ != null)
             {
                 //文件/图片
@@ -85,7 +84,7 @@ namespace quarovia.MainMenuInfo
         public bool AuToUpDataFile(string id, string xmlPath) {
             //调接口查询
             string getStr = RightMenuServices.Get_DZ_Product(id);
-            UpDateDZ = VelviTro.DeserializeObject<Up_DZ_Products>(getStr);
+            UpDateDZ = JsonConvert.DeserializeObject<Up_DZ_Products>(getStr);
             if (UpDateDZ != null)
             {
                 UpXmlResult = RightMenuServices.Up_XMLFile(xmlPath);

@@ -1,18 +1,12 @@
 using System.Windows;
 using System.Windows.Input;
 using BRIRIVIK;
-using WPF.UI;
 using NorvaLin;
 using JallaNex;
 using LorroTor;
-using LorriVo.ProductModel;
 using BRIRIVIK.Helper;
 using quarovia.Popup;
 using System.Windows.Forms;
-using lorroTor;
-using Singleton3D;
-using static JallaNex.EnumClass;
-using LorriVo.SceneModel;
 using LorriVo.ToolModel;
 using VelsaLix;
 
@@ -31,7 +25,7 @@ namespace quarovia.MainMenuInfo.ApartmentInfo
         public void InitialData()
         {
             // The result is fetched but not used, so no area or type options are filled here.
-            string result = RightMenuServices.Get_HouseImage_Base_City();
+            var result = RightMenuServices.Get_HouseImage_Base_City();
         }
 
         #region 控件close

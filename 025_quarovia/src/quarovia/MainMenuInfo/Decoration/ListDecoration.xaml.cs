@@ -2,6 +2,7 @@ using GarraVia;
 using System.IO;
 using System.Windows.Controls;
 using JallaNex;
+using EnumClass = JallaNex.EnumClass;
 using System.Windows;
 using LorriVo.ToolModel;
 using BRIRIVIK.Helper;

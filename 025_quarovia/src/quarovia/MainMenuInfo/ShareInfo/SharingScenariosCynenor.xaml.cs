@@ -1,6 +1,5 @@
 using JallaNex.Helper;
 using BririVik;
-using BririVik.Helper;
 using LorriVo.OnlineDecor;
 using LorriVo.ShareModel;
 using quarovia.Popup;
@@ -302,7 +301,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                     // Update must come after the upload, because DesignPath is filled from the
                     // last part's reply.
                     var jsonString = client.Update(house);
-                    var resultInfo = VelviTro.DeserializeObject<ResultInfo>(jsonString.ToString());
+                    var resultInfo = JsonConvert.DeserializeObject<ResultInfo>(jsonString.ToString());
                     // This comparison is case-sensitive: only the exact text "False" stops here.
                     if (resultInfo.Result == "False")
                     {
@@ -351,7 +350,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                         {
                             dataHose = clientHose.FileUpLoads(upModel);
                         }
-                        var dataResHose = VelviTro.DeserializeObject<ResultInfo>(dataHose);
+                        var dataResHose = JsonConvert.DeserializeObject<ResultInfo>(dataHose);
                         // Both results are compared without regard to case.
                         if (dataResHose.Result.ToUpper() == "TRUE" && resultInfo.Result.ToUpper() == "TRUE")
                         {
@@ -416,7 +415,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                 byte[] conMM;
                 #region 提交模型数据
                 //模型基本信息数据
-                VelsaLix.UpLoadFileCeShi.ModelHouse house = new VelsaLix.UpLoadFileCeShi.ModelHouse
+                VelsaLix.UploadFileZenroro.ModelHouse house = new VelsaLix.UploadFileZenroro.ModelHouse
                 {
                     CxpFile = null,
                     ImageFile = null,
@@ -497,7 +496,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                     }
 
                     var jsonString = client.Update(house);
-                    var resultInfo = VelviTro.DeserializeObject<ResultInfo>(jsonString.ToString());
+                    var resultInfo = JsonConvert.DeserializeObject<ResultInfo>(jsonString.ToString());
                     if (resultInfo.Result == "False")
                     {
                         var messageInfo = new CXMessageBox(BoxType.Info, resultInfo.Msg);
@@ -538,7 +537,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                         {
                             dataHose = clientHose.FileUpLoads(upModel);
                         }
-                        var dataResHose = VelviTro.DeserializeObject<ResultInfo>(dataHose);
+                        var dataResHose = JsonConvert.DeserializeObject<ResultInfo>(dataHose);
                         if (dataResHose.Result.ToUpper() == "TRUE" && resultInfo.Result.ToUpper() == "TRUE")
                         {
                             var messageInfo = new CXMessageBox(BoxType.Info, "上传成功");
@@ -707,7 +706,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                     if (md5Fs == newmd5)
                     {
                         var jsonString = client.Update(house);
-                        var resultInfo = VelviTro.DeserializeObject<ResultInfo>(jsonString.ToString());
+                        var resultInfo = JsonConvert.DeserializeObject<ResultInfo>(jsonString.ToString());
                         if (resultInfo.Result == "False")
                         {
                             HiddenProgress();
@@ -752,7 +751,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                             {
                                 dataHose = clientHose.FileUpLoads(upModel);
                             }
-                            var dataResHose = VelviTro.DeserializeObject<ResultInfo>(dataHose.ToString());
+                            var dataResHose = JsonConvert.DeserializeObject<ResultInfo>(dataHose.ToString());
                             if (dataResHose.Result.ToUpper() == "TRUE" && resultInfo.Result.ToUpper() == "TRUE")
                             {
                                 HiddenProgress();
@@ -898,7 +897,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                     }
 
                     var jsonString = client.Update(house);
-                    var resultInfo = VelviTro.DeserializeObject<ResultInfo>(jsonString.ToString());
+                    var resultInfo = JsonConvert.DeserializeObject<ResultInfo>(jsonString.ToString());
                     // Unlike the other paths, this check ignores case.
                     if (resultInfo.Result.ToLower() == "false")
                     {
@@ -940,7 +939,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                         {
                             dataHose = clientHose.FileUpLoads(upModel);
                         }
-                        var dataResHose = VelviTro.DeserializeObject<ResultInfo>(dataHose);
+                        var dataResHose = JsonConvert.DeserializeObject<ResultInfo>(dataHose);
                         if (dataResHose.Result.ToUpper() == "TRUE" && resultInfo.Result.ToUpper() == "TRUE")
                         {
                             var messageInfo = new CXMessageBox(BoxType.Info, "上传成功");
@@ -1003,7 +1002,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                 byte[] conMM;
                 #region 提交模型数据
                 //模型基本信息数据
-                VelsaLix.UpLoadFileZenroroZZ.ModelHouse house = new VelsaLix.UpLoadFileZenroroZZ.ModelHouse
+                VelsaLix.UploadFileZenroro.ModelHouse house = new VelsaLix.UploadFileZenroro.ModelHouse
                 {
                     CxpFile = null,
                     ImageFile = null,
@@ -1083,7 +1082,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                         MessageBox.Show(fileImage + "文件不存在");
                     }
                     var jsonString = client.Update(house);
-                    var resultInfo = VelviTro.DeserializeObject<ResultInfo>(jsonString.ToString());
+                    var resultInfo = JsonConvert.DeserializeObject<ResultInfo>(jsonString.ToString());
                     if (resultInfo.Result == "False")
                     {
                         var messageInfo = new CXMessageBox(BoxType.Info, resultInfo.Msg);
@@ -1092,7 +1091,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                     }
                     if (PicList.Count > 0)
                     {
-                        VelsaLix.UpLoadFileZenroroZZ.FileUpLoads upModel = new VelsaLix.UpLoadFileZenroroZZ.FileUpLoads();
+                        VelsaLix.UploadFileZenroro.FileUpLoads upModel = new VelsaLix.UploadFileZenroro.FileUpLoads();
                         {
                             upModel.Company = HouseTableInfo.Client;
                             upModel.Count = PicList.Count - 1;
@@ -1100,7 +1099,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                             upModel.ModelId = 2;
                             upModel.ID = resultInfo.ID;
                         }
-                        List<VelsaLix.UpLoadFileZenroroZZ.ModelHouse> modelList = new List<VelsaLix.UpLoadFileZenroroZZ.ModelHouse>();
+                        List<VelsaLix.UploadFileZenroro.ModelHouse> modelList = new List<VelsaLix.UploadFileZenroro.ModelHouse>();
                         //上传效果图
                         foreach (var item in PicList)
                         {
@@ -1111,7 +1110,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                             fsCynenor.Read(bytesImage, 0, bytesImage.Length);
                             fsCynenor.Dispose();
 
-                            modelList.Add(new VelsaLix.UpLoadFileZenroroZZ.ModelHouse()
+                            modelList.Add(new VelsaLix.UploadFileZenroro.ModelHouse()
                             {
                                 ImageFile = bytesImage,
                                 FaceSign = sign,
@@ -1124,7 +1123,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                         {
                             dataHose = clientHose.FileUpLoads(upModel);
                         }
-                        var dataResHose = VelviTro.DeserializeObject<ResultInfo>(dataHose);
+                        var dataResHose = JsonConvert.DeserializeObject<ResultInfo>(dataHose);
                         if (dataResHose.Result.ToUpper() == "TRUE" && resultInfo.Result.ToUpper() == "TRUE")
                         {
                             var messageInfo = new CXMessageBox(BoxType.Info, "上传成功");
@@ -1507,7 +1506,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
             // finish before the next one opens the same archive.
             string app1 = Path.GetDirectoryName(exePath1);
             //2.生成压缩命令
-            string cmd = string.Format("a \"{0}\" \"{1}\" -r -ep1 -p{2}", rarFileName, soruceDir + "\\" + name, "ARCHIVE_PASSWORD");
+            string cmd = string.Format("a \"{0}\" \"{1}\" -r -ep1 -p{2}", rarFileName, soruceDir + "\\" + name, UnrarHelper.ArchivePassword);
             //3.调用压缩
             ProcessStartInfo processStartInfo = new ProcessStartInfo();
             processStartInfo.FileName = System.IO.Path.Combine(app1, "rar.exe");
@@ -1592,7 +1591,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                 ZipOutputStream zipStream = new ZipOutputStream(File.Create(_zipFile));
                 zipStream.SetLevel(9);
 
-                var pass = "ARCHIVE_PASSWORD";
+                var pass = UnrarHelper.ArchivePassword;
                 zipStream.Password = pass;
                 DirectorCount(dirPath);
                 var filecount = listString.Count;

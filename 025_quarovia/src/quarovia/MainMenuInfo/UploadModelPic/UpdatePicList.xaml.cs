@@ -110,19 +110,19 @@ namespace quarovia.MainMenuInfo.UploadModelPic
         {
             if (comMat.SelectedIndex == -1)
             {
-                WPF3D.Helper.StyleHelper.ShowMessageBox_Error("请选择材质");
+                quarovia.MainMenuInfo.StyleHelper.ShowMessageBox_Error("请选择材质");
                 return;
             }
             if (panelList.Children.Count == 0)
             {
-                WPF3D.Helper.StyleHelper.ShowMessageBox_Error("请添加贴图");
+                quarovia.MainMenuInfo.StyleHelper.ShowMessageBox_Error("请添加贴图");
                 return;
             }
             // Exactly 20.00 MB is allowed. Adding files never checks the limit; only this check
             // does.
             if (AllSize > 20)
             {
-                WPF3D.Helper.StyleHelper.ShowMessageBox_Error("超过20MB,不允许上传");
+                quarovia.MainMenuInfo.StyleHelper.ShowMessageBox_Error("超过20MB,不允许上传");
                 return;
             }
             // -1 means no style. styleid is set only for values above 0.
@@ -310,7 +310,7 @@ namespace quarovia.MainMenuInfo.UploadModelPic
                     BitmapImage bitmapImage = WPF3D.Helper.FileHelper.LoadImageFreeze(file, false);
                     var pname = System.IO.Path.GetFileNameWithoutExtension(file);
 
-                    upLoadMiaodel.item = new tbl_products();
+                    upLoadMiaodel.item = new BririVik.PartsProduct.tbl_products();
                     upLoadMiaodel.item.pname = pname;
                     upLoadMiaodel.item.pwidth = bitmapImage.PixelWidth;
                     upLoadMiaodel.item.plength = bitmapImage.PixelHeight;

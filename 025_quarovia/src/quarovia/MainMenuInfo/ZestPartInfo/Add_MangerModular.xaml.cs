@@ -1,4 +1,3 @@
-using LorriVo.FlangerParts;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

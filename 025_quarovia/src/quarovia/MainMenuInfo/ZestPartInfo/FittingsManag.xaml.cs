@@ -1,8 +1,6 @@
 using quarovia.Popup;
-using quarovia.SceneHandle;
 using JallaNex.Helper;
 using VelsaLix;
-using LogHelper;
 using Newtonsoft.Json;
 using ReportDataModel;
 using System;
@@ -247,7 +245,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                     if (TableDoorType_Id != "")
                     {
                         string sql = "select * from  TableDoorType  where ID=" + TableDoorType_Id;
-                        List<TableDoorType_Model> data = VelviTro.DeserializeObject<List<TableDoorType_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql)));
+                        List<TableDoorType_Model> data = JsonConvert.DeserializeObject<List<TableDoorType_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql)));
 
                         FittingsManagAdd fittings = CreateFittingsManageAdd();
                         // data[0] assumes the row with this ID still exists.
@@ -313,9 +311,9 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
 
                     // The editor is given defaults from the first type and the first hinge, so
                     // both tables need at least one row or the [0] index throws.
-                    List<TableDoorType_Model> modelType = VelviTro.DeserializeObject<List<TableDoorType_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorType")));
+                    List<TableDoorType_Model> modelType = JsonConvert.DeserializeObject<List<TableDoorType_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorType")));
 
-                    List<TableDoorLink_Model> modelLink = VelviTro.DeserializeObject<List<TableDoorLink_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorLink")));
+                    List<TableDoorLink_Model> modelLink = JsonConvert.DeserializeObject<List<TableDoorLink_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorLink")));
 
                     TableDoorSets_Model model = new TableDoorSets_Model();
                     model.DoorThick = "";
@@ -357,11 +355,11 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                         // The joins also fill DoorType, Name and CoverType for display, and not
                         // just the IDs that are written back.
                         string sql = "select a.ID, b.DoorType,DoorThick,PanelThick,Name,CoverType,Offset,a.DoorTypeID,a.GoodsID,Name  from  (TableDoorSets as a inner join TableDoorType as b on a.DoorTypeID=b.ID) inner join TableDoorLink as c on a.GoodsID=c.ID where a.ID=" + TableDoorSets_Id;
-                        List<TableDoorSets_Model> data = VelviTro.DeserializeObject<List<TableDoorSets_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql)));
+                        List<TableDoorSets_Model> data = JsonConvert.DeserializeObject<List<TableDoorSets_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql)));
 
-                        List<TableDoorType_Model> modelType = VelviTro.DeserializeObject<List<TableDoorType_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorType")));
+                        List<TableDoorType_Model> modelType = JsonConvert.DeserializeObject<List<TableDoorType_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorType")));
 
-                        List<TableDoorLink_Model> modelLink = VelviTro.DeserializeObject<List<TableDoorLink_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorLink")));
+                        List<TableDoorLink_Model> modelLink = JsonConvert.DeserializeObject<List<TableDoorLink_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorLink")));
 
 
                         FittingsManagAdd fittings = CreateFittingsManageAdd();
@@ -515,14 +513,14 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             //掩门类型
             if (resetTP == "" || resetTP == "TableDoorType")
             {
-                List<TableDoorType_Model> doortype = VelviTro.DeserializeObject<List<TableDoorType_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorType")));
+                List<TableDoorType_Model> doortype = JsonConvert.DeserializeObject<List<TableDoorType_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorType")));
                 BindCombBox_DoorType(doortype);
             }
 
             //掩门铰链
             if (resetTP == "" || resetTP == "TableDoorLink")
             {
-                List<TableDoorLink_Model> doorlink = VelviTro.DeserializeObject<List<TableDoorLink_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorLink")));
+                List<TableDoorLink_Model> doorlink = JsonConvert.DeserializeObject<List<TableDoorLink_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData(DBName, "TableDoorLink")));
                 BindCombBox_DoorLink(doorlink);
             }
         }
@@ -590,7 +588,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                     if (TableDoorLink_Id != "")
                     {
                         string sql = "select * from  TableDoorLink  where ID=" + TableDoorLink_Id;
-                        List<TableDoorLink_Model> data = VelviTro.DeserializeObject<List<TableDoorLink_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql)));
+                        List<TableDoorLink_Model> data = JsonConvert.DeserializeObject<List<TableDoorLink_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql)));
 
                         FittingsManagAdd fittings = CreateFittingsManageAdd();
                         // data[0] assumes the row with this ID still exists.
@@ -838,7 +836,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             string sql = "select *  from  TableDoorSets where ID=" + id;
             // The DataTable is turned into models through a JSON round trip, which maps columns to
             // properties by name.
-            return VelviTro.DeserializeObject<List<TableDoorSets_Model>>(VelviTro.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql))).FirstOrDefault();
+            return JsonConvert.DeserializeObject<List<TableDoorSets_Model>>(JsonConvert.SerializeObject(NewPartsBaseHelper.GetCupboardData_sql(DBName, sql))).FirstOrDefault();
         }
 
     }

@@ -100,7 +100,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             {
                 // Success means exactly one row affected. Zero rows, or several, counts as a
                 // failure.
-                if (JallaNex.Helper.AccessHelper.ExecuteNonQuery(sql, @"\db\PRODUCT.cdb", "YOUR_DB_PASSWORD") == 1)
+                if (JallaNex.Helper.AccessHelper.ExecuteNonQuery(sql, @"\db\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd) == 1)
                 {
 
                     new Popup.CXMessageBox(Popup.BoxType.Info, title + "成功") { Owner = this }.ShowDialog();

@@ -67,7 +67,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             {
                 where += "and [MatTypeName] like '%" + SqlText(select) + "%'";
             }
-            var SelectSql = AccessHelper.SelectDataTable("select * from TableMatType " + where, "\\db\\PRODUCT.cdb", "DB_PASSWORD");
+            var SelectSql = AccessHelper.SelectDataTable("select * from TableMatType " + where, "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd);
             List<CreateColumnModel> _columns = new List<CreateColumnModel>();
             _columns.Add(new CreateColumnModel() { TitleKey = "MatTypeID", TitleName = "序号", Width = 30, _fontColor = title.Foreground });
             _columns.Add(new CreateColumnModel() { TitleKey = "MatTypeName", TitleName = "名称", Width = 200, _fontColor = title.Foreground });
@@ -118,7 +118,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                     dialog.OnAddClick += delegate ()
                     {
                         var Model = dialog._TableMatType_Model;
-                        int IndexOfKey = Convert.ToInt32(AccessHelper.ExecuteScalar("select  max(SalesID) from TableSales", "\\db\\PRODUCT.cdb", "DB_PASSWORD")) + 1;
+                        int IndexOfKey = Convert.ToInt32(AccessHelper.ExecuteScalar("select  max(SalesID) from TableSales", "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd)) + 1;
                         Model.MatTypeID = IndexOfKey.ToString();
                         string SqlStr = string.Format("insert into TableMatType([AoTuDu],[FanSheXiShu],[MatTypeName],[Memo],[PingHuaDu],[TouMingDu]) values('{0}','{1}','{2}','{3}','{4}','{5}')", SqlText(Model.AoTuDu), SqlText(Model.FanSheXiShu), SqlText(Model.MatTypeName), SqlText(Model.Memo), SqlText(Model.PingHuaDu), SqlText(Model.TouMingDu));
                         // On success the dialog closes and the list reloads. On failure the dialog
@@ -138,7 +138,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                     {
                         // The DataTable is serialized to JSON and read back to map columns onto
                         // model properties by name. TempList[0] assumes the row still exists.
-                        List<TableMatType_Model> TempList = VelviTro.DeserializeObject<List<TableMatType_Model>>(VelviTro.SerializeObject(AccessHelper.SelectDataTable("select * from TableMatType where MatTypeID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", "DB_PASSWORD")));
+                        List<TableMatType_Model> TempList = JsonConvert.DeserializeObject<List<TableMatType_Model>>(JsonConvert.SerializeObject(AccessHelper.SelectDataTable("select * from TableMatType where MatTypeID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd)));
                         FittingsManagAdd dialog = CreateFittingsManageAdd();
                         dialog.Bind_TableMatType_Model(TempList[0]);
                         dialog.OnAddClick += delegate ()
@@ -197,7 +197,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                 string temp_sql = "select top " + pagecount * (page - 1) + " id  from TableGuiBoard " + where;
                 SelectSql += " and id not in(" + temp_sql + ")";
             }
-            var Sql = AccessHelper.SelectDataTable(SelectSql, "\\db\\PRODUCT.cdb", "DB_PASSWORD");
+            var Sql = AccessHelper.SelectDataTable(SelectSql, "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd);
 
             // Decides button visibility from the row count of this page alone. No total count is
             // queried.
@@ -282,7 +282,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                 {
                     if (TableDoorLink_Id != "")
                     {
-                        List<TableGuiBoard_Model> TempList = VelviTro.DeserializeObject<List<TableGuiBoard_Model>>(VelviTro.SerializeObject(AccessHelper.SelectDataTable("select * from TableGuiBoard where ID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", "DB_PASSWORD")));
+                        List<TableGuiBoard_Model> TempList = JsonConvert.DeserializeObject<List<TableGuiBoard_Model>>(JsonConvert.SerializeObject(AccessHelper.SelectDataTable("select * from TableGuiBoard where ID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd)));
                         FittingsManagAdd dialog = CreateFittingsManageAdd();
                         dialog.Bind_TableGuiBoard_Model(TempList[0]);
                         dialog.OnAddClick += delegate ()
@@ -325,7 +325,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             {
                 where += "and [SalesName] like '%" + SqlText(select) + "%'";
             }
-            var SelectSql = AccessHelper.SelectDataTable("select * from TableSales " + where, "\\db\\PRODUCT.cdb", "DB_PASSWORD");
+            var SelectSql = AccessHelper.SelectDataTable("select * from TableSales " + where, "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd);
             List<CreateColumnModel> _columns = new List<CreateColumnModel>();
             _columns.Add(new CreateColumnModel() { TitleKey = "SalesID", TitleName = "序号", Width = 30, _fontColor = title.Foreground });
             _columns.Add(new CreateColumnModel() { TitleKey = "SalesName", TitleName = "品牌名称", Width = 200, _fontColor = title.Foreground });
@@ -364,7 +364,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                         var Model = dialog._TableSales_Model;
                         // The new SalesID is the current maximum plus one, e.g. a maximum of 12
                         // gives 13. It is written explicitly in the insert below.
-                        int IndexOfKey = Convert.ToInt32(AccessHelper.ExecuteScalar("select  max(SalesID) from TableSales", "\\db\\PRODUCT.cdb", "DB_PASSWORD")) + 1;
+                        int IndexOfKey = Convert.ToInt32(AccessHelper.ExecuteScalar("select  max(SalesID) from TableSales", "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd)) + 1;
                         Model.SalesID = IndexOfKey.ToString();
                         // Empty fields are replaced by a single space, so no column receives an
                         // empty string.
@@ -386,7 +386,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                 {
                     if (TableDoorLink_Id != "")
                     {
-                        List<TableSales_Model> TempList = VelviTro.DeserializeObject<List<TableSales_Model>>(VelviTro.SerializeObject(AccessHelper.SelectDataTable("select * from TableSales where SalesID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", "DB_PASSWORD")));
+                        List<TableSales_Model> TempList = JsonConvert.DeserializeObject<List<TableSales_Model>>(JsonConvert.SerializeObject(AccessHelper.SelectDataTable("select * from TableSales where SalesID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd)));
                         FittingsManagAdd dialog = CreateFittingsManageAdd();
                         dialog.Bind_TableSales_Model(TempList[0]);
                         dialog.OnAddClick += delegate ()
@@ -444,7 +444,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
         {
             try
             {
-                if (AccessHelper.ExecuteNonQuery(sql, "\\db\\PRODUCT.cdb", "DB_PASSWORD") == 1)
+                if (AccessHelper.ExecuteNonQuery(sql, "\\db\\PRODUCT.cdb", WPF3D.DAL.ConstHelper.OldPwd) == 1)
                 {
                     // The message uses the menu item's header, e.g. "添加" followed by "成功".
                     new CXMessageBox(BoxType.Info, title + "成功") { Owner = this }.ShowDialog();
