@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using AccessOleDb;
 using System.Linq;
 using JallaNex.Helper;
 using LorriVo.standard;

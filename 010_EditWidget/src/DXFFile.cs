@@ -1,6 +1,7 @@
 using CalArc.Geometry;
 using netDxf;
 using netDxf.Entities;
+using ScenseBase;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -75,7 +76,7 @@ namespace EditWidget
                             //线段中点（取旋转前的终点）
                             var MidPt = CalTool.GetPointCenter(p1, ConvertVector(nextpt));
                             //过两端点的直线与过圆心和线段中点的交点
-                            PointF crosspt1 = new PointF();
+                            PointH crosspt1 = new PointH();
                             #region 圆弧转线【修】
                             // When the two lines do not cross, the bulged segment adds no extra
                             // point and stays a plain corner.
@@ -231,9 +232,9 @@ namespace EditWidget
             if (test1 == text2) return text2;
             //点转换
             var pt1 = ConvertVector(test1);
-            var p1 = CalTool.GetPointsRegion(pt1);
+            var p1 = CalTool.GetPointsRegion(CalTool.PointFToPointH(pt1));
             var pt2 = ConvertVector(text2);
-            var p2 = CalTool.GetPointsRegion(pt2);
+            var p2 = CalTool.GetPointsRegion(CalTool.PointFToPointH(pt2));
             //text2是否在mytest里面
             bool text2in = true;
             foreach (var item in pt2)
@@ -311,7 +312,7 @@ namespace EditWidget
                 Pt4 = ConvertVector(vertices[index + 2].Position);
             }
 
-            PointF crosspt = new PointF();
+            PointH crosspt = new PointH();
             Vector2 resultV = new Vector2();
             bool isCross = CalTool.Get2LineCrossPt(Pt1, Pt2, Pt3, Pt4, true, ref crosspt);
             if (isCross)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using WindowsFormsControlLibrary1;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using ScenseBase;
 
 namespace EditWidget
 {
@@ -767,7 +768,7 @@ namespace EditWidget
 						else if (OptionPictureImg.ImgType == CX_ImgType.SquareHole)
 						{
 							//获取内部描述
-							Region R = CalTool.GetPointsRegion(OptionPictureImg.GetPointF());
+							Region R = CalTool.GetPointsRegion(CalTool.PointFToPointH(OptionPictureImg.GetPointF()));
 							if (R.IsVisible(N_MouseDownPT))
 							{
 								ContexMenStrIn.Show(ImgPan, e.Location);
@@ -826,7 +827,7 @@ namespace EditWidget
 					{
 						Point pt = e.Location;
 						List<PointF> pts = OptionPictureImg.GetPointF();
-						Region R = CalTool.GetPointsRegion(pts);
+						Region R = CalTool.GetPointsRegion(CalTool.PointFToPointH(pts));
 						//不是孔洞
 						if (OptionPictureImg.ImgType == CX_ImgType.MainImg
 								|| (R != null && !R.IsVisible(N_MouseDownPT)))
@@ -834,7 +835,7 @@ namespace EditWidget
 							if (OptionPictureImg.ImgType == CX_ImgType.RoundHole)
 							{
 								//读取当前的坐标点的距离
-								double la1 = CalTool.GetLineLength(OptionPictureImg.CXPoints[0].PPoint, pt);
+								double la1 = CalTool.GetLineLength(OptionPictureImg.CXPoints[0].PPoint, (PointF)pt);
 								if (la1 < OptionPictureImg.CXPoints[0].PPDic.PRadius)
 								{
 									N_Option = CX_Option_Type.OptionMoveHole;

@@ -1,6 +1,7 @@
 using CalArc;
 using netDxf;
 using netDxf.Entities;
+using ScenseBase;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using System.Diagnostics;
+using ScenseBase;
 
 namespace EditWidget
 {

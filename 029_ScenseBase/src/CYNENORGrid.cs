@@ -263,7 +263,7 @@ namespace ScenseBase
                 m_ing = Graphics.FromImage(m_map);
                 m_ing.SmoothingMode = SmoothingMode.HighQuality;
                 m_ing.PageUnit = GraphicsUnit.Millimeter;
-                m_ing.PageScale = m_scene.sceenscale;
+                m_ing = PageScaleHelper.SetPageScale(m_map, m_ing, m_scene.sceenscale);
 
                 /*****    显示背景图      ******/
                 CreateBackMap();

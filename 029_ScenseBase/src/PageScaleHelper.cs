@@ -11,7 +11,7 @@ namespace ScenseBase
     public static class PageScaleHelper
     {
         private static readonly bool m_noPageScale = Type.GetType("Mono.Runtime") != null;
-        private static readonly float m_dpi = new Bitmap(1, 1).HorizontalResolution;
+        private static readonly float m_dpi = Graphics.FromImage(new Bitmap(1, 1)).DpiX;
 
         /// <summary>
         /// 位图绘图对象, 在 Mono 下重新创建并返回
@@ -23,12 +23,14 @@ namespace ScenseBase
             {
                 return g;
             }
+            System.Drawing.Drawing2D.SmoothingMode mode = g.SmoothingMode;
+            GraphicsUnit unit = g.PageUnit;
+            g.Dispose();
             map.SetResolution(m_dpi * scale, m_dpi * scale);
             Graphics ret = Graphics.FromImage(map);
-            ret.SmoothingMode = g.SmoothingMode;
-            ret.PageUnit = g.PageUnit;
+            ret.SmoothingMode = mode;
+            ret.PageUnit = unit;
             ret.PageScale = scale;
-            g.Dispose();
             return ret;
         }
 

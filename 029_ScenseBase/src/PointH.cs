@@ -62,6 +62,33 @@ namespace ScenseBase
         {
             return new PointH(pt.X, pt.Y);
         }
+        /// <summary>
+        /// 平面坐标相同即相等
+        /// </summary>
+        public static bool operator ==(PointH a, PointH b)
+        {
+            if (ReferenceEquals(a, b))
+            {
+                return true;
+            }
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+            {
+                return false;
+            }
+            return a.X == b.X && a.Y == b.Y;
+        }
+        public static bool operator !=(PointH a, PointH b)
+        {
+            return !(a == b);
+        }
+        public override bool Equals(object obj)
+        {
+            return obj is PointH && this == (PointH)obj;
+        }
+        public override int GetHashCode()
+        {
+            return X.GetHashCode() ^ Y.GetHashCode();
+        }
         public static PointH operator -(PointH a, PointH b)
         {
             return new PointH(a.X - b.X, a.Y - b.Y, a.Z - b.Z);

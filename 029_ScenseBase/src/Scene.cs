@@ -1549,13 +1549,13 @@ namespace ScenseBase
                         float m_x1 = 0, m_y1 = 0;
                         if (m_x <= m_y)
                         {
-                            New_Small_Grap.PageScale = (float)(m_x * 0.0125);
+                            New_Small_Grap = PageScaleHelper.SetPageScale(New_Samll_Bitmap, New_Small_Grap, (float)(m_x * 0.0125));
                             m_x1 = w / m_x;
                             m_y1 = h / m_x;
                         }
                         else
                         {
-                            New_Small_Grap.PageScale = (float)(m_y * 0.0125);
+                            New_Small_Grap = PageScaleHelper.SetPageScale(New_Samll_Bitmap, New_Small_Grap, (float)(m_y * 0.0125));
                             m_x1 = w / m_y;
                             m_y1 = h / m_y;
                         }
@@ -2086,7 +2086,7 @@ namespace ScenseBase
             m_g = windows;
             m_g.SmoothingMode = SmoothingMode.HighQuality;
             m_g.PageUnit = GraphicsUnit.Millimeter;
-            m_g.PageScale = m_scale;
+            m_g = PageScaleHelper.SetPageScale(printmap, m_g, m_scale);
             m_g.TranslateTransform(-sceneselect.X, -sceneselect.Y);
             indraw();
             m_g = backwindows;
@@ -2182,7 +2182,7 @@ namespace ScenseBase
             m_g = windows;
             m_g.SmoothingMode = SmoothingMode.HighQuality;
             m_g.PageUnit = GraphicsUnit.Millimeter;
-            m_g.PageScale = m_scale;
+            m_g = PageScaleHelper.SetPageScale(printmap, m_g, m_scale);
             m_g.ScaleTransform(b1, b1);
             m_g.TranslateTransform(-sceneselect.X, -sceneselect.Y);
             indraw();
@@ -2381,7 +2381,7 @@ namespace ScenseBase
                 New_Samll_Bitmap = new Bitmap(x, y);
                 New_Small_Grap = Graphics.FromImage(New_Samll_Bitmap);
                 New_Small_Grap.PageUnit = GraphicsUnit.Millimeter;
-                New_Small_Grap.PageScale = 0.0125f;
+                New_Small_Grap = PageScaleHelper.SetPageScale(New_Samll_Bitmap, New_Small_Grap, 0.0125f);
             }
         }
 
@@ -3459,6 +3459,7 @@ namespace ScenseBase
 
             m_dptX = m_g.DpiX;//分辨率
             m_dptY = m_g.DpiY;//分辨率
+            m_g = PageScaleHelper.SetPageScale(m_map, m_g, m_scale);
             m_ScenseMMSize = new SizeF(ScreenXtoMM(m_ScenseSize.Width), ScreenYtoMM(m_ScenseSize.Height));
             m_grid.CreateMap();
         }
@@ -3570,7 +3571,7 @@ namespace ScenseBase
             Graphics g = m_drawpanel.CreateGraphics();
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.PageUnit = GraphicsUnit.Millimeter;
-            g.PageScale = m_scale;
+            PageScaleHelper.SetPageScale(g, m_scale);
             return g;
         }
 
@@ -3808,7 +3809,7 @@ namespace ScenseBase
             New_Samll_Bitmap = new Bitmap(width, height);
             New_Small_Grap = Graphics.FromImage(New_Samll_Bitmap);
             New_Small_Grap.PageUnit = GraphicsUnit.Millimeter;
-            New_Small_Grap.PageScale = 0.0125f;
+            New_Small_Grap = PageScaleHelper.SetPageScale(New_Samll_Bitmap, New_Small_Grap, 0.0125f);
         }
 
         /// <summary>
@@ -4895,7 +4896,7 @@ namespace ScenseBase
             m_g = windows;
             m_g.SmoothingMode = SmoothingMode.HighQuality;
             m_g.PageUnit = GraphicsUnit.Millimeter;
-            m_g.PageScale = m_scale;
+            m_g = PageScaleHelper.SetPageScale(printmap, m_g, m_scale);
             m_g.ScaleTransform(b1, b1);
             m_g.TranslateTransform(-sceneselect.X, -sceneselect.Y);
             indraw();
@@ -5410,7 +5411,7 @@ namespace ScenseBase
             retMapPic.Clear(Color.FromArgb(248, 248, 248));
             retMapPic.SmoothingMode = SmoothingMode.HighQuality;
             retMapPic.PageUnit = GraphicsUnit.Millimeter;
-            retMapPic.PageScale = m_scale;
+            retMapPic = PageScaleHelper.SetPageScale(printmap, retMapPic, m_scale);
             retMapPic.ScaleTransform(b1, b1);
             retMapPic.TranslateTransform(-sceneselect.X, -sceneselect.Y);
             // Area labels are hidden during drawing and switched back on afterwards.

@@ -1,7 +1,7 @@
 /*
  * Stand-in for quarovia.dll, the native 3D engine of the design program (not available on Linux).
  * A plain stand-in: it exports only what the managed code calls, one function per export.
- * Built by gcc from stubs/quarovia/quarovia.targets as libquarovia.so beside the assembly that
+ * Built by gcc through stubs/quarovia/quarovia.targets as libquarovia.so beside the assembly that
  * P/Invokes "quarovia.dll" (Mono finds it there).
  *
  * Exports:

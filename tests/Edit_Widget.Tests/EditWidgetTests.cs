@@ -19,9 +19,9 @@ namespace Edit_Widget.Tests
             + "&holes=1;300,200,50,,,!0;100,100,0,,,;200,100,0,,,;200,150,0,,,;100,150,0,,,"
             + "&closepath=1&matdir=0&ObjID=0x1A2B";
 
-        static T Field<T>(EditWidget.Edit_Widget w, string name)
+        static T Field<T>(object o, string name)
         {
-            return (T)typeof(EditWidget.Edit_Widget).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w);
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         static void Raise(Control c, string method, EventArgs e)
@@ -122,6 +122,84 @@ namespace Edit_Widget.Tests
                 var hole = Points(msg["Holes"].Substring(2));
                 Assert.Equal(new[] { 150.0, 100 }, hole[0].Take(2).Select(v => Math.Round(v)));
                 Assert.Equal(new[] { 300.0, 300 }, hole[2].Take(2).Select(v => Math.Round(v)));
+            });
+        }
+        [Fact]
+        public void Ceiling_LoadedAndConfirmed_ReadsBackShapeHolesAndPositions()
+        {
+            // nodetype 2: EditPanel passes the engine's whole return string; hole points are relative to HolePos
+            const string data = "nodetype=2&width=2000&length=3000&height=100&edgetype=0"
+                + "&shape=0,0,0,,,;2000,0,0,,,;2000,3000,0,,,;0,3000,0,,,"
+                + "&holes=0,0,300,,,!-200,-100,0,,,;200,-100,0,,,;200,100,0,,,;-200,100,0,,,"
+                + "&holeids=h1,h2&holepos=1000,1500,0!500,800,0&holetypes=1,0";
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage_DiaoDing("n2", data);
+                var msg = Parse(w.CX_GetPointsMessage());
+                Assert.Equal(new[] { 2000.0, 3000 }, Points(msg["Shape"])[2].Take(2));
+                string[] holes = msg["Holes"].Split('!');
+                Assert.Equal(new[] { 0.0, 0, 300 }, Points(holes[0])[0]);
+                Assert.Equal(new[] { 200.0, 100 }, Points(holes[1])[2].Take(2));
+                Assert.Equal("h1,h2", msg["HoleIDs"]);
+                Assert.Equal("1000,1500,0!500,800,0", msg["HolePos"]);
+            });
+        }
+
+        [Fact]
+        public void SkirtingPath_LoadedAndConfirmed_ReadsBackOpenPath()
+        {
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage_JiaoXian("n3", "command=PathEdit&Width=100&Depth=20&PathData=0,0,0,,,;1000,0,0,,,;1000,800,0,,,&Closed=0");
+                var msg = Parse(w.CX_GetPointsMessage());
+                var path = Points(msg["PathData"]);
+                Assert.Equal(3, path.Count);
+                Assert.Equal(new[] { 1000.0, 800 }, path[2].Take(2));
+                Assert.Equal("0", msg["ClosePath"]);
+            });
+        }
+
+        // size "600,400,18" stands (shown as is), "600,18,400" lies flat (shown mirrored and mirrored back on confirm)
+        [Theory]
+        [InlineData("600,400,18")]
+        [InlineData("600,18,400")]
+        public void Board_ConfirmedUnchanged_KeepsArcCornerAndLeavesDefaultOutlineOut(string size)
+        {
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage("n1", "classname=dbar&size=" + size + "&shape=0,0,0,,,;600,0,0,,,;600,400,50,,,;0,400,0,,,&holes=1;100,100,20,,,&ObjID=0x10",
+                    "client", "1", Edit_CompType.ALL_MODE, "0x10");
+                var msg = Parse(w.CX_GetPointsMessage());
+                Assert.Equal(new[] { 600.0, 400, 50 }, Points(msg["Shape"])[2]);
+                Assert.Equal(new[] { 100.0, 100, 20 }, Points(msg["Holes"].Substring(2))[0]);
+            });
+            WithWidget((form, w) =>
+            {
+                // a plain panel without holes: the untouched outline is not sent back
+                w.CX_SetPointsMessage("n1", "classname=panel&size=" + size + "&ObjID=0x10", "client", "1", Edit_CompType.ALL_MODE, "0x10");
+                Assert.Equal("NodeID=n1&ClosePath=1&matdir=0", w.CX_GetPointsMessage());
+            });
+        }
+        [Fact]
+        public void SquareHole_AddedThroughInputDialog_CentredOnBoard()
+        {
+            WithWidget((form, w) =>
+            {
+                LoadBoard(w);
+                Field<Button>(w, "BtnAddSquareHole").PerformClick();
+                Form dialog = Field<Form>(w, "inPut");
+                Assert.True(dialog.Visible);
+                Field<TextBox>(dialog, "TxtLen").Text = "100";
+                Field<ComboBox>(dialog, "CombTiao").SelectedItem = "正方形";
+                Field<Button>(dialog, "BtnSure").PerformClick();
+                Assert.False(dialog.Visible);
+
+                string[] holes = Parse(w.CX_GetPointsMessage())["Holes"].Split('!');
+                Assert.Equal(3, holes.Length);
+                Assert.StartsWith("0;", holes[2]);
+                var pts = Points(holes[2].Substring(2));
+                Assert.Equal(new[] { 250.0, 150 }, pts[0].Take(2).Select(v => Math.Round(v)));
+                Assert.Equal(new[] { 350.0, 250 }, pts[2].Take(2).Select(v => Math.Round(v)));
             });
         }
     }

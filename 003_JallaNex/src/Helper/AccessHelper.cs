@@ -1,6 +1,7 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+// Access 库由 SQLite 承接（stubs/AccessOleDb）
+using AccessOleDb;
 
 namespace JallaNex.Helper;
 

@@ -17,6 +17,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using quarovia.MainMenuInfo.ZestPartInfo;
 using JallaNex;
 using BRIRIVIK;
+using EnumClass = JallaNex.EnumClass;
 
 namespace quarovia
 {
@@ -87,7 +88,7 @@ namespace quarovia
                     var result = response.Result.Content.ReadAsStringAsync();
                     // Returns the untyped JSON object so callers can read .msg dynamically; a body
                     // without msg makes the comparison against null rather than throw here.
-                    return VelviTro.DeserializeObject(result.Result);
+                    return Newtonsoft.Json.JsonConvert.DeserializeObject(result.Result);
                 }
                 return null;
             } catch (Exception) {

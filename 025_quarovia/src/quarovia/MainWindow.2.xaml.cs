@@ -434,7 +434,7 @@ namespace quarovia
                             var result = RightMenuServices.AuToLogIn(Server_Base.Get_Sign_CloudWeb(), AppSettingUser.SerialCode, AppSettingUser.AuthorCode); //自动登录
                             if (result != null && result.Data != null)
                             {
-                                WebSetting.LoginResultData = VelviTro.DeserializeObject<LoginData>(result.Data.ToString());
+                                WebSetting.LoginResultData = Newtonsoft.Json.JsonConvert.DeserializeObject<LoginData>(result.Data.ToString());
                             }
                         }
                     }
@@ -678,7 +678,7 @@ namespace quarovia
             }
             else if (Str != null && Str != "" && Str.Contains("ModelType"))
             {
-                CommandTo3DModel modelInfo = VelviTro.DeserializeObject<CommandTo3DModel>(Str);
+                CommandTo3DModel modelInfo = Newtonsoft.Json.JsonConvert.DeserializeObject<CommandTo3DModel>(Str);
                 // TypeId 4 is fetched online in the background, TypeId 9 goes to the
                 // standard-module path, and every other type is sent straight to the 3D panel.
                 if (modelInfo.TypeId == 4)
@@ -689,7 +689,7 @@ namespace quarovia
                     new Action(() =>
                     {
                         DateTime startTime = DateTime.Now;
-                        DZ_Products dzPro = VelviTro.DeserializeObject<DZ_Products>(modelInfo.N_Data);
+                        DZ_Products dzPro = Newtonsoft.Json.JsonConvert.DeserializeObject<DZ_Products>(modelInfo.N_Data);
                         CommandTo3DModel res = new DZ_Online_Drop().SendInterProduct(dzPro);
                         if (res != null)
                         {

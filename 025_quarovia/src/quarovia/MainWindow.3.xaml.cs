@@ -21,6 +21,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows;
 using System.Xml;
+using EnumClass = JallaNex.EnumClass;
 
 namespace quarovia
 {
@@ -316,7 +317,7 @@ namespace quarovia
             this.opt_FileCodeWarn.IsChecked = ConfigXML.ReadConfigXMLData("FuncID_FileCodeWarn") == "1";
             this.opt_AIAutoCutNext.IsChecked = ConfigXML.ReadConfigXMLData("AiCheck_AuToNext").ToLower() == "true";
             
-            Panel_3D.App_Style = App._MainStyle.style_type == ChildForm.StyleType.黑色 ? 0 : 1;
+            Panel_3D.App_Style = App._MainStyle.style_type == ChildForm.StyleType.默认黑色 ? 0 : 1;
 
 
 
@@ -378,14 +379,14 @@ namespace quarovia
 
         private void Uc_Toolbar_onClickGetHideList()
         {
-            this.uc_Toolbar.Hide();
+            uc_Toolbar.Hide();
             GetHideList g3 = new GetHideList(this.Scence_Set.panel_3D.Send3DCommand(EnumClass.CommandSetting.setting_GetHideXmPos));
             g3.ShowDialog();
         }
 
         private void Uc_Toolbar_onClickGroupGui()
         {
-            this.uc_Toolbar.Hide();
+            uc_Toolbar.Hide();
             Panel_3D.SendCommand_Str(EnumClass.CommandSetting.setting_SetGroupObjectModel, "ZGroup");
 
         }

@@ -373,13 +373,13 @@ namespace quarovia
                 // opens scene sharing, and 1 or 2 open cabinet sharing.
                 if (msg.Contains("FileType=3"))
                 {
-                    SharingScenariosCxmt sharingbase = new SharingScenariosCxmt(msg, getUserInfo.ID);
+                    MainMenuInfo.ShareInfo.SharingScenariosCynenor sharingbase = new MainMenuInfo.ShareInfo.SharingScenariosCynenor(msg, getUserInfo.ID);
                     sharingbase.Owner = this;
                     sharingbase.Show();
                 }
                 else if (msg.Contains("FileType=2")|| msg.Contains("FileType=1"))
                 {
-                    SharingCabinetCxmt sharingbase = new SharingCabinetCxmt(msg, getUserInfo.ID);
+                    MainMenuInfo.ShareInfo.SharingCabinetCynenor sharingbase = new MainMenuInfo.ShareInfo.SharingCabinetCynenor(msg, getUserInfo.ID);
                     sharingbase.Owner = this;
                     sharingbase.Show();
                 }
@@ -978,8 +978,8 @@ namespace quarovia
 
         public void ShowElementHost()
         {
-            JallaNex.Helper.Win32.POINT p = new JallaNex.Helper.Win32.POINT();
-            JallaNex.Helper.Win32.GetCursorPos(ref p);
+            UC_Control.Win32.POINT p = new UC_Control.Win32.POINT();
+            UC_Control.Win32.GetCursorPos(ref p);
             System.Windows.Point Mouse = new System.Windows.Point(p.X, p.Y);
             // The toolbar is placed 50 pixels above the cursor, using screen coordinates from
             // GetCursorPos together with the window's transform factors.

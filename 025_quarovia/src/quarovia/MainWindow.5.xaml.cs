@@ -13,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Xml;
+using EnumClass = JallaNex.EnumClass;
 
 namespace quarovia
 {
@@ -125,7 +126,7 @@ namespace quarovia
             }
             string text = BRIRIVIK.Helper.WebSetting.exePath.ToString() + "\\webbase.ini";
             string text2 = "WebPartsBase";
-            string[] array = JallaNex.Helper.IniHelper.ReadKeys(text2, text);
+            string[] array = JallaNex.Helper.IniHelper.ReadKeys(text2, text).ToArray();
             foreach (string text3 in array)
             {
                 string value = JallaNex.Helper.IniHelper.ReadIniData(text, text2, text3, "");

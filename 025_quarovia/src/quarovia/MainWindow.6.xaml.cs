@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Documents;
@@ -85,7 +86,7 @@ namespace quarovia
             string savePath = WebSetting.exePath + "\\cadxml";
             if (File.Exists(iniPath))
             {
-                string[] keys = IniHelper.ReadKeys("AppPath", iniPath);
+                string[] keys = IniHelper.ReadKeys("AppPath", iniPath).ToArray();
                 // Every key under the AppPath section overwrites ExePath, so the key read last
                 // decides which exporter runs. Each value is appended to the install folder, so it
                 // is expected to start with a backslash.
@@ -163,7 +164,7 @@ namespace quarovia
 
             // Centres the 2D/3D switch horizontally. For example, a 1600-wide window and a
             // 200-wide switch give an offset of 700.
-            this.win_cut2dAnd3d.H_OffSet = this.ActualWidth / 2 - this.win_cut2dAnd3d.Width / 2;
+            win_cut2dAnd3d.H_OffSet = this.ActualWidth / 2 - win_cut2dAnd3d.Width / 2;
 
             win_cut2dAnd3d.SetLoction(left, top);//二维三维窗口
             win_draw2d.SetLoction(left, top);//2D绘制窗口
@@ -260,7 +261,7 @@ namespace quarovia
             // restored.
             if (SetTo2DOr3D(false))
             {
-                this.win_cut2dAnd3d.ComeTo2D.IsChecked = true;
+                win_cut2dAnd3d.ComeTo2D.IsChecked = true;
                 return;
             }
 

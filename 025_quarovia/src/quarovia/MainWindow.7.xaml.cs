@@ -725,7 +725,7 @@ namespace quarovia
             }
             #endregion
             //解压订单文件
-            if (!UnZipFloClass.UnZipFile(filePath, tempPath))
+            if (!UnZipFloClass.UnZipFile(filePath, tempPath, ""))
             {
                 CXMessageBox messageBox = new CXMessageBox(BoxType.Error, "文件解压缩失败！");
                 messageBox.ShowDialog();
@@ -744,7 +744,7 @@ namespace quarovia
                     string cfdfile = tempPath + "\\design.dsg";//cfd文件
                     if (File.Exists(cfdfile))
                     {
-                        if (!UnZipFloClass.UnZipFile(cfdfile, tempPath))//获取cfd解密后的数据
+                        if (!UnZipFloClass.UnZipFile(cfdfile, tempPath, ""))//获取cfd解密后的数据
                         {
                             return false;
                         }

@@ -185,7 +185,7 @@ namespace quarovia
             if (_open_FileType == OpenFileType.IsXiaDan || _open_FileType == OpenFileType.Is3DDakai)
             {
                 bool isOpen=false;
-                if (Scence_Set.New_OpenFile_ShowTitle(out isOpen, isShowSave: false,path:filePath,setDingDanStyle: OpenFileSetStyle))
+                if (Scence_Set.New_OpenFile_ShowTitle(out isOpen, showSave: false,openPath:filePath,cut2d3dStyle: OpenFileSetStyle))
                 {
                     _open_FileType = OpenFileType.IsKongZhi;
                 }
@@ -196,7 +196,7 @@ namespace quarovia
                 bool openSuccess=false;
                 // In the other modes the save prompt follows showSave, and the order number is
                 // refreshed afterwards whatever the open result was.
-                Scence_Set.New_OpenFile_ShowTitle(out openSuccess, isShowSave: showSave,path:filePath, setDingDanStyle: OpenFileSetStyle);
+                Scence_Set.New_OpenFile_ShowTitle(out openSuccess, showSave: showSave,openPath:filePath, cut2d3dStyle: OpenFileSetStyle);
                
                 SetOrderNumber();
             }
@@ -253,7 +253,7 @@ namespace quarovia
             }
             else if (_open_FileType == OpenFileType.IsOrderConfirm || _open_FileType == OpenFileType.Is3DDakai)
             {
-                SaveToDingDan(isUpload: true);
+                SaveToDingDan(OverSave: true);
             }
             else
             {

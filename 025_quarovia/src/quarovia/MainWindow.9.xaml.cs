@@ -342,7 +342,7 @@ namespace quarovia
                 }
                
             }
-            Management win = new Management();
+            manger win = new manger(1);
             win.ShowDialog();
         }
 

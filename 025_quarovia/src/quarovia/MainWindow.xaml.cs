@@ -37,7 +37,7 @@ namespace quarovia
         /// <summary>
         /// 面板设置
         /// </summary>
-        public Win_PanelParam win_3Dpanel = new Win_PanelParam();
+        public Win_PanelParam win_3Dpanel;
 
         /// <summary>
         /// 网站检查更新的方法
@@ -116,12 +116,12 @@ namespace quarovia
         /// <summary>
         /// 全局设置面板
         /// </summary>
-        public Win_PanelParam win_Panel_QuanJuSet = new Win_PanelParam();
+        public Win_PanelParam win_Panel_QuanJuSet;
 
         /// <summary>
         /// 组件编辑页面
         /// </summary>
-        public Win_PanelParam win_Panel_BuJianBianJi = new Win_PanelParam();
+        public Win_PanelParam win_Panel_BuJianBianJi;
 
         /// <summary>
         /// 判断部件编辑是否显示
@@ -130,7 +130,7 @@ namespace quarovia
         /// <summary>
         /// 整体风格编辑页面
         /// </summary>
-        public Win_PanelParam win_Panel_ZuJianBianJi = new Win_PanelParam();
+        public Win_PanelParam win_Panel_ZuJianBianJi;
 
         /// <summary>
         /// 判断组件编辑是否显示

@@ -23,6 +23,7 @@ using quarovia.UC_Control;
 using WPF3D.DAL;
 using LorriVo.OnlineDecor;
 using quarovia.CXMT_Page;
+using quarovia.CYNENOR_Page;
 using quarovia.MainMenuInfo;
 using LorroTor;
 using Newtonsoft.Json;
@@ -203,7 +204,7 @@ namespace quarovia
             if (strPSMemo.Contains("m"))
             {
                 string PMTypeID = strPSMemo.Replace("m", "");
-                TablePartsList = NewPartsBaseHelper.SelectTablePartsByPMTypeID(PMTypeID);
+                TablePartsList = NewPartsBaseHelper.SelectTablePartsByPMTypeID(PMTypeID, "");
             }
             else if (strPSMemo.Contains("p"))
             {

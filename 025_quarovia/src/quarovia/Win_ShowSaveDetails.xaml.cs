@@ -14,6 +14,7 @@ using GarraVia;
 using JallaNex;
 using JallaNex.EnumClass;
 using JallaNex.Helper;
+using EnumClass = JallaNex.EnumClass;
 
 #endregion
 

@@ -116,7 +116,7 @@ namespace CloudServer.Services
 
         static string Element(string name, string type)
         {
-            bool value = type == "s:int" || type == "s:double" || type == "s:dateTime";
+            bool value = type == "s:int" || type == "s:double" || type == "s:dateTime" || type == "s:float" || type == "s:long" || type == "s:boolean";
             return "<s:element minOccurs=\"" + (value ? "1" : "0") + "\" maxOccurs=\"1\" name=\"" + name + "\" type=\"" + type + "\" />";
         }
 

@@ -37,6 +37,9 @@ namespace CloudServer.Services
         protected override void Operations()
         {
             Op("GetJobs", "tns:JobReturnResult", (a, st) => GetJobs(st));
+            // the render client's calls (BRIRIVIK RenderServices), written in CloudJobService
+            Op("GetCx3dFileTotal", "s:int", (a, st) => CloudJobService.FileTotal(st));
+            Op("UpLoadRenderJob", "s:string", (a, st) => CloudJobService.UpLoadRenderJob(st, Arg(a, "jobId"), Arg(a, "bytes")), "jobId:string", "bytes:base64Binary");
         }
 
         static Xml GetJobs(Store store)

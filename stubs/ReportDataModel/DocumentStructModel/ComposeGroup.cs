@@ -26,6 +26,8 @@ namespace ReportDataModel.DocumentStructModel
         public string Width { get; set; }
         [XmlAttribute]
         public string Depth { get; set; }
+        [XmlAttribute]
+        public string BomCount { get; set; }
         public PartsList PartsList { get; set; }
         [XmlElement("SingleGroup")]
         public List<SingleGroup> SingleGroupList { get; set; }

@@ -8,7 +8,7 @@ namespace ReportDataModel.DocumentStructModel
     /// <summary>
     /// 物体(板件、五金、型材等)
     /// </summary>
-    public class OObject
+    public class OObject : PriceInfo
     {
         [XmlAttribute]
         public string id { get; set; }
@@ -25,17 +25,9 @@ namespace ReportDataModel.DocumentStructModel
         [XmlAttribute]
         public string CrmName { get; set; }
         [XmlAttribute]
-        public string CrmType { get; set; }
-        [XmlAttribute]
-        public string CrmFlow { get; set; }
-        [XmlAttribute]
-        public string CrmVis { get; set; }
-        [XmlAttribute]
         public string Memo { get; set; }
         [XmlAttribute]
         public string IsReport { get; set; }
-        [XmlAttribute]
-        public string UnitName { get; set; }
         [XmlAttribute]
         public string Specs { get; set; }
         [XmlAttribute]
@@ -44,16 +36,6 @@ namespace ReportDataModel.DocumentStructModel
         public string BomCount { get; set; }
         [XmlAttribute]
         public string Brand { get; set; }
-        [XmlAttribute]
-        public string MinAmount { get; set; }
-        [XmlAttribute]
-        public string Price { get; set; }
-        [XmlAttribute]
-        public string SealsPrice { get; set; }
-        [XmlAttribute]
-        public string FactoryPrice { get; set; }
-        [XmlAttribute]
-        public string CustomerPrice { get; set; }
         [XmlAttribute]
         public string ExpValue { get; set; }
         [XmlAttribute]
@@ -74,6 +56,8 @@ namespace ReportDataModel.DocumentStructModel
         public string OpenDir { get; set; }
         [XmlAttribute]
         public string DrillData { get; set; }
+        [XmlAttribute]
+        public string HoleError { get; set; }
         public Transform Transform { get; set; }
         public Material Material { get; set; }
         public CncCode CncCode { get; set; }

@@ -8,7 +8,7 @@ namespace ReportDataModel.DocumentStructModel
     /// <summary>
     /// 单组(门、抽屉、柜身等)
     /// </summary>
-    public class SingleGroup
+    public class SingleGroup : MessageInfo
     {
         [XmlAttribute]
         public string Name { get; set; }
@@ -45,13 +45,15 @@ namespace ReportDataModel.DocumentStructModel
         [XmlAttribute]
         public string BaseName { get; set; }
         [XmlAttribute]
-        public string CrmFlow { get; set; }
-        [XmlAttribute]
-        public string CrmType { get; set; }
-        [XmlAttribute]
-        public string CrmVis { get; set; }
-        [XmlAttribute]
         public string OpenDir { get; set; }
+        [XmlAttribute]
+        public string Count { get; set; }
+        [XmlAttribute]
+        public string BomCount { get; set; }
+        [XmlAttribute]
+        public string KLength { get; set; }
+        [XmlAttribute]
+        public string KWidth { get; set; }
         [XmlAttribute]
         public string ImpactDamper { get; set; }
         public Face Face { get; set; }

@@ -24,7 +24,11 @@ namespace BririVik.WebEnum
         大家居窗帘,
         饰品,
         灯饰,
-        电器
+        电器,
+        /// <summary>
+        /// 不分大类（产品管理不按大类筛选时用）
+        /// </summary>
+        所有产品
     }
     /// <summary>
     /// 材料类型

@@ -16,11 +16,13 @@ namespace quarovia.CXMT_Page
         整体切换,
         通用整体切换,
         选择切换,
-        通用选择切换
+        通用选择切换,
+        默认设置 = 整体切换
     }
 
     public enum ShiPinTP
     {
-        智能配饰, 我的配饰
+        智能配饰, 我的配饰,
+        设计中铺贴 = 智能配饰
     }
 }

@@ -19,6 +19,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using quarovia.CXMT_Page;
 using quarovia.UC_Control;
+using EnumClass = JallaNex.EnumClass;
 
 namespace quarovia.CYNENOR_Page
 {

@@ -3,6 +3,7 @@ using BRIRIVIK.Helper;
 using GarraVia;
 using JallaNex.EnumClass;
 using LorriVo;
+using LorriVo.MotorFurnitureModel;
 using NorvaLin.Service_Business.DownFile;
 using quarovia.UC_Control.Operation3D;
 using Newtonsoft.Json;
@@ -76,6 +77,26 @@ namespace quarovia.UC_Control
             if (File.Exists(img))
             {
                 MainImage.Source = new BitmapImage(new Uri(img, UriKind.Absolute));
+            }
+        }
+
+        /// <summary>
+        /// 三维中隐藏的产品
+        /// </summary>
+        public LorriVo._3DModel.PartsClass PubPartsClass { get; set; }
+
+        public Uc_HardDecorate(LorriVo._3DModel.PartsClass parts)
+            : this(new ModelProducts()
+            {
+                Product = new tbl_products() { pno = parts.PartsNumber, pname = parts.Name, imgpath = parts.PicPath, package = parts.UrlPath }
+            }, null)
+        {
+            PubPartsClass = parts;
+            int.TryParse(parts.PartsID, out int id);
+            ModelProduct.Product.id = id;
+            if (!string.IsNullOrEmpty(parts.PicPath))
+            {
+                MainImage.Source = new BitmapImage(new Uri(parts.PicPath, UriKind.RelativeOrAbsolute));
             }
         }
 

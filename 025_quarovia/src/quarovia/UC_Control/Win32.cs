@@ -31,6 +31,9 @@ namespace quarovia.UC_Control
         internal static extern bool ClientToScreen(IntPtr hWnd, ref POINT lpPoint);
 
         [DllImport("user32.dll")]
+        internal static extern bool GetCursorPos(ref POINT lpPoint);
+
+        [DllImport("user32.dll")]
         internal static extern bool MoveWindow(IntPtr hWnd, int X, int Y, int nWidth, int nHeight, bool bRepaint);
     }
 }

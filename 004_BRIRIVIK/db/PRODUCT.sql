@@ -1,0 +1,22 @@
+-- db\PRODUCT.cdb: the local parts library, logo and user tables (NewPartsBaseHelper, ChangeLogoServicers).
+-- Built into a SQLite file by BRIRIVIK.csproj; JallaNex.AccessHelper opens it through stubs/AccessOleDb.
+CREATE TABLE TablePartsMasterType (PMTypeID INTEGER PRIMARY KEY, PMTypeName TEXT, PMTypeMemo TEXT, BigClass INTEGER);
+CREATE TABLE TablePartsSubType (PSTypeID INTEGER PRIMARY KEY, PMTypeID INTEGER, PSTypeName TEXT, PartsType INTEGER,
+  PartsSubType INTEGER, PSTypeMemo TEXT, ParentID INTEGER DEFAULT 0, BigClass INTEGER);
+CREATE TABLE TableSubType (TypeID INTEGER PRIMARY KEY, TypeName TEXT);
+CREATE TABLE TableParts (PartsID INTEGER PRIMARY KEY, StyleID INTEGER, PSTypeID INTEGER, PartsNumber TEXT, PartsName TEXT,
+  PartsBrand TEXT, PartsSpecs TEXT, PartsPrice REAL, PartsPricePer REAL, PartsColor TEXT, CUintID INTEGER, CompID INTEGER,
+  SalesID INTEGER, LabourCost REAL, LabourID INTEGER, MatTypeID INTEGER, BigClass TEXT);
+CREATE TABLE TableSales (SalesID INTEGER PRIMARY KEY, SalesName TEXT, SalesTel TEXT, SalesAdd TEXT, SalesPerson TEXT, SalesMemo TEXT);
+CREATE TABLE TableMatType (MatTypeID INTEGER PRIMARY KEY AUTOINCREMENT, MatTypeName TEXT, FanSheXiShu REAL, PingHuaDu REAL,
+  AoTuDu REAL, Memo TEXT, TouMingDu REAL);
+CREATE TABLE TableStyle (StyleID INTEGER PRIMARY KEY, StyleName TEXT);
+CREATE TABLE TableCalculateUnit (CUintID INTEGER PRIMARY KEY, CUintName TEXT);
+CREATE TABLE TableGuiBoard (ID INTEGER PRIMARY KEY AUTOINCREMENT, ColorName TEXT, BaseName TEXT, ThickNess TEXT, Exclude INTEGER,
+  BigClass TEXT);
+CREATE TABLE TablePicLogo (Id INTEGER PRIMARY KEY, SoftwareName TEXT, WaittingLogo BLOB, WaittingWidth INTEGER,
+  WaittingHeight INTEGER, SoftLogo BLOB, SoftLogo_White BLOB);
+CREATE TABLE TableSuperUser (ID INTEGER PRIMARY KEY AUTOINCREMENT, SUserName TEXT, SUserPassWord TEXT);
+CREATE TABLE TableUser (ID INTEGER PRIMARY KEY AUTOINCREMENT, UserName TEXT, UserPassWord TEXT);
+-- the logo settings are one row, updated as Id 1
+INSERT INTO TablePicLogo (Id, SoftwareName) VALUES (1, '');

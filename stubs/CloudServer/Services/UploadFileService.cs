@@ -1,0 +1,109 @@
+// Scheme-share web service UploadFile.asmx (http://tempuri.org/), as the 028 VelsaLix proxies (UploadFileZenroro,
+// UpLoadFileCynenor, ...ZenroroDP, ...ZenroroZZ, ...CeShi) and quarovia's SharingScenariosCynenor call it: the
+// scheme package in parts (Upload), the house/cabinet record (Update -> table ModelHouse, answered with its ID),
+// its pictures (FileUpLoads -> <data>/SharePic/<ID>/, table SharePicture), whole houses in one call (UploadHouse,
+// UploadHouse2). Replies are ResultInfo JSON {Result "True"/"False", ID, Msg}. Upload and Update share their action
+// with PartsProduct.asmx: requests to a .../PartsProduct.asmx path are passed to PartsProductService.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Xml.Linq;
+using static CloudServer.Services.CloudTables;
+using P = CloudServer.Services.PartsProductService;
+
+namespace CloudServer.Services
+{
+    public class UploadFileService : IService
+    {
+        static readonly XNamespace T = P.Tempuri;
+
+        public void Register(Routes routes)
+        {
+            routes.Soap(P.Tempuri + "Upload", (q, r, s) => P.Upload(q, r, s));
+            routes.Soap(P.Tempuri + "Update", (q, r, s) =>
+            {
+                if (q.Http.Url.AbsolutePath.IndexOf("PartsProduct", StringComparison.OrdinalIgnoreCase) >= 0) P.Update(q, r, s);
+                else q.Reply(r, P.Tempuri, null, P.Result("Update", SaveHouse(q, s, P.Wrapper(q).Element(T + "model"), null, null, null)));
+            });
+            routes.Soap(P.Tempuri + "UploadHouse", (q, r, s) => House(q, r, s, "UploadHouse"));
+            routes.Soap(P.Tempuri + "UploadHouse2", (q, r, s) => House(q, r, s, "UploadHouse2"));
+            routes.Soap(P.Tempuri + "FileUpLoads", (q, r, s) => q.Reply(r, P.Tempuri, null, P.Result("FileUpLoads", Pictures(q, s))));
+            routes.Soap(P.Tempuri + "HelloWorld", (q, r, s) => q.Reply(r, P.Tempuri, null, P.Result("HelloWorld", "Hello World")));
+        }
+
+        static string Info(bool ok, int id, string msg)
+        {
+            return ToJson(new Dictionary<string, object> { { "Result", ok ? "True" : "False" }, { "ID", id }, { "Msg", msg } });
+        }
+
+        static void House(SoapRequest q, HttpListenerResponse r, Store s, string op)
+        {
+            var w = P.Wrapper(q);
+            string ext = P.Val(w, "ext");
+            byte[] zip = Convert.FromBase64String(P.Val(w, "zipfiles")), image = Convert.FromBase64String(P.Val(w, "imageFile"));
+            q.Reply(r, P.Tempuri, null, P.Result(op, SaveHouse(q, s, w.Element(T + "model"), zip, image, ext == "" ? "zip" : ext)));
+        }
+
+        /// <summary>Saves a ModelHouse record (new when ID is 0), with its package and picture when given.</summary>
+        static string SaveHouse(SoapRequest q, Store s, XElement model, byte[] zip, byte[] image, string ext)
+        {
+            var item = P.Record(model);
+            if (Get(item, "Name") == "") return Info(false, 0, "名称不能为空");
+            if (zip == null && Get(item, "DesignPath") == "") return Info(false, 0, "请先上传方案文件");
+            int id = Use(s, "ModelHouse", l =>
+            {
+                var row = Get(item, "ID") == "0" || Get(item, "ID") == "" ? null : l.FirstOrDefault(x => Get(x, "ID") == Get(item, "ID"));
+                if (row == null && Get(item, "ID") != "0" && Get(item, "ID") != "") return Tuple.Create(0, false);
+                if (row == null)
+                {
+                    row = new Dictionary<string, object> { { "ID", l.Select(x => int.Parse(Get(x, "ID"))).DefaultIfEmpty(0).Max() + 1 }, { "UpTime", DateTime.Now.ToString("s") } };
+                    l.Add(row);
+                }
+                foreach (var kv in item)
+                    if (kv.Key != "ID") row[kv.Key] = kv.Value;
+                string folder = "ShareHouse/" + row["ID"];
+                if (zip != null && zip.Length > 0)
+                {
+                    File.WriteAllBytes(s.FilePath("ShareHouse", row["ID"].ToString(), "scheme." + ext), zip);
+                    row["DesignPath"] = FileHostService.Url(q, folder + "/scheme." + ext);
+                    row["Md5Code"] = P.Md5(zip);
+                }
+                if (image != null && image.Length > 0)
+                {
+                    File.WriteAllBytes(s.FilePath("ShareHouse", row["ID"].ToString(), "image.jpg"), image);
+                    row["ImageMaxPath"] = FileHostService.Url(q, folder + "/image.jpg");
+                }
+                row["UpdateTime"] = DateTime.Now.ToString("s");
+                return Tuple.Create((int)row["ID"], true);
+            });
+            return id > 0 ? Info(true, id, "上传成功") : Info(false, 0, "记录不存在");
+        }
+
+        /// <summary>FileUpLoads: pictures of record ID (HouseList / UnitList entries with ImageFile); FaceSign 1 is the cover.</summary>
+        static string Pictures(SoapRequest q, Store s)
+        {
+            var w = P.Wrapper(q).Element(T + "model");
+            if (w == null) return Info(false, 0, "参数错误");
+            string id = P.Val(w, "ID");
+            if (!Rows(s, "ModelHouse").Any(x => Get(x, "ID") == id)) return Info(false, 0, "记录不存在");
+            var pics = w.Descendants().Where(e => e.Elements().Any(c => c.Name.LocalName == "ImageFile" && c.Value != "")).ToList();
+            if (pics.Count == 0) return Info(false, 0, "没有图片");
+            var saved = new List<Dictionary<string, object>>();
+            foreach (var p in pics)
+            {
+                string name = P.Val(p, "Name");
+                if (name == "" || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0) name = Guid.NewGuid().ToString("N");
+                File.WriteAllBytes(s.FilePath("SharePic", id, name + ".jpg"), Convert.FromBase64String(P.Val(p, "ImageFile")));
+                saved.Add(new Dictionary<string, object> { { "RecordId", id }, { "ModelId", P.Val(w, "ModelId") }, { "Name", name },
+                    { "FaceSign", P.Val(p, "FaceSign") }, { "Url", FileHostService.Url(q, "SharePic/" + id + "/" + name + ".jpg") } });
+            }
+            Use(s, "SharePicture", l => { l.AddRange(saved); return Tuple.Create(0, true); });
+            var cover = saved.FirstOrDefault(x => (string)x["FaceSign"] == "1");
+            if (cover != null)
+                Use(s, "ModelHouse", l => { l.Where(x => Get(x, "ID") == id).ToList().ForEach(x => x["ImageMaxPath"] = cover["Url"]); return Tuple.Create(0, true); });
+            return Info(true, int.Parse(id), "上传成功");
+        }
+    }
+}
