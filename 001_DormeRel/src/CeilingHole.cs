@@ -617,7 +617,7 @@ namespace DormeRel
                     {
                         using (GraphicsPath path = Helper_DrawGraph.N_GetClosePath(Y_points))
                         {
-                            using (Region region = new Region(path))
+                            using (GraphicsPath region = (GraphicsPath)path.Clone())
                             {
                                 if (region.IsVisible(p))
                                 {
@@ -638,7 +638,7 @@ namespace DormeRel
                     // A circle is hit-tested against the cached BodyRect, so it relies on
                     // New_CalCenter or draw having set that rectangle.
                     path.AddEllipse(BodyRect);
-                    using (Region region = new Region(path))
+                    using (GraphicsPath region = (GraphicsPath)path.Clone())
                     {
                         if (region.IsVisible(p))
                         {

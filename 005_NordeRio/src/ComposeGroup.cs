@@ -425,7 +425,7 @@ namespace NordeRio
         {
             GraphicsPath gp = new GraphicsPath();
             gp.AddRectangle(selectrec);
-            Region rg = new Region(gp);
+            GraphicsPath rg = gp;
             bool retval = false;
             if (rg.IsVisible(N_CenterPT))
             {
@@ -481,7 +481,7 @@ namespace NordeRio
 
 
 
-                Region rg = new Region(gp);
+                GraphicsPath rg = gp;
                 if (rg.IsVisible(p))
                 {
                     h.m_hitstate = HIT_STATE.HIT_OBJECT;

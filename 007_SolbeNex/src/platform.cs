@@ -605,7 +605,7 @@ namespace SolbeNex
                         // 调用inRegion
                         using (GraphicsPath path = Helper_DrawGraph.N_GetClosePath(this.Points))
                         {
-                            using (Region region = new Region(path))
+                            using (GraphicsPath region = (GraphicsPath)path.Clone())
                             {
                                 if (region.IsVisible(p))
                                 {
@@ -627,7 +627,7 @@ namespace SolbeNex
                 GraphicsPath path = new GraphicsPath();
                 // 暂时没有找到三维路径
                 path.AddEllipse(this.BodyRect);
-                Region region = new Region(path);
+                GraphicsPath region = path;
                 if (region.IsVisible(p))
                 {
                     hitinfo.m_hitstate = HIT_STATE.HIT_RECT;

@@ -668,7 +668,7 @@ namespace GARVILIO
             GraphicsPath gp = new GraphicsPath();
             gp.AddLines(pts);
 
-            Region reg = new Region(gp);
+            GraphicsPath reg = gp;
 
             if (reg.IsVisible(p))
             {
@@ -684,7 +684,7 @@ namespace GARVILIO
             GraphicsPath gp = new GraphicsPath();
             gp.AddRectangle(selectrec);
 
-            Region reg = new Region(gp);
+            GraphicsPath reg = gp;
             bool res = false;
             // Rectangle selection picks the door only when its center lies inside the rectangle,
             // not when the outline merely overlaps it.

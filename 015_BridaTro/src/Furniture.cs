@@ -601,7 +601,7 @@ namespace BridaTro
             });
 
             path.AddLines(textline.ToArray());
-            Region region = new Region(path);
+            GraphicsPath region = path;
             Hitinfo _hit = new Hitinfo();
             if (region.IsVisible(p))
             {
@@ -625,7 +625,7 @@ namespace BridaTro
         {
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             path.AddRectangle(selectrec);
-            System.Drawing.Region region = new System.Drawing.Region(path);
+            GraphicsPath region = path;
             bool _isHit = false;
             if (region.IsVisible(m_center))
             {

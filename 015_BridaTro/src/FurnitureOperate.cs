@@ -1314,8 +1314,8 @@ namespace BridaTro
                     return;
                 }
 
-                // Image.FromFile keeps the file open for as long as the image is alive.
-                Image bit = Image.FromFile(valarr[1]);
+                // The file stays open for as long as the image is alive.
+                Image bit = Image.FromStream(File.OpenRead(valarr[1]));
 
                 newPian.setimage(bit);
                 newPian.setpid3D(valarr[1]);

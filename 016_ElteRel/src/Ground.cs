@@ -1024,7 +1024,7 @@ namespace ElteRel
                 {
                     using (GraphicsPath pathGraph = Helper_DrawGraph.N_GetClosePath(New_Lock_GetAllPoints()))
                     {
-                        using (Region pathRegion = new Region(pathGraph))
+                        using (GraphicsPath pathRegion = (GraphicsPath)pathGraph.Clone())
                         {
                             if (pathRegion.IsVisible(p))
                             {
@@ -1905,7 +1905,7 @@ namespace ElteRel
         /// </summary>
         private bool N_TestTxTInPts(PointF newPT)
         {
-            Region region = CalTool.GetPointsRegion(m_points);
+            GraphicsPath region = CalTool.GetPointsPath(m_points);
             if (region != null&&region.IsVisible(newPT))
             {
                 return true;

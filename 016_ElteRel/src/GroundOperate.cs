@@ -46,6 +46,7 @@ namespace ElteRel
             {
                 m_opstate = GroundOP.S_CREAT_FIRST;
                 m_cur_Ground = (Ground)instanceobject();
+                m_cur_Ground.Y_isAdd = true;
                 m_scene.ResetTempObject();
                 m_scene.AddTempObject(m_cur_Ground);
             }
@@ -66,6 +67,8 @@ namespace ElteRel
             {
                 if (m_cur_Ground != null && m_cur_Ground.Points.Count >= 3)
                 {
+                    m_cur_Ground.Y_isAdd = false;
+                    m_cur_Ground.N_ClearTextLine();
                     m_cur_Ground.calAreal();
                     m_scene.addObjectBack(m_cur_Ground, false);
                 }
@@ -88,6 +91,7 @@ namespace ElteRel
                     case GroundOP.S_CREAT_FIRST:
                     case GroundOP.S_CREAT_NEXT:
                         m_cur_Ground.AddPoint(m_scene.YF_AddFirstPoint ?? pt, true);
+                        m_cur_Ground.SetLastPoint(m_scene.YF_AddFirstPoint ?? pt);
                         m_opstate = GroundOP.S_CREAT_NEXT;
                         redraw();
                         break;

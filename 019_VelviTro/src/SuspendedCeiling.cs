@@ -499,7 +499,7 @@ namespace VelviTro
                         {
                             using (GraphicsPath qgp = Helper_DrawGraph.N_GetClosePath(Y_points))
                             {
-                                using (Region myRegion = new Region(qgp))
+                                using (GraphicsPath myRegion = (GraphicsPath)qgp.Clone())
                                 {
                                     //检测是否点击到对象
                                     if (myRegion.IsVisible(p))
@@ -518,7 +518,7 @@ namespace VelviTro
                 default:
                     GraphicsPath gp = new GraphicsPath();
                     gp.AddEllipse(this.BodyRect);
-                    Region myRegion1 = new Region(gp);
+                    GraphicsPath myRegion1 = gp;
                     if (myRegion1.IsVisible(p))
                     {
                         hitinfo.m_hitstate = HIT_STATE.ON_KOODLES;

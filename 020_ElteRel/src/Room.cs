@@ -714,7 +714,7 @@ namespace ElteRel
         /// </summary>
         public void N_GetInRoomWalls(List<Wall> paichuWall,List<PointH> regionPT)
         {
-            Region islegion = CalTool.GetPointsRegion(regionPT);
+            System.Drawing.Drawing2D.GraphicsPath islegion = CalTool.GetPointsPath(regionPT);
 
             List<Wall> newwalls = m_scene.getcurhouse().getWallList(true);
             foreach (Wall w in newwalls)
@@ -935,7 +935,7 @@ namespace ElteRel
                 pts[i] = new PointF(regionpts[i].X,regionpts[i].Y);
             }
             path.AddLines(pts);
-            Region _IsLegion = new Region(path);
+            System.Drawing.Drawing2D.GraphicsPath _IsLegion = path;
 
             List<Wall> NeedPaiChu = new List<Wall>();
 
@@ -1033,7 +1033,7 @@ namespace ElteRel
         /// added to m_GroundInPoint here, before the caller adds the corner, so it lands ahead of
         /// that corner.
         /// </summary>
-        public PointH getinregionPt(Wall wall, PointH item, Region ren, bool isfirstPT = false)
+        public PointH getinregionPt(Wall wall, PointH item, System.Drawing.Drawing2D.GraphicsPath ren, bool isfirstPT = false)
         {
             PointH ss = wall.getStartpoint();
             PointH se = wall.getEndpoint();
@@ -1060,7 +1060,7 @@ namespace ElteRel
         /// Picks whichever start side point lies inside the region. When both or neither do, DWType
         /// decides between them.
         /// </summary>
-        public PointH getinregionPtS(Wall w, Region ren)
+        public PointH getinregionPtS(Wall w, System.Drawing.Drawing2D.GraphicsPath ren)
         {
             if (ren.IsVisible(w.getstart1point()) && !ren.IsVisible(w.getstart2point()))
             {
@@ -1096,7 +1096,7 @@ namespace ElteRel
         /// <summary>
         /// Same rule as getinregionPtS for the end side points.
         /// </summary>
-        public PointH getinregionPtE(Wall w, Region ren)
+        public PointH getinregionPtE(Wall w, System.Drawing.Drawing2D.GraphicsPath ren)
         {
             if (ren.IsVisible(w.getend1point()) && !ren.IsVisible(w.getend2point()))
             {
@@ -1133,7 +1133,7 @@ namespace ElteRel
         public List<PointH> New_CalRoomInPts( List<PointH> RoomCenterPTs, List<Wall> walls)
         {
             List<PointH> newRoomCalPts = new List<PointH>();
-            Region _IsLegion = CalTool.GetPointsRegion(RoomCenterPTs);
+            System.Drawing.Drawing2D.GraphicsPath _IsLegion = CalTool.GetPointsPath(RoomCenterPTs);
 
 
             List<Wall> NeedPaiChu = new List<Wall>();
@@ -1178,7 +1178,7 @@ namespace ElteRel
         {
 
             m_GroundInPoint.Clear();
-            Region _IsLegion = new Region(path);
+            System.Drawing.Drawing2D.GraphicsPath _IsLegion = path;
 
             List<Wall> NeedPaiChu = new List<Wall>();
 
@@ -1214,7 +1214,7 @@ namespace ElteRel
         /// For arc walls the inner arc point is whichever side arc point lies in the region,
         /// falling back to the centre-line arc point; it is added once.
         /// </summary>
-        public void Add_RoomInPT(List<PointH> allPTs, Region regions, Wall optwall)
+        public void Add_RoomInPT(List<PointH> allPTs, System.Drawing.Drawing2D.GraphicsPath regions, Wall optwall)
         {
             if (optwall.N_WallType == WallType.Arc_Wall)
             {

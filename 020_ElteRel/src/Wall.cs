@@ -452,7 +452,7 @@ namespace ElteRel
                 else
                 {
                     GraphicsPath yyfpath = ScenseBase.Helper_DrawGraph.N_PathIsArc(this.N_ArcPoint, this.wallwidth);
-                    using (Region yyfregion = new Region(yyfpath))
+                    using (GraphicsPath yyfregion = (GraphicsPath)yyfpath.Clone())
                     {
                         if (yyfregion.IsVisible(p))
                         {
@@ -528,7 +528,7 @@ namespace ElteRel
                         regionpoints[2] = this.m_end2;
                         regionpoints[3] = m_start2;
                         dfdsffd.AddLines(regionpoints);
-                        Region region = new Region(dfdsffd);
+                        GraphicsPath region = dfdsffd;
                         // Region.IsVisible can miss points lying exactly on an edge, so both face
                         // lines are also tested with pointOnline.
                         if (region.IsVisible(p) || pointOnline(m_start1, m_end1, p) || pointOnline(m_start2, m_end2, p))

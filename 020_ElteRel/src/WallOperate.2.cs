@@ -26,7 +26,7 @@ namespace ElteRel
 			// through the centre start and end points.
 			PointF[] pts1 = new PointF[] { (PointF)w1.getend1point(), (PointF)w1.getEndpoint(), (PointF)w1.getend2point(), (PointF)w1.getstart2point(), (PointF)w1.getStartpoint(), (PointF)w1.getstart1point() };
 			path1.AddLines(pts1);
-			Region rg1 = new Region(path1);
+			GraphicsPath rg1 = path1;
 			bool b1 = true;
 			// crossPt is the shared end. Only the other wall's opposite end (its centre and both
 			// side corners) is tested, because the shared ends always touch.
@@ -42,7 +42,7 @@ namespace ElteRel
 			System.Drawing.Drawing2D.GraphicsPath path2 = new System.Drawing.Drawing2D.GraphicsPath();
 			PointF[] pts2 = new PointF[] { (PointF)w2.getend1point(), (PointF)w2.getEndpoint(), (PointF)w2.getend2point(), (PointF)w2.getstart2point(), (PointF)w2.getStartpoint(), (PointF)w2.getstart1point() };
 			path2.AddLines(pts2);
-			Region rg2 = new Region(path2);
+			GraphicsPath rg2 = path2;
 			bool b2 = true;
 			if (w1.getStartpoint() == crossPt)
 			{
@@ -935,7 +935,7 @@ namespace ElteRel
                     path.AddPolygon(pts);
 
                     //获取当前以及连接的区域
-                    Region reg = new Region(path);
+                    GraphicsPath reg = path;
                     // Points on either long side line also count, in addition to the polygon
                     // interior.
                     if (reg.IsVisible((PointF)cur) || pointOnline(pts[0], pts[3], (PointF)cur) || pointOnline(pts[1], pts[2], (PointF)cur))

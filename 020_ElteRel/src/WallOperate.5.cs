@@ -851,7 +851,7 @@ namespace ElteRel
                     points[i] = new PointF(regionpts[i].X, regionpts[i].Y);
                 }
                 path.AddLines(points);
-                Region region = new Region(path);
+                GraphicsPath region = path;
                 foreach (Wall wall in walls)
                 {
                     if (region.IsVisible((PointF)wall.getstart1point()))

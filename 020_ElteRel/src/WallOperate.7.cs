@@ -68,7 +68,7 @@ namespace ElteRel
                             pts[i] = newroom.getgroundpts()[i];
                         }
                         path.AddLines(pts);
-                        System.Drawing.Region region = new Region(path);
+                        GraphicsPath region = path;
                         // A wall counts as crossing the room when both ends are on the outline
                         // with its midpoint inside, or one end on the outline and the other
                         // inside, or both ends inside. Walls found by the search itself are marked
@@ -643,7 +643,7 @@ namespace ElteRel
                     pts[i] = r.getgroundpts()[i];
                 }
                 path.AddLines(pts);
-                System.Drawing.Region region = new Region(path);
+                GraphicsPath region = path;
                 bool isvalideroom = true;
                 foreach (Wall w in lists)
                 {
@@ -707,7 +707,7 @@ namespace ElteRel
                     pts[i] = newroom.getgroundpts()[i];
                 }
                 path.AddLines(pts);
-                System.Drawing.Region region = new Region(path);
+                GraphicsPath region = path;
                 // Each candidate room is added and then kept only if no other candidate's wall has
                 // its midpoint inside it. The first one that passes ends the loop, so at most one
                 // candidate is kept.
@@ -763,7 +763,7 @@ namespace ElteRel
                     pts[i] = r.getgroundpts()[i];
                 }
                 path.AddLines(pts);
-                System.Drawing.Region region = new Region(path);
+                GraphicsPath region = path;
                 bool isvalideroom = true;
                 foreach (Wall w in lists)
                 {
@@ -831,7 +831,7 @@ namespace ElteRel
                         pts[i] = newroom.getgroundpts()[i];
                     }
                     path.AddLines(pts);
-                    System.Drawing.Region region = new Region(path);
+                    GraphicsPath region = path;
                     bool AllInWall = true;
 
                     foreach (List<Wall> wa in newWallArray1)

@@ -45,7 +45,7 @@ namespace ElteRel
                     pointsf[j] = rm.getgroundpts()[j];
                 }
                 pathAll.AddLines(pointsf);
-                Region regeonAll = new Region(pathAll);
+                GraphicsPath regeonAll = pathAll;
 
                 bool isAllIn = true;
                 foreach (Wall w in lists)
@@ -149,7 +149,7 @@ namespace ElteRel
                         pointsf[j] = room.getgroundpts()[j];
                     }
                     pathAll.AddLines(pointsf);
-                    Region regeonAll = new Region(pathAll);
+                    GraphicsPath regeonAll = pathAll;
 
                     bool isAllIn = true;
 
@@ -258,7 +258,7 @@ namespace ElteRel
             {
                 bool isHas = false;
 
-                Region roomRegion = CalTool.GetPointsRegion(rs.m_GroundCenterPoint);
+                GraphicsPath roomRegion = CalTool.GetPointsPath(rs.m_GroundCenterPoint);
                 foreach (Wall item in roomWall)
                 {
                     if (rs.getwalls().Contains(item))

@@ -289,7 +289,7 @@ namespace BrileZo
                 path1_pt[3] = new PointF(m_arrowstart1Pt.X + w, m_arrowstart1Pt.Y + w);
 
                 path1.AddLines(path1_pt);
-                Region region1 = new Region(path1);
+                System.Drawing.Drawing2D.GraphicsPath region1 = path1;
 
                 System.Drawing.Drawing2D.GraphicsPath path2 = new System.Drawing.Drawing2D.GraphicsPath();
                 path1_pt[0] = new PointF(m_dimstart1Pt.X - w, m_dimstart1Pt.Y - w);
@@ -297,7 +297,7 @@ namespace BrileZo
                 path1_pt[2] = new PointF(m_dimstart2Pt.X + w, m_dimstart2Pt.Y + w);
                 path1_pt[3] = new PointF(m_dimstart1Pt.X + w, m_dimstart1Pt.Y + w);
                 path2.AddLines(path1_pt);
-                Region region2 = new Region(path2);
+                System.Drawing.Drawing2D.GraphicsPath region2 = path2;
 
                 System.Drawing.Drawing2D.GraphicsPath path3 = new System.Drawing.Drawing2D.GraphicsPath();
                 path1_pt[0] = new PointF(m_dimend1Pt.X - w, m_dimend1Pt.Y - w);
@@ -305,7 +305,7 @@ namespace BrileZo
                 path1_pt[2] = new PointF(m_dimend2Pt.X + w, m_dimend2Pt.Y + w);
                 path1_pt[3] = new PointF(m_dimend1Pt.X + w, m_dimend1Pt.Y + w);
                 path3.AddLines(path1_pt);
-                Region region3 = new Region(path3);
+                System.Drawing.Drawing2D.GraphicsPath region3 = path3;
 
                 if (region1.IsVisible(p) || region2.IsVisible(p) || region3.IsVisible(p))
                 {

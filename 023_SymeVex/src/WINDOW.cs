@@ -600,7 +600,7 @@ namespace SymeVex
 
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddLines(pts);
-            Region re = new Region(graphicsPath);
+            GraphicsPath re = graphicsPath;
             // A body hit uses the outer rectangle in pts; AddLines leaves the path open, and
             // Region closes it.
             if (re.IsVisible((PointF)p)) 
@@ -615,7 +615,7 @@ namespace SymeVex
         {
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(selectrec);
-            Region re = new Region(graphicsPath);
+            GraphicsPath re = graphicsPath;
             bool ret = false;
             // Box selection counts the window only when its center lies inside the box.
             if (re.IsVisible((PointF)m_center))

@@ -708,7 +708,7 @@ namespace ZalreTix
                         path = Helper_DrawGraph.N_PathIsLine(pt1, pt2, 150f);
                     }
 
-                    using (Region reg = new Region(path))
+                    using (GraphicsPath reg = (GraphicsPath)path.Clone())
                     {
                         if (reg.IsVisible(p))
                         {
@@ -722,7 +722,7 @@ namespace ZalreTix
                 else if (pt1.N_Type == PointHType.OutCricle)
                 {
                     GraphicsPath path = Helper_DrawGraph.N_PathIsArc(pt1, 150f);
-                    using (Region reg = new Region(path))
+                    using (GraphicsPath reg = (GraphicsPath)path.Clone())
                     {
                         if (reg.IsVisible(p))
                         {
@@ -736,7 +736,7 @@ namespace ZalreTix
                 else
                 {
                     GraphicsPath path = Helper_DrawGraph.N_PathIsArc(pt1, 150f);
-                    using (Region reg = new Region(path))
+                    using (GraphicsPath reg = (GraphicsPath)path.Clone())
                     {
                         if (reg.IsVisible(p))
                         {
@@ -751,7 +751,7 @@ namespace ZalreTix
                     if (pt2.N_Type == PointHType.Line)
                     {
                         path = Helper_DrawGraph.N_PathIsLine(pt1.N_CutEndPT, pt2, 150f);
-                        using (Region reg = new Region(path))
+                        using (GraphicsPath reg = (GraphicsPath)path.Clone())
                         {
                             if (reg.IsVisible(p))
                             {

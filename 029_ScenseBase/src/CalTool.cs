@@ -333,12 +333,19 @@ namespace ScenseBase
         }
         public static Region GetPointsRegion(List<PointH> pts)
         {
+            return new Region(GetPointsPath(pts));
+        }
+        /// <summary>
+        /// 点集围成的路径; 判断点是否在内用它 (Mono 的 libgdiplus 对大区域的 Region.IsVisible 会中止程序)
+        /// </summary>
+        public static GraphicsPath GetPointsPath(List<PointH> pts)
+        {
             GraphicsPath path = new GraphicsPath();
             if (pts.Count > 1)
             {
                 path.AddPolygon(pts.ConvertAll(x => (PointF)x).ToArray());
             }
-            return new Region(path);
+            return path;
         }
         /// <summary>
         /// 点是否在多边形内

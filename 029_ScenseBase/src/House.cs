@@ -626,7 +626,7 @@ namespace ScenseBase
                 clearSelectRooms();
                 foreach (var item in m_objs)
                 {
-                    if (item.ClassName == "textLine" || item.ClassName == "wall" || item.ClassName == "door" || item.ClassName == "Window" || item.ClassName == "BALCONY")
+                    if (item.ClassName == "textline" || item.ClassName == "wall" || item.ClassName == "door" || item.ClassName == "window" || item.ClassName == "balcony")
                         continue;
                     if (item.onhitrect(selectrec))
                     {
@@ -964,7 +964,7 @@ namespace ScenseBase
             {
                 Ground gp = (Ground)item;
 
-                Region hit = CalTool.GetPointsRegion(gp.Points);
+                System.Drawing.Drawing2D.GraphicsPath hit = CalTool.GetPointsPath(gp.Points);
                 if (hit != null)
                 {
                     if (hit.IsVisible(testPT))
@@ -986,7 +986,7 @@ namespace ScenseBase
             {
                 SolbeNex.Platform gp = (SolbeNex.Platform)item;
 
-                Region hit = CalTool.GetPointsRegion(gp.Points);
+                System.Drawing.Drawing2D.GraphicsPath hit = CalTool.GetPointsPath(gp.Points);
                 if (hit != null)
                 {
                     if (hit.IsVisible(testPT))
@@ -1007,7 +1007,7 @@ namespace ScenseBase
             {
                 Ground gp = (Ground)item;
 
-                Region hit = CalTool.GetPointsRegion(gp.Points);
+                System.Drawing.Drawing2D.GraphicsPath hit = CalTool.GetPointsPath(gp.Points);
                 if (hit != null)
                 {
                     if (hit.IsVisible(testPT))
@@ -1029,7 +1029,7 @@ namespace ScenseBase
             {
                 SuspendedCeiling gp = (SuspendedCeiling)item;
 
-                Region hit = CalTool.GetPointsRegion(gp.Points);
+                System.Drawing.Drawing2D.GraphicsPath hit = CalTool.GetPointsPath(gp.Points);
                 if (hit != null)
                 {
                     if (hit.IsVisible(testPT))
@@ -1052,7 +1052,7 @@ namespace ScenseBase
             {
                 SuspendedCeiling gp = (SuspendedCeiling)item;
 
-                Region hit = CalTool.GetPointsRegion(gp.Points);
+                System.Drawing.Drawing2D.GraphicsPath hit = CalTool.GetPointsPath(gp.Points);
                 if (hit != null)
                 {
                     if (hit.IsVisible(testPT))
@@ -1075,7 +1075,7 @@ namespace ScenseBase
             {
                 CeilingHole gp = (CeilingHole)item;
 
-                Region hit = CalTool.GetPointsRegion(gp.Points);
+                System.Drawing.Drawing2D.GraphicsPath hit = CalTool.GetPointsPath(gp.Points);
                 if (hit != null)
                 {
                     if (hit.IsVisible(testPT))
@@ -1812,7 +1812,7 @@ namespace ScenseBase
             foreach (var item in allground)
             {
                 Ground ground = (Ground)item;
-                Region hit = CalTool.GetPointsRegion(ground.New_Lock_GetAllPoints());
+                System.Drawing.Drawing2D.GraphicsPath hit = CalTool.GetPointsPath(ground.New_Lock_GetAllPoints());
                 if (hit != null && hit.IsVisible(testPT))
                 {
                     floorid = item.getObjectID();

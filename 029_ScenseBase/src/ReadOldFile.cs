@@ -995,7 +995,7 @@ namespace ScenseBase
                 var X1 = X.Distinct().ToList(); X1.Sort();
                 var Y1 = Y.Distinct().ToList(); Y1.Sort();
 
-                Region polyRegon = CalTool.GetPointsRegion(CalTool.PointFToPointH(orm.PointArrea));
+                System.Drawing.Drawing2D.GraphicsPath polyRegon = CalTool.GetPointsPath(CalTool.PointFToPointH(orm.PointArrea));
                 PointF pt = new PointF();
                 bool isCanSave = false;
                 // The sample points are the centres of the grid cells formed by the sorted

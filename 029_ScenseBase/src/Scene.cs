@@ -2653,7 +2653,7 @@ namespace ScenseBase
                 {
                     // Hit order on the ruler: start point within 120 mm, then end point, then the
                     // band body. A miss falls through to normal handling.
-                    Region region = new Region(YYF_RuleGraph);
+                    GraphicsPath region = YYF_RuleGraph;
                     int ruleX = (int)ScreenXtoScene(x);
                     int ruleY = (int)ScreenYtoScene(y);
                     YYF_RuleMouse_DownPoingt = new PointH(ruleX, ruleY);

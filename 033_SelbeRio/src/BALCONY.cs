@@ -468,7 +468,7 @@ namespace SelbeRio
             // as set by lineToBalcony.
             GraphicsPath gp = new GraphicsPath();
             gp.AddLines(pts);
-            Region myregion = new Region(gp);
+            GraphicsPath myregion = gp;
 
 
             if (myregion.IsVisible(p))
@@ -487,7 +487,7 @@ namespace SelbeRio
         {
             GraphicsPath gp = new GraphicsPath();
             gp.AddRectangle(selectrec);
-            Region myregion = new Region(gp);
+            GraphicsPath myregion = gp;
             bool bRet = false;
             // Box selection needs only the centre inside the rectangle, not the whole outline.
             if (myregion.IsVisible(m_center))

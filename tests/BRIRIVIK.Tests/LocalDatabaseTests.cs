@@ -65,29 +65,25 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void PartsLibrary_JoinedPartReadsItsMaterialTypeUnderTheTableName()
+        public void PartsLibrary_NewTypeTakesTheNextId_MaterialTypesRoundTrip()
         {
+            // TableParts itself holds a WPF ImageSource, which Mono cannot load: the part queries are not run here.
             using (new LocalDbFiles())
             {
-                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TableMatType(MatTypeID,MatTypeName,Memo) values(7,'木纹','哑光')");
-                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TableSubType(TypeID,TypeName) values(2,'组件')");
-                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TableCalculateUnit values(1,'个')");
-                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TableSales(SalesID,SalesName) values(1,'本地')");
-                string master = NewPartsBaseHelper.AddTablePartsMasterType("拉手", 1);
-                Assert.Equal("1", master);
-                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TablePartsSubType(PSTypeID,PMTypeID,PSTypeName,PartsSubType) values(5,1,'铝拉手',2)");
-                Assert.Equal(1, NewPartsBaseHelper.InsertTableParts(new LorriVo.MotorFurnitureModel.TableParts
-                {
-                    PartsID = 10, StyleID = 1, PSTypeID = 5, PartsNumber = "LS-1", PartsName = "拉手A", PartsPrice = 12.5f,
-                    CUintID = 1, SalesID = 1, MatTypeID = 7, BigClass = "1"
-                }));
+                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TablePartsMasterType values(4,'五金','',1)");
 
-                var part = NewPartsBaseHelper.SelectTablePartsByPSTypeID("5").Single();
-                Assert.Equal("拉手A", part.PartsName);
-                Assert.Equal(7, part.MatTypeID);
-                Assert.Equal("哑光", part.TableMatType_Memo);
-                Assert.Equal("本地", part.SalesName);
-                Assert.Equal(1, NewPartsBaseHelper.SelectTablePartsByPartsNumber_Count("LS-1"));
+                Assert.Equal("5", NewPartsBaseHelper.AddTablePartsMasterType("拉手", 1));
+                Assert.Equal(1, NewPartsBaseHelper.UpdateTablePartsMasterType(5, "铝拉手"));
+                Assert.Equal("铝拉手", NewPartsBaseHelper.Select_PRODUCTDB("TablePartsMasterType").Rows[1]["PMTypeName"]);
+                Assert.Equal(1, NewPartsBaseHelper.DeleteTablePartsMasterType(5));
+
+                Assert.Equal(1, NewPartsBaseHelper.InsertTableMatType(new LorriVo.MotorFurnitureModel.TableMatType
+                {
+                    MatTypeName = "木纹", FanSheXiShu = "0.2", PingHuaDu = "0.5", AoTuDu = "1", TouMingDu = "0", Memo = "哑光"
+                }));
+                var mat = NewPartsBaseHelper.SelectTableMatType().Single();
+                Assert.Equal("哑光", mat.Memo);
+                Assert.Equal("0.5", mat.PingHuaDu);
             }
         }
     }

@@ -77,15 +77,13 @@ namespace MilaviaTest.Tests
                 }
             }) { IsBackground = true };
             user.Start();
-            try
-            {
-                typeof(MilaviaTest.FileHelper).Assembly.EntryPoint.Invoke(null, new object[] { args });
-            }
-            finally
-            {
-                Volatile.Write(ref done, true);
-                user.Join();
-            }
+            var program = new Thread(() => typeof(MilaviaTest.FileHelper).Assembly.EntryPoint.Invoke(null, new object[] { args })) { IsBackground = true };
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            bool finished = program.Join(TimeSpan.FromMinutes(2));
+            Volatile.Write(ref done, true);
+            user.Join();
+            Assert.True(finished, "MilaviaTest did not finish");
         }
 
         static System.Collections.Generic.IEnumerable<Button> Buttons(Control parent)

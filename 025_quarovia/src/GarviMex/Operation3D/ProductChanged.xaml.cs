@@ -555,7 +555,7 @@ namespace GarviMex.Operation3D
                         {
                             return;
                         }
-                        if (UnrarHelper.UnZipFile(localFile, extractDir, "ZIP_PASSWORD"))
+                        if (UnrarHelper.UnZipFile(localFile, extractDir, UnrarHelper.ArchivePassword))
                         {
                             DirectoryInfo info1 = new DirectoryInfo(extractDir);
                             if (!info1.GetFiles().Any(m => m.Name.Contains(".xml")))

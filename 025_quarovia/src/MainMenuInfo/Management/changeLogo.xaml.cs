@@ -2,9 +2,8 @@ using JallaNex.Helper;
 using quarovia.Popup;
 using BririVik;
 using System;
-using System.Data.OleDb;
 // Access 库由 SQLite 承接（stubs/AccessOleDb）
-using OleDbCommand = AccessOleDb.OleDbCommand;
+using AccessOleDb;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;

@@ -51,13 +51,20 @@ namespace quarovia.UC_Control
             ToolTip = model.Product.pname;
             checkCollect.IsChecked = model.IsCollect;
             string img = WebSetting.exePath + "\\webbase\\files\\" + model.Product.pno + ".jpg";
-            if (File.Exists(img))
+            SetImage(File.Exists(img) ? img : WebSetting.UrlPartsBaseDownLoad + model.Product.imgpath);
+        }
+
+        /// <summary>
+        /// 显示产品图片；图片地址无效时保留空白
+        /// </summary>
+        private void SetImage(string path)
+        {
+            try
             {
-                MainImage.Source = new BitmapImage(new Uri(img, UriKind.Absolute));
+                MainImage.Source = new BitmapImage(new Uri(path, UriKind.Absolute));
             }
-            else if (!string.IsNullOrEmpty(model.Product.imgpath))
+            catch (Exception)
             {
-                MainImage.Source = new BitmapImage(new Uri(WebSetting.UrlPartsBaseDownLoad + model.Product.imgpath, UriKind.RelativeOrAbsolute));
             }
         }
 
@@ -76,7 +83,7 @@ namespace quarovia.UC_Control
             string img = WebSetting.exePath + "\\product\\xjpg\\" + parts.PartsPicture;
             if (File.Exists(img))
             {
-                MainImage.Source = new BitmapImage(new Uri(img, UriKind.Absolute));
+                SetImage(img);
             }
         }
 
@@ -96,7 +103,7 @@ namespace quarovia.UC_Control
             ModelProduct.Product.id = id;
             if (!string.IsNullOrEmpty(parts.PicPath))
             {
-                MainImage.Source = new BitmapImage(new Uri(parts.PicPath, UriKind.RelativeOrAbsolute));
+                SetImage(parts.PicPath);
             }
         }
 

@@ -6,7 +6,8 @@ using ReportDataModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+// Access 库由 SQLite 承接（stubs/AccessOleDb）
+using AccessOleDb;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

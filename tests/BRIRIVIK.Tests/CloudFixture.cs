@@ -1,0 +1,94 @@
+using System;
+using System.Configuration;
+using System.IO;
+using BRIRIVIK;
+using BRIRIVIK.Helper;
+using CloudServer;
+using JallaNex;
+using LorriVo;
+using Microsoft.Win32;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace BRIRIVIK.Tests
+{
+    /// <summary>
+    /// The local server stand-in on the test port of App.config, with the shipped settings files ("ConfigWebUrl .XML",
+    /// cloudrender.ini) beside the tests pointed at that port instead of the program's 8733, and a fresh data folder holding one company account bound to a serial code and its render account; the
+    /// licence key in the registry; WebSetting pointed at the server the way quarovia's MainWindow sets it.
+    /// </summary>
+    public sealed class CloudFixture : IDisposable
+    {
+        public const string Company = "1212684255193206784";
+        public const string Serial = "SN-1001";
+        public const int Port = 18710;
+        public readonly Server Server;
+        public readonly string DataFolder;
+        readonly string registryPath = ConfigurationManager.AppSettings["RegistrySoftPath"];
+
+        public CloudFixture()
+        {
+            DataFolder = Path.Combine(Path.GetTempPath(), "bririvik-tests-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(DataFolder, "Cloud"));
+            Directory.CreateDirectory(Path.Combine(DataFolder, "Pano"));
+            File.WriteAllText(Path.Combine(DataFolder, "Cloud", "accounts.json"),
+                "[{\"Id\":\"9\",\"UserName\":\"zenlenor_admin\",\"Password\":\"Pwd#2026\",\"TelPhone\":\"13900000009\",\"NickName\":\"管理员\"," +
+                "\"CompanyId\":\"" + Company + "\",\"CompanyText\":\"演示公司\",\"Compant3DName\":\"演示定制\",\"CompanyType\":\"1\",\"UserType\":0," +
+                "\"IsEnableLogin\":true,\"Authorize3D\":true,\"SerialCode\":\"" + Serial + "\",\"AuthorCode\":\"AC-1001\"}]");
+            File.WriteAllText(Path.Combine(DataFolder, "Pano", "users.json"),
+                "[{\"SerialCode\":\"" + Serial + "\",\"Company\":\"zenlenor\",\"UserID\":\"12\",\"Usermoney\":10,\"enddate\":\"2099-01-01\",\"isdate\":1}]");
+            Server = Server.Start(Port, DataFolder);
+            // written where the code reads them: Common_ConfigHelper takes ApplicationBase + name (the test host's
+            // ApplicationBase has no closing separator), RenderServices ApplicationBase + "\\cloudrender.ini"
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            File.WriteAllText(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "ConfigWebUrl .XML",
+                File.ReadAllText(Path.Combine(bin, "ConfigWebUrl .XML")).Replace("127.0.0.1:8733", "127.0.0.1:" + Port));
+            File.WriteAllText(Path.Combine(bin, "cloudrender.ini"),
+                File.ReadAllText(Path.Combine(bin, "cloudrender.ini")).Replace("127.0.0.1:8733", "127.0.0.1:" + Port));
+
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath))
+            {
+                key.SetValue("SerialCode", Serial);
+                key.SetValue("AuthorCode", "AC-1001");
+            }
+            // MainWindow: WebInterUrl from Connec_CloudPlatform; DecorationWeb and the model library addresses (webbase.ini)
+            WebSetting.WebInterUrl = ConfigurationManager.AppSettings["Connec_CloudPlatform"];
+            WebSetting.DecorationWeb = Server.BaseUrl;
+            WebSetting.UrlPartsBase = Server.BaseUrl + "api/PartsBase/PostProducts";
+            WebSetting.UrlPartsBaseType = Server.BaseUrl + "api/PartsBase/PartsType";
+            WebSetting.UrlPartsBaseDownLoad = Server.BaseUrl;
+        }
+
+        /// <summary>Signs in as UserLogin does and keeps the result in WebSetting.LoginResultData.</summary>
+        public LoginData Login(string name, string password)
+        {
+            ResultClass<string> result = RightMenuServices.Login(name, password);
+            Assert.True(result.Success, result.Msg);
+            LoginData login = JsonConvert.DeserializeObject<LoginData>(result.Data);
+            AppSettingUser.SerialCode = login.Id;
+            WebSetting.LoginResultData = login;
+            return login;
+        }
+
+        /// <summary>The phone code the stand-in "sent" (the last line for the phone in sms.txt).</summary>
+        public string LastCode(string phone)
+        {
+            string code = null;
+            foreach (string line in File.ReadAllLines(Path.Combine(DataFolder, "Cloud", "sms.txt")))
+                if (line.StartsWith(phone + " ")) code = line.Substring(phone.Length + 1);
+            return code;
+        }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            Registry.CurrentUser.DeleteSubKeyTree(registryPath, false);
+            try { Directory.Delete(DataFolder, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("cloud")]
+    public class CloudCollection : ICollectionFixture<CloudFixture>
+    {
+    }
+}
