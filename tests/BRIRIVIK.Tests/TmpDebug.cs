@@ -12,11 +12,13 @@ namespace BRIRIVIK.Tests
     {
         readonly ITestOutputHelper o; readonly CloudFixture cloud;
         public TmpDebug(CloudFixture c, ITestOutputHelper o) { this.o = o; cloud = c; }
-        void P(string s) { o.WriteLine(s + "=" + ConfigurationManager.AppSettings["RegistrySoftPath"]); }
+        void P(string s) { o.WriteLine(s + "=" + ConfigurationManager.AppSettings["RegistrySoftPath"] + " cf=" + AppDomain.CurrentDomain.SetupInformation.ConfigurationFile + " exe=" + ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath + " n=" + ConfigurationManager.AppSettings.Count); }
         [Fact]
         public void Dbg()
         {
             P("start");
+            new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new { a = 1 }); P("jss");
+            System.Web.HttpUtility.ParseQueryString("a=1"); P("hu");
             const string phone = "13800005555";
             RightMenuServices.SendPhoneSerialNo(phone); P("send");
             RightMenuServices.CheckUserRe("dbg01", phone); P("check");
