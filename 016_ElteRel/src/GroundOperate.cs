@@ -47,6 +47,7 @@ namespace ElteRel
                 m_opstate = GroundOP.S_CREAT_FIRST;
                 m_cur_Ground = (Ground)instanceobject();
                 m_cur_Ground.Y_isAdd = true;
+                m_cur_Ground.isRoomGround = false;
                 m_scene.ResetTempObject();
                 m_scene.AddTempObject(m_cur_Ground);
             }

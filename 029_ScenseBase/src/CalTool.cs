@@ -341,7 +341,7 @@ namespace ScenseBase
         public static GraphicsPath GetPointsPath(List<PointH> pts)
         {
             GraphicsPath path = new GraphicsPath();
-            if (pts.Count > 1)
+            if (pts.Count > 2)
             {
                 path.AddPolygon(pts.ConvertAll(x => (PointF)x).ToArray());
             }

@@ -14,10 +14,8 @@ namespace BRIRIVIK.Tests
     {
         readonly CloudFixture cloud;
 
-        readonly Xunit.Abstractions.ITestOutputHelper output;
-        public AccountTests(CloudFixture cloud, Xunit.Abstractions.ITestOutputHelper output)
+        public AccountTests(CloudFixture cloud)
         {
-            this.output = output;
             this.cloud = cloud;
         }
 
@@ -25,10 +23,6 @@ namespace BRIRIVIK.Tests
         public void C1_LicenceLogin_IsRefusedAndGrantsNoFilter()
         {
             // MainWindow.LocalDetection: the reply is read, then RetCode decides ("1": 软件号或验证码错误, the program exits)
-            output.WriteLine("before=" + System.Configuration.ConfigurationSettings.AppSettings["RegistrySoftPath"]);
-            JsonConvert.DeserializeObject<LoginData>("{\"Id\":\"1\"}");
-            output.WriteLine("after json=" + System.Configuration.ConfigurationSettings.AppSettings["RegistrySoftPath"]);
-            output.WriteLine("mgr=" + System.Configuration.ConfigurationManager.AppSettings["RegistrySoftPath"]);
             Assert.True(RegistryHelper.VerifyTheUser(false));
             Assert.Equal("1", AppSettingUser.RetCode);
             Assert.Equal(CloudFixture.Serial, AppSettingUser.SerialCode);

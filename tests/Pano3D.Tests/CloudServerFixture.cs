@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using CloudServer;
 using Pano3D.DAL;
+using Xunit;
 
 namespace Pano3D.Tests
 {
@@ -63,6 +65,17 @@ namespace Pano3D.Tests
                 LandeTec = Server.BaseUrl + "sin/LandeTec.asmx",
                 WebCloudOperation = Server.BaseUrl + "cloudproduct/WebCloudOperation.asmx"
             };
+        }
+
+        /// <summary>
+        /// Runs a service call on a SqlService pointed at the local server. A failing call shows SqlService's
+        /// message box, which would wait for a click: the call is given 60 s and then the test fails.
+        /// </summary>
+        public T Call<T>(Func<SqlService, T> call)
+        {
+            Task<T> task = Task.Run(() => call(Service()));
+            Assert.True(task.Wait(TimeSpan.FromSeconds(60)), "服务调用超时（可能弹出了错误框）");
+            return task.Result;
         }
 
         public void Dispose()

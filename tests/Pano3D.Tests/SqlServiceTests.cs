@@ -24,7 +24,7 @@ namespace Pano3D.Tests
         [Fact]
         public void P1_GetUserData_MapsSerialCodeToUserId()
         {
-            Cloud_UserModel user = cloud.Service().GetUserData("SN-1", "zenroro");
+            Cloud_UserModel user = cloud.Call(s => s.GetUserData("SN-1", "zenroro"));
 
             Assert.Equal("12", user.UserID);
             Assert.Equal(30.5, user.Usermoney);
@@ -33,8 +33,8 @@ namespace Pano3D.Tests
         [Fact]
         public void P2_GetJobList_PagesTheUsersEffectImagesNewestFirst()
         {
-            List<tb_Jobs> page1 = cloud.Service().GetJobList("SN-1", 1, "", "zenroro", 2, 1);
-            List<tb_Jobs> page2 = cloud.Service().GetJobList("SN-1", 1, "", "zenroro", 2, 2);
+            List<tb_Jobs> page1 = cloud.Call(s => s.GetJobList("SN-1", 1, "", "zenroro", 2, 1));
+            List<tb_Jobs> page2 = cloud.Call(s => s.GetJobList("SN-1", 1, "", "zenroro", 2, 2));
 
             Assert.Equal(new[] { "x3", "x2" }, page1.Select(j => j.jobid));
             Assert.Equal(new[] { "x1" }, page2.Select(j => j.jobid));
@@ -45,7 +45,7 @@ namespace Pano3D.Tests
         [Fact]
         public void P2_GetJobList_NumericSoftwareSearchesByUserIdAndName()
         {
-            List<tb_Jobs> byId = cloud.Service().GetJobList("12", 2, "卧室", "zenroro", 25, 1);
+            List<tb_Jobs> byId = cloud.Call(s => s.GetJobList("12", 2, "卧室", "zenroro", 25, 1));
 
             Assert.Equal("q2", Assert.Single(byId).jobid);
         }
@@ -53,47 +53,39 @@ namespace Pano3D.Tests
         [Fact]
         public void P2_PollingAndStartTab_ReadJobsByIdAndTheNewestJobType()
         {
-            var service = cloud.Service();
-
-            List<tb_Jobs> polled = service.GetJobList("x2,x3");
+            List<tb_Jobs> polled = cloud.Call(s => s.GetJobList("x2,x3"));
             Assert.Equal(new[] { "x2", "x3" }, polled.Select(j => j.jobid).OrderBy(x => x));
             // the newest job of the user is a panorama: the panorama tab opens first
-            Assert.Equal("2", service.GetPanoJobScalar("SN-1", "zenroro"));
-            Assert.Equal("2", service.GetPanoJobScalar("12", "zenroro"));
+            Assert.Equal("2", cloud.Call(s => s.GetPanoJobScalar("SN-1", "zenroro")));
+            Assert.Equal("2", cloud.Call(s => s.GetPanoJobScalar("12", "zenroro")));
         }
 
         [Fact]
         public void P3_DelJobList_DeletesOnceAndDropsTheJobFromTheList()
         {
-            var service = cloud.Service();
-
-            Assert.Equal(1, service.DelJobList("x1"));
-            Assert.Equal(0, service.DelJobList("x1"));
-            Assert.DoesNotContain("x1", service.GetJobList("SN-1", 1, "", "zenroro", 25, 1).Select(j => j.jobid));
+            Assert.Equal(1, cloud.Call(s => s.DelJobList("x1")));
+            Assert.Equal(0, cloud.Call(s => s.DelJobList("x1")));
+            Assert.DoesNotContain("x1", cloud.Call(s => s.GetJobList("SN-1", 1, "", "zenroro", 25, 1)).Select(j => j.jobid));
         }
 
         [Fact]
         public void P4_Details_RenameAndDeleteAPanorama()
         {
-            var service = cloud.Service();
-
-            Assert.Equal(1, service.updJobName("q1", "新名字"));
-            Assert.Equal("新名字", Assert.Single(service.GetJobList("q1")).jobName);
-            Assert.Equal(1, service.N_DelJob("q1"));
-            Assert.Empty(service.GetJobList("q1"));
+            Assert.Equal(1, cloud.Call(s => s.updJobName("q1", "新名字")));
+            Assert.Equal("新名字", Assert.Single(cloud.Call(s => s.GetJobList("q1"))).jobName);
+            Assert.Equal(1, cloud.Call(s => s.N_DelJob("q1")));
+            Assert.Empty(cloud.Call(s => s.GetJobList("q1")));
         }
 
         [Fact]
         public void P4_Share_PublishesAPanoramaThenFindsItsLink()
         {
-            var service = cloud.Service();
-
-            Assert.DoesNotContain("http", service.N_SharQJ("q1"));
-            string url = service.OpenSinNotMap("q1", "zenroro");
+            Assert.DoesNotContain("http", cloud.Call(s => s.N_SharQJ("q1")));
+            string url = cloud.Call(s => s.OpenSinNotMap("q1", "zenroro"));
             Assert.Contains("http", url);
-            Assert.Equal(url, service.N_SharQJ("q1"));
+            Assert.Equal(url, cloud.Call(s => s.N_SharQJ("q1")));
             // an effect image is no panorama
-            Assert.DoesNotContain("http", service.OpenSinNotMap("x1", "zenroro"));
+            Assert.DoesNotContain("http", cloud.Call(s => s.OpenSinNotMap("x1", "zenroro")));
         }
 
         [Fact]
@@ -101,26 +93,23 @@ namespace Pano3D.Tests
         {
             var client = new LandeTecSoapClient(new BasicHttpBinding(),
                 new EndpointAddress(cloud.Server.BaseUrl + "sin/LandeTec.asmx"));
-            var service = cloud.Service();
-
+            client.InnerChannel.OperationTimeout = TimeSpan.FromSeconds(30);
             Assert.Contains("http", client.OpenSinNotMap("q2", "zenroro"));
-            Assert.Contains("http", service.GetServicePanoramas("SN-1", "q1,q2", "zenroro"));
-            Assert.Equal("全景不存在:x1", service.GetServicePanoramas("SN-1", "q1,x1", "zenroro"));
+            Assert.Contains("http", cloud.Call(s => s.GetServicePanoramas("SN-1", "q1,q2", "zenroro")));
+            Assert.Equal("全景不存在:x1", cloud.Call(s => s.GetServicePanoramas("SN-1", "q1,x1", "zenroro")));
         }
 
         [Fact]
         public void P5_Schemes_ListToggleReferenceAndDelete()
         {
-            var service = cloud.Service();
-
-            List<Programme> schemes = service.GetFanganList("12", "zenroro", "", 25, 1);
+            List<Programme> schemes = cloud.Call(s => s.GetFanganList("12", "zenroro", "", 25, 1));
             Assert.Equal(new[] { "f1", "f2" }, schemes.Select(s => s.Panoramaid));
             Assert.Equal("0", schemes[1].Effective);
-            Assert.Equal("1", service.GetPanoSXXian("f2"));
-            Assert.Equal("http://127.0.0.1/doc/f1.pdf", service.GetFanganIDList("f1"));
-            Assert.Equal("1", service.DelFangan("f1"));
-            Assert.Equal("0", service.DelFangan("f1"));
-            Assert.Equal("f2", Assert.Single(service.GetFanganList("SN-1", "zenroro", "卧室", 25, 1)).Panoramaid);
+            Assert.Equal("1", cloud.Call(s => s.GetPanoSXXian("f2")));
+            Assert.Equal("http://127.0.0.1/doc/f1.pdf", cloud.Call(s => s.GetFanganIDList("f1")));
+            Assert.Equal("1", cloud.Call(s => s.DelFangan("f1")));
+            Assert.Equal("0", cloud.Call(s => s.DelFangan("f1")));
+            Assert.Equal("f2", Assert.Single(cloud.Call(s => s.GetFanganList("SN-1", "zenroro", "卧室", 25, 1))).Panoramaid);
         }
     }
 }

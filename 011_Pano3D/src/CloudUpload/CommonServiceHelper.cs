@@ -54,7 +54,7 @@ namespace CloudUpload
             para.GenerateExecutable = false;
             para.GenerateInMemory = true;
             para.ReferencedAssemblies.Add("System.dll");
-            para.ReferencedAssemblies.Add("System.XML.dll");
+            para.ReferencedAssemblies.Add("System.Xml.dll");
             para.ReferencedAssemblies.Add("System.Web.Services.dll");
             para.ReferencedAssemblies.Add("System.Data.dll");
             CompilerResults result = new CSharpCodeProvider().CompileAssemblyFromDom(para, unit);

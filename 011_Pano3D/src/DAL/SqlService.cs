@@ -167,7 +167,7 @@ namespace Pano3D.DAL
                 para.GenerateExecutable = false;
                 para.GenerateInMemory = true;
                 para.ReferencedAssemblies.Add("System.dll");
-                para.ReferencedAssemblies.Add("System.XML.dll");
+                para.ReferencedAssemblies.Add("System.Xml.dll");
                 para.ReferencedAssemblies.Add("System.Web.Services.dll");
                 para.ReferencedAssemblies.Add("System.Data.dll");
                 System.CodeDom.Compiler.CompilerResults result = csProvider.CompileAssemblyFromDom(para, new System.CodeDom.CodeCompileUnit[] { unit });

@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Web;
 using System.Web.Script.Serialization;
 
 namespace CloudServer.Services
@@ -89,9 +88,13 @@ namespace CloudServer.Services
             string type = ctx.Request.ContentType ?? "";
             if (ctx.Request.HasEntityBody && type.StartsWith("application/x-www-form-urlencoded"))
             {
-                var form = HttpUtility.ParseQueryString(Body(ctx));
-                foreach (string key in form.AllKeys)
-                    if (key != null) values[key] = form[key];
+                // parsed here: System.Web's HttpUtility sets up its own configuration under Mono, and an in-process
+                // server would hide the host program's app.config from it
+                foreach (string pair in Body(ctx).Split('&'))
+                {
+                    int eq = pair.IndexOf('=');
+                    if (eq > 0) values[Unescape(pair.Substring(0, eq))] = Unescape(pair.Substring(eq + 1));
+                }
             }
             else if (ctx.Request.HasEntityBody && type.StartsWith("application/json"))
             {
@@ -100,6 +103,11 @@ namespace CloudServer.Services
                     foreach (var kv in obj) values[kv.Key] = kv.Value == null ? null : Convert.ToString(kv.Value);
             }
             return values;
+        }
+
+        static string Unescape(string s)
+        {
+            return Uri.UnescapeDataString(s.Replace('+', ' '));
         }
 
         public static string Body(HttpListenerContext ctx)

@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElteRel;
+using PrisaRel;
+using ScenseBase;
+using Xunit;
+
+namespace ScenseBase.Tests
+{
+    public class PlanTests
+    {
+        static List<Ground> Floors(PlanHost h)
+        {
+            return h.Scene.getcurhouse().getObjList("floor").Cast<Ground>().ToList();
+        }
+
+        static List<Wall> AllWalls(PlanHost h)
+        {
+            return h.Scene.getcurhouse().getWallList(false);
+        }
+
+        // E1: the tools listed in systeminfo.xml, the room tool and the house tool are loaded, a house exists,
+        // the select tool is current and the settings come from systeminfo.xml.
+        [Fact]
+        public void Start_LoadsToolsHouseAndSettings()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                Scene sc = h.Scene;
+                foreach (string op in new[] { "WallOperate", "GroundOperate", "DoorOperate", "FurnitureOperate", "RoomOperater", "HouseOperate" })
+                    Assert.NotNull(sc.getOperateror(op));
+                Assert.Equal("Operator", sc.getcuroperate().GetType().Name);
+                Assert.NotNull(sc.getcurhouse());
+                Assert.Equal("GroundOperate", sc.getOpClassName("floor"));
+                Assert.Equal("RoomOperater", sc.getOpClassName("room"));
+                sc.New_GetParameters(true);
+                Assert.Equal(240f, sc.N_Paramets.N_WallThickness);
+                Assert.Equal(2800f, sc.N_Paramets.N_WallHeight);
+            }
+        }
+
+        // E2: an outer wall chain clicked round a rectangle and closed on its first point becomes a room with its floor.
+        [Fact]
+        public void Walls_OuterChainClosesIntoRoomWithFloor()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.Scene.isMoveSence = false;
+                h.SendCommand("WallOperate", "createOutWall");
+                foreach (Point p in new[] { new Point(200, 150), new Point(400, 150), new Point(400, 300), new Point(200, 300), new Point(200, 150) })
+                    h.Click(p.X, p.Y);
+                h.Click(200, 150, MouseButtons.Right);
+
+                Assert.Equal(4, h.Scene.getWallList().Count);
+                Assert.Single(h.Scene.getcurhouse().getRoomList());
+                Ground floor = Assert.Single(Floors(h));
+                Assert.True(floor.isRoomGround);
+                Assert.True(floor.areal > 0);
+            }
+        }
+
+        // E2: a free-standing wall is one segment of type Alone_Wall and makes no room.
+        [Fact]
+        public void Walls_FreeStandingWall()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("WallOperate", "createGuWall");
+                h.Click(300, 300);
+                h.Click(500, 300);
+
+                Wall wall = Assert.Single(AllWalls(h));
+                Assert.Equal(WallType.Alone_Wall, wall.N_WallType);
+                Assert.Empty(h.Scene.getcurhouse().getRoomList());
+            }
+        }
+
+        // E2: a 3000 x 4000 room from parameters: four centre-line walls, one room, the floor inside the 240 walls.
+        [Fact]
+        public void Walls_RoomFromParameters()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+
+                List<Wall> walls = h.Scene.getWallList();
+                Assert.Equal(4, walls.Count);
+                Assert.Equal(14000f, walls.Sum(w => CalTool.GetLineLength(w.getStartpoint(), w.getEndpoint())), 0);
+                Assert.Single(h.Scene.getcurhouse().getRoomList());
+                Assert.Equal((3000 - 240) * (4000 - 240) / 1e6, Assert.Single(Floors(h)).areal, 2);
+            }
+        }
+
+        // E3: a floor drawn point by point, finished with the right button; a texture dropped on it; a corner dragged.
+        [Fact]
+        public void Floors_CreateTextureEdit()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("GroundOperate", "GroundCreate");
+                foreach (Point p in new[] { new Point(100, 100), new Point(300, 100), new Point(300, 200), new Point(100, 200) })
+                    h.Click(p.X, p.Y);
+                h.Click(100, 200, MouseButtons.Right);
+                Ground floor = Assert.Single(Floors(h));
+                Assert.Equal(4, floor.Points.Count);
+                float area = floor.areal;
+                Assert.True(area > 0);
+                Assert.Equal("Operator", h.Scene.getcuroperate().GetType().Name);
+
+                // a texture without a local picture: the scene asks the host to download it
+                List<string> asked = new List<string>();
+                h.Scene.N_Paramets.OnGetDownFilePath += (name, url, pid, type) => asked.Add(name + "|" + url + "|" + pid);
+                h.Scene.New_MouseDown_Drop_TieTuAndMoXin("贴图", "PartsNumber=T100&PartsSpecs=800*800&PicPath=http://localhost/t100.jpg");
+                h.Scene.mouseup(MOUSE_TYPE.MOUSE_Left, 200, 150);
+                Assert.Equal("T100", floor.pid3d);
+                Assert.Equal(new Size(800, 800), floor.imgsize);
+                Assert.Equal(new[] { "贴图|http://localhost/t100.jpg|T100" }, asked);
+
+                // drag the corner (300,200) outwards: the floor grows
+                Point corner = h.ToScreen(floor.Points[2]);
+                h.Drag(corner, new Point(corner.X + 50, corner.Y + 50));
+                Assert.True(floor.areal > area);
+            }
+        }
+
+        // E7: a wall clicked with the select tool is selected and its sheet filled, dragged it moves,
+        // it takes and drops the lock, deleted it is gone. A house turns by 90 degrees and mirrors.
+        [Fact]
+        public void Edit_SelectMoveLockDeleteRotateMirror()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                Wall top = h.Scene.getWallList().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                float y0 = top.getStartpoint().Y;
+                Point mid = h.ToScreen(CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint()));
+
+                h.Drag(mid, new Point(mid.X, mid.Y - 20));
+                Assert.True(top.isSelected());
+                Assert.Equal("wall", h.Scene.New_ClickMessage.optype);
+                Assert.True(top.getStartpoint().Y < y0 - 300);
+
+                h.Scene.New_AddLock(true);
+                Assert.True(top.GetIsLock());
+                h.Scene.New_AddLock(false);
+                Assert.False(top.GetIsLock());
+
+                PointH a = top.getStartpoint().Clone(), b = top.getEndpoint().Clone();
+                h.Scene.HouseRate(90);
+                PointH c = top.getStartpoint(), d = top.getEndpoint();
+                Assert.Equal(CalTool.GetLineLength(a, b), CalTool.GetLineLength(c, d), 0);
+                Assert.Equal(Math.PI / 2, CalTool.Get2LineAngle(a, b, c, d), 3);
+
+                // mirrored across a vertical line the wall keeps its side by swapping its ends
+                a = top.getStartpoint().Clone(); b = top.getEndpoint().Clone();
+                h.Scene.New_JinXiangX();
+                c = top.getStartpoint(); d = top.getEndpoint();
+                Assert.Equal(b.Y, c.Y, 0);
+                Assert.Equal(a.Y, d.Y, 0);
+                Assert.Equal(b.X + c.X, a.X + d.X, 0);
+                Assert.NotEqual(b.X, c.X, 0);
+
+                mid = h.ToScreen(CalTool.GetPointCenter(h.Scene.getWallList()[0].getStartpoint(), h.Scene.getWallList()[0].getEndpoint()));
+                h.Click(mid.X, mid.Y);
+                h.Scene.New_DeleteObj();
+                Assert.Equal(3, h.Scene.getWallList().Count);
+            }
+        }
+
+        // E7: a floor of its own is copied, and sent to the bottom layer.
+        [Fact]
+        public void Edit_CopyAndLayerFloor()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                h.SendCommand("GroundOperate", "GroundCreate");
+                foreach (Point p in new[] { new Point(600, 500), new Point(680, 500), new Point(680, 580) })
+                    h.Click(p.X, p.Y);
+                h.Click(680, 580, MouseButtons.Right);
+                Ground own = Floors(h).Single(g => !g.isRoomGround);
+
+                h.Click(665, 520);
+                Assert.True(own.isSelected());
+                h.Scene.New_Copy();
+                Assert.Equal(2, Floors(h).Count(g => !g.isRoomGround));
+                h.Scene.New_SetCengJi(-1);
+                Assert.Same(own, h.Scene.getcurhouse().getObectList()[0]);
+            }
+        }
+
+        // E8: the design is saved as .cxf (AES with the host's key) and opened again into a new plan with the same
+        // walls, room and floor; the auto-save writes the plain XML.
+        [Fact]
+        public void File_SaveOpenAndAutoSave()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                string dir = Path.Combine(Path.GetTempPath(), "plan2d-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                string cxf = Path.Combine(dir, "方案.cxf");
+                File.WriteAllText(cxf, h.Scene.N_EnCodeData("Normal", h.Scene.New_GetXMLString(false)));
+                Assert.DoesNotContain("<dxdeco", File.ReadAllText(cxf));
+
+                h.Scene.New_CreateObject();
+                Assert.Empty(h.Scene.getWallList());
+                string xml = "";
+                Assert.True(h.Scene.N_DeCodeData("Normal", cxf, ref xml));
+                Assert.True(h.Scene.New_LoadXMLString(xml));
+                Assert.Equal(4, h.Scene.getWallList().Count);
+                Assert.Single(h.Scene.getcurhouse().getRoomList());
+                Assert.Equal((3000 - 240) * (4000 - 240) / 1e6, Assert.Single(Floors(h)).areal, 2);
+
+                string auto = Path.Combine(dir, "auto.xml");
+                h.Scene.New_AutoSave2DXML(auto);
+                Assert.Contains("<dxdeco", File.ReadAllText(auto));
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
