@@ -1,5 +1,4 @@
 // Stand-in for the Access OLE DB provider: an OleDbCommand run by SQLite; its OleDbParameters are bound in order.
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 
@@ -52,26 +51,6 @@ namespace AccessOleDb
                 cmd.Parameters.Add(new SQLiteParameter(name, p.Value));
             }
             return cmd;
-        }
-    }
-
-    /// <summary>
-    /// 命令的参数表
-    /// </summary>
-    public class OleDbParameters : List<OleDbParameter>
-    {
-        public OleDbParameter AddWithValue(string name, object value)
-        {
-            OleDbParameter p = new OleDbParameter(name, value);
-            Add(p);
-            return p;
-        }
-
-        public OleDbParameter Add(string name, OleDbType type)
-        {
-            OleDbParameter p = new OleDbParameter(name, type);
-            Add(p);
-            return p;
         }
     }
 }

@@ -20,7 +20,9 @@ namespace CXMTDBSQL
             Execute(conn, "create table if not exists TablePartsMasterType(PMTypeID integer primary key autoincrement, PMTypeName text, PMTypeMemo text);"
                 + "create table if not exists TablePartsSubType(PSTypeID integer primary key autoincrement, PMTypeID integer, ParentID integer, PSTypeName text);"
                 + "create table if not exists TableParts(PartsID integer primary key autoincrement, PSTypeID integer, PartsNumber text, PartsName text, PartsSpecs text, PartsPrice real default 0);"
-                + "create view if not exists TableParts_View as select * from TableParts;");
+                + "drop view if exists TableParts_View;"
+                + "create view TableParts_View as select p.*, s.PSTypeName, s.ParentID, m.PMTypeID, m.PMTypeName from TableParts p"
+                + " join TablePartsSubType s on s.PSTypeID = p.PSTypeID join TablePartsMasterType m on m.PMTypeID = s.PMTypeID;");
             return conn;
         }
 

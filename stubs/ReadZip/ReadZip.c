@@ -1,7 +1,8 @@
 /*
  * Stand-in for ReadZip.dll (UnZipFile) and SearchRaRFile.dll (SearchRaRFile), the native unpackers of .cxp
  * packages (not available on Linux). Packages are ZIP archives (the WinRAR\rar.exe stand-in writes them); entries
- * may be encrypted with the classic ZIP password (ZipCrypto) and are stored or deflated, unpacked with zlib.
+ * may be encrypted with the classic ZIP password (ZipCrypto) and are stored or deflated (Zip64 size fields read,
+ * entries below 4 GB), unpacked with zlib.
  * Built by gcc from stubs/ReadZip/ReadZip.targets as libReadZip.so and libSearchRaRFile.so beside the assembly.
  *
  *   UnZipFile(archive, folder, password)       unpacks every entry below folder (sub folders created);
@@ -91,6 +92,16 @@ static int unpack_entry(const Buf *b, const unsigned char *ce, const char *passw
 {
     unsigned flags = rd16(ce + 8), method = rd16(ce + 10), mtime = rd16(ce + 12);
     unsigned long crc = rd32(ce + 16), csize = rd32(ce + 20), usize = rd32(ce + 24), lho = rd32(ce + 42);
+    /* Zip64 extra field (0x0001): the sizes and offset written as 0xFFFFFFFF, in this order */
+    const unsigned char *ex = ce + 46 + rd16(ce + 28), *end = ex + rd16(ce + 30);
+    for (; ex + 4 <= end; ex += 4 + rd16(ex + 2))
+    {
+        if (rd16(ex) != 0x0001) continue;
+        const unsigned char *v = ex + 4;
+        if (usize == 0xffffffffUL) { usize = rd32(v); v += 8; }
+        if (csize == 0xffffffffUL) { csize = rd32(v); v += 8; }
+        if (lho == 0xffffffffUL) lho = rd32(v);
+    }
     if (lho + 30 > (unsigned long)b->size || rd32(b->data + lho) != 0x04034b50) return 0;
     unsigned long start = lho + 30 + rd16(b->data + lho + 26) + rd16(b->data + lho + 28);
     if (start + csize > (unsigned long)b->size) return 0;

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using BRIRIVIK.Helper;
 using JallaNex;
 using JallaNex.Helper;
 using LorriVo;

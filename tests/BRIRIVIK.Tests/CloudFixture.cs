@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Reflection;
 using BRIRIVIK;
 using BRIRIVIK.Helper;
 using CloudServer;
@@ -13,9 +14,10 @@ using Xunit;
 namespace BRIRIVIK.Tests
 {
     /// <summary>
-    /// The local server stand-in on the test port of App.config, with the shipped settings files ("ConfigWebUrl .XML",
-    /// cloudrender.ini) beside the tests pointed at that port instead of the program's 8733, and a fresh data folder holding one company account bound to a serial code and its render account; the
-    /// licence key in the registry; WebSetting pointed at the server the way quarovia's MainWindow sets it.
+    /// The local server stand-in on the test port of App.config, with a fresh data folder holding one company account bound
+    /// to a serial code and its render account; the shipped settings files ("ConfigWebUrl .XML", cloudrender.ini) pointed at
+    /// that port instead of the program's 8733; the licence key in the registry; WebSetting pointed at the server the way
+    /// quarovia's MainWindow sets it (Connec_CloudPlatform, webbase.ini).
     /// </summary>
     public sealed class CloudFixture : IDisposable
     {
@@ -28,6 +30,7 @@ namespace BRIRIVIK.Tests
 
         public CloudFixture()
         {
+            KeepAppConfiguration();
             DataFolder = Path.Combine(Path.GetTempPath(), "bririvik-tests-" + Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(DataFolder, "Cloud"));
             Directory.CreateDirectory(Path.Combine(DataFolder, "Pano"));
@@ -38,6 +41,10 @@ namespace BRIRIVIK.Tests
             File.WriteAllText(Path.Combine(DataFolder, "Pano", "users.json"),
                 "[{\"SerialCode\":\"" + Serial + "\",\"Company\":\"zenlenor\",\"UserID\":\"12\",\"Usermoney\":10,\"enddate\":\"2099-01-01\",\"isdate\":1}]");
             Server = Server.Start(Port, DataFolder);
+            // a fresh client cache (LorroTor _Cache): a cached reply is shown first and only refreshed behind it
+            string cache = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_Cache");
+            if (Directory.Exists(cache))
+                Directory.Delete(cache, true);
             // written where the code reads them: Common_ConfigHelper takes ApplicationBase + name (the test host's
             // ApplicationBase has no closing separator), RenderServices ApplicationBase + "\\cloudrender.ini"
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -57,6 +64,21 @@ namespace BRIRIVIK.Tests
             WebSetting.UrlPartsBase = Server.BaseUrl + "api/PartsBase/PostProducts";
             WebSetting.UrlPartsBaseType = Server.BaseUrl + "api/PartsBase/PartsType";
             WebSetting.UrlPartsBaseDownLoad = Server.BaseUrl;
+        }
+
+        /// <summary>
+        /// Under Mono the first use of System.Web (the WSDL proxies of WebHelper.AssemblyGetUrl) makes the web configuration
+        /// system current, which does not read this app.config (appSettings and WCF endpoints vanish): it is started here,
+        /// once, and the application configuration put back. Nothing to do on .NET Framework.
+        /// </summary>
+        static void KeepAppConfiguration()
+        {
+            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            if (system == null || ConfigurationManager.AppSettings == null)
+                return;
+            object appConfiguration = system.GetValue(null);
+            string webRoot = System.Web.HttpRuntime.AppDomainAppPath;
+            system.SetValue(null, appConfiguration);
         }
 
         /// <summary>Signs in as UserLogin does and keeps the result in WebSetting.LoginResultData.</summary>

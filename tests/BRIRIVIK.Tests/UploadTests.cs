@@ -22,7 +22,7 @@ namespace BRIRIVIK.Tests
             cloud.Login("zenlenor_admin", "Pwd#2026");
         }
 
-        string File(string name, int size)
+        string Sample(string name, int size)
         {
             string path = Path.Combine(cloud.DataFolder, name);
             System.IO.File.WriteAllBytes(path, Enumerable.Range(0, size).Select(i => (byte)(i * 7)).ToArray());
@@ -33,7 +33,7 @@ namespace BRIRIVIK.Tests
         public void C5_ModelUpload_ThenProductRecord_ListsUnderTheUsersUploads()
         {
             // UploadModel: the model package goes up in parts, then the product record names it
-            string package = File("sofa.cxp", 300000);
+            string package = Sample("sofa.cxp", 300000);
             string err;
             string url = UploadModelCynenorServices.Upload(package, out err);
             Assert.Equal("", err);
@@ -56,7 +56,7 @@ namespace BRIRIVIK.Tests
         {
             // the address the program keeps in GetServerData_Config (no setting reads it): pointed at the stand-in
             GetServerData_Config.CYNENOR_UpModel_Url = cloud.Server.BaseUrl + "Remote/PartsProduct.asmx";
-            string cxb = File("cabinet.cxp", 1000);
+            string cxb = Sample("cabinet.cxp", 1000);
             string res;
             Assert.True(UploadModelCynenorServices.New_UpModelFile(cxb, "zenlenor", "GT-100", out res), res);
             Assert.Equal(System.IO.File.ReadAllBytes(cxb), System.IO.File.ReadAllBytes(Path.Combine(cloud.DataFolder, "Model", "zenlenor", "GT-100.cxp")));

@@ -51,6 +51,17 @@ namespace Pano3D.Tests
         }
 
         [Fact]
+        public void P2_GetJobDetai_ReadsOneJobFromTheCloudOperationService()
+        {
+            Pano3D.WebCloudOperation.CRJob job = cloud.Call(s => s.GetJobDetai("x1"));
+
+            Assert.Equal("客厅效果图", job.JobName);
+            Assert.Equal(12, job.UserId);
+            Assert.Equal(6, job.RenderStatus);
+            Assert.Null(cloud.Call(s => s.GetJobDetai("none")));
+        }
+
+        [Fact]
         public void P2_PollingAndStartTab_ReadJobsByIdAndTheNewestJobType()
         {
             List<tb_Jobs> polled = cloud.Call(s => s.GetJobList("x2,x3"));

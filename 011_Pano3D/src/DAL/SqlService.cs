@@ -67,7 +67,7 @@ namespace Pano3D.DAL
             dataPara.Add(software);
             dataPara.Add(comman);
             string realPathWsdl = GetPanoServer;
-            object proxyInstance = AssemblyGetUrl(realPathWsdl, "GetCybeniaUser", dataPara.ToArray<object>());
+            object proxyInstance = AssemblyGetUrl(realPathWsdl, "GetCybeniaUsers", dataPara.ToArray<object>());
             // Throws if the service returns null, because ToString is called without a check.
             Cloud_UserModel result = VelviTro.DeserializeObject<Cloud_UserModel>(proxyInstance.ToString());
             return result;
@@ -155,6 +155,9 @@ namespace Pano3D.DAL
                 // process.
                 System.IO.Stream stream = web.OpenRead(pathUrl + "?WSDL");
                 System.Web.Services.Description.ServiceDescription description = System.Web.Services.Description.ServiceDescription.Read(stream);
+                // Closing the WSDL response frees its connection; left open, the third call to the
+                // same host waits for a free connection until it times out.
+                stream.Close();
                 string className = description.Services[0].Name;
                 System.Web.Services.Description.ServiceDescriptionImporter importer = new System.Web.Services.Description.ServiceDescriptionImporter();
                 importer.AddServiceDescription(description, "", "");

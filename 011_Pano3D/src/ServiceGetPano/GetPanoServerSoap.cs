@@ -2,6 +2,7 @@ namespace Pano3D.ServiceGetPano {
     using System;
     
     
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ServiceGetPano.GetPanoServerSoap")]
     public interface GetPanoServerSoap {

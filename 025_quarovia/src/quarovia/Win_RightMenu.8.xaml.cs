@@ -166,7 +166,7 @@ namespace quarovia
         private void LoadLocalProduct(MainType type)
         {
             PanelHardDecorate.Children.Clear();
-            string path = AppPtah + "\\定制产品\\" + type.path;
+            string path = AppPtah + type.path;
             Local_DZProduct = new LoadingModel() { LoadID = DateTime.Now.Ticks, LoadPath = path, BigClass = BigClass, mainType = type, Load_Index = 0, LoadDT = new List<FileInfo>() };
             if (Directory.Exists(path))
             {

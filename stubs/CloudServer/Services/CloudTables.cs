@@ -146,7 +146,7 @@ namespace CloudServer.Services
             Text(ctx, ToJson(ToJson(value)));
         }
 
-        /// <summary>Rows matching every filter whose value is not empty (field names case-insensitive, "*" = any).</summary>
+        /// <summary>Rows matching every filter whose value is not empty (field names case-insensitive; a row without the field passes).</summary>
         public static List<Dictionary<string, object>> Where(IEnumerable<Dictionary<string, object>> rows, params KeyValuePair<string, string>[] filters)
         {
             return rows.Where(r => filters.All(f => string.IsNullOrEmpty(f.Value) || !Has(r, f.Key)

@@ -16,8 +16,9 @@ namespace CloudServer.Services
 
         protected override void Operations()
         {
-            Op("GetCybeniaUser", "s:string", (a, st) => GetCybeniaUser(st, Arg(a, "Softwares"), Arg(a, "Company")),
-                "Softwares:string", "Company:string");
+            // Same SOAPAction as CloudJobService's GetCybeniaUsers (one route per action): same parameters and answer.
+            Op("GetCybeniaUsers", "s:string", (a, st) => GetCybeniaUser(st, Arg(a, "userName"), Arg(a, "client")),
+                "userName:string", "client:string");
             Op("GetPanoYun", "s:string", (a, st) => JobPage(st, a, false),
                 "Softwares:string", "RenderType:int", "jobname:string", "Company:string", "pagecount:int", "pageindex:int");
             Op("GetUserIdPanoYun", "s:string", (a, st) => JobPage(st, a, true),
@@ -45,8 +46,7 @@ namespace CloudServer.Services
         {
             var user = PanoData.Read<PanoData.User, PanoData.User>(store, "users.json",
                 l => l.FirstOrDefault(u => u.SerialCode == serial && string.Equals(u.Company, company, StringComparison.OrdinalIgnoreCase)));
-            if (user == null)
-                return PanoData.ToJson(new { UserID = (string)null, ErrMessage = "用户不存在" });
+            if (user == null) return "当前用户不存在";
             return PanoData.ToJson(new { user.UserID, user.Usermoney, user.enddate, user.isdate, ErrMessage = "" });
         }
 

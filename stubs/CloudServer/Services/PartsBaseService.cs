@@ -26,7 +26,7 @@ namespace CloudServer.Services
         public void Register(Routes routes)
         {
             this.routes = routes;
-            On("POST", "PostProducts", (c, s) => ProductPage(c, s, Form(c), r => Get(r, "isonsale") == "1"));
+            On("POST", "PostProducts", (c, s) => { var f = Form(c); ProductPage(c, s, f, Arg(f, "tid"), r => Get(r, "isonsale") == "1"); });
             On("GET", "PartsType", (c, s) => JsonString(c, Types(Where(Rows(s, "PartsType"), F("Client", Arg(Form(c), "Client"))), "0")));
             foreach (var t in new[] { "Color:PartsBaseColor", "Style:PartsBaseStyle", "Mat:Mat", "ModelUrl:ModelUrl" })
             {
@@ -42,7 +42,7 @@ namespace CloudServer.Services
                 string sn = Arg(f, "sf"), type = Arg(f, "TypeId");
                 var ids = Rows(s, "Collect").Where(r => Get(r, "sn") == sn && (type == "-1" || type == "" || Get(r, "tId") == type))
                     .Select(r => Get(r, "pId")).ToList();
-                ProductPage(c, s, f, r => ids.Contains(Get(r, "id")));
+                ProductPage(c, s, f, "", r => ids.Contains(Get(r, "id")));
             });
             On("GET", "ClickCollect", (c, s) => Collect(c, s, "0"));
             On("GET", "CustomClickCollect", (c, s) => Collect(c, s, Arg(Form(c), "tid")));
@@ -141,7 +141,7 @@ namespace CloudServer.Services
             {
                 var f = Form(c);
                 string type = Arg(f, "tId");
-                ProductPage(c, s, f, r => Get(r, "sn") == Arg(f, "sf") && (type == "" || type == "0" || Get(r, "utypeId") == type));
+                ProductPage(c, s, f, "", r => Get(r, "sn") == Arg(f, "sf") && (type == "" || type == "0" || Get(r, "utypeId") == type));
             });
             On("POST", "PostDelProduct", (c, s) =>
             {
@@ -181,11 +181,11 @@ namespace CloudServer.Services
             };
         }
 
-        /// <summary>ModelProductList of the products chosen, with the caller's favourite marks.</summary>
-        static void ProductPage(HttpListenerContext c, Store s, Dictionary<string, string> f, Func<Dictionary<string, object>, bool> chosen)
+        /// <summary>ModelProductList of the products chosen (of library type tid and its sub types when given), with the caller's favourite marks.</summary>
+        static void ProductPage(HttpListenerContext c, Store s, Dictionary<string, string> f, string tid, Func<Dictionary<string, object>, bool> chosen)
         {
             string sn = Arg(f, "sf"), search = Arg(f, "Search").Trim(), client = Arg(f, "Client");
-            var types = Descendants(Rows(s, "PartsType"), Arg(f, "tid"));
+            var types = Descendants(Rows(s, "PartsType"), tid);
             var collect = Rows(s, "Collect");
             var rows = Rows(s, "tbl_products").Where(chosen)
                 .Where(r => client == "" || !Has(r, "Client") || string.Equals(Get(r, "Client"), client, StringComparison.OrdinalIgnoreCase))

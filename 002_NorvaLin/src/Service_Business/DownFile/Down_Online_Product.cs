@@ -375,7 +375,7 @@ namespace NorvaLin.Service_Business.DownFile
 
         private static bool IsInsideFolder(string baseDir, string path)
         {
-            var root = Path.GetFullPath(baseDir).TrimEnd('\\') + "\\";
+            var root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             var full = Path.GetFullPath(path);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }

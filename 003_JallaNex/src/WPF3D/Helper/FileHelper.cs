@@ -227,9 +227,8 @@ namespace WPF3D.Helper
         {
             try
             {
-                // FileMode.Open without a FileAccess argument asks for read-write access, so a
-                // read-only or locked file lands in the catch and gives an empty string.
-                using (FileStream file = new FileStream(fileName, FileMode.Open))
+                // Read access shared with writers: the upload services hash the file they hold open.
+                using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider();
                     byte[] retVal = md5.ComputeHash(file);

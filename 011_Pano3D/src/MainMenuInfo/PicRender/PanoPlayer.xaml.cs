@@ -31,16 +31,20 @@ namespace Pano3D.MainMenuInfo.PicRender
             try
             {
                 HCxD3dWND = CRQuery.CreateD3dPano(PanoPanel.Handle, exePath);
-                CRQuery.Show3dPano(imagePath);
+                if (HCxD3dWND != IntPtr.Zero && CRQuery.Show3dPano(imagePath))
+                {
+                    return;
+                }
+                LogHelper.WriteLog(typeof(PanoPlayer), "全景查看器未能打开：" + imagePath);
             }
             catch (Exception ex)
             {
-                //没有查看器时平铺显示全景图
                 LogHelper.WriteLog(typeof(PanoPlayer), "全景查看器错误：" + ex);
-                PanoHost.Visibility = Visibility.Collapsed;
-                PanoImage.Visibility = Visibility.Visible;
-                PanoImage.Source = new BitmapImage(new Uri(imagePath));
             }
+            //没有查看器时平铺显示全景图
+            PanoHost.Visibility = Visibility.Collapsed;
+            PanoImage.Visibility = Visibility.Visible;
+            PanoImage.Source = new BitmapImage(new Uri(imagePath));
         }
     }
 }

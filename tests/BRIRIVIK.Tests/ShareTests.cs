@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using BririVik;
+using LorriVo.OnlineDecor;
+using FilterModel = LorriVo.ShareModel.FilterModel;
+using Newtonsoft.Json;
+using VelsaLix.UploadFileZenroro;
+using Xunit;
+
+namespace BRIRIVIK.Tests
+{
+    /// <summary>C7 sharing: the share registry and filters (ShareServices), a scheme shared through the 028 upload service.</summary>
+    [Collection("cloud")]
+    public class ShareTests
+    {
+        readonly CloudFixture cloud;
+
+        public ShareTests(CloudFixture cloud)
+        {
+            this.cloud = cloud;
+        }
+
+        [Fact]
+        public void C7_ShareRegistryAndFilters()
+        {
+            ResultInfo first = ShareServices.GetShareUser("uuid=u1&sn=SN-2001&company=zenlenor");
+            Assert.True(first.ID > 0);
+            ResultInfo again = ShareServices.GetShareUser("uuid=u1&sn=SN-2001&company=zenlenor");
+            Assert.Equal("软件号已经注册过", again.Msg);
+            Assert.Equal(first.ID, again.ID);
+
+            FilterModel house = ShareServices.Gethouse("zenlenor");
+            Assert.Contains(house.ModelHouseTypeModels, m => m.Name == "三室两厅");
+            Assert.Equal(new[] { "600", "900", "1200" }, ShareServices.GetCabinet("zenlenor").WidthList);
+        }
+
+        [Fact]
+        public void C7_SchemeShare_PackageRecordAndPictures()
+        {
+            // SharingScenariosCynenor: the package in parts, then the house record, then its pictures under the record's ID
+            byte[] package = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(package)).Replace("-", "").ToLower();
+            using (var client = new UploadFileSoapClient())
+            {
+                UploadReturnModel part1 = client.Upload(md5, null, "zenlenor", package.Take(3000).ToArray(), 1, 2, package.Length, "2", "cxp");
+                UploadReturnModel part2 = client.Upload(md5, part1.FileName, "zenlenor", package.Skip(3000).ToArray(), 2, 2, package.Length, "2", "cxp");
+                Assert.Equal(md5, part2.MD5Code);
+
+                var house = new ModelHouse { Name = "三室两厅样板间", Company = "zenlenor", DesignPath = part2.UrlPath, Area = 98 };
+                ResultInfo record = JsonConvert.DeserializeObject<ResultInfo>(client.Update(house));
+                Assert.Equal("True", record.Result);
+
+                var pictures = new FileUpLoads { ID = record.ID, ModelId = 2, Company = "zenlenor", Count = 0,
+                    HouseList = new[] { new ModelHouse { Name = "客厅", FaceSign = 1, ImageFile = new byte[] { 0xFF, 0xD8, 7 } } } };
+                Assert.Equal("True", JsonConvert.DeserializeObject<ResultInfo>(client.FileUpLoads(pictures)).Result);
+                Assert.Equal(new byte[] { 0xFF, 0xD8, 7 }, File.ReadAllBytes(Path.Combine(cloud.DataFolder, "SharePic", record.ID.ToString(), "客厅.jpg")));
+
+                var orphan = new FileUpLoads { ID = 999, HouseList = pictures.HouseList };
+                Assert.Equal("False", JsonConvert.DeserializeObject<ResultInfo>(client.FileUpLoads(orphan)).Result);
+            }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using CloudServer;
+using LorroTor;
+using Xunit;
+
+namespace LorroTor.Tests
+{
+    public class PackageDownloadTests
+    {
+        private static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public PackageDownloadTests()
+        {
+            // the program's application base ends with a separator; the test host's does not
+            SmartDownFile.Cache_Path = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar + "_Cache\\";
+        }
+
+        [Fact]
+        public void Package_IsFetchedIntoTheCache_RecordedByPartNumber_AndAFailedFetchIsMarked()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "files-" + Guid.NewGuid().ToString("N"));
+            string pno = "G" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (Server server = Server.Start(FreePort(), data))
+            {
+                File.WriteAllBytes(server.Store.FilePath("Models", pno + ".cxp"), new byte[] { 1, 2, 3, 4 });
+                Cache_FileModel finished = null;
+
+                Assert.True(SmartDownFile.Fast_DownFile_Cxp(pno, server.BaseUrl + "Files?path=Models/" + pno + ".cxp", null, m => finished = m));
+
+                Cache_FileModel cached = SmartDownFile.GetFileModel_Package(pno);
+                Assert.NotNull(cached);
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(cached.Save_PackAge_Path));
+                Assert.Equal("1", cached.UseCount);
+                Assert.Equal(pno, finished.Pno);
+
+                Assert.False(SmartDownFile.Fast_DownFile_Cxp(pno + "x", server.BaseUrl + "Files?path=Models/none.cxp"));
+                Assert.Equal("true", SmartDownFile.GetFileModel(pno + "x").HaveErr);
+                Assert.Null(SmartDownFile.GetFileModel_Package(pno + "x"));
+            }
+            Directory.Delete(data, true);
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using System.Linq;
+using DormeRel;
+using ElteRel;
+using SolbeNex;
+using VelviTro;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ScenseBase.Tests
+{
+    /// <summary>
+    /// E4: 吊顶 (方, 圆, 自动), 洞口, 装饰线, 地台; 都在一间 3000*4000 的房间里画
+    /// </summary>
+    public class CeilingTests
+    {
+        static List<T> Objs<T>(PlanHost h, string classname)
+        {
+            return h.Scene.getcurhouse().getObjList(classname).Cast<T>().ToList();
+        }
+
+        [Fact]
+        public void CeilingsHolesLinesAndPlatformsAreDrawnInTheRoom()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                Ground g = Objs<Ground>(h, "floor").Single();
+                PointH a = g.Points[0];
+                PointH c = CalTool.GetPointCenter(g.Points[0], g.Points[2]);
+
+                //自动吊顶: 点房间, 取地面轮廓, 贴在层高下
+                h.SendCommand("SuspendedCeilingOperate", "FastSuspendedCeiling");
+                h.ClickAt(c.X, c.Y);
+                SuspendedCeiling fast = Objs<SuspendedCeiling>(h, "suspendedceiling").Single();
+                Assert.Equal(g.Points.Select(p => (p.X, p.Y)), fast.Points.Select(p => (p.X, p.Y)));
+                Assert.Equal(h.Scene.m_floorheigth - fast.thickness, fast.Y_elev);
+
+                //方吊顶: 左键加点, 右键结束; 圆吊顶: 两点
+                h.SendCommand("SuspendedCeilingOperate", "SuspendedCeilingCreate");
+                h.ClicksFrom(MouseButtons.Right, a, 100, 100, 600, 100, 600, 500);
+                h.SendCommand("SuspendedCeilingOperate", "YuanSuspendedCeilingCreate");
+                h.ClicksFrom(MouseButtons.None, c, 0, 0, 200, 0);
+                List<SuspendedCeiling> ceilings = Objs<SuspendedCeiling>(h, "suspendedceiling");
+                Assert.Equal(3, ceilings.Count);
+                Assert.Contains(ceilings, x => x.Y_Type == 0 && x.Points.Count == 3);
+                Assert.Contains(ceilings, x => x.Y_Type == 1 && x.Points.Count == 2);
+
+                //洞口开在吊顶里, 记下所在吊顶
+                h.SendCommand("CeilingHoleOperate", "FangHoldCreate");
+                h.ClicksFrom(MouseButtons.Right, a, 400, 150, 550, 150, 550, 300);
+                h.SendCommand("CeilingHoleOperate", "YuanHoldCreate");
+                h.ClicksFrom(MouseButtons.None, c, 0, 0, 100, 0);
+                List<CeilingHole> holes = Objs<CeilingHole>(h, "ceilinghole");
+                Assert.Equal(2, holes.Count);
+                Assert.All(holes, x => Assert.NotNull(h.Scene.getcurhouse().GetObjectByID(x.Y_Suspend_Id)));
+
+                //装饰线: 自动 (沿房间) 和手画
+                h.SendCommand("DecorativeRibOperate", "FastDecorativeRib");
+                h.ClickAt(c.X, c.Y);
+                h.SendCommand("DecorativeRibOperate", "DecorativeRibCreate");
+                h.ClicksFrom(MouseButtons.Right, a, 100, 100, 600, 100, 600, 500);
+                Assert.Equal(2, h.Scene.getcurhouse().getObjList("decorativerib").Count);
+
+                //地台: 中键结束
+                h.SendCommand("PlatformOperate", "CreatePlatform");
+                h.ClicksFrom(MouseButtons.Middle, a, 100, 100, 600, 100, 600, 500);
+                Assert.Equal(3, Objs<Platform>(h, "platform").Single().Points.Count);
+                h.Scene.draw();
+            }
+        }
+    }
+}

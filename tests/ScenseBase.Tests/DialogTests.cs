@@ -1,0 +1,141 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElteRel;
+using GARVILIO;
+using SelbeRio;
+using Xunit;
+
+namespace ScenseBase.Tests
+{
+    /// <summary>
+    /// E7: 从对象打开的属性对话框, 改值后写回对象
+    /// </summary>
+    public class DialogTests
+    {
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        //对话框一出现就在它自己的消息循环里执行 act
+        static void When<T>(Action<T> act) where T : Form
+        {
+            Timer t = new Timer { Interval = 20 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.GetType() != typeof(Form));
+                if (f == null)
+                    return;
+                t.Stop();
+                t.Dispose();
+                act(f);
+            };
+            t.Start();
+        }
+
+        [Fact]
+        public void PropertyDialogsOpenFromTheirObjectsAndWriteBack()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                Wall top = house.getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+
+                //墙: 厚度和调色板选的墙色
+                When<WallPropertyForm>(f =>
+                {
+                    Field<NumericUpDown>(f, "numwallwidth").Value = 180;
+                    Control cs = Field<Control>(f, "colorSelector2");
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(cs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    Field<Button>(f, "btnOK").PerformClick();
+                });
+                top.onProperty();
+                Assert.Equal(h.Scene.FacttoScreen(180), top.wallwidth);
+                Assert.Equal(Color.Black.ToArgb(), top.wallcolor.ToArgb());
+
+                //开口: 宽度
+                h.Drop("DoorOperate", "开口", mid.X - 1000, mid.Y + 300);
+                DOOR kk = house.getObjList("door").Cast<DOOR>().Single();
+                When<KaiKouFrom>(f =>
+                {
+                    Field<TextBox>(f, "textboxwidth").Text = "800";
+                    Field<Button>(f, "btnOK").PerformClick();
+                });
+                kk.onProperty();
+                Assert.Equal(800, kk.Doorwidth);
+
+                //阳台: 宽度
+                h.Drop("BalconyOpreate", "阳台", mid.X + 500, mid.Y - 600);
+                BALCONY balcony = house.getObjList("balcony").Cast<BALCONY>().Single();
+                When<BalconyPropertyForm>(f =>
+                {
+                    Field<TextBox>(f, "textboxwidth").Text = "2000";
+                    Field<Button>(f, "btnOK").PerformClick();
+                });
+                balcony.onProperty();
+                Assert.Equal(2000, balcony.Balconywidth);
+
+                //旋转角度
+                RoomRotationForm rr = new RoomRotationForm();
+                When<RoomRotationForm>(f =>
+                {
+                    Field<NumericUpDown>(f, "angle").Value = 90;
+                    Field<Button>(f, "btnok").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, rr.ShowDialog());
+                Assert.Equal(90, rr.m_angle);
+
+                //整体旋转和底图对话框 (资源行取空 resx)
+                h.Scene.rattionHouse();
+                FormHouseRation ration = Application.OpenForms.OfType<FormHouseRation>().Single();
+                PointH before = top.getStartpoint().Clone();
+                Field<TextBox>(ration, "textBoxAngle").Text = "180";
+                Field<Button>(ration, "buttonAngle").PerformClick();
+                Assert.NotEqual(before.X, top.getStartpoint().X, 0);
+                ration.Close();
+                h.Scene.testbackmap();
+                Application.OpenForms.OfType<FormBackMap>().Single().Close();
+            }
+        }
+
+        //门, 窗, 标注, 地面, 家具的属性表列出对象本身
+        [Fact]
+        public void PropertySheetsShowTheirObject()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                Wall top = house.getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+                h.Drop("DoorOperate", "单开门", mid.X - 1000, mid.Y + 300);
+                h.Drop("windowoperate", "落地窗", mid.X + 800, mid.Y + 300);
+                h.SendCommand("TextLineOperate", "autodimall");
+                Ground ground = house.getObjList("floor").Cast<Ground>().Single();
+                h.DropOBJ("方柱", ground.Points[0].X + 500, ground.Points[0].Y + 500);
+
+                foreach (DrawObject obj in new[] { house.getObjList("door")[0], house.getObjList("window")[0], house.getTextLineList()[0] })
+                {
+                    object shown = null;
+                    When<Form>(f => { shown = Field<PropertyGrid>(f, "propertyGrid").SelectedObject; f.Close(); });
+                    obj.onProperty();
+                    Assert.Same(obj, shown);
+                }
+                foreach (DrawObject obj in new[] { (DrawObject)ground, house.getObjList("model")[0] })
+                {
+                    obj.onProperty();
+                    Form f = Application.OpenForms.OfType<Form>().Last();
+                    Application.DoEvents();
+                    Assert.Same(obj, Field<PropertyGrid>(f, "propertyGrid").SelectedObject);
+                    f.Close();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Drawing;
+using BridaTro;
+using ElteRel;
+using GARVILIO;
+using SelbeRio;
+using SymeVex;
+using Xunit;
+
+namespace ScenseBase.Tests
+{
+    /// <summary>
+    /// E6: 门, 窗, 阳台拖到墙边吸附到墙上; 梁, 方柱, 圆柱, 指北针
+    /// </summary>
+    public class DropTests
+    {
+        [Fact]
+        public void DoorsWindowsAndBalconiesSnapOntoTheNearestWall()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                List<Wall> walls = house.getObjList("wall").Cast<Wall>().ToList();
+                Wall top = walls.OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+
+                h.Drop("DoorOperate", "单开门", mid.X - 1000, mid.Y + 300);
+                h.Drop("windowoperate", "普通推拉窗", mid.X + 800, mid.Y + 300);
+                h.Drop("BalconyOpreate", "阳台", mid.X, mid.Y - 600);
+                //门窗在墙上: 中心落在墙中线上, 沿墙的位置跟鼠标 (一个像素约 21 毫米)
+                DOOR door = house.getObjList("door").Cast<DOOR>().Single();
+                Assert.Same(top, door.getWall());
+                Assert.Equal(0, CalTool.GetLengthPtToLine(top.getStartpoint(), top.getEndpoint(), door.Center), 0);
+                Assert.InRange(door.Center.X, mid.X - 1000 - 25, mid.X - 1000 + 25);
+                Assert.Equal(900, door.Doorwidth);
+                WINDOW window = house.getObjList("window").Cast<WINDOW>().Single();
+                Assert.Same(top, window.getWall());
+                Assert.Equal(0, CalTool.GetLengthPtToLine(top.getStartpoint(), top.getEndpoint(), window.Center), 0);
+                //阳台在墙外也吸到墙上
+                Assert.Same(top, house.getObjList("balcony").Cast<BALCONY>().Single().getWall());
+                h.Scene.draw();
+            }
+        }
+
+        [Fact]
+        public void BeamsColumnsAndTheCompassArePlacedFromTheirSymbols()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                PointH a = ((Ground)house.getObjList("floor").Single()).Points[0];
+                h.DropOBJ("梁", a.X + 1500, a.Y + 500);
+                h.DropOBJ("方柱", a.X + 500, a.Y + 500);
+                h.DropOBJ("圆柱", a.X + 500, a.Y + 1500);
+                //尺寸取自图元的 length*width*height, 梁贴在层高下
+                Dictionary<string, Furniture> models = house.getObjList("model").Cast<Furniture>().ToDictionary(x => x.getpid3D());
+                Assert.Equal(new[] { "圆柱", "方柱", "梁" }, models.Keys.OrderBy(x => x));
+                Assert.Equal(new SizeF(2000, 240), models["梁"].getsize());
+                Assert.Equal(400, models["梁"].getheight());
+                Assert.Equal(h.Scene.getfloorheigth() - 400, models["梁"].getElev());
+                Assert.Equal(new SizeF(400, 400), models["圆柱"].getsize());
+                Assert.Equal(0, models["方柱"].getElev());
+                Assert.All(models.Values, x => Assert.True(x.isDwg));
+                //新方案带指北针
+                Assert.Contains(h.Scene.getObjList("model").Cast<Furniture>(), x => x.getpid3D().EndsWith("Compass.png"));
+                h.Scene.draw();
+            }
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using ElteRel;
+using GARVILIO;
+using Xunit;
+
+namespace ScenseBase.Tests
+{
+    /// <summary>
+    /// E9: 临摹图和比例尺, 自动识别 (housedll 替身认不出时走手动), 旧文本户型和 XML 户型导入, 找房间
+    /// </summary>
+    public class ImportTests
+    {
+        static string Rooms(PlanHost h)
+        {
+            House house = h.Scene.getcurhouse();
+            return string.Join(" ", new[] { "wall", "floor", "door", "window" }.Select(x => x + "=" + house.getObjList(x).Count));
+        }
+
+        [Fact]
+        public void TracingImageGetsARulerAndFallsBackToDrawingByHand()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                string img = Path.Combine(Path.GetTempPath(), "plan-trace.png");
+                using (Bitmap bmp = new Bitmap(400, 300))
+                    bmp.Save(img, ImageFormat.Png);
+
+                //同 Panel_2D 的 Auto_InsertBack
+                Assert.True(h.Scene.newProject());
+                h.Scene.isShowBackMap = true;
+                h.Scene.loadbackmap(img);
+                h.Scene.YYF_ShowRule(img);
+                //认不出比例尺: 5000 长的尺子, 长度由用户填
+                Assert.True(h.Scene.bTestbackMapLength);
+                Assert.Equal("", h.Scene.YYF_RuleShowtext.Text);
+
+                h.Scene.YYF_RuleShowtext.Text = "10000";
+                h.Scene.AuToCreateHouse(1);
+                Assert.False(h.Scene.bTestbackMapLength);
+                Assert.Equal(2, h.Scene.backMapScale);
+                Assert.Equal("wall=0 floor=0 door=0 window=0", Rooms(h));
+                h.Scene.draw();
+            }
+        }
+
+        //旧文本户型: 首段是比例, 每段一个对象, 墙的 length 是厚度, width 是长度
+        [Fact]
+        public void OldTextPlanImportsWallsRoomAndDoor()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.Scene.New_ReadOld_String("scale=10&v=1!"
+                    + "name=自由墙1&xpos=0&ypos=-150&zpos=0&rot=0&length=24&width=400&zheight=280!"
+                    + "name=自由墙2&xpos=0&ypos=150&zpos=0&rot=0&length=24&width=400&zheight=280!"
+                    + "name=自由墙3&xpos=-200&ypos=0&zpos=0&rot=90&length=24&width=300&zheight=280!"
+                    + "name=自由墙4&xpos=200&ypos=0&zpos=0&rot=90&length=24&width=300&zheight=280!"
+                    + "name=单开门#1&xpos=0&ypos=-150&zpos=0&rot=0&length=24&width=90&zheight=210");
+                Assert.Equal("wall=4 floor=1 door=1 window=0", Rooms(h));
+                Wall w = h.Scene.getcurhouse().getObjList("wall").Cast<Wall>().First();
+                Assert.Equal(240, w.wallwidth);
+                Ground g = h.Scene.getcurhouse().getObjList("floor").Cast<Ground>().Single();
+                RectangleF r = CalTool.GetPointRect(g.Points);
+                Assert.Equal(new SizeF(4000 - 240, 3000 - 240), r.Size);
+                DOOR door = h.Scene.getcurhouse().getObjList("door").Cast<DOOR>().Single();
+                Assert.Equal("单开门", door.objCNname);
+                Assert.NotNull(door.getWall());
+            }
+        }
+
+        //XML 户型 (New_Read_3VJFile): 版本相同才读, 墙, 柜体布局里的门, 墙上的窗
+        [Fact]
+        public void XmlPlanImportsWhenTheVersionMatches()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plan-3vj.xml");
+            File.WriteAllText(path, "<Scheme>"
+                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"2.1\" PX=\"0\" PY=\"1500\" PZ=\"0\" D=\"240\" W=\"900\" H=\"2100\" RZ=\"0\" /></Part></CabinetLayout>"
+                + "<WallData StartX=\"-2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"1500\" Thickness=\"240\" Height=\"2800\" />"
+                + "<WallData StartX=\"2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"-1500\" Thickness=\"240\" Height=\"2800\" />"
+                + "<WallData StartX=\"2000\" StartY=\"-1500\" EndX=\"-2000\" EndY=\"-1500\" Thickness=\"240\" Height=\"2800\" />"
+                + "<WallData StartX=\"-2000\" StartY=\"-1500\" EndX=\"-2000\" EndY=\"1500\" Thickness=\"240\" Height=\"2800\" />"
+                + "<InWallData Type=\"Window\" PosX=\"2000\" PosY=\"0\" Length=\"1500\" Width=\"240\" Height=\"1500\" RotateZ=\"90\" />"
+                + "</Scheme>");
+            using (PlanHost h = new PlanHost())
+            {
+                Assert.True(h.Scene.New_Read_3VJFile(path, "2.1"));
+                Assert.Equal("wall=4 floor=1 door=1 window=1", Rooms(h));
+                Assert.Equal("开口", h.Scene.getcurhouse().getObjList("door").Cast<DOOR>().Single().objCNname);
+                Assert.Equal(2800, h.Scene.N_Paramets.N_WallHeight);
+            }
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElteRel;
+using Xunit;
+
+namespace ScenseBase.Tests
+{
+    /// <summary>
+    /// E10: 小地图和三维镜头点, 户型图导出, 参数设置, 系统设置窗口和它的目录库
+    /// </summary>
+    public class MapExportSettingsTests
+    {
+        static Ground Room(PlanHost h)
+        {
+            h.CreateRoom(3000, 4000, 400, 300);
+            return h.Scene.getcurhouse().getObjList("floor").Cast<Ground>().Single();
+        }
+
+        [Fact]
+        public void SmallMapPicksTheRoomAndHoldsTheCamera()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                Ground g = Room(h);
+                PointH c = CalTool.GetPointCenter(g.Points[0], g.Points[2]);
+                h.Scene.Draw_SmallMap();
+                //小地图像素 -> 毫米是线性的, 反算房间中心的像素
+                PointF p0 = h.Scene.New_GetSmallMapPt(0, 0), p1 = h.Scene.New_GetSmallMapPt(100, 100);
+                int a = (int)((c.X - p0.X) * 100 / (p1.X - p0.X)), b = (int)((c.Y - p0.Y) * 100 / (p1.Y - p0.Y));
+                Assert.Equal("FloorID=" + g.getObjectID(), h.Scene.New_SmallMouseDown_SelectRoom(a, b));
+                Assert.Equal("", h.Scene.New_SmallMouseDown_SelectRoom(1, 1));
+                Assert.False(h.Scene.N_SmallMap_3DIsShowCamer);
+
+                //三维镜头: 原点和朝向, 目标点取朝向上 3000 处
+                h.Scene.New_SetShowSmallMapCamera(c.X, c.Y, c.X + 100, c.Y, 60, 5000);
+                Assert.True(h.Scene.N_SmallMap_3DIsShowCamer);
+                Assert.Equal((c.X, c.Y), (h.Scene.N_SmallMap_3DCameraPT.X, h.Scene.N_SmallMap_3DCameraPT.Y));
+                Assert.Equal(c.X + 3000, h.Scene.N_SmallMap_3DTargetPT.X, 0);
+                Assert.Equal(c.Y, h.Scene.N_SmallMap_3DTargetPT.Y, 0);
+                //右键把镜头转向所点的地方
+                h.Scene.New_SmallMouseRightDown(a, b + 40);
+                Assert.True(h.Scene.N_SmallMap_3DTargetPT.Y > c.Y + 2000);
+            }
+        }
+
+        [Fact]
+        public void PlanImageIsExported()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                Room(h);
+                using (Bitmap bmp = h.Scene.CreateHouseImage(800, 600, new List<string>(), "主卧", "12㎡"))
+                {
+                    Assert.Equal(new Size(800, 600), bmp.Size);
+                    //墙画在户型区 (上面 200 像素是文字)
+                    bool drawn = false;
+                    for (int x = 0; x < 800 && !drawn; x += 2)
+                        for (int y = 210; y < 600 && !drawn; y += 2)
+                            drawn = bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+                    Assert.True(drawn);
+                }
+                string jpg = Path.Combine(Path.GetTempPath(), "plan-map.jpg");
+                File.Delete(jpg);
+                h.Scene.savemap(jpg);
+                using (Image img = Image.FromFile(jpg))
+                    Assert.Equal(h.Scene.getsysteminfo().m_outsize1, img.Size);
+            }
+        }
+
+        [Fact]
+        public void ParametersAreSavedToSystemInfoAndReadBack()
+        {
+            string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "systeminfo.xml");
+            string saved = File.ReadAllText(xml);
+            try
+            {
+                using (PlanHost h = new PlanHost())
+                {
+                    Parameter p = h.Scene.N_Paramets;
+                    p.N_WallHeight = 3000;
+                    p.N_WallThickness = 200;
+                    p.N_DrawTP = 1;
+                    p.N_AutoSaveTime = 10;
+                    h.Scene.Set_Parameters(false, true);
+                    Assert.Equal(3000, h.Scene.getfloorheigth());
+                    Assert.Equal(1, h.Scene.Get_WallDrawType());
+                }
+                using (PlanHost h = new PlanHost())
+                {
+                    h.Scene.New_GetParameters(true);
+                    Parameter p = h.Scene.N_Paramets;
+                    Assert.Equal((3000f, 200f, 1, 10), (p.N_WallHeight, p.N_WallThickness, p.N_DrawTP, p.N_AutoSaveTime));
+                }
+            }
+            finally
+            {
+                File.WriteAllText(xml, saved);
+            }
+        }
+
+        static void When<T>(Action<T> act) where T : Form
+        {
+            Timer t = new Timer { Interval = 20 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible);
+                if (f == null)
+                    return;
+                t.Stop();
+                t.Dispose();
+                f.BeginInvoke(act, f);
+            };
+            t.Start();
+        }
+
+        static void Call(object o, string method)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void SystemSetDialogAddsCatalogueNodes()
+        {
+            CXMTDBSQL.ConnAccess.DBPath = Path.Combine(Path.GetTempPath(), "plan-catalog.db");
+            File.Delete(CXMTDBSQL.ConnAccess.DBPath);
+            using (PlanHost h = new PlanHost())
+            {
+                TreeView tree = null;
+                When<FormSystemSet>(f =>
+                {
+                    tree = (TreeView)f.GetType().GetField("treeViewModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    When<FormName>(n => { n.Controls.OfType<TextBox>().Single().Text = "柜子"; ((Button)n.AcceptButton).PerformClick(); });
+                    Call(f, "ToolStripMenuItemAddNode1_Click");
+                    tree.SelectedNode = tree.Nodes[0];
+                    When<FormName>(n => { n.Controls.OfType<TextBox>().Single().Text = "衣柜"; ((Button)n.AcceptButton).PerformClick(); });
+                    Call(f, "ToolStripMenuItemAddNode2_Click");
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                h.SendCommand("SystemSet", "");
+                Assert.Equal("柜子", tree.Nodes[0].Text);
+                Assert.Equal("衣柜", tree.Nodes[0].Nodes[0].Text);
+            }
+            //写进目录库: 大类和它下面的小类
+            DataTable sub = new CXMTDBSQL.ConnAccess().Query("select m.PMTypeName, s.PSTypeName from TablePartsSubType s join TablePartsMasterType m on m.PMTypeID = s.PMTypeID").Tables[0];
+            Assert.Equal(("柜子", "衣柜"), (sub.Rows[0][0].ToString(), sub.Rows[0][1].ToString()));
+        }
+    }
+}
