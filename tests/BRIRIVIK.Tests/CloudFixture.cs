@@ -15,7 +15,7 @@ namespace BRIRIVIK.Tests
 {
     /// <summary>
     /// The local server stand-in on the test port of App.config, with a fresh data folder holding one company account bound
-    /// to a serial code and its render account; the shipped settings files ("ConfigWebUrl .XML", cloudrender.ini) pointed at
+    /// to a serial code, its purchased functions and permissions, and its render account; the shipped settings files ("ConfigWebUrl .XML", cloudrender.ini) pointed at
     /// that port instead of the program's 8733; the licence key in the registry; WebSetting pointed at the server the way
     /// quarovia's MainWindow sets it (Connec_CloudPlatform, webbase.ini).
     /// </summary>
@@ -38,6 +38,11 @@ namespace BRIRIVIK.Tests
                 "[{\"Id\":\"9\",\"UserName\":\"zenlenor_admin\",\"Password\":\"Pwd#2026\",\"TelPhone\":\"13900000009\",\"NickName\":\"管理员\"," +
                 "\"CompanyId\":\"" + Company + "\",\"CompanyText\":\"演示公司\",\"Compant3DName\":\"演示定制\",\"CompanyType\":\"1\",\"UserType\":0," +
                 "\"IsEnableLogin\":true,\"Authorize3D\":true,\"SerialCode\":\"" + Serial + "\",\"AuthorCode\":\"AC-1001\"}]");
+            // the company's purchased functions (one current, one expired) and its permissions
+            File.WriteAllText(Path.Combine(DataFolder, "Cloud", "Base_CompanyAction.json"),
+                "[{\"Id\":\"ca1\",\"ActionId\":\"1\",\"CompanyId\":\"" + Company + "\",\"MaxFileCount\":100,\"DueTime\":\"2099-12-31T00:00:00\",\"ActionName\":\"云渲染\",\"ActionNameTypeSign\":\"CloudRender\"},{\"Id\":\"ca2\",\"ActionId\":\"2\",\"CompanyId\":\"" + Company + "\",\"MaxFileCount\":0,\"DueTime\":\"2025-01-01T00:00:00\",\"ActionName\":\"整体风格\",\"ActionNameTypeSign\":\"OverAllStyle\"}]");
+            File.WriteAllText(Path.Combine(DataFolder, "Cloud", "Base_3DPermission.json"),
+                "[{\"CompanyId\":\"" + Company + "\",\"Name\":\"智能审核\",\"Code\":\"205200\",\"ParentId\":\"\"},{\"CompanyId\":\"" + Company + "\",\"Name\":\"云渲染\",\"Code\":\"205100\",\"ParentId\":\"\"},{\"CompanyId\":\"" + Company + "\",\"Name\":\"产品上传\",\"Code\":\"205300\",\"ParentId\":\"\"}]");
             File.WriteAllText(Path.Combine(DataFolder, "Pano", "users.json"),
                 "[{\"SerialCode\":\"" + Serial + "\",\"Company\":\"zenlenor\",\"UserID\":\"12\",\"Usermoney\":10,\"enddate\":\"2099-01-01\",\"isdate\":1}]");
             Server = Server.Start(Port, DataFolder);
