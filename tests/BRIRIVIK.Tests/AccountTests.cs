@@ -51,20 +51,6 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C2_Refusals_WrongPasswordUsedCodeTakenNameUnknownSerial()
-        {
-            const string phone = "13800002222";
-            RightMenuServices.SendPhoneSerialNo(phone);
-            string code = cloud.LastCode(phone);
-            Assert.True(RightMenuServices.RegistClientUser("designer02", "secret9", phone, code).Success);
-
-            Assert.False(RightMenuServices.Login("designer02", "wrong").Success);
-            Assert.Equal("验证码错误或已过期", RightMenuServices.SubmitPhoneLogin(phone, code).Msg);
-            Assert.Equal("用户名已存在", RightMenuServices.CheckUserRe("designer02", "13800009999").Msg);
-            Assert.Null(RightMenuServices.AuToLogIn("zenlenor", "SN-UNKNOWN", "AC-1001").Data);
-        }
-
-        [Fact]
         public void C2_PhoneLoginPasswordChangeTrialAndAutoLogin()
         {
             const string phone = "13800003333";

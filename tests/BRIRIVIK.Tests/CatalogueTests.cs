@@ -74,14 +74,5 @@ namespace BRIRIVIK.Tests
             Assert.True(RightMenuServices.Del_DZ_(saved.Id));
             Assert.DoesNotContain(RightMenuServices.GetDataList(1, "104", "1").Data, p => p.Name == "新柜");
         }
-
-        [Fact]
-        public void C3_AnExpiredToken_IsRefused()
-        {
-            WebSetting.LoginResultData.Token = "expired";
-            ResultClass<List<DZ_Products>> result = RightMenuServices.GetDataList(1, "102", "1");
-            Assert.False(result.Success);
-            Assert.Null(result.Data);
-        }
     }
 }

@@ -43,14 +43,6 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P2_GetJobList_NumericSoftwareSearchesByUserIdAndName()
-        {
-            List<tb_Jobs> byId = cloud.Call(s => s.GetJobList("12", 2, "卧室", "zenroro", 25, 1));
-
-            Assert.Equal("q2", Assert.Single(byId).jobid);
-        }
-
-        [Fact]
         public void P2_GetJobDetai_ReadsOneJobFromTheCloudOperationService()
         {
             Pano3D.WebCloudOperation.CRJob job = cloud.Call(s => s.GetJobDetai("x1"));

@@ -915,7 +915,7 @@ namespace JallaNex.EnumClass
         FuncID_AiCheckLimit=5398,
         #endregion
         #endregion
-        #region 调用方使用的命令名（多为上面命令的别名）
+        #region 调用方使用的命令名（有对应命令的为其别名，其余为新编号 5401 起）
         /// <summary>
         /// 关闭当前场景（新场景打开前）
         /// </summary>

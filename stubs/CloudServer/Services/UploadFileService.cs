@@ -25,12 +25,9 @@ namespace CloudServer.Services
             routes.Soap(P.Tempuri + "Update", (q, r, s) =>
             {
                 if (q.Http.Url.AbsolutePath.IndexOf("PartsProduct", StringComparison.OrdinalIgnoreCase) >= 0) P.Update(q, r, s);
-                else q.Reply(r, P.Tempuri, null, P.Result("Update", SaveHouse(q, s, P.Wrapper(q).Element(T + "model"), null, null, null)));
+                else q.Reply(r, P.Tempuri, null, P.Result("Update", SaveHouse(s, P.Wrapper(q).Element(T + "model"))));
             });
-            routes.Soap(P.Tempuri + "UploadHouse", (q, r, s) => House(q, r, s, "UploadHouse"));
-            routes.Soap(P.Tempuri + "UploadHouse2", (q, r, s) => House(q, r, s, "UploadHouse2"));
             routes.Soap(P.Tempuri + "FileUpLoads", (q, r, s) => q.Reply(r, P.Tempuri, null, P.Result("FileUpLoads", Pictures(q, s))));
-            routes.Soap(P.Tempuri + "HelloWorld", (q, r, s) => q.Reply(r, P.Tempuri, null, P.Result("HelloWorld", "Hello World")));
         }
 
         static string Info(bool ok, int id, string msg)
@@ -38,20 +35,12 @@ namespace CloudServer.Services
             return ToJson(new Dictionary<string, object> { { "Result", ok ? "True" : "False" }, { "ID", id }, { "Msg", msg } });
         }
 
-        static void House(SoapRequest q, HttpListenerResponse r, Store s, string op)
-        {
-            var w = P.Wrapper(q);
-            string ext = P.Val(w, "ext");
-            byte[] zip = Convert.FromBase64String(P.Val(w, "zipfiles")), image = Convert.FromBase64String(P.Val(w, "imageFile"));
-            q.Reply(r, P.Tempuri, null, P.Result(op, SaveHouse(q, s, w.Element(T + "model"), zip, image, ext == "" ? "zip" : ext)));
-        }
-
-        /// <summary>Saves a ModelHouse record (new when ID is 0), with its package and picture when given.</summary>
-        static string SaveHouse(SoapRequest q, Store s, XElement model, byte[] zip, byte[] image, string ext)
+        /// <summary>Saves a ModelHouse record (new when ID is 0).</summary>
+        static string SaveHouse(Store s, XElement model)
         {
             var item = P.Record(model);
             if (Get(item, "Name") == "") return Info(false, 0, "名称不能为空");
-            if (zip == null && Get(item, "DesignPath") == "") return Info(false, 0, "请先上传方案文件");
+            if (Get(item, "DesignPath") == "") return Info(false, 0, "请先上传方案文件");
             int id = Use(s, "ModelHouse", l =>
             {
                 var row = Get(item, "ID") == "0" || Get(item, "ID") == "" ? null : l.FirstOrDefault(x => Get(x, "ID") == Get(item, "ID"));
@@ -63,18 +52,6 @@ namespace CloudServer.Services
                 }
                 foreach (var kv in item)
                     if (kv.Key != "ID") row[kv.Key] = kv.Value;
-                string folder = "ShareHouse/" + row["ID"];
-                if (zip != null && zip.Length > 0)
-                {
-                    File.WriteAllBytes(s.FilePath("ShareHouse", row["ID"].ToString(), "scheme." + ext), zip);
-                    row["DesignPath"] = FileHostService.Url(q, folder + "/scheme." + ext);
-                    row["Md5Code"] = P.Md5(zip);
-                }
-                if (image != null && image.Length > 0)
-                {
-                    File.WriteAllBytes(s.FilePath("ShareHouse", row["ID"].ToString(), "image.jpg"), image);
-                    row["ImageMaxPath"] = FileHostService.Url(q, folder + "/image.jpg");
-                }
                 row["UpdateTime"] = DateTime.Now.ToString("s");
                 return Tuple.Create((int)row["ID"], true);
             });
