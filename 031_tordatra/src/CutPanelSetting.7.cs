@@ -786,7 +786,7 @@ namespace tordatra
                     MessageBox.Show("请填写厂商!");
                     return;
                 }
-                tordatra.ServiceReference1.Cynenor_DataClient ddc = new tordatra.ServiceReference1.Cynenor_DataClient();
+                VelbeNex.ServiceReference1.Cynenor_DataClient ddc = new VelbeNex.ServiceReference1.Cynenor_DataClient();
                 // The stream is opened read-only and disposed when the block ends, after the
                 // service call has returned.
                 using (System.IO.Stream detaBytes = new FileStream(dir2 + ".zip", FileMode.Open, FileAccess.Read))//using结束自动释放

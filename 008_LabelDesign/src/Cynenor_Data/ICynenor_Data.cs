@@ -2,6 +2,7 @@ namespace LabelDesign.Cynenor_Data
 {
     using System.Data;
     using System.ServiceModel;
+    using VelbeNex.ServiceReference1;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

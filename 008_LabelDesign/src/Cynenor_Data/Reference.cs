@@ -1,100 +1,5 @@
 namespace LabelDesign.Cynenor_Data {
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(System.Data.SqlDbType))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(LabelDesign.Cynenor_Data.CompositeType))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(string[]))]
-   [System.Runtime.Serialization.DataContractAttribute(Name="SerSqlParameter", Namespace="http://schemas.datacontract.org/2004/07/WcfService.Helper")]
-   [System.Runtime.Serialization.KnownTypeAttribute(typeof(LabelDesign.Cynenor_Data.SerSqlParameter[]))]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class SerSqlParameter : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
-        
-        [System.NonSerializedAttribute()]
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private int ParaLenField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string ParaNameField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private object ParaValField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.Data.SqlDbType SqlDbTypeField;
-        
-        [global::System.ComponentModel.BrowsableAttribute(false)]
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
-            get {
-                return this.extensionDataField;
-            }
-            set {
-                this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int ParaLen {
-            get {
-                return this.ParaLenField;
-            }
-            set {
-                if ((this.ParaLenField.Equals(value) != true)) {
-                    this.ParaLenField = value;
-                    this.RaisePropertyChanged("ParaLen");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string ParaName {
-            get {
-                return this.ParaNameField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.ParaNameField, value) != true)) {
-                    this.ParaNameField = value;
-                    this.RaisePropertyChanged("ParaName");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public object ParaVal {
-            get {
-                return this.ParaValField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.ParaValField, value) != true)) {
-                    this.ParaValField = value;
-                    this.RaisePropertyChanged("ParaVal");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Data.SqlDbType SqlDbType {
-            get {
-                return this.SqlDbTypeField;
-            }
-            set {
-                if ((this.SqlDbTypeField.Equals(value) != true)) {
-                    this.SqlDbTypeField = value;
-                    this.RaisePropertyChanged("SqlDbType");
-                }
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
-    }
+    using VelbeNex.ServiceReference1;
     
    [System.Runtime.Serialization.DataContractAttribute(Name="CompositeType", Namespace="http://schemas.datacontract.org/2004/07/WcfService")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -188,7 +93,7 @@ namespace LabelDesign.Cynenor_Data {
             return base.Channel.GetDataSet(sql);
         }
         
-        public System.Data.DataSet GetDataSetPara(string sql, LabelDesign.Cynenor_Data.SerSqlParameter[] arParams) {
+        public System.Data.DataSet GetDataSetPara(string sql, SerSqlParameter[] arParams) {
             return base.Channel.GetDataSetPara(sql, arParams);
         }
         
@@ -196,7 +101,7 @@ namespace LabelDesign.Cynenor_Data {
             return base.Channel.GetDataTable(sql);
         }
         
-        public System.Data.DataTable GetDataTablePara(string sql, LabelDesign.Cynenor_Data.SerSqlParameter[] arParams) {
+        public System.Data.DataTable GetDataTablePara(string sql, SerSqlParameter[] arParams) {
             return base.Channel.GetDataTablePara(sql, arParams);
         }
         
@@ -204,7 +109,7 @@ namespace LabelDesign.Cynenor_Data {
             return base.Channel.GetDataCount(sql);
         }
         
-        public int GetDataCountPara(string sql, LabelDesign.Cynenor_Data.SerSqlParameter[] arParams) {
+        public int GetDataCountPara(string sql, SerSqlParameter[] arParams) {
             return base.Channel.GetDataCountPara(sql, arParams);
         }
         
@@ -212,19 +117,19 @@ namespace LabelDesign.Cynenor_Data {
             return base.Channel.GetDataSetScalar(sql);
         }
         
-        public object GetDataSetScalarPara(string sql, LabelDesign.Cynenor_Data.SerSqlParameter[] arParams) {
+        public object GetDataSetScalarPara(string sql, SerSqlParameter[] arParams) {
             return base.Channel.GetDataSetScalarPara(sql, arParams);
         }
         
-        public System.Data.DataSet GetDataProcSet(string proc, LabelDesign.Cynenor_Data.SerSqlParameter[] sqlParameters) {
+        public System.Data.DataSet GetDataProcSet(string proc, SerSqlParameter[] sqlParameters) {
             return base.Channel.GetDataProcSet(proc, sqlParameters);
         }
         
-        public System.Data.DataTable GetDataProcTable(string sql, LabelDesign.Cynenor_Data.SerSqlParameter[] sqlParameters) {
+        public System.Data.DataTable GetDataProcTable(string sql, SerSqlParameter[] sqlParameters) {
             return base.Channel.GetDataProcTable(sql, sqlParameters);
         }
         
-        public void GetDataProcTableVoid(string sql, LabelDesign.Cynenor_Data.SerSqlParameter[] sqlParameters) {
+        public void GetDataProcTableVoid(string sql, SerSqlParameter[] sqlParameters) {
             base.Channel.GetDataProcTableVoid(sql, sqlParameters);
         }
         
