@@ -19,6 +19,7 @@ namespace Plan2D
         private Panel panel2D = new Panel() { Dock = DockStyle.Fill, BackColor = Color.White };
         private Panel SmallPanel2D = new Panel() { Width = 200, Height = 200, Dock = DockStyle.Right };
         private ToolStrip toolStrip = new ToolStrip();
+        private ToolStrip toolStripEdit = new ToolStrip();
         private ToolStripTextBox textBoxRoom = new ToolStripTextBox() { Text = "3000*4000", Width = 80, ToolTipText = "房间 长*宽" };
 
         public Plan2DForm()
@@ -27,34 +28,35 @@ namespace Plan2D
             ClientSize = new Size(1100, 750);
             Controls.Add(panel2D);
             Controls.Add(SmallPanel2D);
+            Controls.Add(toolStripEdit);
             Controls.Add(toolStrip);
 
-            AddButton("画墙", () => { m_sence.isMoveSence = false; SendCommand("WallOperate", "createOutWall"); });
-            AddButton("独立墙", () => { m_sence.isMoveSence = false; SendCommand("WallOperate", "createGuWall"); });
+            AddButton(toolStrip, "画墙", () => { m_sence.isMoveSence = false; SendCommand("WallOperate", "createOutWall"); });
+            AddButton(toolStrip, "独立墙", () => { m_sence.isMoveSence = false; SendCommand("WallOperate", "createGuWall"); });
             toolStrip.Items.Add(textBoxRoom);
-            AddButton("矩形房间", CreateRoom);
-            AddButton("地面", () => SendCommand("GroundOperate", "GroundCreate"));
-            AddButton("吊顶", () => SendCommand("SuspendedCeilingOperate", "SuspendedCeilingCreate"));
-            AddButton("圆吊顶", () => SendCommand("SuspendedCeilingOperate", "YuanSuspendedCeilingCreate"));
-            AddButton("自动吊顶", () => SendCommand("SuspendedCeilingOperate", "FastSuspendedCeiling"));
-            AddButton("洞口", () => SendCommand("CeilingHoleOperate", "FangHoldCreate"));
-            AddButton("圆洞口", () => SendCommand("CeilingHoleOperate", "YuanHoldCreate"));
-            AddButton("装饰线", () => SendCommand("DecorativeRibOperate", "DecorativeRibCreate"));
-            AddButton("自动装饰线", () => SendCommand("DecorativeRibOperate", "FastDecorativeRib"));
-            AddButton("地台", () => SendCommand("PlatformOperate", "CreatePlatform"));
-            AddButton("标注", () => { m_sence.isMoveSence = false; SendCommand("TextLineOperate", "createtextline"); });
-            AddButton("清除标注", () => { m_sence.isMoveSence = false; SendCommand("TextLineOperate", "clear"); m_sence.finshEnd(); m_sence.draw(); });
-            AddButton("自动标注", () => { m_sence.isMoveSence = false; SendCommand("TextLineOperate", "autodimall"); });
-            toolStrip.Items.Add(new ToolStripSeparator());
-            AddButton("删除", () => m_sence.New_DeleteObj());
-            AddButton("复制", () => m_sence.New_Copy());
-            AddButton("镜像", () => { if (m_sence.New_ClickMessage.optype.ToLower() == "floor") m_sence.New_JinXiangX(); else m_sence.JinXiang(); });
-            AddButton("置底", () => m_sence.New_SetCengJi(-1));
-            AddButton("锁定", () => m_sence.New_AddLock(true));
-            AddButton("解锁", () => m_sence.New_AddLock(false));
-            toolStrip.Items.Add(new ToolStripSeparator());
-            AddButton("保存", SaveFile);
-            AddButton("打开", OpenFile);
+            AddButton(toolStrip, "矩形房间", CreateRoom);
+            AddButton(toolStrip, "地面", () => SendCommand("GroundOperate", "GroundCreate"));
+            AddButton(toolStrip, "吊顶", () => SendCommand("SuspendedCeilingOperate", "SuspendedCeilingCreate"));
+            AddButton(toolStrip, "圆吊顶", () => SendCommand("SuspendedCeilingOperate", "YuanSuspendedCeilingCreate"));
+            AddButton(toolStrip, "自动吊顶", () => SendCommand("SuspendedCeilingOperate", "FastSuspendedCeiling"));
+            AddButton(toolStrip, "洞口", () => SendCommand("CeilingHoleOperate", "FangHoldCreate"));
+            AddButton(toolStrip, "圆洞口", () => SendCommand("CeilingHoleOperate", "YuanHoldCreate"));
+            AddButton(toolStrip, "装饰线", () => SendCommand("DecorativeRibOperate", "DecorativeRibCreate"));
+            AddButton(toolStrip, "自动装饰线", () => SendCommand("DecorativeRibOperate", "FastDecorativeRib"));
+            AddButton(toolStrip, "地台", () => SendCommand("PlatformOperate", "CreatePlatform"));
+            AddButton(toolStrip, "标注", () => { m_sence.isMoveSence = false; SendCommand("TextLineOperate", "createtextline"); });
+            AddButton(toolStrip, "清除标注", () => { m_sence.isMoveSence = false; SendCommand("TextLineOperate", "clear"); m_sence.finshEnd(); m_sence.draw(); });
+            AddButton(toolStrip, "自动标注", () => { m_sence.isMoveSence = false; SendCommand("TextLineOperate", "autodimall"); });
+            AddButton(toolStripEdit, "删除", () => m_sence.New_DeleteObj());
+            AddButton(toolStripEdit, "复制", () => m_sence.New_Copy());
+            AddButton(toolStripEdit, "镜像", () => { if (m_sence.New_ClickMessage.optype.ToLower() == "floor") m_sence.New_JinXiangX(); else m_sence.JinXiang(); });
+            AddButton(toolStripEdit, "置底", () => m_sence.New_SetCengJi(-1));
+            AddButton(toolStripEdit, "锁定", () => m_sence.New_AddLock(true));
+            AddButton(toolStripEdit, "解锁", () => m_sence.New_AddLock(false));
+            AddButton(toolStripEdit, "旋转90°", () => m_sence.HouseRate(90));
+            toolStripEdit.Items.Add(new ToolStripSeparator());
+            AddButton(toolStripEdit, "保存", SaveFile);
+            AddButton(toolStripEdit, "打开", OpenFile);
 
             panel2D.MouseDown += (s, e) => m_sence.mousedown((MOUSE_TYPE)e.Button, e.X, e.Y);
             panel2D.MouseMove += (s, e) => m_sence.mousemove((MOUSE_TYPE)e.Button, e.X, e.Y);
@@ -94,9 +96,9 @@ namespace Plan2D
             m_sence.draw();
         }
 
-        private void AddButton(string text, Action action)
+        private void AddButton(ToolStrip strip, string text, Action action)
         {
-            toolStrip.Items.Add(new ToolStripButton(text, null, (s, e) => action()));
+            strip.Items.Add(new ToolStripButton(text, null, (s, e) => action()));
         }
 
         //同 Panel_2D.SendCommand: 先选操作类, 再发命令

@@ -69,5 +69,20 @@ namespace ScenseBase.Tests
                 h.Scene.draw();
             }
         }
+
+        //洞口的第一点要落在吊顶里, 否则提示并不开洞
+        [Fact]
+        public void HoleOutsideEveryCeilingIsRefused()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                PointH a = Objs<Ground>(h, "floor").Single().Points[0];
+                h.AnswerMessageBoxes(DialogResult.OK);
+                h.SendCommand("CeilingHoleOperate", "FangHoldCreate");
+                h.ClicksFrom(MouseButtons.Right, a, 400, 150, 550, 150, 550, 300);
+                Assert.Empty(h.Scene.getcurhouse().getObjList("ceilinghole"));
+            }
+        }
     }
 }

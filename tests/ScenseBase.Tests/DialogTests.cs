@@ -137,5 +137,26 @@ namespace ScenseBase.Tests
                 }
             }
         }
+
+        //画墙时输入长度和角度 (FormCreateWall) 画出这面墙
+        [Fact]
+        public void TypedLengthDrawsTheWall()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.Scene.isMoveSence = false;
+                h.SendCommand("WallOperate", "createOutWall");
+                h.Click(300, 300);
+                h.Scene.ActCommand("fromcreatewall");
+                FormCreateWall f = Application.OpenForms.OfType<FormCreateWall>().Single();
+                Field<TextBox>(f, "textBoxlength").Text = "2000";
+                Field<TextBox>(f, "textBoxangle").Text = "90";
+                Field<Button>(f, "buttonok").PerformClick();
+                f.Close();
+                Wall w = h.Scene.getcurhouse().getObjList("wall").Cast<Wall>().Single();
+                Assert.Equal(2000, CalTool.GetLineLength(w.getStartpoint(), w.getEndpoint()), 0);
+                Assert.Equal(w.getStartpoint().X, w.getEndpoint().X, 0);
+            }
+        }
     }
 }

@@ -58,15 +58,61 @@ namespace ScenseBase.Tests
                 //尺寸取自图元的 length*width*height, 梁贴在层高下
                 Dictionary<string, Furniture> models = house.getObjList("model").Cast<Furniture>().ToDictionary(x => x.getpid3D());
                 Assert.Equal(new[] { "圆柱", "方柱", "梁" }, models.Keys.OrderBy(x => x));
-                Assert.Equal(new SizeF(2000, 240), models["梁"].getsize());
+                //梁落在房间里, 拉长到两边墙面
+                Ground floor = (Ground)house.getObjList("floor").Single();
+                Assert.Equal(new SizeF(CalTool.GetPointRect(floor.Points).Width, 240), models["梁"].getsize());
                 Assert.Equal(400, models["梁"].getheight());
                 Assert.Equal(h.Scene.getfloorheigth() - 400, models["梁"].getElev());
                 Assert.Equal(new SizeF(400, 400), models["圆柱"].getsize());
                 Assert.Equal(0, models["方柱"].getElev());
                 Assert.All(models.Values, x => Assert.True(x.isDwg));
+                //放在鼠标放开处 (一个像素约 21 毫米)
+                Assert.InRange(models["圆柱"].getcenter().X, a.X + 500 - 25, a.X + 500 + 25);
+                Assert.InRange(models["圆柱"].getcenter().Y, a.Y + 1500 - 25, a.Y + 1500 + 25);
                 //新方案带指北针
                 Assert.Contains(h.Scene.getObjList("model").Cast<Furniture>(), x => x.getpid3D().EndsWith("Compass.png"));
                 h.Scene.draw();
+            }
+        }
+
+        //离墙 1000 以外放开的门不留下; 推拉门落下后朝向房间里
+        [Fact]
+        public void DoorsAwayFromWallsAreThrownAwayAndSlidingDoorsFaceTheRoom()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                Wall top = house.getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+
+                h.Drop("DoorOperate", "单开门", mid.X, mid.Y - 2500);
+                Assert.Empty(house.getObjList("door"));
+
+                h.Drop("DoorOperate", "推拉门", mid.X, mid.Y - 300);
+                DOOR door = house.getObjList("door").Cast<DOOR>().Single();
+                Assert.Same(top, door.getWall());
+                PointH front = CalTool.New_CalPoint_ByAngAndLenth(door.Center, 500, (float)(door.DoorAngle - System.Math.PI / 2));
+                Assert.True(house.New_TestPointInGround(front));
+            }
+        }
+
+        //目录里的模型 (同 Panel_2D.MouseDown_Drop_TieTuAndMoXin("模型", info)): 尺寸取 PartsSpecs, 没有图片也能放
+        [Fact]
+        public void CatalogueModelsAreDroppedWithTheirSpecs()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                PointH a = ((Ground)house.getObjList("floor").Single()).Points[0];
+                Point client = h.ToScreen(new PointH(a.X + 1500, a.Y + 1500));
+                h.Scene.New_MouseDown_Drop_TieTuAndMoXin("模型", "PartsID=7&info=PartsNumber=yg01,PartsName=两门衣柜,PartsSpecs=1200*600*2200,PSTypeName=衣柜");
+                h.Scene.mousemove(MOUSE_TYPE.MOUSE_Left, client.X, client.Y);
+                h.Scene.New_MouseUp_DrowOBJ(h.Panel2D.PointToScreen(client));
+                Furniture model = house.getObjList("model").Cast<Furniture>().Single();
+                Assert.Equal(("yg01", "两门衣柜"), (model.getpid3D(), model.m_proName));
+                Assert.Equal((new SizeF(1200, 600), 2200f), (model.getsize(), model.getheight()));
             }
         }
     }

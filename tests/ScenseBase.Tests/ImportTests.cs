@@ -91,5 +91,22 @@ namespace ScenseBase.Tests
                 Assert.Equal(2800, h.Scene.N_Paramets.N_WallHeight);
             }
         }
+
+        //部件版本和软件版本不同: 提示后不读, 场景不动
+        [Fact]
+        public void XmlPlanOfAnotherVersionIsRefused()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plan-3vj-old.xml");
+            File.WriteAllText(path, "<Scheme>"
+                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"1.0\" PX=\"0\" PY=\"0\" D=\"240\" W=\"900\" H=\"2100\" /></Part></CabinetLayout>"
+                + "<WallData StartX=\"-2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"1500\" Thickness=\"240\" Height=\"2800\" />"
+                + "</Scheme>");
+            using (PlanHost h = new PlanHost())
+            {
+                h.AnswerMessageBoxes(System.Windows.Forms.DialogResult.OK);
+                Assert.False(h.Scene.New_Read_3VJFile(path, "2.1"));
+                Assert.Equal("wall=0 floor=0 door=0 window=0", Rooms(h));
+            }
+        }
     }
 }

@@ -140,15 +140,27 @@ namespace ScenseBase.Tests
                     tree.SelectedNode = tree.Nodes[0];
                     When<FormName>(n => { n.Controls.OfType<TextBox>().Single().Text = "衣柜"; ((Button)n.AcceptButton).PerformClick(); });
                     Call(f, "ToolStripMenuItemAddNode2_Click");
+                    //模型挂在小类下
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    When<FormModel>(m =>
+                    {
+                        TextBox[] boxes = m.Controls.OfType<TextBox>().ToArray();
+                        boxes[0].Text = "/models/yg01.png";
+                        boxes[1].Text = "两门衣柜";
+                        boxes[2].Text = "1200*600*2200";
+                        ((Button)m.AcceptButton).PerformClick();
+                    });
+                    Call(f, "ToolStripMenuItemAddModel_Click");
                     f.DialogResult = DialogResult.Cancel;
                 });
                 h.SendCommand("SystemSet", "");
                 Assert.Equal("柜子", tree.Nodes[0].Text);
                 Assert.Equal("衣柜", tree.Nodes[0].Nodes[0].Text);
             }
-            //写进目录库: 大类和它下面的小类
-            DataTable sub = new CXMTDBSQL.ConnAccess().Query("select m.PMTypeName, s.PSTypeName from TablePartsSubType s join TablePartsMasterType m on m.PMTypeID = s.PMTypeID").Tables[0];
-            Assert.Equal(("柜子", "衣柜"), (sub.Rows[0][0].ToString(), sub.Rows[0][1].ToString()));
+            //写进目录库: 大类, 小类, 模型
+            DataRow part = new CXMTDBSQL.ConnAccess().Query("select * from TableParts_View").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(("柜子", "衣柜", "yg01", "两门衣柜", "1200*600*2200"),
+                (part["PMTypeName"].ToString(), part["PSTypeName"].ToString(), part["PartsNumber"].ToString(), part["PartsName"].ToString(), part["PartsSpecs"].ToString()));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ScenseBase;
 
@@ -67,6 +68,19 @@ namespace ScenseBase.Tests
             Scene.New_CreateRoom.LenB = lenB;
             Scene.ActCommand("createroom");
             Click(x, y);
+        }
+
+        //引擎弹出的确认框(MessageBox)按 result 回答
+        public void AnswerMessageBoxes(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    f.DialogResult = result;
+            };
+            timer.Start();
+            Form.Disposed += (s, e) => timer.Dispose();
         }
 
         public void Dispose()

@@ -37,8 +37,11 @@ namespace ScenseBase.Tests
         //同 Panel_2D.DropOBJ_MouseDown 和放开: 梁柱按名字取 product\dwg 的图元, 传屏幕坐标
         public static void DropOBJ(this PlanHost h, string name, float x, float y)
         {
-            Point p = h.Panel2D.PointToScreen(h.ToScreen(new PointH(x, y)));
+            Point client = h.ToScreen(new PointH(x, y));
+            Point p = h.Panel2D.PointToScreen(client);
             h.Scene.New_MouseDown_DrowOBJ(p, name, "", "", "");
+            //按着左键移过来, 物体跟着鼠标
+            h.Scene.mousemove(MOUSE_TYPE.MOUSE_Left, client.X, client.Y);
             h.Scene.New_MouseUp_DrowOBJ(p);
             h.Scene.finshEnd();
         }

@@ -95,7 +95,8 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E3: a floor drawn point by point, finished with the right button; a texture dropped on it; a corner dragged.
+        // E3: a floor drawn point by point, finished with the right button; its type set in the property sheet;
+        // a texture dropped on it; a corner dragged.
         [Fact]
         public void Floors_CreateTextureEdit()
         {
@@ -111,6 +112,13 @@ namespace ScenseBase.Tests
                 Assert.True(area > 0);
                 Assert.Equal("Operator", h.Scene.getcuroperate().GetType().Name);
 
+                // the property sheet: another room type (before any texture is chosen)
+                h.Click(150, 150);
+                Assert.Equal("floor", h.Scene.New_ClickMessage.optype);
+                h.Scene.New_ClickMessage.Ground_Type = "卧室";
+                h.Scene.New_UpObjValue(false);
+                Assert.Equal("卧室", floor.groundType);
+
                 // a texture without a local picture: the scene asks the host to download it
                 List<string> asked = new List<string>();
                 h.Scene.N_Paramets.OnGetDownFilePath += (name, url, pid, type) => asked.Add(name + "|" + url + "|" + pid);
@@ -120,6 +128,18 @@ namespace ScenseBase.Tests
                 Assert.Equal(new Size(800, 800), floor.imgsize);
                 Assert.Equal(new[] { "贴图|http://localhost/t100.jpg|T100" }, asked);
 
+                // a texture found in product\maps is loaded at once
+                string maps = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "product", "maps");
+                Directory.CreateDirectory(maps);
+                using (Bitmap bmp = new Bitmap(16, 16))
+                    bmp.Save(Path.Combine(maps, "T200.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                h.Scene.New_MouseDown_Drop_TieTuAndMoXin("贴图", "PartsNumber=T200&PartsSpecs=600*600&PicPath=http://localhost/t200.jpg");
+                h.Scene.mouseup(MOUSE_TYPE.MOUSE_Left, 200, 150);
+                File.Delete(Path.Combine(maps, "T200.jpg"));
+                Assert.Equal("T200", floor.pid3d);
+                Assert.True(floor.isHaveImg());
+                Assert.Single(asked);
+
                 // drag the corner (300,200) outwards: the floor grows
                 Point corner = h.ToScreen(floor.Points[2]);
                 h.Drag(corner, new Point(corner.X + 50, corner.Y + 50));
@@ -127,7 +147,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E7: a wall clicked with the select tool is selected and its sheet filled, dragged it moves,
+        // E7: walls boxed with Alt are selected; a wall clicked with the select tool is selected and its sheet filled, dragged it moves,
         // it takes and drops the lock, deleted it is gone. A house turns by 90 degrees and mirrors.
         [Fact]
         public void Edit_SelectMoveLockDeleteRotateMirror()
@@ -135,6 +155,15 @@ namespace ScenseBase.Tests
             using (PlanHost h = new PlanHost())
             {
                 h.CreateRoom(3000, 4000, 300, 300);
+
+                // box select with Alt: the walls inside are selected and the host is told to show the box options
+                bool boxed = false;
+                h.Scene.N_Paramets.Even_KuangXuanOpt += (show, x, y) => boxed |= show;
+                h.Scene.New_KeyDown("alt", "");
+                h.Drag(new Point(150, 150), new Point(500, 450));
+                Assert.True(boxed);
+                Assert.True(h.Scene.getWallList().All(w => w.isSelected()));
+
                 Wall top = h.Scene.getWallList().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
                 float y0 = top.getStartpoint().Y;
                 Point mid = h.ToScreen(CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint()));
@@ -143,6 +172,11 @@ namespace ScenseBase.Tests
                 Assert.True(top.isSelected());
                 Assert.Equal("wall", h.Scene.New_ClickMessage.optype);
                 Assert.True(top.getStartpoint().Y < y0 - 300);
+
+                // the property sheet writes back: a 120 mm wall
+                h.Scene.New_ClickMessage.Y_N_Kuan = 120;
+                h.Scene.New_UpObjValue(false);
+                Assert.Equal(120f, top.wallwidth);
 
                 h.Scene.New_AddLock(true);
                 Assert.True(top.GetIsLock());
@@ -166,6 +200,7 @@ namespace ScenseBase.Tests
 
                 mid = h.ToScreen(CalTool.GetPointCenter(h.Scene.getWallList()[0].getStartpoint(), h.Scene.getWallList()[0].getEndpoint()));
                 h.Click(mid.X, mid.Y);
+                h.AnswerMessageBoxes(DialogResult.OK);
                 h.Scene.New_DeleteObj();
                 Assert.Equal(3, h.Scene.getWallList().Count);
             }

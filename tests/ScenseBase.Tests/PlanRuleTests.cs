@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ScenseBase;
+using Xunit;
+
+namespace ScenseBase.Tests
+{
+    public class PlanRuleTests
+    {
+        // The panels can be handed over again (the host re-initialises): the tool list is read anew, so the room
+        // tool is registered once and does not collide with the previous list.
+        [Fact]
+        public void SetMainFromTwice_KeepsOneRoomTool()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.Scene.Extern_SetMainFrom(h.Panel2D, h.SmallPanel2D, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
+                Assert.Equal("RoomOperater", h.Scene.getOpClassName("room"));
+                Assert.NotNull(h.Scene.getOperateror("RoomOperater"));
+            }
+        }
+
+        // A floor finished with fewer than three points is dropped, and the select tool comes back.
+        [Fact]
+        public void FloorWithTwoPoints_IsNotAdded()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("GroundOperate", "GroundCreate");
+                h.Click(100, 100);
+                h.Click(300, 100);
+                h.Click(300, 100, MouseButtons.Right);
+                Assert.Empty(h.Scene.getcurhouse().getObjList("floor"));
+                Assert.Equal("Operator", h.Scene.getcuroperate().GetType().Name);
+            }
+        }
+
+        // A .cxf written with one maker's key does not open with another's; a plain XML design opens as it is.
+        [Fact]
+        public void Cxf_WrongKeyFails_PlainXmlOpens()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                string xml = h.Scene.New_GetXMLString(false);
+                string cxf = Path.GetTempFileName();
+                File.WriteAllText(cxf, h.Scene.N_EnCodeData("Normal", xml));
+                string back = "";
+                Assert.False(h.Scene.N_DeCodeData("PELNERIX", cxf, ref back));
+
+                File.WriteAllText(cxf, xml);
+                Assert.True(h.Scene.N_DeCodeData("PELNERIX", cxf, ref back));
+                Assert.True(h.Scene.New_LoadXMLString(back));
+                Assert.Equal(4, h.Scene.getWallList().Count);
+                File.Delete(cxf);
+            }
+        }
+    }
+}
