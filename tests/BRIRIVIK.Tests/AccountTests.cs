@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BRIRIVIK.Tests
 {
-    /// <summary>C1 licence login at start and C2 the account services, against the server stand-in.</summary>
+    /// <summary>Licence login at start and the account services, against the server stand-in.</summary>
     [Collection("cloud")]
     public class AccountTests
     {
@@ -18,7 +18,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C1_LicenceLogin_IsRefusedAndGrantsNoFilter()
+        public void LicenceLogin_IsRefusedAndGrantsNoFilter()
         {
             // MainWindow.LocalDetection: the reply is read, then RetCode decides ("1": 软件号或验证码错误, the program exits)
             Assert.True(RegistryHelper.VerifyTheUser(false));
@@ -30,7 +30,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C2_RegisterLoginAndMacBinding()
+        public void RegisterLoginAndMacBinding()
         {
             const string phone = "13800001111";
             Assert.True(RightMenuServices.SendPhoneSerialNo(phone).Success);
@@ -51,7 +51,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C2_PhoneLoginPasswordChangeTrialAndAutoLogin()
+        public void PhoneLoginPasswordChangeTrialAndAutoLogin()
         {
             const string phone = "13800003333";
             RightMenuServices.SendPhoneSerialNo(phone);

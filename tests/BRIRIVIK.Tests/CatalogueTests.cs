@@ -9,7 +9,7 @@ using Xunit;
 
 namespace BRIRIVIK.Tests
 {
-    /// <summary>C3 the online component library (RightMenuServices) as the catalogue panel calls it, signed in as a company account.</summary>
+    /// <summary>The online component library (RightMenuServices) as the catalogue panel calls it, signed in as a company account.</summary>
     [Collection("cloud")]
     public class CatalogueTests
     {
@@ -22,7 +22,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C3_TypesProductsDownloadColoursMaterialsFilesDoorSets()
+        public void TypesProductsDownloadColoursMaterialsFilesDoorSets()
         {
             List<DZ_ProductType> tree = RightMenuServices.GetTreeDataList("1").Data;
             DZ_ProductType diGui = Assert.Single(tree, t => t.Name == "地柜");
@@ -46,7 +46,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C3_PermissionsAndFunctionLimits_ComeFromTheCompanyData()
+        public void PermissionsAndFunctionLimits_ComeFromTheCompanyData()
         {
             RightMenuServices.GetUserPermission();
             Assert.True(WebSetting.Test_UserPermission("智能审核", "205200"));
@@ -58,7 +58,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C3_SaveProduct_UploadsFilesAndTheRecordListsUnderItsType()
+        public void SaveProduct_UploadsFilesAndTheRecordListsUnderItsType()
         {
             string xml = Path.Combine(cloud.DataFolder, "新柜.xml");
             File.WriteAllText(xml, "<Group Name=\"新柜\"/>");

@@ -16,7 +16,7 @@ namespace BRIRIVIK.Tests
     /// <summary>
     /// The local server stand-in on the test port of App.config, with a fresh data folder holding one company account bound
     /// to a serial code, its purchased functions and permissions, and its render account; the shipped settings files ("ConfigWebUrl .XML", cloudrender.ini) pointed at
-    /// that port instead of the program's 8733; the licence key in the registry; WebSetting pointed at the server the way
+    /// that port instead of the program's 8733; the serial and author code in the registry; WebSetting pointed at the server the way
     /// quarovia's MainWindow sets it (Connec_CloudPlatform, webbase.ini).
     /// </summary>
     public sealed class CloudFixture : IDisposable

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace BRIRIVIK.Tests
 {
-    /// <summary>C8 news, the start page and the operation tips (UpdateInfoServices, RightMenuServices.GetTiTleData).</summary>
+    /// <summary>News, the start page and the operation tips (UpdateInfoServices, RightMenuServices.GetTiTleData).</summary>
     [Collection("cloud")]
     public class NewsTests
     {
@@ -13,7 +13,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C8_UpdateNewsStartPageAndTips_OfTheBrand()
+        public void UpdateNewsStartPageAndTips_OfTheBrand()
         {
             var updates = UpdateInfoServices.GetSignDataList("1", "zenlenor").Data;
             Assert.Equal(new[] { "2.4.0 更新说明", "2.3.1 更新说明" }, updates.Select(u => u.Name));

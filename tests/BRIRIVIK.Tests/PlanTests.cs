@@ -9,7 +9,7 @@ using Xunit;
 namespace BRIRIVIK.Tests
 {
     /// <summary>
-    /// C4 the online model library, favourites and plans (RightMenuServices, DecorationServices). The plan lists
+    /// The online model library, favourites and plans (RightMenuServices, DecorationServices). The plan lists
     /// DecorationServices.GetPlan/GetSharePlan are not called here: LorriVo.OnlineDecor.PlanInfo holds WPF fields
     /// (ImageSource, Visibility) that do not load under Mono, and after that failed load Mono's WCF cannot scan LorriVo.
     /// </summary>
@@ -25,7 +25,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C4_ModelLibraryAndFavourites()
+        public void ModelLibraryAndFavourites()
         {
             string sn = AppSettingUser.SerialCode;
             var menu = new RightMenuServices();
@@ -48,7 +48,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C4_Plans_CreateFillShareAndDelete()
+        public void Plans_CreateFillShareAndDelete()
         {
             string sn = AppSettingUser.SerialCode;
             // AutoCreate: the screenshot goes up first, then the plan is created and its products added

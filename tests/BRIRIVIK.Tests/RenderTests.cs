@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BRIRIVIK.Tests
 {
-    /// <summary>C6 a cloud render job (RenderServices): account, servers from cloudrender.ini, cost, create and upload.</summary>
+    /// <summary>A cloud render job (RenderServices): account, servers from cloudrender.ini, cost, create and upload.</summary>
     [Collection("cloud")]
     public class RenderTests
     {
@@ -18,7 +18,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C6_RenderJob_IsCreatedPaidAndQueuedOnTheLeastLoadedServer()
+        public void RenderJob_IsCreatedPaidAndQueuedOnTheLeastLoadedServer()
         {
             string err;
             Assert.True(RenderServices.GetUserCloudServer_ClientId(out err), err);

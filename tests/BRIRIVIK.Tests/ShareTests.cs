@@ -10,7 +10,7 @@ using Xunit;
 
 namespace BRIRIVIK.Tests
 {
-    /// <summary>C7 sharing: the share registry and filters (ShareServices), a scheme shared through the 028 upload service.</summary>
+    /// <summary>Sharing: the share registry and filters (ShareServices), a scheme shared through the 028 upload service.</summary>
     [Collection("cloud")]
     public class ShareTests
     {
@@ -22,7 +22,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C7_ShareRegistryAndFilters()
+        public void ShareRegistryAndFilters()
         {
             ResultInfo first = ShareServices.GetShareUser("uuid=u1&sn=SN-2001&company=zenlenor");
             Assert.True(first.ID > 0);
@@ -36,7 +36,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C7_SchemeShare_PackageRecordAndPictures()
+        public void SchemeShare_PackageRecordAndPictures()
         {
             // SharingScenariosCynenor: the package in parts, then the house record, then its pictures under the record's ID
             byte[] package = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();

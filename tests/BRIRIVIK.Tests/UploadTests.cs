@@ -10,7 +10,7 @@ using Xunit;
 
 namespace BRIRIVIK.Tests
 {
-    /// <summary>C5 model and material uploads (UploadModelCynenorServices, UploadModelServices, the PartsProduct service).</summary>
+    /// <summary>Model and material uploads (UploadModelCynenorServices, UploadModelServices, the PartsProduct service).</summary>
     [Collection("cloud")]
     public class UploadTests
     {
@@ -30,7 +30,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C5_ModelUpload_ThenProductRecord_ListsUnderTheUsersUploads()
+        public void ModelUpload_ThenProductRecord_ListsUnderTheUsersUploads()
         {
             // UploadModel: the model package goes up in parts, then the product record names it
             string package = Sample("sofa.cxp", 300000);
@@ -52,7 +52,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void C5_CxbUploadThroughTheWsdl_AndMaterialPictures()
+        public void CxbUploadThroughTheWsdl_AndMaterialPictures()
         {
             // the address the program keeps in GetServerData_Config (no setting reads it): pointed at the stand-in
             GetServerData_Config.CYNENOR_UpModel_Url = cloud.Server.BaseUrl + "Remote/PartsProduct.asmx";

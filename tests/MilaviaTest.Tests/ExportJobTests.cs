@@ -22,7 +22,7 @@ namespace MilaviaTest.Tests
         }
 
         [Fact]
-        public void M1_QuietExport_WritesOneProgramPerSheetAndNumbersTheBatch()
+        public void QuietExport_WritesOneProgramPerSheetAndNumbersTheBatch()
         {
             string outDir = Path.Combine(folder.Work, "out", "B001");
             Directory.CreateDirectory(outDir);
@@ -48,7 +48,7 @@ namespace MilaviaTest.Tests
         }
 
         [Fact]
-        public void M2_ExportWithLabels_DrawsOneLabelPerPanel()
+        public void ExportWithLabels_DrawsOneLabelPerPanel()
         {
             folder.ResetBatch();
             AppSettings.IsLable = "1";
@@ -71,7 +71,7 @@ namespace MilaviaTest.Tests
         }
 
         [Fact]
-        public void M3_ExportZipAndUpload_ServerHoldsTheZip()
+        public void ExportZipAndUpload_ServerHoldsTheZip()
         {
             folder.ResetBatch();
             try
@@ -118,7 +118,7 @@ namespace MilaviaTest.Tests
         [InlineData("GuangLiDa", "白18颗粒板_18_1.nc")]
         [InlineData("BaoLong", "白18颗粒板_1.nc")]
         [InlineData("GL", "白18颗粒板_1.nc")]
-        public void M4_BrandTranslator_WritesAProgramPerSheet(string brand, string firstSheet)
+        public void BrandTranslator_WritesAProgramPerSheet(string brand, string firstSheet)
         {
             string outDir = Path.Combine(folder.Work, "brand", brand);
             Directory.CreateDirectory(outDir);

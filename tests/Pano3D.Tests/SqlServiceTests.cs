@@ -9,7 +9,7 @@ using Xunit;
 namespace Pano3D.Tests
 {
     /// <summary>
-    /// The service calls behind Pano3D's jobs (P1-P5), made through SqlService's runtime WSDL proxy against the
+    /// The service calls behind Pano3D's jobs, made through SqlService's runtime WSDL proxy against the
     /// local server stand-in, each test on fresh data.
     /// </summary>
     public class SqlServiceTests : IDisposable
@@ -22,7 +22,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P1_GetUserData_MapsSerialCodeToUserId()
+        public void GetUserData_MapsSerialCodeToUserId()
         {
             Cloud_UserModel user = cloud.Call(s => s.GetUserData("SN-1", "zenroro"));
 
@@ -31,7 +31,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P2_GetJobList_PagesTheUsersEffectImagesNewestFirst()
+        public void GetJobList_PagesTheUsersEffectImagesNewestFirst()
         {
             List<tb_Jobs> page1 = cloud.Call(s => s.GetJobList("SN-1", 1, "", "zenroro", 2, 1));
             List<tb_Jobs> page2 = cloud.Call(s => s.GetJobList("SN-1", 1, "", "zenroro", 2, 2));
@@ -43,7 +43,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P2_GetJobDetai_ReadsOneJobFromTheCloudOperationService()
+        public void GetJobDetai_ReadsOneJobFromTheCloudOperationService()
         {
             Pano3D.WebCloudOperation.CRJob job = cloud.Call(s => s.GetJobDetai("x1"));
 
@@ -54,7 +54,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P2_PollingAndStartTab_ReadJobsByIdAndTheNewestJobType()
+        public void PollingAndStartTab_ReadJobsByIdAndTheNewestJobType()
         {
             List<tb_Jobs> polled = cloud.Call(s => s.GetJobList("x2,x3"));
             Assert.Equal(new[] { "x2", "x3" }, polled.Select(j => j.jobid).OrderBy(x => x));
@@ -64,7 +64,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P3_DelJobList_DeletesOnceAndDropsTheJobFromTheList()
+        public void DelJobList_DeletesOnceAndDropsTheJobFromTheList()
         {
             Assert.Equal(1, cloud.Call(s => s.DelJobList("x1")));
             Assert.Equal(0, cloud.Call(s => s.DelJobList("x1")));
@@ -72,7 +72,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P4_Details_RenameAndDeleteAPanorama()
+        public void Details_RenameAndDeleteAPanorama()
         {
             Assert.Equal(1, cloud.Call(s => s.updJobName("q1", "新名字")));
             Assert.Equal("新名字", Assert.Single(cloud.Call(s => s.GetJobList("q1"))).jobName);
@@ -81,7 +81,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P4_Share_PublishesAPanoramaThenFindsItsLink()
+        public void Share_PublishesAPanoramaThenFindsItsLink()
         {
             Assert.DoesNotContain("http", cloud.Call(s => s.N_SharQJ("q1")));
             string url = cloud.Call(s => s.OpenSinNotMap("q1", "zenroro"));
@@ -92,7 +92,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P4_Edit_OnePanoramaThroughTheWcfClientSeveralThroughTheWsdl()
+        public void Edit_OnePanoramaThroughTheWcfClientSeveralThroughTheWsdl()
         {
             var client = new LandeTecSoapClient(new BasicHttpBinding(),
                 new EndpointAddress(cloud.Server.BaseUrl + "sin/LandeTec.asmx"));
@@ -103,7 +103,7 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void P5_Schemes_ListToggleReferenceAndDelete()
+        public void Schemes_ListToggleReferenceAndDelete()
         {
             List<Programme> schemes = cloud.Call(s => s.GetFanganList("12", "zenroro", "", 25, 1));
             Assert.Equal(new[] { "f1", "f2" }, schemes.Select(s => s.Panoramaid));

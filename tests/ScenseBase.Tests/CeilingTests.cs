@@ -10,7 +10,7 @@ using Xunit;
 namespace ScenseBase.Tests
 {
     /// <summary>
-    /// E4: 吊顶 (方, 圆, 自动), 洞口, 装饰线, 地台; 都在一间 3000*4000 的房间里画
+    /// 吊顶 (方, 圆, 自动), 洞口, 装饰线, 地台; 都在一间 3000*4000 的房间里画
     /// </summary>
     public class CeilingTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace ScenseBase.Tests
 {
     /// <summary>
-    /// E7: 从对象打开的属性对话框, 改值后写回对象
+    /// 从对象打开的属性对话框, 改值后写回对象
     /// </summary>
     public class DialogTests
     {

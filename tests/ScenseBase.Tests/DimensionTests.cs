@@ -7,7 +7,7 @@ using Xunit;
 namespace ScenseBase.Tests
 {
     /// <summary>
-    /// E5: 标注 手画, 自动, 清除
+    /// 标注 手画, 自动, 清除
     /// </summary>
     public class DimensionTests
     {

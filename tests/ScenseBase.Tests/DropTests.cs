@@ -11,7 +11,7 @@ using Xunit;
 namespace ScenseBase.Tests
 {
     /// <summary>
-    /// E6: 门, 窗, 阳台拖到墙边吸附到墙上; 梁, 方柱, 圆柱, 指北针
+    /// 门, 窗, 阳台拖到墙边吸附到墙上; 梁, 方柱, 圆柱, 指北针
     /// </summary>
     public class DropTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace ScenseBase.Tests
 {
     /// <summary>
-    /// E9: 临摹图和比例尺, 自动识别 (housedll 替身认不出时走手动), 旧文本户型和 XML 户型导入, 找房间
+    /// 临摹图和比例尺, 自动识别 (housedll 替身认不出时走手动), 旧文本户型和 XML 户型导入, 找房间
     /// </summary>
     public class ImportTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace ScenseBase.Tests
 {
     /// <summary>
-    /// E10: 小地图和三维镜头点, 户型图导出, 参数设置, 系统设置窗口和它的目录库
+    /// 小地图和三维镜头点, 户型图导出, 参数设置, 系统设置窗口和它的目录库
     /// </summary>
     public class MapExportSettingsTests
     {

@@ -23,7 +23,7 @@ namespace ScenseBase.Tests
             return h.Scene.getcurhouse().getWallList(false);
         }
 
-        // E1: the tools listed in systeminfo.xml, the room tool and the house tool are loaded, a house exists,
+        // the tools listed in systeminfo.xml, the room tool and the house tool are loaded, a house exists,
         // the select tool is current and the settings come from systeminfo.xml.
         [Fact]
         public void Start_LoadsToolsHouseAndSettings()
@@ -43,7 +43,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E2: an outer wall chain clicked round a rectangle and closed on its first point becomes a room with its floor.
+        // an outer wall chain clicked round a rectangle and closed on its first point becomes a room with its floor.
         [Fact]
         public void Walls_OuterChainClosesIntoRoomWithFloor()
         {
@@ -63,7 +63,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E2: a free-standing wall is one segment of type Alone_Wall and makes no room.
+        // a free-standing wall is one segment of type Alone_Wall and makes no room.
         [Fact]
         public void Walls_FreeStandingWall()
         {
@@ -79,7 +79,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E2: a 3000 x 4000 room from parameters: four centre-line walls, one room, the floor inside the 240 walls.
+        // a 3000 x 4000 room from parameters: four centre-line walls, one room, the floor inside the 240 walls.
         [Fact]
         public void Walls_RoomFromParameters()
         {
@@ -95,7 +95,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E3: a floor drawn point by point, finished with the right button; its type set in the property sheet;
+        // a floor drawn point by point, finished with the right button; its type set in the property sheet;
         // a texture dropped on it; a corner dragged.
         [Fact]
         public void Floors_CreateTextureEdit()
@@ -147,7 +147,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E7: walls boxed with Alt are selected; a wall clicked with the select tool is selected and its sheet filled, dragged it moves,
+        // walls boxed with Alt are selected; a wall clicked with the select tool is selected and its sheet filled, dragged it moves,
         // it takes and drops the lock, deleted it is gone. A house turns by 90 degrees and mirrors.
         [Fact]
         public void Edit_SelectMoveLockDeleteRotateMirror()
@@ -206,7 +206,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E7: a floor of its own is copied, and sent to the bottom layer.
+        // a floor of its own is copied, and sent to the bottom layer.
         [Fact]
         public void Edit_CopyAndLayerFloor()
         {
@@ -228,7 +228,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        // E8: the design is saved as .cxf (AES with the host's key) and opened again into a new plan with the same
+        // the design is saved as .cxf (AES with the host's key) and opened again into a new plan with the same
         // walls, room and floor; the auto-save writes the plain XML.
         [Fact]
         public void File_SaveOpenAndAutoSave()

@@ -36,7 +36,7 @@ namespace tordatra.Tests
             Assert.True(driver.Done, "a dialog was not shown");
         }
 
-        // T1: settings loaded into the controls, edited through the controls and the dialogs, saved to disk.
+        // settings loaded into the controls, edited through the controls and the dialogs, saved to disk.
         [Fact]
         public void EditAndSaveCuttingSettings()
         {
@@ -85,7 +85,7 @@ namespace tordatra.Tests
             Assert.Contains("RealRate=1", File.ReadAllText(Path.Combine(dir, "data", "config.ini")));
         }
 
-        // T2: the zipped configuration goes to the server under the company name; without one it is refused.
+        // the zipped configuration goes to the server under the company name; without one it is refused.
         [Fact]
         public void UploadConfiguration()
         {
