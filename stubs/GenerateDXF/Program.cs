@@ -1,10 +1,7 @@
 // Stand-in for GenerateDXF (BOM to DXF drawing export, not in the repository): reads bom.xml as a SceneBOM and
 // writes the outline of every board (an object with a length and a width) as an ASCII DXF file into the folder.
-using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Text;
-using System.Xml.Serialization;
 using ReportDataModel.DocumentStructModel;
 
 namespace GenerateDXF
@@ -16,41 +13,7 @@ namespace GenerateDXF
         /// </summary>
         public static void generateDXF(string bom, string outPath)
         {
-            SceneBOM sceneBom;
-            using (FileStream fs = File.OpenRead(bom))
-            {
-                sceneBom = (SceneBOM)new XmlSerializer(typeof(SceneBOM)).Deserialize(fs);
-            }
-            Directory.CreateDirectory(outPath);
-            int index = 1;
-            foreach (ComposeGroup compose in sceneBom.ComposeGroupList ?? new List<ComposeGroup>())
-            {
-                foreach (SingleGroup single in compose.SingleGroupList ?? new List<SingleGroup>())
-                {
-                    foreach (OObject obj in single.ObjectList ?? new List<OObject>())
-                    {
-                        double length, width;
-                        if (!TryGetVar(obj, "Length", out length) || !TryGetVar(obj, "Width", out width) || length <= 0 || width <= 0)
-                        {
-                            continue;
-                        }
-                        string name = index + "_" + (obj.Name ?? "");
-                        foreach (char c in Path.GetInvalidFileNameChars())
-                        {
-                            name = name.Replace(c, '_');
-                        }
-                        File.WriteAllText(Path.Combine(outPath, name + ".dxf"), Rectangle(length, width), Encoding.ASCII);
-                        index++;
-                    }
-                }
-            }
-        }
-
-        private static bool TryGetVar(OObject obj, string nickName, out double value)
-        {
-            value = 0;
-            Var var = obj.VarList?.Find(m => m.NickName == nickName);
-            return var != null && double.TryParse(var.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+            BoardFiles.Write(bom, outPath, ".dxf", Rectangle);
         }
 
         /// <summary>
