@@ -20,6 +20,9 @@ namespace Plan2D
         private Panel SmallPanel2D = new Panel() { Width = 200, Height = 200, Dock = DockStyle.Right };
         private ToolStrip toolStrip = new ToolStrip();
         private ToolStrip toolStripEdit = new ToolStrip();
+        private ToolStrip toolStripDrop = new ToolStrip();
+        //等下一次按下放置的梁柱 (同 Panel_2D 的 isDropObj)
+        private string m_dropObj = "";
         private ToolStripTextBox textBoxRoom = new ToolStripTextBox() { Text = "3000*4000", Width = 80, ToolTipText = "房间 长*宽" };
 
         public Plan2DForm()
@@ -28,6 +31,7 @@ namespace Plan2D
             ClientSize = new Size(1100, 750);
             Controls.Add(panel2D);
             Controls.Add(SmallPanel2D);
+            Controls.Add(toolStripDrop);
             Controls.Add(toolStripEdit);
             Controls.Add(toolStrip);
 
@@ -57,10 +61,41 @@ namespace Plan2D
             toolStripEdit.Items.Add(new ToolStripSeparator());
             AddButton(toolStripEdit, "保存", SaveFile);
             AddButton(toolStripEdit, "打开", OpenFile);
+            //门窗阳台跟着鼠标, 靠近墙吸附, 左键放开落下; 梁柱在下一次按下处放置
+            foreach (string name in new[] { "单开门", "双开门", "推拉门", "子母门", "开口", "异形开口", "弧形门" })
+                AddDrop(name, "DoorOperate");
+            foreach (string name in new[] { "普通推拉窗", "飘窗", "落地窗", "弧形窗" })
+                AddDrop(name, "windowoperate");
+            foreach (string name in new[] { "阳台", "弧形无窗阳台" })
+                AddDrop(name, "BalconyOpreate");
+            foreach (string name in new[] { "梁", "方柱", "圆柱" })
+                AddButton(toolStripDrop, name, () => m_dropObj = name);
+            toolStripEdit.Items.Add(new ToolStripSeparator());
+            AddButton(toolStripEdit, "临摹图", InsertBackMap);
+            AddButton(toolStripEdit, "导入户型", ImportPlan);
+            AddButton(toolStripEdit, "导出户型图", SaveMap);
+            AddButton(toolStripEdit, "系统设置", () => SendCommand("SystemSet", ""));
 
-            panel2D.MouseDown += (s, e) => m_sence.mousedown((MOUSE_TYPE)e.Button, e.X, e.Y);
+            panel2D.MouseDown += (s, e) =>
+            {
+                if (m_dropObj != "")
+                    m_sence.New_MouseDown_DrowOBJ(panel2D.PointToScreen(e.Location), m_dropObj, "", "", "");
+                else
+                    m_sence.mousedown((MOUSE_TYPE)e.Button, e.X, e.Y);
+            };
             panel2D.MouseMove += (s, e) => m_sence.mousemove((MOUSE_TYPE)e.Button, e.X, e.Y);
-            panel2D.MouseUp += (s, e) => { m_sence.mouseup((MOUSE_TYPE)e.Button, e.X, e.Y); m_sence.m_drawpanel.Focus(); };
+            panel2D.MouseUp += (s, e) =>
+            {
+                if (m_dropObj != "")
+                {
+                    m_sence.New_MouseUp_DrowOBJ(panel2D.PointToScreen(e.Location));
+                    m_sence.finshEnd();
+                    m_dropObj = "";
+                    return;
+                }
+                m_sence.mouseup((MOUSE_TYPE)e.Button, e.X, e.Y);
+                m_sence.m_drawpanel.Focus();
+            };
             panel2D.MouseWheel += (s, e) => m_sence.onMouseWheel(s, e);
             panel2D.DoubleClick += (s, e) =>
             {
@@ -82,6 +117,8 @@ namespace Plan2D
             {
                 if (e.Button == MouseButtons.Left && m_sence.New_SmallMouseDown_SelectRoom(m_sence.New_GetSmallMapPt(e.X, e.Y)))
                     m_sence.Draw_SmallMap();
+                else if (e.Button == MouseButtons.Right)
+                    m_sence.New_SmallMouseRightDown(e.X, e.Y);
             };
         }
 
@@ -99,6 +136,59 @@ namespace Plan2D
         private void AddButton(ToolStrip strip, string text, Action action)
         {
             strip.Items.Add(new ToolStripButton(text, null, (s, e) => action()));
+        }
+
+        //同 Panel_2D.Send2D_Drop_MouseDownCommand: 选操作类, 按名字生成对象
+        private void AddDrop(string name, string operate)
+        {
+            AddButton(toolStripDrop, name, () =>
+            {
+                m_sence.New_HiddenEleOpt();
+                m_sence.setcuroperate(operate);
+                m_sence.mousemove(name, Point.Empty, MOUSE_TYPE.MOUSE_Left);
+            });
+        }
+
+        //同 Panel_2D 的 Auto_InsertBack: 新方案, 载入临摹图, 显示比例尺 (填长度后手动画墙或自动识别)
+        private void InsertBackMap()
+        {
+            OpenFileDialog dlg = new OpenFileDialog() { Filter = "图片|*.jpg;*.png;*.bmp" };
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+            m_sence.isMoveSence = false;
+            if (!m_sence.newProject())
+                return;
+            m_sence.AdsorptionWall = 1;
+            m_sence.GridAdsorption = true;
+            m_sence.showGrid = 0;
+            m_sence.isShowBackMap = true;
+            m_sence.loadbackmap(dlg.FileName);
+            m_sence.YYF_ShowRule(dlg.FileName);
+        }
+
+        //旧户型: 文本格式 (同 Server_Base.OpenCFDF_From_String 取 "|||" 前的 2D 部分) 或 XML 格式 (版本同宿主默认的客户类型 零售)
+        private void ImportPlan()
+        {
+            OpenFileDialog dlg = new OpenFileDialog() { Filter = "旧户型|*.txt;*.cfd|XML户型|*.xml" };
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+            if (Path.GetExtension(dlg.FileName).ToLower() == ".xml")
+            {
+                m_sence.New_Read_3VJFile(dlg.FileName, "零售");
+            }
+            else
+            {
+                string data = File.ReadAllText(dlg.FileName, Encoding.Default);
+                m_sence.New_ReadOld_String(data.Split(new string[] { "|||" }, StringSplitOptions.RemoveEmptyEntries)[0]);
+            }
+            m_sence.draw();
+        }
+
+        private void SaveMap()
+        {
+            SaveFileDialog dlg = new SaveFileDialog() { Filter = "户型图|*.jpg" };
+            if (dlg.ShowDialog() == DialogResult.OK)
+                m_sence.savemap(dlg.FileName);
         }
 
         //同 Panel_2D.SendCommand: 先选操作类, 再发命令

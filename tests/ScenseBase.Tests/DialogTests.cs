@@ -91,6 +91,26 @@ namespace ScenseBase.Tests
                 Assert.Equal(DialogResult.OK, rr.ShowDialog());
                 Assert.Equal(90, rr.m_angle);
 
+                //矩阵复制的行列数, 新建方案的层高
+                RoomMatrixForm rm = new RoomMatrixForm();
+                When<RoomMatrixForm>(f =>
+                {
+                    Field<NumericUpDown>(f, "numericUpDownhang").Value = 2;
+                    Field<NumericUpDown>(f, "numericUpDownlie").Value = 3;
+                    ((Button)f.AcceptButton).PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, rm.ShowDialog());
+                Assert.Equal((2, 3), (rm.m_hangnumber, rm.m_lienumber));
+                FormNewProject np = new FormNewProject();
+                np.setScene(h.Scene);
+                When<FormNewProject>(f =>
+                {
+                    Field<TextBox>(f, "textBoxfloorheigth").Text = "3100";
+                    ((Button)f.AcceptButton).PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, np.ShowDialog());
+                Assert.Equal(3100, h.Scene.getfloorheigth());
+
                 //整体旋转和底图对话框 (资源行取空 resx)
                 h.Scene.rattionHouse();
                 FormHouseRation ration = Application.OpenForms.OfType<FormHouseRation>().Single();

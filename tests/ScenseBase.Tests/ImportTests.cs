@@ -70,13 +70,13 @@ namespace ScenseBase.Tests
             }
         }
 
-        //XML 户型 (New_Read_3VJFile): 版本相同才读, 墙, 柜体布局里的门, 墙上的窗
+        //XML 户型 (New_Read_3VJFile, 版本是客户类型): 版本相同才读, 墙, 柜体布局里的门, 墙上的窗
         [Fact]
         public void XmlPlanImportsWhenTheVersionMatches()
         {
             string path = Path.Combine(Path.GetTempPath(), "plan-3vj.xml");
             File.WriteAllText(path, "<Scheme>"
-                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"2.1\" PX=\"0\" PY=\"1500\" PZ=\"0\" D=\"240\" W=\"900\" H=\"2100\" RZ=\"0\" /></Part></CabinetLayout>"
+                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"零售\" PX=\"0\" PY=\"1500\" PZ=\"0\" D=\"240\" W=\"900\" H=\"2100\" RZ=\"0\" /></Part></CabinetLayout>"
                 + "<WallData StartX=\"-2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"1500\" Thickness=\"240\" Height=\"2800\" />"
                 + "<WallData StartX=\"2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"-1500\" Thickness=\"240\" Height=\"2800\" />"
                 + "<WallData StartX=\"2000\" StartY=\"-1500\" EndX=\"-2000\" EndY=\"-1500\" Thickness=\"240\" Height=\"2800\" />"
@@ -85,26 +85,26 @@ namespace ScenseBase.Tests
                 + "</Scheme>");
             using (PlanHost h = new PlanHost())
             {
-                Assert.True(h.Scene.New_Read_3VJFile(path, "2.1"));
+                Assert.True(h.Scene.New_Read_3VJFile(path, "零售"));
                 Assert.Equal("wall=4 floor=1 door=1 window=1", Rooms(h));
                 Assert.Equal("开口", h.Scene.getcurhouse().getObjList("door").Cast<DOOR>().Single().objCNname);
                 Assert.Equal(2800, h.Scene.N_Paramets.N_WallHeight);
             }
         }
 
-        //部件版本和软件版本不同: 提示后不读, 场景不动
+        //部件的版本 (客户类型) 和软件的不同: 提示后不读, 场景不动
         [Fact]
         public void XmlPlanOfAnotherVersionIsRefused()
         {
             string path = Path.Combine(Path.GetTempPath(), "plan-3vj-old.xml");
             File.WriteAllText(path, "<Scheme>"
-                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"1.0\" PX=\"0\" PY=\"0\" D=\"240\" W=\"900\" H=\"2100\" /></Part></CabinetLayout>"
+                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"装企\" PX=\"0\" PY=\"0\" D=\"240\" W=\"900\" H=\"2100\" /></Part></CabinetLayout>"
                 + "<WallData StartX=\"-2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"1500\" Thickness=\"240\" Height=\"2800\" />"
                 + "</Scheme>");
             using (PlanHost h = new PlanHost())
             {
                 h.AnswerMessageBoxes(System.Windows.Forms.DialogResult.OK);
-                Assert.False(h.Scene.New_Read_3VJFile(path, "2.1"));
+                Assert.False(h.Scene.New_Read_3VJFile(path, "零售"));
                 Assert.Equal("wall=0 floor=0 door=0 window=0", Rooms(h));
             }
         }
