@@ -498,7 +498,7 @@ namespace ElteRel
         {
             if (e.KeyCode == Keys.ShiftKey)
             {
-                // Shift opens the length input only for normal and centre walls. It focuses the
+                // Shift opens the length input only for normal and free-standing walls. It focuses the
                 // text box and selects its text so that a typed number replaces the old value.
                 if (this.m_CurWall != null && (m_CurWall.N_WallType == WallType.Normal_Wall || m_CurWall.N_WallType == WallType.Alone_Wall))
                 {

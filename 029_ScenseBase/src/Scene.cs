@@ -3729,7 +3729,7 @@ namespace ScenseBase
             newPlugin.m_OutClass = "room";
             newPlugin.m_classname = "ElteRel.RoomOperater";
             newPlugin.m_op = "RoomOperater";
-            // Only the returned dictionary gets the room entry; it is added after the plugin loop.
+            // The room entry is added after the plugin loop, to the returned dictionary and as an operate.
             plugins.Add(newPlugin.m_OutClass, newPlugin);
             addoperate(newPlugin.m_op, LoadOperate(newPlugin.m_classname));
 
