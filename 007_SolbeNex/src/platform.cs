@@ -785,7 +785,7 @@ namespace SolbeNex
             foreach (PointH p in this.Y_points)
             {
                 cal.mirror(center, p, mirrortype);
-                // Arc flags are rebuilt only if some point was already non-Normal, because
+                // Arc flags are rebuilt only if some point was already non-Line, because
                 // mirroring reverses the order in which each arc turns.
                 if (p.N_Type != PointHType.Line)
                 {

@@ -929,7 +929,7 @@ namespace ZalreTix
 
         /// <summary>
         /// Sets type and radius on the point that matches by ==. Only the first match changes. An
-        /// unknown type string leaves the point as NONE. Arc flags are recomputed for the whole
+        /// unknown type string leaves the point as Line. Arc flags are recomputed for the whole
         /// outline afterwards.
         /// </summary>
         public void New_UpObjValue_PointType(PointH upPT, string type, float radius)
