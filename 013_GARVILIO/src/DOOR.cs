@@ -762,7 +762,7 @@ namespace GARVILIO
 
                 GraphicsPath gp = new GraphicsPath();
                 gp.AddLines(pts.ToArray());
-                // Doors in a XuNiQiang wall get a light blue fill. All others get white, which
+                // Doors in a virtual wall get a light blue fill. All others get white, which
                 // covers the wall hatch under the opening.
                 if (getWall() != null && getWall().N_WallType == WallType.Virtual_Wall)
                 {

@@ -129,7 +129,7 @@ namespace ElteRel
                              list.Add(m_CurWall.getEndpoint());
                             m_scene.YYF_AddShowGrandPoints(list);
                             // Switching to Wall_Move_WallBody makes mousemove translate this wall
-                            // from YYF_Mouse_downPoint onward.
+                            // from VALLELIA_Mouse_downPoint onward.
                             m_CreateState = WALL_CREATE_STATE.Wall_Move_WallBody;
                             VALLELIA_Mouse_downPoint = dcur_pos;
                         }

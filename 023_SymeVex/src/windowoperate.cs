@@ -828,7 +828,7 @@ namespace SymeVex
                 }
                 else
                 {
-                    // This must run before reading VALLELIA_InStart and VALLELIA_InEnd, because it
+                    // This must run before reading YYF_InStart and YYF_InEnd, because it
                     // refreshes them. The inner ends are projected onto the centre line so the
                     // dimensions lie along it.
                     wall.YYF_CalWallMinLength();

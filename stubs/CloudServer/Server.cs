@@ -17,6 +17,16 @@ namespace CloudServer
         public int Port { get; private set; }
         public string BaseUrl { get { return "http://127.0.0.1:" + Port + "/"; } }
 
+        /// <summary>A loopback port no one listens on now.</summary>
+        public static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
         /// <summary>Starts listening on http://127.0.0.1:port/ with the files kept in dataFolder.</summary>
         public static Server Start(int port, string dataFolder)
         {

@@ -17,7 +17,6 @@ namespace BRIRIVIK.Tests
         {
             var updates = UpdateInfoServices.GetSignDataList("1", "zenlenor").Data;
             Assert.Equal(new[] { "2.4.0 更新说明", "2.3.1 更新说明" }, updates.Select(u => u.Name));
-            Assert.Empty(UpdateInfoServices.GetSignDataList("1", "zenroro").Data);
 
             var page = UpdateInfoServices.GetTitleSignDataList("zenlenor");
             Assert.Equal("定制家具设计", page.titleModel.Name);

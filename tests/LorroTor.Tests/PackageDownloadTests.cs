@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using CloudServer;
 using LorroTor;
 using Xunit;
@@ -10,15 +8,6 @@ namespace LorroTor.Tests
 {
     public class PackageDownloadTests
     {
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         public PackageDownloadTests()
         {
             // the program's application base ends with a separator; the test host's does not
@@ -30,7 +19,7 @@ namespace LorroTor.Tests
         {
             string data = Path.Combine(Path.GetTempPath(), "files-" + Guid.NewGuid().ToString("N"));
             string pno = "G" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (Server server = Server.Start(FreePort(), data))
+            using (Server server = Server.Start(Server.FreePort(), data))
             {
                 File.WriteAllBytes(server.Store.FilePath("Models", pno + ".cxp"), new byte[] { 1, 2, 3, 4 });
                 Cache_FileModel finished = null;

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using BRIRIVIK.Helper;
 using CloudServer;
@@ -14,14 +12,6 @@ namespace NorvaLin.Tests
 {
     public class ModelDownloadTests
     {
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
 
         /// <summary>A model package as the server hands it out: zipped with the archive password.</summary>
         private static void WritePackage(string path, params string[] names)
@@ -50,7 +40,7 @@ namespace NorvaLin.Tests
         {
             string data = Path.Combine(Path.GetTempPath(), "models-" + Guid.NewGuid().ToString("N"));
             string pno = "M" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (Server server = Server.Start(FreePort(), data))
+            using (Server server = Server.Start(Server.FreePort(), data))
             {
                 WritePackage(server.Store.FilePath("Models", pno + ".cxp"), "model.c3d", "model.png");
 

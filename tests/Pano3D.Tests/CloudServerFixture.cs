@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using CloudServer;
 using Pano3D.DAL;
@@ -37,7 +35,7 @@ namespace Pano3D.Tests
                 "{\"Panoramaid\":\"f1\",\"panoramaname\":\"现代客厅方案\",\"PanoramaUrl\":\"http://127.0.0.1/pano/f1\",\"MapPic\":\"f1.jpg\",\"Effective\":\"1\",\"Online\":\"1\",\"FanganUrl\":\"http://127.0.0.1/doc/f1.pdf\",\"Softwares\":\"SN-1\",\"UserID\":\"12\",\"Company\":\"zenroro\"}," +
                 "{\"Panoramaid\":\"f2\",\"panoramaname\":\"北欧卧室方案\",\"PanoramaUrl\":\"http://127.0.0.1/pano/f2\",\"MapPic\":\"f2.jpg\",\"Effective\":\"0\",\"Online\":\"0\",\"Softwares\":\"SN-1\",\"UserID\":\"12\",\"Company\":\"zenroro\"}" +
                 "]");
-            Server = Server.Start(FreePort(), DataFolder);
+            Server = Server.Start(Server.FreePort(), DataFolder);
         }
 
         static string Job(string id, string name, int type, int status, string upload)
@@ -45,15 +43,6 @@ namespace Pano3D.Tests
             return "{\"jobid\":\"" + id + "\",\"jobName\":\"" + name + "\",\"RenderType\":" + type + ",\"RenderStatus\":" + status +
                    ",\"UploadTime\":\"" + upload + "\",\"imagepath\":\"http://127.0.0.1/img/" + id + ".jpg\",\"ImageWidth\":1200,\"ImageHeight\":900" +
                    ",\"Softwares\":\"SN-1\",\"UserID\":\"12\",\"Company\":\"zenroro\"}";
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         /// <summary>A SqlService whose three service addresses point at the local server.</summary>

@@ -36,7 +36,7 @@ namespace CloudServer.Services
             }, "jobId:string", "bytes:base64Binary");
         }
 
-        static string User(Store st, Func<PanoData.User, bool> match, string client)
+        internal static string User(Store st, Func<PanoData.User, bool> match, string client)
         {
             var user = PanoData.Read<PanoData.User, PanoData.User>(st, "users.json",
                 l => l.FirstOrDefault(u => match(u) && string.Equals(u.Company, client, StringComparison.OrdinalIgnoreCase)));

@@ -17,7 +17,7 @@ namespace CloudServer.Services
         protected override void Operations()
         {
             // Same SOAPAction as CloudJobService's GetCybeniaUsers (one route per action): same parameters and answer.
-            Op("GetCybeniaUsers", "s:string", (a, st) => GetCybeniaUser(st, Arg(a, "userName"), Arg(a, "client")),
+            Op("GetCybeniaUsers", "s:string", (a, st) => CloudJobService.User(st, u => u.SerialCode == Arg(a, "userName"), Arg(a, "client")),
                 "userName:string", "client:string");
             Op("GetPanoYun", "s:string", (a, st) => JobPage(st, a, false),
                 "Softwares:string", "RenderType:int", "jobname:string", "Company:string", "pagecount:int", "pageindex:int");
@@ -40,14 +40,6 @@ namespace CloudServer.Services
             Op("GetPanoSXXian", "s:string", (a, st) => UpdScheme(st, Arg(a, "id"), s => s.Online = s.Online == "1" ? "0" : "1"), "id:string");
             Op("DeleteFangAn", "s:string", (a, st) => UpdScheme(st, Arg(a, "id"), s => s.IfDelete = true), "id:string");
             Op("GetFanganIDList", "s:string", (a, st) => SchemeReference(st, Arg(a, "Panoramaid")), "Panoramaid:string");
-        }
-
-        static string GetCybeniaUser(Store store, string serial, string company)
-        {
-            var user = PanoData.Read<PanoData.User, PanoData.User>(store, "users.json",
-                l => l.FirstOrDefault(u => u.SerialCode == serial && string.Equals(u.Company, company, StringComparison.OrdinalIgnoreCase)));
-            if (user == null) return "当前用户不存在";
-            return PanoData.ToJson(new { user.UserID, user.Usermoney, user.enddate, user.isdate, ErrMessage = "" });
         }
 
         static bool Owns(PanoData.Job j, string who, string company, bool byUserId)

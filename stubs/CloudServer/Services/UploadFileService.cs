@@ -1,14 +1,12 @@
 // Scheme-share web service UploadFile.asmx (http://tempuri.org/), as the 028 VelsaLix proxies (UploadFileZenroro,
 // UpLoadFileCynenor, ...ZenroroDP, ...ZenroroZZ, ...CeShi) and quarovia's SharingScenariosCynenor call it: the
 // scheme package in parts (Upload), the house/cabinet record (Update -> table ModelHouse, answered with its ID),
-// its pictures (FileUpLoads -> <data>/SharePic/<ID>/, table SharePicture), whole houses in one call (UploadHouse,
-// UploadHouse2). Replies are ResultInfo JSON {Result "True"/"False", ID, Msg}. Upload and Update share their action
+// its pictures (FileUpLoads -> <data>/SharePic/<ID>/, table SharePicture). Replies are ResultInfo JSON {Result "True"/"False", ID, Msg}. Upload and Update share their action
 // with PartsProduct.asmx: requests to a .../PartsProduct.asmx path are passed to PartsProductService.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Xml.Linq;
 using static CloudServer.Services.CloudTables;
 using P = CloudServer.Services.PartsProductService;
