@@ -65,14 +65,22 @@ namespace MilaviaTest.Tests
                 while (!Volatile.Read(ref done))
                 {
                     Thread.Sleep(300);
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    // the forms open and close on the program's thread meanwhile: a look that races with it is
+                    // simply made again on the next round
+                    try
                     {
-                        var buttons = Buttons(form).ToList();
-                        Button pick = buttons.Any(b => b.Text == "Make New Folder") || !buttons.Any(b => b.Text == "Cancel")
-                            ? buttons.FirstOrDefault(b => b.Text == "OK")
-                            : buttons.First(b => b.Text == "Cancel");
-                        if (pick != null && form.IsHandleCreated)
-                            form.BeginInvoke((Action)(() => pick.PerformClick()));
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            var buttons = Buttons(form).ToList();
+                            Button pick = buttons.Any(b => b.Text == "Make New Folder") || !buttons.Any(b => b.Text == "Cancel")
+                                ? buttons.FirstOrDefault(b => b.Text == "OK")
+                                : buttons.First(b => b.Text == "Cancel");
+                            if (pick != null && form.IsHandleCreated)
+                                form.BeginInvoke((Action)(() => pick.PerformClick()));
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
             }) { IsBackground = true };
