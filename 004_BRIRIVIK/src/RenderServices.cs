@@ -563,7 +563,11 @@ namespace BririVik
         {
             bool istrue = false;
 
-            string panoramaUrl = "http://www.panorama.example/AutoRegister/GetPanoramas.asmx";
+            string panoramaUrl = JallaNex.Common_ConfigHelper.Read_ConfigXML_Data("Cloud-GetPanorama", JallaNex.ConfigType.Url);
+            if (panoramaUrl == "")
+            {
+                panoramaUrl = "http://www.panorama.example/AutoRegister/GetPanoramas.asmx";
+            }
             try
             {
                 // Success means only that no exception was thrown; the reply is not looked at.

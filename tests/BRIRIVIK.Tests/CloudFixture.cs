@@ -17,7 +17,7 @@ namespace BRIRIVIK.Tests
     /// The local server stand-in on the test port of App.config, with a fresh data folder holding one company account bound
     /// to a serial code, its purchased functions and permissions, and its render account; the shipped settings files ("ConfigWebUrl .XML", cloudrender.ini) pointed at
     /// that port instead of the program's 8733; the serial and author code in the registry; WebSetting pointed at the server the way
-    /// quarovia's MainWindow sets it (Connec_CloudPlatform, webbase.ini).
+    /// quarovia's MainWindow sets it (Connec_CloudPlatform, DecorationWeb, webbase.ini).
     /// </summary>
     public sealed class CloudFixture : IDisposable
     {
@@ -63,9 +63,9 @@ namespace BRIRIVIK.Tests
                 key.SetValue("SerialCode", Serial);
                 key.SetValue("AuthorCode", "AC-1001");
             }
-            // MainWindow: WebInterUrl from Connec_CloudPlatform; DecorationWeb and the model library addresses (webbase.ini)
+            // MainWindow: WebInterUrl and DecorationWeb from the settings Connec_CloudPlatform and DecorationWeb; the model library addresses (webbase.ini)
             WebSetting.WebInterUrl = ConfigurationManager.AppSettings["Connec_CloudPlatform"];
-            WebSetting.DecorationWeb = Server.BaseUrl;
+            WebSetting.DecorationWeb = ConfigurationManager.AppSettings["DecorationWeb"];
             WebSetting.UrlPartsBase = Server.BaseUrl + "api/PartsBase/PostProducts";
             WebSetting.UrlPartsBaseType = Server.BaseUrl + "api/PartsBase/PartsType";
             WebSetting.UrlPartsBaseDownLoad = Server.BaseUrl;

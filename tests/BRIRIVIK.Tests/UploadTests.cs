@@ -54,8 +54,6 @@ namespace BRIRIVIK.Tests
         [Fact]
         public void CxbUploadThroughTheWsdl_AndMaterialPictures()
         {
-            // the address the program keeps in GetServerData_Config (no setting reads it): pointed at the stand-in
-            GetServerData_Config.CYNENOR_UpModel_Url = cloud.Server.BaseUrl + "Remote/PartsProduct.asmx";
             string cxb = Sample("cabinet.cxp", 1000);
             string res;
             Assert.True(UploadModelCynenorServices.New_UpModelFile(cxb, "zenlenor", "GT-100", out res), res);

@@ -231,11 +231,11 @@ namespace quarovia
 
                 if (JallaNex.AppSettingUser.ClientName == "ZENRORO")
                 {
-                    WebSetting.DecorationWeb = "http://online.zenroro.example:93/";
+                    WebSetting.DecorationWeb = System.Configuration.ConfigurationManager.AppSettings["DecorationWeb"] ?? "http://online.zenroro.example:93/";
                 }
                 else
                 {
-                    WebSetting.DecorationWeb = "http://203.0.113.41:94/";
+                    WebSetting.DecorationWeb = System.Configuration.ConfigurationManager.AppSettings["DecorationWeb"] ?? "http://203.0.113.41:94/";
                 }
 
                 // All three servers share the same Scence_Set. They are initialised before the

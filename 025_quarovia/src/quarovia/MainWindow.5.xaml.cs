@@ -189,13 +189,14 @@ namespace quarovia
             string serialCode = JallaNex.AppSettingUser.SerialCode;
             BririVik.RenderServices.GetPanoServer(JallaNex.AppSettingUser.SerialCode);
             object obj = null;
+            string cloudDesignUrl = System.Configuration.ConfigurationManager.AppSettings["Web3DCloudDesign"] ?? "http://203.0.113.10/webserver/Web3DCloudDesign.asmx";
             if (type == "unit")
             {
-                obj = JallaNex.Helper.WebHelper.AssemblyGetUrl("http://203.0.113.10/webserver/Web3DCloudDesign.asmx", "UpLoadUnitUpdate", array, serialCode, fileHash, 1, "555", "测试单元柜", "55");
+                obj = JallaNex.Helper.WebHelper.AssemblyGetUrl(cloudDesignUrl, "UpLoadUnitUpdate", array, serialCode, fileHash, 1, "555", "测试单元柜", "55");
             }
             else if (type == "group")
             {
-                obj = JallaNex.Helper.WebHelper.AssemblyGetUrl("http://203.0.113.10/webserver/Web3DCloudDesign.asmx", "UpLoadUnitUpdate", array, serialCode, fileHash, 1, "", "测试组合柜", "");
+                obj = JallaNex.Helper.WebHelper.AssemblyGetUrl(cloudDesignUrl, "UpLoadUnitUpdate", array, serialCode, fileHash, 1, "", "测试组合柜", "");
             }
             if (obj != null)
             {

@@ -274,9 +274,9 @@ namespace quarovia.ChildForm
                 BitmapImage image = new BitmapImage();
 
                 image.BeginInit();
-                // The image shown is this fixed address whatever imgPath holds; imgPath only
+                // The image shown is the TitleImageUrl address whatever imgPath holds; imgPath only
                 // decides whether an image is loaded.
-                image.UriSource = new Uri("http://203.0.113.25/vtour/timg.gif", UriKind.Absolute);
+                image.UriSource = new Uri(System.Configuration.ConfigurationManager.AppSettings["TitleImageUrl"] ?? "http://203.0.113.25/vtour/timg.gif", UriKind.Absolute);
                 image.EndInit();
 
                 ImageBehavior.SetAnimatedSource(img, image);

@@ -115,13 +115,15 @@ namespace quarovia.MainMenuInfo {
 			"http://portal.example:91/web/TemplateRoom.html",
 			"http://portal.example:91/web/My.html"};
 
+		//云产品平台地址：webbase.ini [WebBase] PlatformUrl
+		static string PlatformUrl = IniHelper.ReadIniData(WebSetting.exePath + "\\webbase.ini", "WebBase", "PlatformUrl", "http://203.0.113.10");
 		public string[] WebTypeStringCynenor = new string[]{
-			"http://203.0.113.10/web/index.html#",
-			"http://203.0.113.10/web/software.html#",
-			"http://203.0.113.10/web/page/NewProductd.html",
-			"http://203.0.113.10/web/page/StandSpace.html",
-			"http://203.0.113.10/web/TemplateRoom.html",
-			"http://203.0.113.10/web/My.html"};
+			PlatformUrl + "/web/index.html#",
+			PlatformUrl + "/web/software.html#",
+			PlatformUrl + "/web/page/NewProductd.html",
+			PlatformUrl + "/web/page/StandSpace.html",
+			PlatformUrl + "/web/TemplateRoom.html",
+			PlatformUrl + "/web/My.html"};
 
 		public string[] AllUrls = new string[]{
 			"/web/index.html#",
