@@ -52,5 +52,26 @@ namespace BRIRIVIK.Tests
                 Assert.Equal("True", JsonConvert.DeserializeObject<ResultInfo>(client.FileUpLoads(pictures)).Result);
             }
         }
+
+        [Fact]
+        public void CabinetShare_PackageThenRecordWithItsPictures()
+        {
+            // SharingCabinetCynenor: the cabinet file in parts, then one FileUpLoads (ModelId 1, no ID) whose cover entry is the record
+            byte[] cabinet = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray();
+            string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(cabinet)).Replace("-", "").ToLower();
+            using (var client = new VelsaLix.UpLoadFileCynenor.UploadFileSoapClient())
+            {
+                var part = client.Upload(md5, "", "zenlenor", cabinet, 1, 1, cabinet.Length, "1", "cxml");
+                Assert.Equal(md5, part.MD5Code);
+
+                var share = new VelsaLix.UpLoadFileCynenor.FileUpLoads { Company = "zenlenor", Count = 1, CreateBy = 9, ModelId = 1, UnitList = new[] {
+                    new VelsaLix.UpLoadFileCynenor.UnitModel { FaceSign = 1, Name = "单门衣柜", Number = Guid.NewGuid().ToString(), PTypeId = 1, StyleId = 2,
+                        CWidth = 600, DesignPath = part.UrlPath, Md5Code = md5, FileName = part.FileName, Company = "zenlenor", ImageFile = new byte[] { 0xFF, 0xD8, 1 } },
+                    new VelsaLix.UpLoadFileCynenor.UnitModel { Name = "侧面", ImageFile = new byte[] { 0xFF, 0xD8, 2 } } } };
+                ResultInfo shared = JsonConvert.DeserializeObject<ResultInfo>(client.FileUpLoads(share));
+                Assert.Equal("True", shared.Result);
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(cloud.DataFolder, "SharePic", "Unit" + shared.ID, "单门衣柜.jpg")));
+            }
+        }
     }
 }

@@ -1,7 +1,8 @@
 // Scheme-share web service UploadFile.asmx (http://tempuri.org/), as the 028 VelsaLix proxies (UploadFileZenroro,
-// UpLoadFileCynenor, ...ZenroroDP, ...ZenroroZZ, ...CeShi) and quarovia's SharingScenariosCynenor call it: the
-// scheme package in parts (Upload), the house/cabinet record (Update -> table ModelHouse, answered with its ID),
-// its pictures (FileUpLoads -> <data>/SharePic/<ID>/, table SharePicture). Replies are ResultInfo JSON {Result "True"/"False", ID, Msg}. Upload and Update share their action
+// UpLoadFileCynenor, ...ZenroroDP, ...ZenroroZZ, ...CeShi) and quarovia's SharingScenariosCynenor and SharingCabinetCynenor call it: the
+// scheme package in parts (Upload), the house record (Update -> table ModelHouse, answered with its ID),
+// its pictures (FileUpLoads -> <data>/SharePic/<ID>/, table SharePicture); a shared cabinet (FileUpLoads ModelId 1, no ID) brings its
+// record in the cover entry of UnitList (table UnitModel, pictures in SharePic/Unit<ID>/). Replies are ResultInfo JSON {Result "True"/"False", ID, Msg}. Upload and Update share their action
 // with PartsProduct.asmx: requests to a .../PartsProduct.asmx path are passed to PartsProductService.
 using System;
 using System.Collections.Generic;
@@ -33,13 +34,13 @@ namespace CloudServer.Services
             return ToJson(new Dictionary<string, object> { { "Result", ok ? "True" : "False" }, { "ID", id }, { "Msg", msg } });
         }
 
-        /// <summary>Saves a ModelHouse record (new when ID is 0).</summary>
-        static string SaveHouse(Store s, XElement model)
+        /// <summary>Saves a ModelHouse record (new when ID is 0), or a cabinet's UnitModel record.</summary>
+        static string SaveHouse(Store s, XElement model, string table = "ModelHouse")
         {
             var item = P.Record(model);
             if (Get(item, "Name") == "") return Info(false, 0, "名称不能为空");
             if (Get(item, "DesignPath") == "") return Info(false, 0, "请先上传方案文件");
-            int id = Use(s, "ModelHouse", l =>
+            int id = Use(s, table, l =>
             {
                 var row = Get(item, "ID") == "0" || Get(item, "ID") == "" ? null : l.FirstOrDefault(x => Get(x, "ID") == Get(item, "ID"));
                 if (row == null && Get(item, "ID") != "0" && Get(item, "ID") != "") return Tuple.Create(0, false);
@@ -62,22 +63,30 @@ namespace CloudServer.Services
             var w = P.Wrapper(q).Element(T + "model");
             if (w == null) return Info(false, 0, "参数错误");
             string id = P.Val(w, "ID");
-            if (!Rows(s, "ModelHouse").Any(x => Get(x, "ID") == id)) return Info(false, 0, "记录不存在");
+            string table = P.Val(w, "ModelId") == "1" ? "UnitModel" : "ModelHouse";
+            if (table == "UnitModel" && (id == "" || id == "0"))
+            {
+                var unit = FromJson<Dictionary<string, object>>(SaveHouse(s, w.Descendants(T + "UnitModel").FirstOrDefault(u => P.Val(u, "FaceSign") == "1"), table));
+                if ((string)unit["Result"] != "True") return ToJson(unit);
+                id = unit["ID"].ToString();
+            }
+            if (!Rows(s, table).Any(x => Get(x, "ID") == id)) return Info(false, 0, "记录不存在");
             var pics = w.Descendants().Where(e => e.Elements().Any(c => c.Name.LocalName == "ImageFile" && c.Value != "")).ToList();
             if (pics.Count == 0) return Info(false, 0, "没有图片");
             var saved = new List<Dictionary<string, object>>();
+            string dir = table == "UnitModel" ? "Unit" + id : id;
             foreach (var p in pics)
             {
                 string name = P.Val(p, "Name");
                 if (name == "" || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0) name = Guid.NewGuid().ToString("N");
-                File.WriteAllBytes(s.FilePath("SharePic", id, name + ".jpg"), Convert.FromBase64String(P.Val(p, "ImageFile")));
+                File.WriteAllBytes(s.FilePath("SharePic", dir, name + ".jpg"), Convert.FromBase64String(P.Val(p, "ImageFile")));
                 saved.Add(new Dictionary<string, object> { { "RecordId", id }, { "ModelId", P.Val(w, "ModelId") }, { "Name", name },
-                    { "FaceSign", P.Val(p, "FaceSign") }, { "Url", FileHostService.Url(q, "SharePic/" + id + "/" + name + ".jpg") } });
+                    { "FaceSign", P.Val(p, "FaceSign") }, { "Url", FileHostService.Url(q, "SharePic/" + dir + "/" + name + ".jpg") } });
             }
             Use(s, "SharePicture", l => { l.AddRange(saved); return Tuple.Create(0, true); });
             var cover = saved.FirstOrDefault(x => (string)x["FaceSign"] == "1");
             if (cover != null)
-                Use(s, "ModelHouse", l => { l.Where(x => Get(x, "ID") == id).ToList().ForEach(x => x["ImageMaxPath"] = cover["Url"]); return Tuple.Create(0, true); });
+                Use(s, table, l => { l.Where(x => Get(x, "ID") == id).ToList().ForEach(x => x["ImageMaxPath"] = cover["Url"]); return Tuple.Create(0, true); });
             return Info(true, int.Parse(id), "上传成功");
         }
     }
