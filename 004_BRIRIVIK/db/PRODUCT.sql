@@ -20,3 +20,12 @@ CREATE TABLE TableSuperUser (ID INTEGER PRIMARY KEY AUTOINCREMENT, SUserName TEX
 CREATE TABLE TableUser (ID INTEGER PRIMARY KEY AUTOINCREMENT, UserName TEXT, UserPassWord TEXT);
 -- the logo settings are one row, updated as Id 1
 INSERT INTO TablePicLogo (Id, SoftwareName) VALUES (1, '');
+-- lookup rows the parts code needs: new ids are read as the largest id + 1, and the parts queries join the unit
+-- (dz_PartsCUnit.片 = 1) and the sub-type kinds (PartsSubType 0 加工件, 2 产品组件库)
+INSERT INTO TableSales (SalesID, SalesName) VALUES (1, '默认厂商');
+INSERT INTO TableStyle (StyleID, StyleName) VALUES (1, '默认风格');
+INSERT INTO TablePartsMasterType (PMTypeID, PMTypeName, PMTypeMemo, BigClass) VALUES (1, '新大类', '1', 0);
+INSERT INTO TablePartsSubType (PSTypeID, PMTypeID, PSTypeName, PartsType, PartsSubType, PSTypeMemo, ParentID, BigClass)
+  VALUES (1, 1, '新次类', 1, 0, '', -1, 0);
+INSERT INTO TableCalculateUnit (CUintID, CUintName) VALUES (1, '片');
+INSERT INTO TableSubType (TypeID, TypeName) VALUES (0, '加工件'), (2, '产品组件库');

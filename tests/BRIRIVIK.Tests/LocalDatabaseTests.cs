@@ -65,17 +65,22 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void PartsLibrary_NewTypeTakesTheNextId_MaterialTypesRoundTrip()
+        public void PartsLibrary_NewTypeSupplierAndStyleTakeTheNextId_MaterialTypesRoundTrip()
         {
             // TableParts itself holds a WPF ImageSource, which Mono cannot load: the part queries are not run here.
+            // The shipped database holds one row in each lookup table, so the first additions find an id to follow.
             using (new LocalDbFiles())
             {
-                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TablePartsMasterType values(4,'五金','',1)");
-
-                Assert.Equal("5", NewPartsBaseHelper.AddTablePartsMasterType("拉手", 1));
-                Assert.Equal(1, NewPartsBaseHelper.UpdateTablePartsMasterType(5, "铝拉手"));
+                Assert.Equal("2", NewPartsBaseHelper.AddTablePartsMasterType("拉手", 1));
+                Assert.Equal(1, NewPartsBaseHelper.UpdateTablePartsMasterType(2, "铝拉手"));
                 Assert.Equal("铝拉手", NewPartsBaseHelper.Select_PRODUCTDB("TablePartsMasterType").Rows[1]["PMTypeName"]);
-                Assert.Equal(1, NewPartsBaseHelper.DeleteTablePartsMasterType(5));
+                Assert.Equal(1, NewPartsBaseHelper.DeleteTablePartsMasterType(2));
+                Assert.Equal("2", NewPartsBaseHelper.AddTablePartsSubType(1, "铰链", 0, "", -1));
+
+                Assert.Equal(1, NewPartsBaseHelper.InsertTableSales(new LorriVo.MotorFurnitureModel.TableSales { SalesName = "五金厂", SalesTel = "021" }));
+                Assert.Equal(2, NewPartsBaseHelper.SelectTableSales().Single(x => x.SalesName == "五金厂").SalesID);
+                Assert.Equal(1, NewPartsBaseHelper.InsertTableStyle(new LorriVo.MotorFurnitureModel.TableStyle { StyleName = "现代" }));
+                Assert.Equal(2, NewPartsBaseHelper.SelectTableStyle().Single(x => x.StyleName == "现代").StyleID);
 
                 Assert.Equal(1, NewPartsBaseHelper.InsertTableMatType(new LorriVo.MotorFurnitureModel.TableMatType
                 {
