@@ -55,7 +55,8 @@ namespace CloudServer.Services
                 string table = one.Split('/')[0];
                 routes.Post(Basics + one, (c, s) => Authorized(c, s, () =>
                 {
-                    var row = Rows(s, table).FirstOrDefault(r => Get(r, "Id") == Arg(Form(c), "id"));
+                    string id = Arg(Form(c), "id");
+                    var row = Rows(s, table).FirstOrDefault(r => Get(r, "Id") == id);
                     Envelope(c, row != null, row, row == null ? "数据不存在" : "");
                 }));
             }
