@@ -52,6 +52,19 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
+        public void FailedUploadOfAStoredFile_LeavesItsPackage()
+        {
+            string package = Sample("bed.cxp", 5000);
+            string err;
+            string url = UploadModelCynenorServices.Upload(package, out err);
+            byte[] bytes = System.IO.File.ReadAllBytes(package);
+            // the same file sent again with a length it does not have: the check fails
+            var failed = new BririVik.PartsProduct.PartsProductSoapClient().Upload(WPF3D.Helper.FileHelper.GetMD5HashFromFile(package), null, bytes, 1, 1, bytes.Length + 1, "2", "cxp", AppSettingUser.GetProductShar_ClientName().ToLower());
+            Assert.False(failed.Status);
+            Assert.Equal(bytes, new WebClient().DownloadData(url));
+        }
+
+        [Fact]
         public void CxbUploadThroughTheWsdl_AndMaterialPictures()
         {
             // the address the program keeps in GetServerData_Config (no setting reads it): pointed at the stand-in

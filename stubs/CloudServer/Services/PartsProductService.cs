@@ -132,8 +132,9 @@ namespace CloudServer.Services
         }
 
         /// <summary>
-        /// Appends one part to Model/&lt;fname&gt; (fname empty on the first part: named by md5 or a new id). On the last part
-        /// the file must have the announced length (when &gt;= 0) and md5 (when given). Returns Status, FileName, MD5Code, UrlPath, Msg.
+        /// Appends one part to Model/&lt;fname&gt;.part (fname empty on the first part: named by md5 or a new id). On the last part
+        /// the file must have the announced length (when &gt;= 0) and md5 (when given) to replace Model/&lt;fname&gt;; a failed check
+        /// drops the parts and leaves the stored file as it was. Returns Status, FileName, MD5Code, UrlPath, Msg.
         /// </summary>
         static Dictionary<string, object> Chunk(Store s, string fname, byte[] data, int index, int count, long length, string md5, string ext, string company, SoapRequest q = null)
         {
@@ -143,8 +144,8 @@ namespace CloudServer.Services
             if (fname.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0 || index < 1 || index > count) { m["Msg"] = "参数错误"; return m; }
             string file = fname + (string.IsNullOrEmpty(ext) ? "" : "." + ext.TrimStart('.'));
             string folder = (company ?? "").Trim() == "" ? "_" : company.Trim().ToLower();
-            string path = s.FilePath("Model", folder, file);
-            using (var fs = new FileStream(path, index == 1 ? FileMode.Create : FileMode.Append))
+            string path = s.FilePath("Model", folder, file), part = path + ".part";
+            using (var fs = new FileStream(part, index == 1 ? FileMode.Create : FileMode.Append))
                 fs.Write(data, 0, data.Length);
             m["FileName"] = fname;
             if (index < count)
@@ -152,15 +153,17 @@ namespace CloudServer.Services
                 m["Status"] = true;
                 return m;
             }
-            byte[] all = File.ReadAllBytes(path);
+            byte[] all = File.ReadAllBytes(part);
             string sum = Md5(all);
             m["MD5Code"] = sum;
             if ((length >= 0 && all.Length != length) || (!string.IsNullOrEmpty(md5) && !string.Equals(md5, sum, StringComparison.OrdinalIgnoreCase)))
             {
-                File.Delete(path);
+                File.Delete(part);
                 m["Msg"] = "文件校验失败，请重新上传";
                 return m;
             }
+            File.Delete(path);
+            File.Move(part, path);
             m["Status"] = true;
             string rel = "Model/" + folder + "/" + file;
             m["UrlPath"] = q != null ? FileHostService.Url(q, rel) : "/Files?path=" + rel;
