@@ -30,6 +30,8 @@ namespace BRIRIVIK.Tests
 
             DZ_Products product = Assert.Single(RightMenuServices.GetDataList(1, "102", "1").Data);
             Assert.Contains("左侧板", RightMenuServices.N_GetTheDownloadData(product.Id).DomContent);
+            Assert.Equal("双门地柜800", RightMenuServices.N_GetTheDownloadData("1002").Name);
+            Assert.Equal("胡桃木", RightMenuServices.GetColorTypeDataById("202").Data.Name);
 
             Assert.Equal(new[] { "单边", "双边" }, RightMenuServices.GetColorTypeDataList("4").Data.Select(c => c.Name).OrderBy(n => n));
             Assert.Equal(new[] { "暖白", "胡桃木" }, RightMenuServices.GetColorDataList("4", "1", "11").Data.Select(c => c.Name).OrderBy(n => n));

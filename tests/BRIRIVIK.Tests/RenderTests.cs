@@ -43,6 +43,9 @@ namespace BRIRIVIK.Tests
             Assert.Equal(1, RenderServices.GetCloudRenderIni().Single().FileTotalCount);
             string queued = Directory.GetFiles(Path.Combine(cloud.DataFolder, "Render"), "*.cx3d").Single();
             Assert.Equal(File.ReadAllText(scene), File.ReadAllText(queued));
+            BririVik.WebCloudOperation.CRJob record = RenderServices.GetJobById(Path.GetFileNameWithoutExtension(queued));
+            Assert.Equal(12, record.userID);
+            Assert.Equal("zenlenor", record.clientname);
 
             // the balance left does not pay a second panorama of this grade
             Assert.False(RenderServices.N_UpLoadFiles_2(job, scene, server.RenderServer, server.ServerName, ref errMess));

@@ -32,8 +32,8 @@ namespace Pano3D.Tests
                 "{\"jobid\":\"o1\",\"jobName\":\"别人的效果图\",\"RenderType\":1,\"RenderStatus\":6,\"UploadTime\":\"2026-12-06 10:00:00\",\"Softwares\":\"SN-2\",\"UserID\":\"13\",\"Company\":\"zenroro\"}" +
                 "]");
             File.WriteAllText(Path.Combine(pano, "schemes.json"), "[" +
-                "{\"Panoramaid\":\"f1\",\"panoramaname\":\"现代客厅方案\",\"PanoramaUrl\":\"http://127.0.0.1/pano/f1\",\"MapPic\":\"f1.jpg\",\"Effective\":\"1\",\"Online\":\"1\",\"FanganUrl\":\"http://127.0.0.1/doc/f1.pdf\",\"Softwares\":\"SN-1\",\"UserID\":\"12\",\"Company\":\"zenroro\"}," +
-                "{\"Panoramaid\":\"f2\",\"panoramaname\":\"北欧卧室方案\",\"PanoramaUrl\":\"http://127.0.0.1/pano/f2\",\"MapPic\":\"f2.jpg\",\"Effective\":\"0\",\"Online\":\"0\",\"Softwares\":\"SN-1\",\"UserID\":\"12\",\"Company\":\"zenroro\"}" +
+                "{\"Panoramaid\":\"f1\",\"panoramaname\":\"现代客厅方案\",\"PanoramaUrl\":\"http://127.0.0.1/pano/f1\",\"MapPic\":\"f1.jpg\",\"Effective\":\"1\",\"FanganUrl\":\"http://127.0.0.1/doc/f1.pdf\",\"Softwares\":\"SN-1\",\"UserID\":\"12\",\"Company\":\"zenroro\"}," +
+                "{\"Panoramaid\":\"f2\",\"panoramaname\":\"北欧卧室方案\",\"PanoramaUrl\":\"http://127.0.0.1/pano/f2\",\"MapPic\":\"f2.jpg\",\"Effective\":\"0\",\"Softwares\":\"SN-1\",\"UserID\":\"12\",\"Company\":\"zenroro\"}" +
                 "]");
             Server = Server.Start(Server.FreePort(), DataFolder);
         }

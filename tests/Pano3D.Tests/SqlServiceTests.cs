@@ -57,6 +57,10 @@ namespace Pano3D.Tests
         {
             List<tb_Jobs> polled = cloud.Call(s => s.GetJobList("x2,x3"));
             Assert.Equal(new[] { "x2", "x3" }, polled.Select(j => j.jobid).OrderBy(x => x));
+            // the waiting and rendering jobs come back finished, with a picture of their size
+            Assert.All(polled, j => Assert.Equal(6, j.RenderStatus));
+            using (var picture = System.Drawing.Image.FromStream(new System.IO.MemoryStream(new System.Net.WebClient().DownloadData(polled[0].imagepath))))
+                Assert.Equal(new System.Drawing.Size(1200, 900), picture.Size);
             // the newest job of the user is a panorama: the panorama tab opens first
             Assert.Equal("2", cloud.Call(s => s.GetPanoJobScalar("SN-1", "zenroro")));
             Assert.Equal("2", cloud.Call(s => s.GetPanoJobScalar("12", "zenroro")));
@@ -104,6 +108,7 @@ namespace Pano3D.Tests
             Assert.Equal(new[] { "f1", "f2" }, schemes.Select(s => s.Panoramaid));
             Assert.Equal("0", schemes[1].Effective);
             Assert.Equal("1", cloud.Call(s => s.GetPanoSXXian("f2")));
+            Assert.Equal("1", cloud.Call(s => s.GetFanganList("12", "zenroro", "", 25, 1))[1].Effective);
             Assert.Equal("http://127.0.0.1/doc/f1.pdf", cloud.Call(s => s.GetFanganIDList("f1")));
             Assert.Equal("1", cloud.Call(s => s.DelFangan("f1")));
             Assert.Equal("f2", Assert.Single(cloud.Call(s => s.GetFanganList("SN-1", "zenroro", "卧室", 25, 1))).Panoramaid);

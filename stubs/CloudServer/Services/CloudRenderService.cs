@@ -1,8 +1,11 @@
 // ASMX service CloudRenderService.asmx of a render server (http://tempuri.org/), as Pano3D's MainWindow asks it
 // for the render queue through CommonServiceHelper: GetJobs() answers the jobs still waiting (Process "max")
 // or rendering, oldest first, with PreCount = number of jobs ahead. Data: PanoData jobs.json (RenderStatus
-// 2 waiting, 3 rendering, as Pano3D's EnumJob_Status).
+// 2 waiting, 3 rendering, as Pano3D's EnumJob_Status). No scene is rendered: Finish completes the queued jobs
+// with a blank picture of each job's size when their status is next asked for.
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Text;
 
@@ -40,6 +43,32 @@ namespace CloudServer.Services
             // the render client's calls (BRIRIVIK RenderServices), written in CloudJobService
             Op("GetCx3dFileTotal", "s:int", (a, st) => CloudJobService.FileTotal(st));
             Op("UpLoadRenderJob", "s:string", (a, st) => CloudJobService.UpLoadRenderJob(st, Arg(a, "jobId"), Arg(a, "bytes")), "jobId:string", "bytes:base64Binary");
+        }
+
+        /// <summary>
+        /// Completes every job waiting or rendering: a blank picture of the job's size is stored as Render/&lt;jobid&gt;.jpg,
+        /// linked as its imagepath, and the job set to 6 (RenderComplete). Called where Pano3D reads job statuses.
+        /// </summary>
+        public static void Finish(Store store)
+        {
+            PanoData.Use<PanoData.Job, int>(store, "jobs.json", l =>
+            {
+                var queued = l.Where(j => !j.IfDelete && (j.RenderStatus == 2 || j.RenderStatus == 3)).ToList();
+                string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                foreach (var j in queued)
+                {
+                    using (var picture = new Bitmap(Math.Max(j.ImageWidth, 1), Math.Max(j.ImageHeight, 1)))
+                    {
+                        using (var g = Graphics.FromImage(picture)) g.Clear(Color.White);
+                        picture.Save(store.FilePath("Render", j.jobid + ".jpg"), ImageFormat.Jpeg);
+                    }
+                    j.imagepath = RequestHost + "/Files?path=Render/" + j.jobid + ".jpg";
+                    j.StartTime = j.StartTime ?? now;
+                    j.endtime = now;
+                    j.RenderStatus = 6;
+                }
+                return Tuple.Create(queued.Count, queued.Count > 0);
+            });
         }
 
         static Xml GetJobs(Store store)

@@ -1,6 +1,7 @@
 // ASMX service GetPanoServer.asmx (http://tempuri.org/) as Pano3D's SqlService calls it through the WSDL:
 // user lookup by serial code, render-job lists (effect images 1 / panoramas 2) by serial code or user id,
-// job rename/delete, panorama schemes (list, online/offline, delete, reference), published panorama link.
+// job rename/delete, panorama schemes (list, online/offline by Effective, delete, reference), published panorama
+// link. Job lists finish the queued jobs first (CloudRenderService.Finish).
 // Data: PanoData (<data>/Pano/*.json).
 using System;
 using System.Collections.Generic;
@@ -37,7 +38,7 @@ namespace CloudServer.Services
                 "username:string", "Company:string", "name:string", "pagecount:int", "pageindex:int");
             Op("GetPanoFangAn_byuserid", "s:string", (a, st) => SchemePage(st, a, true),
                 "username:string", "Company:string", "name:string", "pagecount:int", "pageindex:int");
-            Op("GetPanoSXXian", "s:string", (a, st) => UpdScheme(st, Arg(a, "id"), s => s.Online = s.Online == "1" ? "0" : "1"), "id:string");
+            Op("GetPanoSXXian", "s:string", (a, st) => UpdScheme(st, Arg(a, "id"), s => s.Effective = s.Effective == "1" ? "0" : "1"), "id:string");
             Op("DeleteFangAn", "s:string", (a, st) => UpdScheme(st, Arg(a, "id"), s => s.IfDelete = true), "id:string");
             Op("GetFanganIDList", "s:string", (a, st) => SchemeReference(st, Arg(a, "Panoramaid")), "Panoramaid:string");
         }
@@ -51,6 +52,7 @@ namespace CloudServer.Services
         {
             string who = Arg(a, "Softwares"), name = Arg(a, "jobname") ?? "", company = Arg(a, "Company");
             int type = IntArg(a, "RenderType"), count = IntArg(a, "pagecount"), index = IntArg(a, "pageindex");
+            CloudRenderService.Finish(store);
             var page = PanoData.Read<PanoData.Job, List<PanoData.Job>>(store, "jobs.json", l => l
                 .Where(j => !j.IfDelete && j.RenderType == type && Owns(j, who, company, byUserId) && (j.jobName ?? "").Contains(name))
                 .OrderByDescending(j => j.UploadTime, StringComparer.Ordinal)
@@ -61,6 +63,7 @@ namespace CloudServer.Services
         static string JobsById(Store store, string ids)
         {
             var wanted = (ids ?? "").Split(',');
+            CloudRenderService.Finish(store);
             var jobs = PanoData.Read<PanoData.Job, List<PanoData.Job>>(store, "jobs.json",
                 l => l.Where(j => !j.IfDelete && wanted.Contains(j.jobid)).ToList());
             return PanoData.ToJson(jobs);

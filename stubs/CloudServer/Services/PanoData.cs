@@ -54,9 +54,8 @@ namespace CloudServer.Services
             public string panoramaname { get; set; }
             public string MapPic { get; set; }
             public string MapUrlPic { get; set; }
-            public string Effective { get; set; }
             /// <summary>"1" 上线  "0" 下线</summary>
-            public string Online { get; set; }
+            public string Effective { get; set; }
             /// <summary>参考文件地址</summary>
             public string FanganUrl { get; set; }
             public string Softwares { get; set; }

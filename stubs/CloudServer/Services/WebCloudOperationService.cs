@@ -1,5 +1,7 @@
 // ASMX service WebCloudOperation.asmx (http://tempuri.org/) as Pano3D's SqlService.GetJobDetai calls it through
-// the WSDL: GetClientJob answers one render job (CRJob) from PanoData jobs.json, or nothing for an unknown id.
+// the WSDL and BRIRIVIK RenderServices.GetJobById through its WCF client: GetClientJob answers one render job
+// (CRJob) from PanoData jobs.json, or nothing for an unknown id. Fields are named as the WCF client's CRJob
+// reads them (JobID, userID, clientname); Pano3D maps them onto its own CRJob by name without regard to case.
 using System.Linq;
 using System.Text;
 
@@ -13,9 +15,9 @@ namespace CloudServer.Services
 
         static readonly string[] Fields =
         {
-            "JobId:string", "JobName:string", "UserId:int", "UploadTime:string", "RenderType:int", "RenderGrade:int",
+            "JobID:string", "JobName:string", "userID:int", "UploadTime:string", "RenderType:int", "RenderGrade:int",
             "ImageWidth:int", "ImageHeight:int", "RenderStatus:int", "ImagePath:string", "StartTime:string",
-            "EndTime:string", "ClientName:string"
+            "EndTime:string", "clientname:string"
         };
 
         protected override string Types
@@ -39,6 +41,7 @@ namespace CloudServer.Services
 
         static Xml GetClientJob(Store store, string id)
         {
+            CloudRenderService.Finish(store);
             var j = PanoData.Read<PanoData.Job, PanoData.Job>(store, "jobs.json", l => l.FirstOrDefault(x => x.jobid == id && !x.IfDelete));
             if (j == null) return null;
             int userId;
