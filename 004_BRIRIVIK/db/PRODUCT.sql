@@ -29,3 +29,6 @@ INSERT INTO TablePartsSubType (PSTypeID, PMTypeID, PSTypeName, PartsType, PartsS
   VALUES (1, 1, '新次类', 1, 0, '', -1, 0);
 INSERT INTO TableCalculateUnit (CUintID, CUintName) VALUES (1, '片');
 INSERT INTO TableSubType (TypeID, TypeName) VALUES (0, '加工件'), (2, '产品组件库');
+-- one part, so that a new part's id (PartsID + 1 of the last) can be read; it has no pictures (the list shows its placeholder)
+INSERT INTO TableParts (PartsID, StyleID, PSTypeID, PartsNumber, PartsName, PartsPrice, PartsPricePer, CUintID, CompID, SalesID, LabourCost, LabourID, MatTypeID, BigClass)
+  VALUES (1, 1, 1, '1-1000-01', '新板件', 0, 0, 1, 0, 1, 0, 0, 0, '0');

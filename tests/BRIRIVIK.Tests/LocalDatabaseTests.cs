@@ -71,6 +71,7 @@ namespace BRIRIVIK.Tests
             // The shipped database holds one row in each lookup table, so the first additions find an id to follow.
             using (new LocalDbFiles())
             {
+                Assert.Equal("2", NewPartsBaseHelper.GetTablePartsForId());
                 Assert.Equal("2", NewPartsBaseHelper.AddTablePartsMasterType("拉手", 1));
                 Assert.Equal(1, NewPartsBaseHelper.UpdateTablePartsMasterType(2, "铝拉手"));
                 Assert.Equal("铝拉手", NewPartsBaseHelper.Select_PRODUCTDB("TablePartsMasterType").Rows[1]["PMTypeName"]);
