@@ -189,14 +189,7 @@ namespace ElteRel
             }
             if (m_opstate == GroundOP.G_SET_MAP)
             {
-                Hitinfo hi = m_scene.isHit(new PointH(x, y), 50f, false);
-                if (hi != null && hi.m_hitobject is Ground)
-                {
-                    SetMap((Ground)hi.m_hitobject, m_dropinfo);
-                }
-                m_opstate = GroundOP.S_CREAT_NO;
-                m_scene.finshEnd();
-                redraw();
+                New_MouseUp_DropObj(new PointH(x, y));
             }
             else if (m_opstate == GroundOP.G_Move_Point || m_opstate == GroundOP.G_Move_Body)
             {
@@ -243,6 +236,25 @@ namespace ElteRel
         {
             m_dropinfo = info;
             m_opstate = GroundOP.G_SET_MAP;
+        }
+
+        /// <summary>
+        /// 拖入贴图后松开 (宿主的拖放路径): 贴到松开处的地面
+        /// </summary>
+        public override void New_MouseUp_DropObj(PointH downPT)
+        {
+            if (m_opstate != GroundOP.G_SET_MAP)
+            {
+                return;
+            }
+            Hitinfo hi = m_scene.isHit(downPT, 50f, false);
+            if (hi != null && hi.m_hitobject is Ground)
+            {
+                SetMap((Ground)hi.m_hitobject, m_dropinfo);
+            }
+            m_opstate = GroundOP.S_CREAT_NO;
+            m_scene.finshEnd();
+            redraw();
         }
 
         /// <summary>

@@ -115,5 +115,22 @@ namespace ScenseBase.Tests
                 Assert.Equal((new SizeF(1200, 600), 2200f), (model.getsize(), model.getheight()));
             }
         }
+
+        //目录里的贴图 (同 Panel_2D.MouseDown_Drop_TieTuAndMoXin("贴图", info), 放开时 New_MouseUp_DrowOBJ): 贴到放开处的地面
+        [Fact]
+        public void CatalogueTexturesAreDroppedOntoTheFloor()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                Ground floor = (Ground)h.Scene.getcurhouse().getObjList("floor").Single();
+                Point client = h.ToScreen(new PointH(floor.Points[0].X + 1500, floor.Points[0].Y + 1500));
+                h.Scene.New_MouseDown_Drop_TieTuAndMoXin("贴图", "PartsNumber=T300&PartsSpecs=600*600&PicPath=http://localhost/t300.jpg");
+                h.Scene.mousedown(MOUSE_TYPE.MOUSE_Left, client.X, client.Y);
+                h.Scene.New_MouseUp_DrowOBJ(h.Panel2D.PointToScreen(client));
+                h.Scene.finshEnd();
+                Assert.Equal(("T300", new Size(600, 600)), (floor.pid3d, floor.imgsize));
+            }
+        }
     }
 }
