@@ -375,7 +375,7 @@ namespace ScenseBase
                                 continue;
                             }
                         }
-                        Image image = Image.FromFile(picpath);
+                        Image image = Image.FromFile(System.IO.Path.GetFullPath(picpath));
                         List<KeyValuePair<string, string>> iminfo = new List<KeyValuePair<string, string>>();
                         string modelpath = "";
 

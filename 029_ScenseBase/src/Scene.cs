@@ -2105,7 +2105,7 @@ namespace ScenseBase
             mapwindows.DrawImage(printmap, 0, 0, destrect, GraphicsUnit.Pixel);
 
 
-            retmap.Save(strmappath, ImageFormat.Jpeg);
+            retmap.Save(Path.GetFullPath(strmappath), ImageFormat.Jpeg);
         }
 
 
@@ -2229,7 +2229,7 @@ namespace ScenseBase
                 mapwindows.Restore(save);
             }
 
-            retmap.Save(strmappath, ImageFormat.Jpeg);
+            retmap.Save(Path.GetFullPath(strmappath), ImageFormat.Jpeg);
         }
         public bool savedata(String strpath)
         {
@@ -4914,7 +4914,7 @@ namespace ScenseBase
 
             mapwindows.DrawImage(printmap, printrect.X, printrect.Y, destrect, GraphicsUnit.Pixel);
 
-            retmap.Save(strmappath, ImageFormat.Jpeg);
+            retmap.Save(Path.GetFullPath(strmappath), ImageFormat.Jpeg);
         }
 
 
