@@ -734,7 +734,7 @@ namespace DormeRel
                 return g;
             }
             var backColor = m_scene.draw_Color.Get_CeilingHole_Fill_Color(isSelected());
-            var borderColor = m_scene.draw_Color.Get_CeilingHole_Border_Color(isSelected(), Y_isAdd, Y_HasZsline == 1, ZsLine_HasLight == 1);
+            var borderColor = PageScaleHelper.ScalePen(g, m_scene.draw_Color.Get_CeilingHole_Border_Color(isSelected(), Y_isAdd, Y_HasZsline == 1, ZsLine_HasLight == 1));
             if (Y_Type == 0)
             {
                 List<PointH> points = new List<PointH>();

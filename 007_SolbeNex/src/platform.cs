@@ -699,7 +699,7 @@ namespace SolbeNex
 
             SolidBrush br = this.m_scene.draw_Color.Get_Platform_Fill_Color(base.isSelected());
             // 使用填充颜色
-            Pen pen = this.m_scene.draw_Color.Get_Platform_Border_Color(base.isSelected(), this.Y_isAdd);
+            Pen pen = PageScaleHelper.ScalePen(this.m_g, this.m_scene.draw_Color.Get_Platform_Border_Color(base.isSelected(), this.Y_isAdd));
 
             // 折线
             if (Y_Type == 0)

@@ -1210,7 +1210,7 @@ namespace ElteRel
 
             // The outline path is built with the selection-dependent pen, so the stroke width (75
             // when selected or adding, 30 otherwise) comes from here.
-            GraphicsPath pathGraph = Helper_DrawGraph.N_GetClosePath(m_pts, g, pen);
+            GraphicsPath pathGraph = Helper_DrawGraph.N_GetClosePath(m_pts, g, PageScaleHelper.ScalePen(g, pen));
 
             if (isHaveImg())
             {

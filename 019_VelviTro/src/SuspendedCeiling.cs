@@ -602,7 +602,7 @@ namespace VelviTro
                 return;
             }
             SolidBrush sb = m_scene.draw_Color.Get_SuspendedCeiling_Fill_Color(this.isSelected());
-            Pen pn = m_scene.draw_Color.Get_SuspendedCeiling_Border_Color(this.isSelected(), Y_isAdd, this.Y_HasZsline == 1 ? true : false);
+            Pen pn = PageScaleHelper.ScalePen(g, m_scene.draw_Color.Get_SuspendedCeiling_Border_Color(this.isSelected(), Y_isAdd, this.Y_HasZsline == 1 ? true : false));
 
             switch (Y_Type)
             {

@@ -840,7 +840,7 @@ namespace ZalreTix
                 YYF_SetTextLine(Y_textlineOne, Y_points.Last(), Y_lastpoint);
             }
 
-            Pen p = m_scene.draw_Color.Get_DecorativeRib_Border_Color(isSelected(), Y_isAdd);
+            Pen p = PageScaleHelper.ScalePen(g, m_scene.draw_Color.Get_DecorativeRib_Border_Color(isSelected(), Y_isAdd));
 
             if (Y_isclose == 1)
             {
