@@ -726,8 +726,8 @@ namespace BridaTro
                 range = xls / 5;
             }
             PointH[] _pts = m_fourVertices;
-            Pen pen = new Pen(Color.FromArgb(27, 122, 252), 10);
-            Pen pen2 = new Pen(Color.FromArgb(27, 122, 252), range);
+            Pen pen = PageScaleHelper.ScalePen(m_g, new Pen(Color.FromArgb(27, 122, 252), 10));
+            Pen pen2 = PageScaleHelper.ScalePen(m_g, new Pen(Color.FromArgb(27, 122, 252), range));
             m_g.DrawLine(pen, _pts[0], _pts[1]);
             m_g.DrawLine(pen, _pts[1], _pts[2]);
             m_g.DrawLine(pen, _pts[2], _pts[3]);

@@ -1327,7 +1327,7 @@ namespace ScenseBase
                         startAng = Convert.ToSingle(Math.Round(startAng));
                         if (startAng != 0 && endAng != 0)
                         {
-                            m_g.DrawArc(new Pen(Color.FromArgb(27, 122, 252), 75), DraWallAngle, startAng, endAng);
+                            m_g.DrawArc(PageScaleHelper.ScalePen(m_g, new Pen(Color.FromArgb(27, 122, 252), 75)), DraWallAngle, startAng, endAng);
                         }
 
                     }
@@ -1348,7 +1348,7 @@ namespace ScenseBase
                         GraphicsPath tem = new GraphicsPath();
                         tem.AddLines(HoldPoint.ToArray());
                         m_g.FillPath(new SolidBrush(Color.White), tem);
-                        m_g.DrawLine(new Pen(Color.FromArgb(27, 122, 252), 100) { EndCap = LineCap.ArrowAnchor }, Hold_StartPT, Hold_EndPT);
+                        m_g.DrawLine(PageScaleHelper.ScalePen(m_g, new Pen(Color.FromArgb(27, 122, 252), 100) { EndCap = LineCap.ArrowAnchor }), Hold_StartPT, Hold_EndPT);
                         tem.Dispose();
                     }
                     if (bTestbackMapLength)
@@ -1359,7 +1359,7 @@ namespace ScenseBase
                     // rectangle placed exactly at x=0 or y=0 is therefore not drawn.
                     if (N_ShowRectangle.Width != 0 && N_ShowRectangle.Height != 0 && N_ShowRectangle.X != 0 && N_ShowRectangle.Y != 0)
                     {
-                        m_g.DrawRectangle(new Pen(Color.FromArgb(27, 122, 252), 40), N_ShowRectangle);
+                        m_g.DrawRectangle(PageScaleHelper.ScalePen(m_g, new Pen(Color.FromArgb(27, 122, 252), 40)), N_ShowRectangle);
                     }
                     if (N_ShowObjectNamePT.X != 0 && N_ShowObjectNamePT.Y != 0)
                     {
@@ -1743,7 +1743,7 @@ namespace ScenseBase
         private void YYF_DrawSmallPoint_1(PointH p, float size)
         {
             m_g.FillEllipse(new SolidBrush(Color.FromArgb(255, 241, 129)), p.X - size, p.Y - size, size * 2, size * 2);
-            m_g.DrawEllipse(new Pen(Color.FromArgb(27, 122, 252), size / 2), p.X - size, p.Y - size, size * 2, size * 2);
+            m_g.DrawEllipse(PageScaleHelper.ScalePen(m_g, new Pen(Color.FromArgb(27, 122, 252), size / 2)), p.X - size, p.Y - size, size * 2, size * 2);
         }
 
         public void YYF_AddShowGrandPoints(List<PointH> needpoints)
