@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ScenseBase;
@@ -21,24 +22,40 @@ namespace Plan2D
         private ToolStrip toolStrip = new ToolStrip();
         private ToolStrip toolStripEdit = new ToolStrip();
         private ToolStrip toolStripDrop = new ToolStrip();
-        //等下一次按下放置的梁柱 (同 Panel_2D 的 isDropObj)
+        private ToolStrip toolStripCatalogue = new ToolStrip();
+        //等下一次按下放置的梁柱
         private string m_dropObj = "";
-        private ToolStripTextBox textBoxRoom = new ToolStripTextBox() { Text = "3000*4000", Width = 80, ToolTipText = "房间 长*宽" };
+        //下一次放开落下拖入的对象 (同 Panel_2D 的 isDropObj)
+        private bool isDropObj = false;
+        private ToolStripComboBox comboRoom = new ToolStripComboBox() { Items = { "矩形房间", "L形房间" }, Text = "矩形房间", Width = 80 };
+        private ToolStripTextBox textBoxRoom = new ToolStripTextBox() { Text = "3000*4000", Width = 80, ToolTipText = "房间 A*B[*C*D*角度]" };
+        //目录里的贴图或模型 (宿主的拖放数据)
+        private ToolStripTextBox textBoxInfo = new ToolStripTextBox() { Text = "PartsNumber=T100&PartsSpecs=800*800&PicPath=", Width = 400 };
+        private ToolStripButton buttonAutoSave = new ToolStripButton("自动保存") { CheckOnClick = true };
+        private ToolStripTextBox textBoxAutoSave = new ToolStripTextBox() { Text = "5", Width = 30, ToolTipText = "自动保存 分钟" };
+        private Timer autoSave = new Timer();
+        //同 Panel_2D.GetDetailsData/UpDetailsData 传给属性栏的 New_ClickMessage 各项
+        private static readonly string[] DetailFields = { "Y_Length", "Y_Width", "Y_Heigth", "Y_Thickness", "Y_Elev", "MenKan", "MenKan_Len", "MenTao", "MenTao_Len", "Y_MenTao_Sect",
+            "HasZsline", "ZsLine_depth", "ZsLine_HasLight", "ZsLine_height", "ZsLine_LightColor", "ZsLine_Sect", "Ground_Area", "Ground_CalArea", "Ground_ShowArea", "Ground_Type",
+            "N_Roomheight", "Y_N_Name", "Y_N_Pid3D", "Y_N_Kuan", "Y_N_Sheng", "Y_N_Gao", "Y_N_X", "Y_N_Y", "Y_N_Z", "Y_N_XAng", "Y_N_YAng", "Y_N_ZAng",
+            "Y_Wall_Skb_Exist1", "Y_Wall_Skb_Exist2", "Y_Wall_Skb_Height1", "Y_Wall_Skb_Height2" };
 
         public Plan2DForm()
         {
             Text = "二维户型";
-            ClientSize = new Size(1100, 750);
+            ClientSize = new Size(1250, 775);
             Controls.Add(panel2D);
             Controls.Add(SmallPanel2D);
+            Controls.Add(toolStripCatalogue);
             Controls.Add(toolStripDrop);
             Controls.Add(toolStripEdit);
             Controls.Add(toolStrip);
 
             AddButton(toolStrip, "画墙", () => { m_sence.isMoveSence = false; SendCommand("WallOperate", "createOutWall"); });
             AddButton(toolStrip, "独立墙", () => { m_sence.isMoveSence = false; SendCommand("WallOperate", "createGuWall"); });
+            toolStrip.Items.Add(comboRoom);
             toolStrip.Items.Add(textBoxRoom);
-            AddButton(toolStrip, "矩形房间", CreateRoom);
+            AddButton(toolStrip, "建房间", CreateRoom);
             AddButton(toolStrip, "地面", () => SendCommand("GroundOperate", "GroundCreate"));
             AddButton(toolStrip, "吊顶", () => SendCommand("SuspendedCeilingOperate", "SuspendedCeilingCreate"));
             AddButton(toolStrip, "圆吊顶", () => SendCommand("SuspendedCeilingOperate", "YuanSuspendedCeilingCreate"));
@@ -54,6 +71,11 @@ namespace Plan2D
             AddButton(toolStripEdit, "删除", () => m_sence.New_DeleteObj());
             AddButton(toolStripEdit, "复制", () => m_sence.New_Copy());
             AddButton(toolStripEdit, "镜像", () => { if (m_sence.New_ClickMessage.optype.ToLower() == "floor") m_sence.New_JinXiangX(); else m_sence.JinXiang(); });
+            AddButton(toolStripEdit, "进深", () => m_sence.New_JinXiangY());
+            AddButton(toolStripEdit, "隐藏", () => m_sence.New_HiddenSelect());
+            AddButton(toolStripEdit, "弧形墙", () => { m_sence.New_ClickMessage.N_WallType = "Arc_Wall"; m_sence.New_UpObjValue(false); });
+            AddButton(toolStripEdit, "直线墙", () => { m_sence.New_ClickMessage.N_WallType = "Normal_Wall"; m_sence.New_UpObjValue(false); });
+            AddButton(toolStripEdit, "属性", ShowDetails);
             AddButton(toolStripEdit, "置底", () => m_sence.New_SetCengJi(-1));
             AddButton(toolStripEdit, "锁定", () => m_sence.New_AddLock(true));
             AddButton(toolStripEdit, "解锁", () => m_sence.New_AddLock(false));
@@ -61,6 +83,10 @@ namespace Plan2D
             toolStripEdit.Items.Add(new ToolStripSeparator());
             AddButton(toolStripEdit, "保存", SaveFile);
             AddButton(toolStripEdit, "打开", OpenFile);
+            toolStripEdit.Items.Add(buttonAutoSave);
+            toolStripEdit.Items.Add(textBoxAutoSave);
+            buttonAutoSave.Click += (s, e) => SetAutoSave();
+            autoSave.Tick += (s, e) => AutoSaveFile();
             //门窗阳台跟着鼠标, 靠近墙吸附, 左键放开落下; 梁柱在下一次按下处放置
             foreach (string name in new[] { "单开门", "双开门", "推拉门", "子母门", "开口", "异形开口", "弧形门" })
                 AddDrop(name, "DoorOperate");
@@ -70,31 +96,39 @@ namespace Plan2D
                 AddDrop(name, "BalconyOpreate");
             foreach (string name in new[] { "梁", "方柱", "圆柱" })
                 AddButton(toolStripDrop, name, () => m_dropObj = name);
+            toolStripCatalogue.Items.Add(textBoxInfo);
+            foreach (string type in new[] { "贴图", "模型" })
+                AddButton(toolStripCatalogue, type, () => { isDropObj = true; m_sence.New_MouseDown_Drop_TieTuAndMoXin(type, textBoxInfo.Text); });
             toolStripEdit.Items.Add(new ToolStripSeparator());
             AddButton(toolStripEdit, "临摹图", InsertBackMap);
             AddButton(toolStripEdit, "导入户型", ImportPlan);
             AddButton(toolStripEdit, "导出户型图", SaveMap);
             AddButton(toolStripEdit, "系统设置", () => SendCommand("SystemSet", ""));
 
+            //同 Panel_2D.DropOBJ_MouseDown; 从目录拖入的贴图和模型在平面上没有按下
             panel2D.MouseDown += (s, e) =>
             {
                 if (m_dropObj != "")
+                {
+                    isDropObj = true;
                     m_sence.New_MouseDown_DrowOBJ(panel2D.PointToScreen(e.Location), m_dropObj, "", "", "");
-                else
+                }
+                else if (!isDropObj)
                     m_sence.mousedown((MOUSE_TYPE)e.Button, e.X, e.Y);
             };
             panel2D.MouseMove += (s, e) => m_sence.mousemove((MOUSE_TYPE)e.Button, e.X, e.Y);
             panel2D.MouseUp += (s, e) =>
             {
-                if (m_dropObj != "")
+                if (isDropObj)
                 {
                     m_sence.New_MouseUp_DrowOBJ(panel2D.PointToScreen(e.Location));
                     m_sence.finshEnd();
-                    m_dropObj = "";
-                    return;
                 }
-                m_sence.mouseup((MOUSE_TYPE)e.Button, e.X, e.Y);
+                else
+                    m_sence.mouseup((MOUSE_TYPE)e.Button, e.X, e.Y);
                 m_sence.m_drawpanel.Focus();
+                isDropObj = false;
+                m_dropObj = "";
             };
             panel2D.MouseWheel += (s, e) => m_sence.onMouseWheel(s, e);
             panel2D.DoubleClick += (s, e) =>
@@ -113,13 +147,7 @@ namespace Plan2D
                     m_sence.New_KeyDown(e.KeyCode.ToString(), e.KeyValue.ToString());
             };
             SmallPanel2D.Paint += (s, e) => m_sence.Draw_SmallMap();
-            SmallPanel2D.MouseDown += (s, e) =>
-            {
-                if (e.Button == MouseButtons.Left && m_sence.New_SmallMouseDown_SelectRoom(m_sence.New_GetSmallMapPt(e.X, e.Y)))
-                    m_sence.Draw_SmallMap();
-                else if (e.Button == MouseButtons.Right)
-                    m_sence.New_SmallMouseRightDown(e.X, e.Y);
-            };
+            SmallPanel2D.MouseDown += (s, e) => SmallMapMouseDown(e);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -149,21 +177,80 @@ namespace Plan2D
             });
         }
 
-        //同 Panel_2D 的 Auto_InsertBack: 新方案, 载入临摹图, 显示比例尺 (填长度后手动画墙或自动识别)
+        //同宿主的导入户型图 (Scence_Set.CreateProgect, MainWindow.ShowInserBackImg): 新方案, 临摹图和比例尺 (填长度后手动画墙或自动识别)
         private void InsertBackMap()
         {
-            OpenFileDialog dlg = new OpenFileDialog() { Filter = "图片|*.jpg;*.png;*.bmp" };
+            OpenFileDialog dlg = new OpenFileDialog() { Filter = "图片|*.jpg;*.jpeg;*.jpe;*.png" };
             if (dlg.ShowDialog() != DialogResult.OK)
                 return;
-            m_sence.isMoveSence = false;
-            if (!m_sence.newProject())
+            m_sence.New_CreateObject();
+            m_sence.New_InsertBackImg(dlg.FileName);
+        }
+
+        //同 Panel_2D.SmallPanel_MouseDown: 左键选房间, 相机跳到该点; 右键转相机的目标点. 消息 (宿主发给三维) 显示在标题栏
+        private void SmallMapMouseDown(MouseEventArgs e)
+        {
+            PointF movepoint = m_sence.New_GetSmallMapPt(e.X, e.Y);
+            if (e.Button == MouseButtons.Left && m_sence.New_SmallMouseDown_SelectRoom(movepoint))
+            {
+                m_sence.N_SmallMap_3DCameraPT.X = movepoint.X;
+                m_sence.N_SmallMap_3DCameraPT.Y = movepoint.Y;
+                PointF CamaraPt = CalTool.Get_PointMovePoint(movepoint, m_sence.N_SmallMap_3DTargetPT, 3000);
+                Text = "移动目标点*xpos=" + movepoint.X + "&ypos=" + movepoint.Y + " 移动相机点*xpos=" + CamaraPt.X + "&ypos=" + CamaraPt.Y;
+                m_sence.N_SmallMap_3DTargetPT.X = CamaraPt.X;
+                m_sence.N_SmallMap_3DTargetPT.Y = CamaraPt.Y;
+            }
+            else if (e.Button == MouseButtons.Right)
+            {
+                double distance = CalTool.GetLineLength(m_sence.N_SmallMap_3DTargetPT, m_sence.N_SmallMap_3DCameraPT);
+                PointF target_pt = CalTool.Get_PointMovePoint(m_sence.N_SmallMap_3DCameraPT, movepoint, distance);
+                Text = "移动相机点*xpos=" + target_pt.X + "&ypos=" + target_pt.Y;
+                m_sence.N_SmallMap_3DTargetPT.X = target_pt.X;
+                m_sence.N_SmallMap_3DTargetPT.Y = target_pt.Y;
+            }
+            m_sence.Draw_SmallMap();
+        }
+
+        //同 Panel_2D.GetDetailsData/UpDetailsData: 选中对象的属性, 改后写回
+        private void ShowDetails()
+        {
+            New_ClickRetMessage msg = m_sence.New_ClickMessage;
+            DataGridView grid = new DataGridView() { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            grid.Columns.Add("name", msg.optype);
+            grid.Columns.Add("value", "值");
+            foreach (string name in DetailFields)
+                grid.Rows.Add(name, typeof(New_ClickRetMessage).GetField(name).GetValue(msg));
+            Button ok = new Button() { Text = "确定", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Form dlg = new Form() { Text = "属性", ClientSize = new Size(300, 600), Controls = { grid, ok }, AcceptButton = ok };
+            if (dlg.ShowDialog() != DialogResult.OK)
                 return;
-            m_sence.AdsorptionWall = 1;
-            m_sence.GridAdsorption = true;
-            m_sence.showGrid = 0;
-            m_sence.isShowBackMap = true;
-            m_sence.loadbackmap(dlg.FileName);
-            m_sence.YYF_ShowRule(dlg.FileName);
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                FieldInfo field = typeof(New_ClickRetMessage).GetField((string)row.Cells[0].Value);
+                field.SetValue(msg, Convert.ChangeType(row.Cells[1].Value, field.FieldType));
+            }
+            m_sence.New_UpObjValue(false);
+            m_sence.draw();
+        }
+
+        //同 Scence_Set.Set_Parameters 的自动保存开关
+        private void SetAutoSave()
+        {
+            int minutes;
+            int.TryParse(textBoxAutoSave.Text, out minutes);
+            m_sence.N_Paramets.N_AutoSave = buttonAutoSave.Checked;
+            m_sence.N_Paramets.N_AutoSaveTime = minutes < 1 ? 1 : minutes;
+            autoSave.Interval = m_sence.N_Paramets.N_AutoSaveTime * 1000 * 60;
+            autoSave.Enabled = m_sence.N_Paramets.N_AutoSave;
+        }
+
+        //同 Scence_Set.AutoSaveFile: 房间有数据才存到 autobackup
+        private void AutoSaveFile()
+        {
+            string apppath = m_sence.getAppPath() + "\\autobackup";
+            Directory.CreateDirectory(apppath);
+            if (m_sence.New_TestHaveWallOrGround())
+                m_sence.New_AutoSave2DXML(apppath + "\\自动备份_" + DateTime.Now.ToString("yyyy年MM月dd日HH时mm分ss秒") + ".cxf");
         }
 
         //旧户型: 文本格式 (同 Server_Base.OpenCFDF_From_String 取 "|||" 前的 2D 部分) 或 XML 格式 (版本同宿主默认的客户类型 零售)
@@ -199,18 +286,21 @@ namespace Plan2D
             m_sence.ActCommand(command);
         }
 
-        //同 Panel_2D.CreateRoom
+        //同 Panel_2D 的 Create_Room 和 CreateRoom: 边长 A*B[*C*D], L形房间再加缺角的角度 (90/180/270)
         private void CreateRoom()
         {
-            string[] lens = textBoxRoom.Text.Split('*');
-            float lenA, lenB;
-            if (lens.Length != 2 || !float.TryParse(lens[0], out lenA) || !float.TryParse(lens[1], out lenB))
+            string[] lens = (textBoxRoom.Text + "*0*0*0").Split('*');
+            float lenA, lenB, lenC, lenD;
+            if (!float.TryParse(lens[0], out lenA) || !float.TryParse(lens[1], out lenB) || !float.TryParse(lens[2], out lenC) || !float.TryParse(lens[3], out lenD))
                 return;
             m_sence.isMoveSence = false;
             m_sence.setcuroperate("WallOperate");
-            m_sence.New_CreateRoom.RoomTP = "矩形房间";
+            m_sence.New_CreateRoom.RoomTP = comboRoom.Text;
             m_sence.New_CreateRoom.LenA = lenA;
             m_sence.New_CreateRoom.LenB = lenB;
+            m_sence.New_CreateRoom.LenC = lenC;
+            m_sence.New_CreateRoom.LenD = lenD;
+            m_sence.New_CreateRoom.Angle = lens[4];
             m_sence.ActCommand("createroom");
         }
 
