@@ -414,10 +414,9 @@ namespace GarraVia
             if (isDropObj)
             {
                 dropcommand = Drop_Command.Drop_None;
-                // PointToClient treats the event coordinates as screen coordinates, even though
-                // MouseEventArgs on optPanel are already client coordinates. Both routes end by
-                // clearing dropcommand.
-                Point cur = m_sence.m_drawpanel.PointToClient(new Point(e.X, e.Y));
+                // New_MouseUp_DrowOBJ takes screen coordinates, as the drop's mouse down does; the
+                // event's are optPanel's client coordinates. Both routes end by clearing dropcommand.
+                Point cur = m_sence.m_drawpanel.PointToScreen(new Point(e.X, e.Y));
                 m_sence.New_MouseUp_DrowOBJ(cur);
                 m_sence.finshEnd();
             }
