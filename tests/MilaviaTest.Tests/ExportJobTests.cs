@@ -135,5 +135,28 @@ namespace MilaviaTest.Tests
             string program = File.ReadAllText(Path.Combine(outDir, firstSheet), Encoding.GetEncoding("GB2312"));
             Assert.Contains("M30", program);
         }
+
+        [Theory]
+        [InlineData("KKUB481", "白18颗粒板_18_1.U00")]
+        [InlineData("JiDong", "白18颗粒板_18_1.nc")]
+        [InlineData("GuangLiDa", "白18颗粒板_18_1.nc")]
+        public void BrandTranslator_GrooveAlongXStaysAlongX(string brand, string firstSheet)
+        {
+            string outDir = Path.Combine(folder.Work, "groove", brand);
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            var cutDrill = new XmlDocument();
+            cutDrill.Load(Path.Combine(folder.Work, "samples", "Brand", "CutDrill.xml"));
+            var millingKnife = new XmlDocument();
+            millingKnife.Load(Path.Combine(folder.Work, "samples", "Brand", "MillingKnife.xml"));
+
+            typeof(DorriVel.BLL.DorriVel).GetMethod("CutXmlTranslate" + brand + "GCode")
+                .Invoke(null, new object[] { data, outDir, 20.0, cutDrill, millingKnife });
+
+            // A2's groove: XA 646 to XE 1406 at Y 60, cut with the 6 mm groove tool
+            string program = File.ReadAllText(Path.Combine(outDir, firstSheet), Encoding.GetEncoding("GB2312"));
+            Assert.Contains("G0 X60.0000 Y649.0000", program);
+            Assert.Contains("G1 X60.0000 Y1403.0000 F6000", program);
+        }
     }
 }

@@ -42,8 +42,7 @@ namespace DorriVel.BLL
                     MachineOptionsW = xno.Attributes.GetNamedItem("Width").Value;
                 }
             }
-            // Without the machine Length and Width, no file is written. PieceMaxW is also used to
-            // mirror slot end coordinates at line 216.
+            // Without the machine Length and Width, no file is written.
             if (MachineOptionsL == "" || MachineOptionsW == "")
             {
                 return;
@@ -243,7 +242,7 @@ namespace DorriVel.BLL
                                     double Length = Convert.ToDouble(p.Length);//钻孔长度
                                     double YA = Convert.ToDouble(p.YA);//钻孔坐标Y
                                     double XA = Convert.ToDouble(p.XA);//钻孔坐标X
-                                    double YE = PieceMaxW - Convert.ToDouble(p.YE);//钻孔坐标Y
+                                    double YE = Convert.ToDouble(p.YE);//钻孔坐标Y
                                     double XE = Convert.ToDouble(p.XE);//钻孔坐标X
                                     // This is the number of side-by-side passes needed to clear
                                     // the slot width with the slotting tool. For a 20 wide slot

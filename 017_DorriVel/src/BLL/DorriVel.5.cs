@@ -242,10 +242,8 @@ namespace DorriVel.BLL
                                 double dLength = Convert.ToDouble(drill.Length);
                                 double DrillYA = Convert.ToDouble(drill.YA);
                                 double DrillXA = Convert.ToDouble(drill.XA);
-                                // The groove end Y is measured back from the machine width, while
-                                // YA is used as given. For example, a 1220 machine width and YE
-                                // 100 give 1120.
-                                double DrillYE = mwidth - Convert.ToDouble(drill.YE);
+                                // Both groove ends use Y as given, as the holes do.
+                                double DrillYE = Convert.ToDouble(drill.YE);
                                 double DrillXE = Convert.ToDouble(drill.XE);
                                  // This is the number of side-by-side passes needed to clear the
                                  // groove width with this tool. For example, a 12 wide groove with

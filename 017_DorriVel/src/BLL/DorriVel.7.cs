@@ -266,7 +266,7 @@ namespace DorriVel.BLL
                                         double YA = Convert.ToDouble(model.YA);
                                         double XA = Convert.ToDouble(model.XA);
                                         //优化
-                                        double YE = bedPlantY - Convert.ToDouble(model.YE);
+                                        double YE = Convert.ToDouble(model.YE);
                                         double XE = Convert.ToDouble(model.XE);
 
                                       //  策略为全部  顺铣  Z  Z  XY  XY 后退
