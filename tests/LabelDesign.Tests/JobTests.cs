@@ -62,6 +62,38 @@ namespace LabelDesign.Tests
         }
 
         [Fact]
+        public void PreviewSavesPageImages_UploadImageCopiesEachLabelUnderItsCncCode()
+        {
+            BatchFolder.Get<ToolStripComboBox>(folder.Form, "cbBorads").SelectedItem = "2";
+            var table = (DataTable)folder.Call("SelectPanelData", "0");
+            string images = Directory.CreateDirectory(Path.Combine(folder.Work, "labels")).FullName;
+            string dest = Directory.CreateDirectory(Path.Combine(folder.Work, "net")).FullName;
+
+            using (var preview = new fmReport(table, folder.Form.DefaultLableTemplate))
+            using (var user = new Timer { Interval = 300, Enabled = true })
+            {
+                // the user names the file in the save dialog and presses Save
+                user.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.AcceptButton != null).ToList())
+                    {
+                        dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(images, "B001.bmp");
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }
+                };
+                var toolbar = BatchFolder.Get<FastReport.Preview.PreviewControl>(preview, "previewControl1").Controls.OfType<ToolStrip>().Single();
+                ((ToolStripDropDownButton)toolbar.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "BMP图片").PerformClick();
+                user.Enabled = false;
+                Assert.True((bool)typeof(fmReport).GetMethod("UpLoadImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preview, new object[] { images, dest }));
+            }
+
+            List<string> codes = table.Rows.Cast<DataRow>().Select(r => r["CncCode"].ToString()).ToList();
+            Assert.Equal(2, codes.Count);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(images, "B001.bmp")), File.ReadAllBytes(Path.Combine(dest, codes[0] + ".bmp")));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(images, "B001.02.bmp")), File.ReadAllBytes(Path.Combine(dest, codes[1] + ".bmp")));
+        }
+
+        [Fact]
         public void OneClickUpload_ServerStoresTheBatchMaterialRows()
         {
             var table = (DataTable)folder.Call("TransData");

@@ -1,21 +1,33 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
+using FastReport.Export.Image;
 using FastReport.Utils;
 
 namespace FastReport.Preview
 {
     /// <summary>
     /// Stand-in for FastReport's preview control: shows the report's prepared pages one under
-    /// another, PageOffset from the edges, and prints them.
+    /// another, PageOffset from the edges, prints them, and its toolbar's 保存 saves them as
+    /// images through ImageExport.
     /// </summary>
     public class PreviewControl : UserControl
     {
         private Report report;
+        private readonly Panel pages = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
 
         public PreviewControl()
         {
-            AutoScroll = true;
-            DoubleBuffered = true;
+            ToolStrip toolbar = new ToolStrip();
+            ToolStripDropDownButton save = new ToolStripDropDownButton("保存");
+            foreach (ImageExportFormat format in Enum.GetValues(typeof(ImageExportFormat)))
+            {
+                save.DropDownItems.Add(format.ToString().ToUpper() + "图片", null, (s, e) => SaveImages(format));
+            }
+            pages.Paint += pages_Paint;
+            Controls.Add(pages);
+            toolbar.Items.Add(save);
+            Controls.Add(toolbar);
         }
 
         public Point PageOffset { get; set; } = new Point(10, 10);
@@ -37,8 +49,8 @@ namespace FastReport.Preview
                         height += page.Height + PageOffset.Y;
                     }
                 }
-                AutoScrollMinSize = new Size(width + PageOffset.X * 2, height);
-                Invalidate();
+                pages.AutoScrollMinSize = new Size(width + PageOffset.X * 2, height);
+                pages.Invalidate();
             }
         }
 
@@ -50,18 +62,30 @@ namespace FastReport.Preview
             }
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        /// <summary>
+        /// One image per page: the chosen name, then name.02, name.03 ...
+        /// </summary>
+        private void SaveImages(ImageExportFormat format)
         {
-            base.OnPaint(e);
+            if (report != null)
+            {
+                ImageExport export = new ImageExport { ImageFormat = format };
+                export.SetReport(report);
+                export.ShowDialog();
+            }
+        }
+
+        private void pages_Paint(object sender, PaintEventArgs e)
+        {
             if (report == null)
             {
                 return;
             }
-            int top = PageOffset.Y + AutoScrollPosition.Y;
+            int top = PageOffset.Y + pages.AutoScrollPosition.Y;
             foreach (Bitmap page in report.PreparedPages)
             {
-                e.Graphics.DrawImage(page, PageOffset.X + AutoScrollPosition.X, top, page.Width, page.Height);
-                e.Graphics.DrawRectangle(Pens.Gray, PageOffset.X + AutoScrollPosition.X, top, page.Width, page.Height);
+                e.Graphics.DrawImage(page, PageOffset.X + pages.AutoScrollPosition.X, top, page.Width, page.Height);
+                e.Graphics.DrawRectangle(Pens.Gray, PageOffset.X + pages.AutoScrollPosition.X, top, page.Width, page.Height);
                 top += page.Height + PageOffset.Y;
             }
         }
