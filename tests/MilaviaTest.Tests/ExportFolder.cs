@@ -59,6 +59,9 @@ namespace MilaviaTest.Tests
         /// </summary>
         public void RunMain(params string[] args)
         {
+            // each run starts as a new process would: an earlier "1" run leaves zip-and-upload switched on
+            typeof(MilaviaTest.FileHelper).Assembly.GetType("MilaviaTest.Program")
+                .GetField("IsCompressUpload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             bool done = false;
             var user = new Thread(() =>
             {
