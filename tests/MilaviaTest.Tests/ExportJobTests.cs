@@ -112,13 +112,13 @@ namespace MilaviaTest.Tests
         }
 
         [Theory]
-        [InlineData("RYF", "白18颗粒板_1.cnc")]
-        [InlineData("KKUB481", "白18颗粒板_18_1.U00")]
-        [InlineData("JiDong", "白18颗粒板_18_1.nc")]
-        [InlineData("GuangLiDa", "白18颗粒板_18_1.nc")]
-        [InlineData("BaoLong", "白18颗粒板_1.nc")]
-        [InlineData("GL", "白18颗粒板_1.nc")]
-        public void BrandTranslator_WritesAProgramPerSheet(string brand, string firstSheet)
+        [InlineData("RYF", "白18颗粒板_1.cnc", false)]
+        [InlineData("KKUB481", "白18颗粒板_18_1.U00", true)]
+        [InlineData("JiDong", "白18颗粒板_18_1.nc", true)]
+        [InlineData("GuangLiDa", "白18颗粒板_18_1.nc", true)]
+        [InlineData("BaoLong", "白18颗粒板_1.nc", false)]
+        [InlineData("GL", "白18颗粒板_1.nc", false)]
+        public void BrandTranslator_WritesAProgramPerSheet(string brand, string firstSheet, bool grooveAsG1)
         {
             string outDir = Path.Combine(folder.Work, "brand", brand);
             Directory.CreateDirectory(outDir);
@@ -134,29 +134,12 @@ namespace MilaviaTest.Tests
             Assert.Equal(2, Directory.GetFiles(outDir).Length);
             string program = File.ReadAllText(Path.Combine(outDir, firstSheet), Encoding.GetEncoding("GB2312"));
             Assert.Contains("M30", program);
-        }
-
-        [Theory]
-        [InlineData("KKUB481", "白18颗粒板_18_1.U00")]
-        [InlineData("JiDong", "白18颗粒板_18_1.nc")]
-        [InlineData("GuangLiDa", "白18颗粒板_18_1.nc")]
-        public void BrandTranslator_GrooveAlongXStaysAlongX(string brand, string firstSheet)
-        {
-            string outDir = Path.Combine(folder.Work, "groove", brand);
-            Directory.CreateDirectory(outDir);
-            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
-            var cutDrill = new XmlDocument();
-            cutDrill.Load(Path.Combine(folder.Work, "samples", "Brand", "CutDrill.xml"));
-            var millingKnife = new XmlDocument();
-            millingKnife.Load(Path.Combine(folder.Work, "samples", "Brand", "MillingKnife.xml"));
-
-            typeof(DorriVel.BLL.DorriVel).GetMethod("CutXmlTranslate" + brand + "GCode")
-                .Invoke(null, new object[] { data, outDir, 20.0, cutDrill, millingKnife });
-
-            // A2's groove: XA 646 to XE 1406 at Y 60, cut with the 6 mm groove tool
-            string program = File.ReadAllText(Path.Combine(outDir, firstSheet), Encoding.GetEncoding("GB2312"));
-            Assert.Contains("G0 X60.0000 Y649.0000", program);
-            Assert.Contains("G1 X60.0000 Y1403.0000 F6000", program);
+            if (grooveAsG1)
+            {
+                // A2's groove: XA 646 to XE 1406 at Y 60, cut with the 6 mm groove tool, stays along X
+                Assert.Contains("G0 X60.0000 Y649.0000", program);
+                Assert.Contains("G1 X60.0000 Y1403.0000 F6000", program);
+            }
         }
     }
 }
