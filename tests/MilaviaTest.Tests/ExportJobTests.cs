@@ -123,6 +123,9 @@ namespace MilaviaTest.Tests
             string outDir = Path.Combine(folder.Work, "brand", brand);
             Directory.CreateDirectory(outDir);
             var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            // two grooves along Y on A2, drawn low to high at X 1000 and high to low at X 1200
+            data.Board[0].Panel[1].Drill.Add(new Drill { Name = "开槽", XA = "1000", YA = "60", XE = "1000", YE = "480", Diam = "6", Depth = "8", Face = "0", Length = "420" });
+            data.Board[0].Panel[1].Drill.Add(new Drill { Name = "开槽", XA = "1200", YA = "480", XE = "1200", YE = "60", Diam = "6", Depth = "8", Face = "0", Length = "420" });
             var cutDrill = new XmlDocument();
             cutDrill.Load(Path.Combine(folder.Work, "samples", "Brand", "CutDrill.xml"));
             var millingKnife = new XmlDocument();
@@ -139,6 +142,11 @@ namespace MilaviaTest.Tests
                 // A2's groove: XA 646 to XE 1406 at Y 60, cut with the 6 mm groove tool, stays along X
                 Assert.Contains("G0 X60.0000 Y649.0000", program);
                 Assert.Contains("G1 X60.0000 Y1403.0000 F6000", program);
+                // the Y grooves are cut within their ends 60 and 480, whichever way they were drawn
+                Assert.Contains("G0 X63.0000 Y1000.0000", program);
+                Assert.Contains("G1 X477.0000 Y1000.0000 F6000", program);
+                Assert.Contains("G0 X63.0000 Y1200.0000", program);
+                Assert.Contains("G1 X477.0000 Y1200.0000 F6000", program);
             }
         }
     }

@@ -295,12 +295,12 @@ namespace DorriVel.BLL
                                             }
                                             else
                                             {
-                                                strList.Add(NCSetModel.G0 + " X" + (YE + AllocateCutWidth / 2).ToString("0.0000") + " Y" + XE.ToString("0.0000"));
+                                                strList.Add(NCSetModel.G0 + " X" + (YA + AllocateCutWidth / 2).ToString("0.0000") + " Y" + XA.ToString("0.0000"));
                                                 strList.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0000"));
                                                 strList.Add("Z2.2");
                                                 strList.Add(NCSetModel.G1 + " Z0.0 F" + F1);
                                                 strList.Add(NCSetModel.G1 + " Z-" + Depth.ToString("0.0000") + " F" + F6);
-                                                strList.Add(NCSetModel.G1 + " X" + (YA - AllocateCutWidth / 2).ToString("0.0000") + " Y" + XA.ToString("0.0000") + " F" + F6);
+                                                strList.Add(NCSetModel.G1 + " X" + (YE - AllocateCutWidth / 2).ToString("0.0000") + " Y" + XE.ToString("0.0000") + " F" + F6);
                                             }
                                         }
 

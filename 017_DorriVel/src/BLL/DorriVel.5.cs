@@ -282,8 +282,8 @@ namespace DorriVel.BLL
                                        }
                                      else
                                       {
-                                          // The tool enters at the YE end, half a tool width in,
-                                          // and cuts toward YA.
+                                          // The tool enters at the lower Y end, half a tool width
+                                          // in, and cuts toward the other.
                                           if (DrillYA>DrillYE)
                                           {
                                              //从X--> -Y
@@ -296,12 +296,12 @@ namespace DorriVel.BLL
                                          }
                                          else
                                          {
-                                            cutData.Add(DataModel.NCSetModel.G0 + " X" + (DrillYE + LineToankDiam / 2).ToString("0.0000") + " Y" + DrillXE.ToString("0.0000"));
+                                            cutData.Add(DataModel.NCSetModel.G0 + " X" + (DrillYA + LineToankDiam / 2).ToString("0.0000") + " Y" + DrillXA.ToString("0.0000"));
                                             cutData.Add(DataModel.NCSetModel.G0 + " Z" + aq.ToString("0.0000"));
                                             cutData.Add("Z2.2");
                                             cutData.Add(DataModel.NCSetModel.G1 + " Z0.0 F" + Feed);
                                             cutData.Add(DataModel.NCSetModel.G1 + " Z-" + Depth.ToString("0.0000")+" F"+Read1);
-                                            cutData.Add(DataModel.NCSetModel.G1 + " X" + (DrillYA - LineToankDiam / 2).ToString("0.0000") + " Y" + DrillXA.ToString("0.0000") + " F" + Read1);
+                                            cutData.Add(DataModel.NCSetModel.G1 + " X" + (DrillYE - LineToankDiam / 2).ToString("0.0000") + " Y" + DrillXE.ToString("0.0000") + " F" + Read1);
                                         }
                                     }
                                     cutData.Add(DataModel.NCSetModel.G0 + " Z" + aq.ToString("0.0000"));

@@ -322,13 +322,13 @@ namespace DorriVel.BLL
                                                 else
                                                 {
                                                     // x 逆铣
-                                                    fileString.Add(DataModel.NCSetModel.G0 + " X" + (YE + HollowDiamCXV / 2).ToString("0.0000") + " Y" + XE.ToString("0.0000"));
+                                                    fileString.Add(DataModel.NCSetModel.G0 + " X" + (YA + HollowDiamCXV / 2).ToString("0.0000") + " Y" + XA.ToString("0.0000"));
                                                     fileString.Add(DataModel.NCSetModel.G0 + " Z" + aq.ToString("0.0000"));
                                                     fileString.Add("Z2.2");
                                                     fileString.Add(DataModel.NCSetModel.G1 + " Z0.0 F" + ZheDieSpeed);
                                                     fileString.Add(DataModel.NCSetModel.G1 + " Z-" + Depth.ToString("0.0000") + " F" + MillingZSpeed);
 
-                                                    fileString.Add(DataModel.NCSetModel.G1 + " X" + (YA - HollowDiamCXV / 2).ToString("0.0000") + " Y" + (XA).ToString("0.0000") + " F" + MillingZSpeed);
+                                                    fileString.Add(DataModel.NCSetModel.G1 + " X" + (YE - HollowDiamCXV / 2).ToString("0.0000") + " Y" + (XE).ToString("0.0000") + " F" + MillingZSpeed);
                                                 }
                                             }
                                             fileString.Add(DataModel.NCSetModel.G0 + " Z" + aq.ToString("0.0000"));
