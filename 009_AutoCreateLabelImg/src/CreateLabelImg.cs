@@ -144,15 +144,14 @@ namespace AutoCreateLabelImg
                         {
                             a = 0;
                             string value = "";
-                            // Columns are taken in table order, and any column whose name occurs
-                            // anywhere in the text counts toward a. The text is drawn only when
-                            // the second match is reached, so a column name that is a substring of
-                            // another placeholder can take up one of the two slots.
+                            // Columns are taken in table order, and a column counts toward a
+                            // when its whole placeholder "[Table.<column>]" is in the text. The
+                            // text is drawn when the second match is reached.
                             foreach (DataColumn col in table.Columns)
                             {
                                 string label = col.ColumnName;
                                 DataRow dr = table.Rows[i];
-                                if (item2.Text.Contains(label))
+                                if (item2.Text.Contains("[Table." + label + "]"))
                                 {
                                     a = a + 1;
                                     if (a == 1)
@@ -182,13 +181,13 @@ namespace AutoCreateLabelImg
                         {
                             a = 0;
                             string value = "";
-                            // In the three-placeholder case the text is drawn on the third match
-                            // and again on every later match, each time at the same position.
+                            // In the three-placeholder case the text is drawn on the third match,
+                            // counted by whole placeholder as above.
                             for (int j = 0; j < table.Columns.Count; j++)
                             {
                                 string colname = table.Columns[j].ColumnName;
                                 string colvalue = table.Rows[i][j].ToString();
-                                if (item2.Text.Contains(colname))
+                                if (item2.Text.Contains("[Table." + colname + "]"))
                                 {
                                     a = a + 1;
                                     if (a == 1)

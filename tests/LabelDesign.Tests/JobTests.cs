@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Xml;
@@ -91,6 +92,46 @@ namespace LabelDesign.Tests
             Assert.Equal(2, codes.Count);
             Assert.Equal(File.ReadAllBytes(Path.Combine(images, "B001.bmp")), File.ReadAllBytes(Path.Combine(dest, codes[0] + ".bmp")));
             Assert.Equal(File.ReadAllBytes(Path.Combine(images, "B001.02.bmp")), File.ReadAllBytes(Path.Combine(dest, codes[1] + ".bmp")));
+        }
+
+        [Fact]
+        public void SaveLabels_DrawsEachMultiPlaceholderLineOnceFullyFilled()
+        {
+            var table = (DataTable)folder.Call("SelectPanelData", "1");
+            string dir = Directory.CreateDirectory(Path.Combine(folder.Work, "saved")).FullName;
+
+            // 保存标签, after its folder dialog
+            AutoCreateLabelImg.CreateLabelImg.CreateLabelimg(folder.Form.DefaultLableTemplate, table, dir, folder.Form.OutPut);
+
+            var report = AutoCreateLabelImg.LocalCacheFactoy.FromFile<DataModel.ReportModel.Report>(folder.Form.DefaultLableTemplate);
+            List<DataModel.ReportModel.TextObject> lines = report.ReportPage.DataBand.TextObject.Where(t => Regex.Matches(t.Text, @"\[Table\.").Count > 1).ToList();
+            Assert.Contains(lines, t => t.Text.Contains("[Table.PanelID]-[Table.SN]"));
+            foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r["CncCode"].ToString() != ""))
+            {
+                using (var label = new Bitmap(Path.Combine(dir, "Lables", row["CncCode"] + ".bmp")))
+                using (var expected = new Bitmap(label.Width, label.Height))
+                using (Graphics g = Graphics.FromImage(expected))
+                {
+                    // each line as the label draws it, with every placeholder filled from the row
+                    g.Clear(Color.White);
+                    foreach (var t in lines)
+                    {
+                        string[] font = t.Font.Split(',');
+                        string text = Regex.Replace(t.Text, @"\[Table\.(\w+)\]", m => row[m.Groups[1].Value].ToString());
+                        g.DrawString(text, new Font(font[0], Convert.ToSingle(font[1].Trim().Replace("pt", "")), FontStyle.Bold), Brushes.Black, t.Left, t.Top);
+                    }
+                    foreach (var t in lines)
+                    {
+                        for (int y = (int)t.Top; y < Math.Min(t.Top + t.Height, label.Height); y++)
+                        {
+                            for (int x = (int)t.Left; x < Math.Min(t.Left + t.Width, label.Width); x++)
+                            {
+                                Assert.True(expected.GetPixel(x, y).ToArgb() == label.GetPixel(x, y).ToArgb(), t.Text + " at " + x + "," + y);
+                            }
+                        }
+                    }
+                }
+            }
         }
 
         [Fact]
