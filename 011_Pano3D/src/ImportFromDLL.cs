@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace Pano3D
@@ -9,7 +10,8 @@ namespace Pano3D
     {
         public struct COPYDATASTRUCT
         {
-            public int dwData;
+            // ULONG_PTR：与指针同宽，64 位进程里 lpData 才读在对的位置
+            public IntPtr dwData;
 
             public int cbData;
 
