@@ -1,9 +1,11 @@
 // Stand-in for the Access OLE DB provider: fills a DataTable from SQLite. A column name that the result holds
-// twice is written "Table.Column", as Access names the columns of a join.
+// twice is written "Table.Column", as Access names the columns of a join (SQLite names a repeat within a bracketed
+// join "Column:1": the suffix is dropped first).
 using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace AccessOleDb
 {
@@ -21,7 +23,7 @@ namespace AccessOleDb
             using (SQLiteCommand cmd = command.ToSqlite())
             using (SQLiteDataReader dr = cmd.ExecuteReader())
             {
-                string[] names = Enumerable.Range(0, dr.FieldCount).Select(dr.GetName).ToArray();
+                string[] names = Enumerable.Range(0, dr.FieldCount).Select(i => Regex.Replace(dr.GetName(i), ":[0-9]+$", "")).ToArray();
                 for (int i = 0; i < names.Length; i++)
                 {
                     string name = names[i];

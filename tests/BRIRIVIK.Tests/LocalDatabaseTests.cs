@@ -1,5 +1,9 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
 using BririVik;
+using JallaNex.Helper;
 using LorriVo.standard;
 using WPF3D.DAL;
 using Xunit;
@@ -67,8 +71,7 @@ namespace BRIRIVIK.Tests
         [Fact]
         public void PartsLibrary_NewTypeSupplierAndStyleTakeTheNextId_MaterialTypesRoundTrip()
         {
-            // TableParts itself holds a WPF ImageSource, which Mono cannot load: the part queries are not run here.
-            // The shipped database holds one row in each lookup table, so the first additions find an id to follow.
+            // The shipped database holds the lookup rows (two styles, one of each other kind), so additions find an id to follow.
             using (new LocalDbFiles())
             {
                 Assert.Equal("2", NewPartsBaseHelper.GetTablePartsForId());
@@ -81,16 +84,77 @@ namespace BRIRIVIK.Tests
                 Assert.Equal(1, NewPartsBaseHelper.InsertTableSales(new LorriVo.MotorFurnitureModel.TableSales { SalesName = "五金厂", SalesTel = "021" }));
                 Assert.Equal(2, NewPartsBaseHelper.SelectTableSales().Single(x => x.SalesName == "五金厂").SalesID);
                 Assert.Equal(1, NewPartsBaseHelper.InsertTableStyle(new LorriVo.MotorFurnitureModel.TableStyle { StyleName = "现代" }));
-                Assert.Equal(2, NewPartsBaseHelper.SelectTableStyle().Single(x => x.StyleName == "现代").StyleID);
+                Assert.Equal(3, NewPartsBaseHelper.SelectTableStyle().Single(x => x.StyleName == "现代").StyleID);
 
                 Assert.Equal(1, NewPartsBaseHelper.InsertTableMatType(new LorriVo.MotorFurnitureModel.TableMatType
                 {
                     MatTypeName = "木纹", FanSheXiShu = "0.2", PingHuaDu = "0.5", AoTuDu = "1", TouMingDu = "0", Memo = "哑光"
                 }));
-                var mat = NewPartsBaseHelper.SelectTableMatType().Single();
+                var mat = NewPartsBaseHelper.SelectTableMatType().Single(x => x.MatTypeName == "木纹");
                 Assert.Equal("哑光", mat.Memo);
                 Assert.Equal("0.5", mat.PingHuaDu);
             }
+        }
+
+        [Fact]
+        public void PartsLibrary_PartsAddedAsThePartsManagerDoesReadBackWithTheirStyleMaterialAndSupplier()
+        {
+            // Mono has no PresentationCore: TableParts' ImageSource is given an empty type of that name so the part rows load.
+            AppDomain.CurrentDomain.AssemblyResolve += EmptyImageSource;
+            try
+            {
+                using (new LocalDbFiles())
+                {
+                    AddPartsAndReadBack();
+                }
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.AssemblyResolve -= EmptyImageSource;
+            }
+        }
+
+        private static Assembly presentationCore;
+
+        private static Assembly EmptyImageSource(object sender, ResolveEventArgs e)
+        {
+            if (!e.Name.StartsWith("PresentationCore,")) return null;
+            if (presentationCore == null)
+            {
+                AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(e.Name), AssemblyBuilderAccess.Run);
+                ab.DefineDynamicModule("PresentationCore").DefineType("System.Windows.Media.ImageSource", TypeAttributes.Public | TypeAttributes.Abstract).CreateType();
+                presentationCore = ab;
+            }
+            return presentationCore;
+        }
+
+        private static void AddPartsAndReadBack()
+        {
+            // 材质录入's 添加, then manger's boxes: its 款式 box leaves style 1 (其他) out
+            Assert.Equal(1, AccessHelper.ExecuteNonQuery("insert into TableMatType([AoTuDu],[FanSheXiShu],[MatTypeName],[Memo],[PingHuaDu],[TouMingDu]) values('0','0.2','木纹','','0.5','0')", "\\db\\PRODUCT.cdb", ConstHelper.OldPwd));
+            int mat = NewPartsBaseHelper.SelectTableMatType().Single(x => x.MatTypeName == "木纹").MatTypeID;
+            int style = NewPartsBaseHelper.SelectTableStyle().First(x => x.StyleID != 1).StyleID;
+            int sales = NewPartsBaseHelper.SelectTableSales().First().SalesID;
+            foreach (string name in new[] { "门板", "侧板" })
+            {
+                string newID = NewPartsBaseHelper.GetTablePartsForId();
+                Assert.Equal(1, NewPartsBaseHelper.InsertTableParts(new LorriVo.MotorFurnitureModel.TableParts
+                {
+                    PartsID = int.Parse(newID), StyleID = style, PSTypeID = 1, PartsNumber = newID + "-1000-01", PartsName = name,
+                    PartsBrand = "", PartsSpecs = "600*18", PartsColor = "浅色", CUintID = 1, SalesID = sales, MatTypeID = mat
+                }));
+            }
+
+            var byMaster = NewPartsBaseHelper.SelectTablePartsByPMTypeID("1", "");
+            var bySub = NewPartsBaseHelper.SelectTablePartsByPSTypeID("1");
+            Assert.Equal(new[] { "侧板", "门板", "新板件" }, bySub.Select(p => p.PartsName));
+            Assert.Equal(new[] { "新板件", "门板", "侧板" }, byMaster.OrderBy(p => p.PartsID).Select(p => p.PartsName));
+            foreach (var part in bySub.Take(2).Concat(byMaster.Where(p => p.PartsID > 1)))
+            {
+                Assert.Equal(new object[] { "木纹", mat, "默认厂商", 2, "新次类" },
+                    new object[] { part.MatTypeName, part.MatTypeID, part.SalesName, part.StyleID, part.PSTypeName });
+            }
+            Assert.Equal(new object[] { "默认材质", 1, 1 }, new object[] { bySub[2].MatTypeName, bySub[2].MatTypeID, bySub[2].StyleID });
         }
     }
 }
