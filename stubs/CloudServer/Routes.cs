@@ -13,7 +13,7 @@ namespace CloudServer
         readonly Dictionary<string, RestHandler> rest = new Dictionary<string, RestHandler>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, SoapHandler> soap = new Dictionary<string, SoapHandler>(StringComparer.Ordinal);
 
-        /// <summary>REST route; path is matched without query string, e.g. "/api/user/login".</summary>
+        /// <summary>REST route; path is matched without query string, e.g. "/api/user/login"; a path ending in "/*" answers every path under it.</summary>
         public void Map(string method, string path, RestHandler handler)
         {
             rest[method.ToUpperInvariant() + " " + path.TrimEnd('/')] = handler;
@@ -31,8 +31,11 @@ namespace CloudServer
         internal RestHandler FindRest(string method, string path)
         {
             RestHandler h;
-            rest.TryGetValue(method.ToUpperInvariant() + " " + path.TrimEnd('/'), out h);
-            return h;
+            string key = method.ToUpperInvariant() + " " + path.TrimEnd('/');
+            if (rest.TryGetValue(key, out h)) return h;
+            for (int i = key.LastIndexOf('/'); i > key.IndexOf(' '); i = key.LastIndexOf('/', i - 1))
+                if (rest.TryGetValue(key.Substring(0, i) + "/*", out h)) return h;
+            return null;
         }
 
         internal SoapHandler FindSoap(string action)

@@ -56,7 +56,11 @@ namespace BRIRIVIK.Tests
         [Fact]
         public void CabinetShare_PackageThenRecordWithItsPictures()
         {
-            // SharingCabinetCynenor: the cabinet file in parts, then one FileUpLoads (ModelId 1, no ID) whose cover entry is the record
+            // SharingCabinetCynenor: the room, type and style boxes filled from the cabinet filter, the cabinet file in parts,
+            // then one FileUpLoads (ModelId 1, no ID) whose cover entry is the record
+            FilterModel filter = ShareServices.GetCabinet("zenlenor");
+            int room = filter.RoomTypes.Single(r => r.Name == "卧室").ID, type = filter.UnitCabinetTypes.Single(t => t.Name == "衣柜").ID;
+            int style = filter.ProductStyles.Single(t => t.Name == "北欧").ID;
             byte[] cabinet = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray();
             string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(cabinet)).Replace("-", "").ToLower();
             using (var client = new VelsaLix.UpLoadFileCynenor.UploadFileSoapClient())
@@ -65,7 +69,7 @@ namespace BRIRIVIK.Tests
                 Assert.Equal(md5, part.MD5Code);
 
                 var share = new VelsaLix.UpLoadFileCynenor.FileUpLoads { Company = "zenlenor", Count = 1, CreateBy = 9, ModelId = 1, UnitList = new[] {
-                    new VelsaLix.UpLoadFileCynenor.UnitModel { FaceSign = 1, Name = "单门衣柜", Number = Guid.NewGuid().ToString(), PTypeId = 1, StyleId = 2,
+                    new VelsaLix.UpLoadFileCynenor.UnitModel { FaceSign = 1, Name = "单门衣柜", Number = Guid.NewGuid().ToString(), PRoomId = room, PTypeId = type, StyleId = style,
                         CWidth = 600, DesignPath = part.UrlPath, Md5Code = md5, FileName = part.FileName, Company = "zenlenor", ImageFile = new byte[] { 0xFF, 0xD8, 1 } },
                     new VelsaLix.UpLoadFileCynenor.UnitModel { Name = "侧面", ImageFile = new byte[] { 0xFF, 0xD8, 2 } } } };
                 ResultInfo shared = JsonConvert.DeserializeObject<ResultInfo>(client.FileUpLoads(share));

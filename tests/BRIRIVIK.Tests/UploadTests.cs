@@ -52,6 +52,36 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
+        public void LibraryAndUploadedModels_DownloadUnderTheDownloadRoot_WithTheirMd5AndThumbnails()
+        {
+            // Win_RightMenu.4 (the library) and .5 (我的上传): the download root joined with the record's package and picture,
+            // the picture's /jpg/ turned into the thumbnail's /xjpg/, fetched as the cache's download loop does
+            LorroTor.SmartDownFile.Cache_Path = Path.Combine(cloud.DataFolder, "_Cache") + "\\";
+            Action<ModelProducts> download = item =>
+            {
+                var cache = new LorroTor.Cache_FileModel { Pno = item.Product.pno, Md5 = item.Product.md5,
+                    PackAge_Url = BRIRIVIK.Helper.WebSetting.UrlPartsBaseDownLoad + item.Product.package,
+                    ImgPath_Url = (BRIRIVIK.Helper.WebSetting.UrlPartsBaseDownLoad + item.Product.imgpath).Replace("/jpg/", "/xjpg/") };
+                Assert.True(LorroTor.SmartDownFile.DownLoadData(cache), item.Product.pno);
+                Assert.Equal(item.Product.md5, LorroTor.SmartCache.GetMD5HashFromFile(cache.Save_PackAge_Path));
+                Assert.True(System.IO.File.Exists(cache.Save_Image_Path));
+            };
+            var library = new RightMenuServices().SelectPartsBase("1", "1", "", AppSettingUser.SerialCode, "0", "2", "", "", 1).DataList;
+            Assert.Equal(new[] { "BED-180", "SF-301" }, library.Select(m => m.Product.pno).OrderBy(n => n));
+            library.ForEach(download);
+
+            // UploadModel: the package and its picture go up, then the record names them
+            string err;
+            string package = UploadModelCynenorServices.Upload(Sample("armchair.cxp", 4000), out err);
+            string picture = UploadModelCynenorServices.Upload(Sample("armchair.jpg", 300), out err);
+            var product = new BririVik.PartsProduct.tbl_products { pname = "单人沙发", pno = "DR-01", package = package, imgpath = picture, sn = AppSettingUser.SerialCode };
+            ResultClass<string> saved = JsonConvert.DeserializeObject<ResultClass<string>>(new BririVik.PartsProduct.PartsProductSoapClient().Update(product, "zenlenor"));
+            ModelProducts mine = Assert.Single(UploadModelServices.GetDataList(1, AppSettingUser.SerialCode, "0", 1).DataList, m => m.Product.pno == "DR-01");
+            download(mine);
+            Assert.True(UploadModelServices.Delete(AppSettingUser.SerialCode, saved.Data).Result);
+        }
+
+        [Fact]
         public void FailedUploadOfAStoredFile_LeavesItsPackage()
         {
             string package = Sample("bed.cxp", 5000);

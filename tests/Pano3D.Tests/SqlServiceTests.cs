@@ -92,13 +92,19 @@ namespace Pano3D.Tests
         }
 
         [Fact]
-        public void Edit_OnePanoramaThroughTheWcfClientSeveralThroughTheWsdl()
+        public void Edit_OnePanoramaThroughTheWcfClientSeveralThroughTheWsdl_LinksOpenTheirPictures()
         {
             var client = new LandeTecSoapClient(new BasicHttpBinding(),
                 new EndpointAddress(cloud.Server.BaseUrl + "sin/LandeTec.asmx"));
             client.InnerChannel.OperationTimeout = TimeSpan.FromSeconds(30);
-            Assert.Contains("http", client.OpenSinNotMap("q2", "zenroro"));
-            Assert.Contains("http", cloud.Call(s => s.GetServicePanoramas("SN-1", "q1,q2", "zenroro")));
+            string one = client.OpenSinNotMap("q2", "zenroro");
+            string group = cloud.Call(s => s.GetServicePanoramas("SN-1", "q1,q2", "zenroro"));
+            // the links open pages holding the panoramas' pictures
+            var web = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 };
+            Assert.Contains("src=\"http://127.0.0.1/img/q2.jpg\"", web.DownloadString(one));
+            string page = web.DownloadString(group);
+            Assert.Contains("src=\"http://127.0.0.1/img/q1.jpg\"", page);
+            Assert.Contains("src=\"http://127.0.0.1/img/q2.jpg\"", page);
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 // File host of the stand-in: GET /Files?path=<folder>/<name> answers a file kept under the data folder (uploads,
-// models, plan images, render files) or shipped beside the server (Data/Files/...). The upload services hand out
-// such links; reading multipart bodies is shared here too.
+// models, plan images, render files) or shipped beside the server (Data/Files/...); a thumbnail folder xjpg/ holding
+// no such file answers the picture of the same name in jpg/ beside it. The upload services hand out such links; the
+// model library's records hold them as paths under the download root ("Files?path=..."). Reading multipart bodies
+// is shared here too.
 using System;
 using System.IO;
 using System.Net;
@@ -16,16 +18,8 @@ namespace CloudServer.Services
         {
             routes.Get("/Files", (c, s) =>
             {
-                string rel = c.Request.QueryString["path"] ?? "";
-                string[] parts = rel.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries);
-                string path = null;
-                try
-                {
-                    path = s.FilePath(parts);
-                    if (!File.Exists(path)) path = Path.Combine(ShippedFolder, Path.Combine(parts));
-                }
-                catch (ArgumentException) { }
-                if (path == null || !File.Exists(path))
+                string path = Find(s, c.Request.QueryString["path"] ?? "");
+                if (path == null)
                 {
                     c.Response.StatusCode = 404;
                     return;
@@ -35,6 +29,38 @@ namespace CloudServer.Services
                 c.Response.ContentLength64 = bytes.Length;
                 c.Response.OutputStream.Write(bytes, 0, bytes.Length);
             });
+        }
+
+        /// <summary>The kept or shipped file of a path under /Files (a missing xjpg/ thumbnail: its jpg/ picture); null when none.</summary>
+        public static string Find(Store s, string rel)
+        {
+            string[] parts = rel.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries);
+            string path = Kept(s, parts);
+            int x = Array.IndexOf(parts, "xjpg");
+            if (path == null && x >= 0)
+            {
+                parts[x] = "jpg";
+                path = Kept(s, parts);
+            }
+            return path;
+        }
+
+        static string Kept(Store s, string[] parts)
+        {
+            try
+            {
+                string path = s.FilePath(parts);
+                if (!File.Exists(path)) path = Path.Combine(ShippedFolder, Path.Combine(parts));
+                return File.Exists(path) ? path : null;
+            }
+            catch (ArgumentException) { return null; }
+        }
+
+        /// <summary>A link to a file of this host as a path under the download root ("Files?path=..."); other values unchanged.</summary>
+        public static string UnderRoot(string link)
+        {
+            int i = (link ?? "").IndexOf("/Files?path=", StringComparison.Ordinal);
+            return i >= 0 && link.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? link.Substring(i + 1) : link;
         }
 
         /// <summary>Link to a stored file, on the host the request came to.</summary>

@@ -1,8 +1,9 @@
 // Web service PartsProduct.asmx (http://tempuri.org/), as BRIRIVIK's WCF clients PartsProduct/ZenroroPartsProduct
 // and its runtime WSDL proxy (GetServerData, WebHelper.AssemblyGetUrl) call it: chunked model uploads (Upload,
 // CUpload, New_CUpload_CXB: parts appended in order, the last part checked against length and MD5 and answered
-// with the file link), product records (Update -> table tbl_products, the model library's products), material
-// pictures (UploadMat) and plan screenshots (UpPlanImg). Files live under <data>/Model, Material, PlanImg.
+// with the file link), product records (Update -> table tbl_products, the model library's products, their files kept
+// as paths under the download root), material pictures (UploadMat) and plan screenshots (UpPlanImg). Files live
+// under <data>/Model, Material, PlanImg.
 // Upload and Update share their SOAPAction with the scheme-share service: UploadFileService passes requests
 // to a .../PartsProduct.asmx path on to Upload/Update here; PartsProductSoapService registers the WCF-only operations.
 using System;
@@ -67,7 +68,7 @@ namespace CloudServer.Services
                         byte[] data = Convert.FromBase64String(Val(m, "files"));
                         string name = Md5(data) + ".jpg";
                         File.WriteAllBytes(s.FilePath("Material", name), data);
-                        item["imgpath"] = FileHostService.Url(q, "Material/" + name);
+                        item["imgpath"] = "Files?path=Material/" + name;
                         item["md5"] = Md5(data);
                         item["id"] = NextIntId(l);
                         item["Client"] = company;
@@ -116,6 +117,11 @@ namespace CloudServer.Services
                 q.Reply(r, Tempuri, null, Result("Update", ToJson(new Dictionary<string, object> { { "Success", false }, { "Result", false }, { "Msg", "名称和模型文件不能为空" } })));
                 return;
             }
+            // the library hands out paths under the download root, and the package's MD5 when the record gives none
+            foreach (var k in new[] { "package", "imgpath" })
+                if (Has(item, k)) Set(item, k, FileHostService.UnderRoot(Get(item, k)));
+            string package = Get(item, "package").StartsWith("Files?path=") ? FileHostService.Find(s, Get(item, "package").Substring(11)) : null;
+            if (Get(item, "md5") == "" && package != null) Set(item, "md5", Md5(File.ReadAllBytes(package)));
             id = Use(s, "tbl_products", l =>
             {
                 var row = Get(item, "id") == "0" || Get(item, "id") == "" ? null : l.FirstOrDefault(x => Get(x, "id") == Get(item, "id") && Get(x, "sn") == Get(item, "sn"));
