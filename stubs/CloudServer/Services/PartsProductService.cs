@@ -2,8 +2,8 @@
 // and its runtime WSDL proxy (GetServerData, WebHelper.AssemblyGetUrl) call it: chunked model uploads (Upload,
 // CUpload, New_CUpload_CXB: parts appended in order, the last part checked against length and MD5 and answered
 // with the file link), product records (Update -> table tbl_products, the model library's products, their files kept
-// as paths under the download root), material pictures (UploadMat) and plan screenshots (UpPlanImg). Files live
-// under <data>/Model, Material, PlanImg.
+// as paths under the download root), material pictures (UploadMat) and plan screenshots (UpPlanImg: a path under
+// the download root, as the plans' pictures are joined with it). Files live under <data>/Model, Material, PlanImg.
 // Upload and Update share their SOAPAction with the scheme-share service: UploadFileService passes requests
 // to a .../PartsProduct.asmx path on to Upload/Update here; PartsProductSoapService registers the WCF-only operations.
 using System;
@@ -87,7 +87,7 @@ namespace CloudServer.Services
                 byte[] data = Convert.FromBase64String(Val(w, "files"));
                 string name = (Val(w, "fname") != "" ? System.IO.Path.GetFileNameWithoutExtension(Val(w, "fname")) : Md5(data)) + ".jpg";
                 File.WriteAllBytes(s.FilePath("PlanImg", name), data);
-                q.Reply(r, Tempuri, null, Result("UpPlanImg", FileHostService.Url(q, "PlanImg/" + name)));
+                q.Reply(r, Tempuri, null, Result("UpPlanImg", "Files?path=PlanImg/" + name));
             });
         }
 
