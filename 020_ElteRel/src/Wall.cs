@@ -1168,7 +1168,7 @@ namespace ElteRel
                 pen.Color = br.Color;
                 pen.Width = this.wallwidth;
                 pen.SetLineCap(LineCap.Round, LineCap.Round, DashCap.Round);
-                smallgrap.DrawArc(pen, left, top, D, D, this.N_ArcPoint.N_StartAng, this.N_ArcPoint.N_EndAng);
+                smallgrap.DrawArc(PageScaleHelper.ScalePen(smallgrap, pen), left, top, D, D, this.N_ArcPoint.N_StartAng, this.N_ArcPoint.N_EndAng);
             }
             else
             {
@@ -1277,7 +1277,7 @@ namespace ElteRel
                 float top = Convert.ToSingle(this.N_ArcPoint.N_RCenterPT.Y - r);
                 p.Width = this.wallwidth;
                 p.SetLineCap(LineCap.Round, LineCap.Round, DashCap.Round);
-                g.DrawArc(p, left, top, D, D, this.N_ArcPoint.N_StartAng, this.N_ArcPoint.N_EndAng);
+                g.DrawArc(PageScaleHelper.ScalePen(g, p), left, top, D, D, this.N_ArcPoint.N_StartAng, this.N_ArcPoint.N_EndAng);
 
             }
             else

@@ -1370,7 +1370,7 @@ namespace ScenseBase
                         var ret = N_GetRectangleF(N_CtrlDownPoint, N_CtrlMovePoint);
                         if (ret.X != 0 && ret.Y != 0 && ret.Width != 0 && ret.Height != 0)
                         {
-                            var tp = new Pen(Color.FromArgb(27, 122, 252), 50);
+                            var tp = PageScaleHelper.ScalePen(m_g, new Pen(Color.FromArgb(27, 122, 252), 50));
                             m_g.DrawRectangle(tp, ret.X, ret.Y, ret.Width, ret.Height);
                         }
                     }
