@@ -370,7 +370,7 @@ namespace ScenseBase
                     wind.Width = (Length);
                     wind.Height = (Height);
                     wind.Length = (Width);
-                    wind.CenterPT = new PointF(Px, Py);
+                    wind.CenterPT = new PointF(Px, -Py);
                     wind.Angle = Convert.ToSingle(RZ);
                     wind.ClassName = "";
                     oldobjectdata.Windows.Add(wind);
@@ -382,7 +382,7 @@ namespace ScenseBase
                     blcg.Width = (Length);
                     blcg.Height = (Height);
                     blcg.Length = (Width);
-                    blcg.CenterPT = new PointF(Px, Py);
+                    blcg.CenterPT = new PointF(Px, -Py);
                     blcg.Angle = Convert.ToSingle(RZ);
                     blcg.ClassName = "";
                     oldobjectdata.Balconys.Add(blcg);

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using ElteRel;
 using GARVILIO;
+using SelbeRio;
+using SymeVex;
 using Xunit;
 
 namespace ScenseBase.Tests
@@ -70,25 +72,31 @@ namespace ScenseBase.Tests
             }
         }
 
-        //XML 户型 (New_Read_3VJFile, 版本是客户类型): 版本相同才读, 墙, 柜体布局里的门, 墙上的窗
+        //XML 户型 (New_Read_3VJFile, 版本是客户类型): 版本相同才读, 墙, 柜体布局里的门, 墙上的窗和阳台 (Y 取反, 同墙)
         [Fact]
         public void XmlPlanImportsWhenTheVersionMatches()
         {
             string path = Path.Combine(Path.GetTempPath(), "plan-3vj.xml");
             File.WriteAllText(path, "<Scheme>"
-                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"零售\" PX=\"0\" PY=\"1500\" PZ=\"0\" D=\"240\" W=\"900\" H=\"2100\" RZ=\"0\" /></Part></CabinetLayout>"
-                + "<WallData StartX=\"-2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"1500\" Thickness=\"240\" Height=\"2800\" />"
-                + "<WallData StartX=\"2000\" StartY=\"1500\" EndX=\"2000\" EndY=\"-1500\" Thickness=\"240\" Height=\"2800\" />"
-                + "<WallData StartX=\"2000\" StartY=\"-1500\" EndX=\"-2000\" EndY=\"-1500\" Thickness=\"240\" Height=\"2800\" />"
-                + "<WallData StartX=\"-2000\" StartY=\"-1500\" EndX=\"-2000\" EndY=\"1500\" Thickness=\"240\" Height=\"2800\" />"
-                + "<InWallData Type=\"Window\" PosX=\"2000\" PosY=\"0\" Length=\"1500\" Width=\"240\" Height=\"1500\" RotateZ=\"90\" />"
+                + "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\"><Values CXMTVersion=\"零售\" PX=\"0\" PY=\"3000\" PZ=\"0\" D=\"240\" W=\"900\" H=\"2100\" RZ=\"0\" /></Part></CabinetLayout>"
+                + "<WallData StartX=\"-2000\" StartY=\"3000\" EndX=\"2000\" EndY=\"3000\" Thickness=\"240\" Height=\"2800\" />"
+                + "<WallData StartX=\"2000\" StartY=\"3000\" EndX=\"2000\" EndY=\"0\" Thickness=\"240\" Height=\"2800\" />"
+                + "<WallData StartX=\"2000\" StartY=\"0\" EndX=\"-2000\" EndY=\"0\" Thickness=\"240\" Height=\"2800\" />"
+                + "<WallData StartX=\"-2000\" StartY=\"0\" EndX=\"-2000\" EndY=\"3000\" Thickness=\"240\" Height=\"2800\" />"
+                + "<InWallData Type=\"Window\" PosX=\"2000\" PosY=\"1500\" Length=\"1500\" Width=\"240\" Height=\"1500\" RotateZ=\"90\" />"
+                + "<InWallData Type=\"Balcony\" PosX=\"-2000\" PosY=\"1500\" Length=\"1500\" Width=\"240\" Height=\"2400\" RotateZ=\"90\" />"
                 + "</Scheme>");
             using (PlanHost h = new PlanHost())
             {
                 Assert.True(h.Scene.New_Read_3VJFile(path, "零售"));
                 Assert.Equal("wall=4 floor=1 door=1 window=1", Rooms(h));
-                Assert.Equal("开口", h.Scene.getcurhouse().getObjList("door").Cast<DOOR>().Single().objCNname);
+                House house = h.Scene.getcurhouse();
+                Assert.Equal("开口", house.getObjList("door").Cast<DOOR>().Single().objCNname);
                 Assert.Equal(2800, h.Scene.N_Paramets.N_WallHeight);
+                Wall right = house.getObjList("window").Cast<WINDOW>().Single().getWall();
+                Assert.Equal(new[] { 2000f, 2000f }, new[] { right.getStartpoint().X, right.getEndpoint().X });
+                Wall left = house.getObjList("balcony").Cast<BALCONY>().Single().getWall();
+                Assert.Equal(new[] { -2000f, -2000f }, new[] { left.getStartpoint().X, left.getEndpoint().X });
             }
         }
 
