@@ -34,6 +34,8 @@ namespace Plan2D
         private ToolStripButton buttonAutoSave = new ToolStripButton("自动保存") { CheckOnClick = true };
         private ToolStripTextBox textBoxAutoSave = new ToolStripTextBox() { Text = "5", Width = 30, ToolTipText = "自动保存 分钟" };
         private Timer autoSave = new Timer();
+        //框选后的隐藏和删除 (同宿主的 Win_KuangXuanToolBar)
+        private ContextMenuStrip menuKuangXuan = new ContextMenuStrip();
         //同 Panel_2D.GetDetailsData/UpDetailsData 传给属性栏的 New_ClickMessage 各项
         private static readonly string[] DetailFields = { "Y_Length", "Y_Width", "Y_Heigth", "Y_Thickness", "Y_Elev", "MenKan", "MenKan_Len", "MenTao", "MenTao_Len", "Y_MenTao_Sect",
             "HasZsline", "ZsLine_depth", "ZsLine_HasLight", "ZsLine_height", "ZsLine_LightColor", "ZsLine_Sect", "Ground_Area", "Ground_CalArea", "Ground_ShowArea", "Ground_Type",
@@ -104,6 +106,9 @@ namespace Plan2D
             AddButton(toolStripEdit, "导入户型", ImportPlan);
             AddButton(toolStripEdit, "导出户型图", SaveMap);
             AddButton(toolStripEdit, "系统设置", () => SendCommand("SystemSet", ""));
+            AddButton(toolStripEdit, "参数设置", SetParameters);
+            menuKuangXuan.Items.Add("隐藏", null, (s, e) => m_sence.New_HiddenSelect());
+            menuKuangXuan.Items.Add("删除", null, (s, e) => m_sence.New_DeleteKuangXuan());
 
             //同 Panel_2D.DropOBJ_MouseDown; 从目录拖入的贴图和模型在平面上没有按下
             panel2D.MouseDown += (s, e) =>
@@ -158,6 +163,15 @@ namespace Plan2D
             SmallPanel2D.SizeChanged += (s, a) => m_sence.New_SetSmallMapSize(SmallPanel2D.Width, SmallPanel2D.Height);
             m_sence.resize(panel2D.Width, panel2D.Height);
             m_sence.New_CreateObject();
+            m_sence.New_GetParameters(true);
+            //同 Server_2D 转发的 Even_KuangXuanOpt: Alt 框选到对象后在放开处下方显示
+            m_sence.N_Paramets.Even_KuangXuanOpt += (show, x, y) =>
+            {
+                if (show)
+                    menuKuangXuan.Show(panel2D, x, y + 20);
+                else
+                    menuKuangXuan.Hide();
+            };
             m_sence.draw();
         }
 
@@ -242,6 +256,33 @@ namespace Plan2D
             m_sence.N_Paramets.N_AutoSaveTime = minutes < 1 ? 1 : minutes;
             autoSave.Interval = m_sence.N_Paramets.N_AutoSaveTime * 1000 * 60;
             autoSave.Enabled = m_sence.N_Paramets.N_AutoSave;
+        }
+
+        //同 MainWindow 的参数设置和 Scence_Set.Set_Parameters: 墙厚, 墙高, 踢脚线高, 户型名称, 自动保存, 存进 systeminfo.xml
+        private void SetParameters()
+        {
+            Parameter p = m_sence.N_Paramets;
+            DataGridView grid = new DataGridView() { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            grid.Columns.Add("name", "参数");
+            grid.Columns.Add("value", "值");
+            grid.Rows.Add("墙厚", p.N_WallThickness);
+            grid.Rows.Add("墙高", p.N_WallHeight);
+            grid.Rows.Add("踢脚线高", p.N_SkbHeight);
+            grid.Rows.Add("户型名称", p.N_HouseName);
+            grid.Rows.Add("自动保存", p.N_AutoSave);
+            grid.Rows.Add("自动保存分钟", p.N_AutoSaveTime);
+            Button ok = new Button() { Text = "确定", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Form dlg = new Form() { Text = "参数设置", ClientSize = new Size(300, 220), Controls = { grid, ok }, AcceptButton = ok };
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+            p.N_WallThickness = Convert.ToSingle(grid.Rows[0].Cells[1].Value);
+            p.N_WallHeight = Convert.ToSingle(grid.Rows[1].Cells[1].Value);
+            p.N_SkbHeight = Convert.ToSingle(grid.Rows[2].Cells[1].Value);
+            p.N_HouseName = Convert.ToString(grid.Rows[3].Cells[1].Value);
+            buttonAutoSave.Checked = Convert.ToBoolean(grid.Rows[4].Cells[1].Value);
+            textBoxAutoSave.Text = Convert.ToString(grid.Rows[5].Cells[1].Value);
+            SetAutoSave();
+            m_sence.Set_Parameters(true, true);
         }
 
         //同 Scence_Set.AutoSaveFile: 房间有数据才存到 autobackup
