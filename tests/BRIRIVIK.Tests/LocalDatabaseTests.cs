@@ -1,4 +1,7 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -14,6 +17,9 @@ namespace BRIRIVIK.Tests
     public class LocalDatabaseTests
     {
         private const string Standard = "\\standard\\db\\standard.mdb";
+        // quarovia's output: the parts manager's exePath, beside the same PRODUCT.cdb as this output's
+        private static readonly string Quarovia = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..",
+            "025_quarovia", "bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Name)) + "/";
 
         [Fact]
         public void StandardLibrary_TypeAndComposeAreSavedReadAndDeletedTogether()
@@ -97,7 +103,7 @@ namespace BRIRIVIK.Tests
         }
 
         [Fact]
-        public void PartsLibrary_PartsAddedAsThePartsManagerDoesReadBackWithTheirStyleMaterialAndSupplier()
+        public void PartsLibrary_PartsAddedAsThePartsManagerDoesReadBackWithTheirStyleMaterialSupplierAndPicture()
         {
             // Mono has no PresentationCore: TableParts' ImageSource is given an empty type of that name so the part rows load.
             AppDomain.CurrentDomain.AssemblyResolve += EmptyImageSource;
@@ -111,6 +117,7 @@ namespace BRIRIVIK.Tests
             finally
             {
                 AppDomain.CurrentDomain.AssemblyResolve -= EmptyImageSource;
+                foreach (string f in Directory.GetFiles(Quarovia + "product", "*-1000-01.jpg", SearchOption.AllDirectories)) File.Delete(f);
             }
         }
 
@@ -130,6 +137,8 @@ namespace BRIRIVIK.Tests
 
         private static void AddPartsAndReadBack()
         {
+            // manger's list check needs product\xjpg, its 添加 all four
+            Assert.All(new[] { "xjpg", "jpg", "maps", "models" }, f => Assert.True(Directory.Exists(Quarovia + @"product\" + f), f));
             // 材质录入's 添加, then manger's boxes: its 款式 box leaves style 1 (其他) out
             Assert.Equal(1, AccessHelper.ExecuteNonQuery("insert into TableMatType([AoTuDu],[FanSheXiShu],[MatTypeName],[Memo],[PingHuaDu],[TouMingDu]) values('0','0.2','木纹','','0.5','0')", "\\db\\PRODUCT.cdb", ConstHelper.OldPwd));
             int mat = NewPartsBaseHelper.SelectTableMatType().Single(x => x.MatTypeName == "木纹").MatTypeID;
@@ -143,6 +152,11 @@ namespace BRIRIVIK.Tests
                     PartsID = int.Parse(newID), StyleID = style, PSTypeID = 1, PartsNumber = newID + "-1000-01", PartsName = name,
                     PartsBrand = "", PartsSpecs = "600*18", PartsColor = "浅色", CUintID = 1, SalesID = sales, MatTypeID = mat
                 }));
+                // 添加 with 子类型 图片: the chosen picture is copied under the new number into xjpg, jpg and maps
+                string pic = Path.GetTempPath() + name + ".jpg";
+                using (Bitmap b = new Bitmap(4, 4)) b.Save(pic, ImageFormat.Jpeg);
+                foreach (string f in new[] { "xjpg", "jpg", "maps" }) File.Copy(pic, Quarovia + @"product\" + f + @"\" + newID + "-1000-01.jpg", true);
+                File.Delete(pic);
             }
 
             var byMaster = NewPartsBaseHelper.SelectTablePartsByPMTypeID("1", "");
@@ -155,6 +169,13 @@ namespace BRIRIVIK.Tests
                     new object[] { part.MatTypeName, part.MatTypeID, part.SalesName, part.StyleID, part.PSTypeName });
             }
             Assert.Equal(new object[] { "默认材质", 1, 1 }, new object[] { bySub[2].MatTypeName, bySub[2].MatTypeID, bySub[2].StyleID });
+
+            // Get_Image: xjpg, then jpg, then maps, else the list's placeholder; the shipped part has no picture
+            string placeholder = Quarovia + "Image2\\选择文件.jpg";
+            Assert.True(File.Exists(placeholder));
+            Assert.Equal(new[] { Quarovia + @"\product\xjpg\3-1000-01.jpg", Quarovia + @"\product\xjpg\2-1000-01.jpg", placeholder },
+                bySub.Select(p => new[] { "xjpg", "jpg", "maps" }.Select(f => Quarovia + @"\product\" + f + @"\" + p.PartsNumber + ".jpg")
+                    .FirstOrDefault(File.Exists) ?? placeholder));
         }
     }
 }
