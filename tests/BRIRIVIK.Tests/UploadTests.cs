@@ -70,15 +70,24 @@ namespace BRIRIVIK.Tests
             Assert.Equal(new[] { "BED-180", "SF-301" }, library.Select(m => m.Product.pno).OrderBy(n => n));
             library.ForEach(download);
 
-            // UploadModel: the package and its picture go up, then the record names them
+            // UploadModel: the package goes up, then its picture as 上传图片 sends it (named by its full local path, Windows or /),
+            // then the record names them
             string err;
             string package = UploadModelCynenorServices.Upload(Sample("armchair.cxp", 4000), out err);
-            string picture = UploadModelCynenorServices.Upload(Sample("armchair.jpg", 300), out err);
-            var product = new BririVik.PartsProduct.tbl_products { pname = "单人沙发", pno = "DR-01", package = package, imgpath = picture, sn = AppSettingUser.SerialCode };
-            ResultClass<string> saved = JsonConvert.DeserializeObject<ResultClass<string>>(new BririVik.PartsProduct.PartsProductSoapClient().Update(product, "zenlenor"));
-            ModelProducts mine = Assert.Single(UploadModelServices.GetDataList(1, AppSettingUser.SerialCode, "0", 1).DataList, m => m.Product.pno == "DR-01");
-            download(mine);
-            Assert.True(UploadModelServices.Delete(AppSettingUser.SerialCode, saved.Data).Result);
+            string jpg = Sample("armchair.jpg", 300);
+            byte[] bytes = System.IO.File.ReadAllBytes(jpg);
+            foreach (string path in new[] { @"C:\Users\演示\Pictures\茶几.jpg", jpg })
+            {
+                var picture = new BririVik.PartsProduct.PartsProductSoapClient().Upload(WPF3D.Helper.FileHelper.GetMD5HashFromFile(jpg), path, bytes, 1, 1, bytes.Length, "1", "jpg", AppSettingUser.GetProductShar_ClientName().ToLower());
+                Assert.True(picture.Status, path);
+                Assert.Equal(bytes, new WebClient().DownloadData(picture.UrlPath));
+                var product = new BririVik.PartsProduct.tbl_products { pname = "单人沙发", pno = "DR-01", package = package, imgpath = picture.UrlPath, sn = AppSettingUser.SerialCode };
+                ResultClass<string> saved = JsonConvert.DeserializeObject<ResultClass<string>>(new BririVik.PartsProduct.PartsProductSoapClient().Update(product, "zenlenor"));
+                ModelProducts mine = Assert.Single(UploadModelServices.GetDataList(1, AppSettingUser.SerialCode, "0", 1).DataList, m => m.Product.pno == "DR-01");
+                download(mine);
+                Assert.Equal(bytes, new WebClient().DownloadData(BRIRIVIK.Helper.WebSetting.UrlPartsBaseDownLoad + mine.Product.imgpath));
+                Assert.True(UploadModelServices.Delete(AppSettingUser.SerialCode, saved.Data).Result);
+            }
         }
 
         [Fact]
