@@ -1030,8 +1030,8 @@ namespace ElteRel
         }
         /// <summary>
         /// Returns null when item is neither end of the wall. For arc walls the chosen arc point is
-        /// added to m_GroundInPoint here, before the caller adds the corner, so it lands ahead of
-        /// that corner.
+        /// added to m_GroundInPoint here unless isfirstPT, before the caller adds the corner; the
+        /// caller passes isfirstPT at the wall's near end, so it lands between the two corners.
         /// </summary>
         public PointH getinregionPt(Wall wall, PointH item, System.Drawing.Drawing2D.GraphicsPath ren, bool isfirstPT = false)
         {
@@ -1199,7 +1199,7 @@ namespace ElteRel
                 {
                     break;
                 }
-                Add_areapts(m_GroundInPoint, getinregionPt(next, firstPT, _IsLegion,false), m_GroundCenterPoint, firstPT);
+                Add_areapts(m_GroundInPoint, getinregionPt(next, firstPT, _IsLegion,true), m_GroundCenterPoint, firstPT);
                 Add_areapts(m_GroundInPoint, getinregionPt(next, nextPT, _IsLegion,false), m_GroundCenterPoint, nextPT);
 
                 NeedPaiChu.Add(next);

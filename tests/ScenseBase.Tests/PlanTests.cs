@@ -257,5 +257,36 @@ namespace ScenseBase.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // a room whose first wall is turned into an arc is saved and opened again: the floor outline has the arc
+        // point between the arc wall's two inner corners, so the floor is not crossed (a crossed one loses area).
+        [Fact]
+        public void File_ArcWallRoomFloorKeepsOutlineOnSaveOpen()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                Wall arc = h.Scene.getWallList()[0];
+                Point a = h.ToScreen(arc.getStartpoint()), b = h.ToScreen(arc.getEndpoint());
+                h.Click((a.X + b.X) / 2, (a.Y + b.Y) / 2);
+                h.Scene.New_ClickMessage.N_WallType = "Arc_Wall";
+                h.Scene.New_UpObjValue(false);
+                Assert.Equal(WallType.Arc_Wall, arc.N_WallType);
+                float area = Assert.Single(Floors(h)).areal;
+                string xml = h.Scene.New_GetXMLString(false);
+
+                h.Scene.New_CreateObject();
+                Assert.True(h.Scene.New_LoadXMLString(xml));
+                Ground floor = Assert.Single(Floors(h));
+                List<PointH> pts = floor.Points;
+                PointH[] arcs = { arc.N_ArcPoint, arc.N_ArcPoint_1, arc.N_ArcPoint_2 };
+                PointH[] ends = { arc.getstart1point(), arc.getstart2point(), arc.getend1point(), arc.getend2point() };
+                Func<PointH, PointH[], bool> among = (p, qs) => qs.Any(q => CalTool.GetLineLength(p, q) < 1);
+                int i = pts.FindIndex(p => among(p, arcs)), n = pts.Count;
+                Assert.True(i >= 0);
+                Assert.True(among(pts[(i + n - 1) % n], ends) && among(pts[(i + 1) % n], ends));
+                Assert.True(floor.areal >= area);
+            }
+        }
     }
 }
