@@ -271,6 +271,8 @@ namespace Plan2D
             grid.Rows.Add("户型名称", p.N_HouseName);
             grid.Rows.Add("自动保存", p.N_AutoSave);
             grid.Rows.Add("自动保存分钟", p.N_AutoSaveTime);
+            foreach (DataGridViewColumn column in grid.Columns)
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
             Button ok = new Button() { Text = "确定", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
             Form dlg = new Form() { Text = "参数设置", ClientSize = new Size(300, 220), Controls = { grid, ok }, AcceptButton = ok };
             if (dlg.ShowDialog() != DialogResult.OK)
