@@ -71,22 +71,28 @@ namespace BRIRIVIK.Tests
             library.ForEach(download);
 
             // UploadModel: the package goes up, then its picture as 上传图片 sends it (named by its full local path, Windows or /),
-            // then the record names them
+            // then the record names them; two pictures of one file name and other content each keep their own link
             string err;
             string package = UploadModelCynenorServices.Upload(Sample("armchair.cxp", 4000), out err);
-            string jpg = Sample("armchair.jpg", 300);
-            byte[] bytes = System.IO.File.ReadAllBytes(jpg);
-            foreach (string path in new[] { @"C:\Users\演示\Pictures\茶几.jpg", jpg })
+            string jpg = Sample("书桌.jpg", 300), other = Sample("desk.jpg", 200);
+            var saved = new System.Collections.Generic.List<Tuple<string, byte[], string, ResultClass<string>>>();
+            foreach (string path in new[] { @"C:\Users\me\Desktop\书桌.jpg", jpg })
             {
-                var picture = new BririVik.PartsProduct.PartsProductSoapClient().Upload(WPF3D.Helper.FileHelper.GetMD5HashFromFile(jpg), path, bytes, 1, 1, bytes.Length, "1", "jpg", AppSettingUser.GetProductShar_ClientName().ToLower());
+                string file = path == jpg ? jpg : other, pno = "DR-0" + (saved.Count + 1);
+                byte[] bytes = System.IO.File.ReadAllBytes(file);
+                var picture = new BririVik.PartsProduct.PartsProductSoapClient().Upload(WPF3D.Helper.FileHelper.GetMD5HashFromFile(file), path, bytes, 1, 1, bytes.Length, "1", "jpg", AppSettingUser.GetProductShar_ClientName().ToLower());
                 Assert.True(picture.Status, path);
-                Assert.Equal(bytes, new WebClient().DownloadData(picture.UrlPath));
-                var product = new BririVik.PartsProduct.tbl_products { pname = "单人沙发", pno = "DR-01", package = package, imgpath = picture.UrlPath, sn = AppSettingUser.SerialCode };
-                ResultClass<string> saved = JsonConvert.DeserializeObject<ResultClass<string>>(new BririVik.PartsProduct.PartsProductSoapClient().Update(product, "zenlenor"));
-                ModelProducts mine = Assert.Single(UploadModelServices.GetDataList(1, AppSettingUser.SerialCode, "0", 1).DataList, m => m.Product.pno == "DR-01");
+                Assert.False(picture.UrlPath.EndsWith(".jpg.jpg"), picture.UrlPath);
+                var product = new BririVik.PartsProduct.tbl_products { pname = "单人沙发", pno = pno, package = package, imgpath = picture.UrlPath, sn = AppSettingUser.SerialCode };
+                saved.Add(Tuple.Create(pno, bytes, picture.UrlPath, JsonConvert.DeserializeObject<ResultClass<string>>(new BririVik.PartsProduct.PartsProductSoapClient().Update(product, "zenlenor"))));
+            }
+            foreach (var p in saved)
+            {
+                Assert.Equal(p.Item2, new WebClient().DownloadData(p.Item3));
+                ModelProducts mine = Assert.Single(UploadModelServices.GetDataList(1, AppSettingUser.SerialCode, "0", 1).DataList, m => m.Product.pno == p.Item1);
                 download(mine);
-                Assert.Equal(bytes, new WebClient().DownloadData(BRIRIVIK.Helper.WebSetting.UrlPartsBaseDownLoad + mine.Product.imgpath));
-                Assert.True(UploadModelServices.Delete(AppSettingUser.SerialCode, saved.Data).Result);
+                Assert.Equal(p.Item2, new WebClient().DownloadData(BRIRIVIK.Helper.WebSetting.UrlPartsBaseDownLoad + mine.Product.imgpath));
+                Assert.True(UploadModelServices.Delete(AppSettingUser.SerialCode, p.Item4.Data).Result);
             }
         }
 

@@ -138,15 +138,14 @@ namespace CloudServer.Services
         }
 
         /// <summary>
-        /// Appends one part to Model/&lt;fname&gt;.part (of a path, its part after the last \ or /; empty on the first part: named by
-        /// md5 or a new id). On the last part the file must have the announced length (when &gt;= 0) and md5 (when given) to replace
+        /// Appends one part to Model/&lt;fname&gt;.part (a full local path, or empty on the first part: named by md5 or a new id, so
+        /// pictures of one file name stay apart). On the last part the file must have the announced length (when &gt;= 0) and md5 (when given) to replace
         /// Model/&lt;fname&gt;; a failed check drops the parts and leaves the stored file as it was. Returns Status, FileName, MD5Code, UrlPath, Msg.
         /// </summary>
         static Dictionary<string, object> Chunk(Store s, string fname, byte[] data, int index, int count, long length, string md5, string ext, string company, SoapRequest q = null)
         {
             var m = new Dictionary<string, object> { { "Status", false }, { "FileName", fname ?? "" }, { "MD5Code", "" }, { "UrlPath", "" }, { "Msg", "" } };
-            fname = fname == null ? null : fname.Substring(fname.LastIndexOfAny(new[] { '\\', '/' }) + 1);
-            if (string.IsNullOrEmpty(fname))
+            if (string.IsNullOrEmpty(fname) || fname.IndexOfAny(new[] { '\\', '/' }) >= 0)
                 fname = !string.IsNullOrEmpty(md5) ? md5 : Guid.NewGuid().ToString("N");
             if (fname.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0 || index < 1 || index > count) { m["Msg"] = "参数错误"; return m; }
             string file = fname + (string.IsNullOrEmpty(ext) ? "" : "." + ext.TrimStart('.'));
