@@ -164,6 +164,9 @@ namespace Plan2D
             m_sence.resize(panel2D.Width, panel2D.Height);
             m_sence.New_CreateObject();
             m_sence.New_GetParameters(true);
+            buttonAutoSave.Checked = m_sence.N_Paramets.N_AutoSave;
+            textBoxAutoSave.Text = m_sence.N_Paramets.N_AutoSaveTime.ToString();
+            SetAutoSave();
             //同 Server_2D 转发的 Even_KuangXuanOpt: Alt 框选到对象后在放开处下方显示
             m_sence.N_Paramets.Even_KuangXuanOpt += (show, x, y) =>
             {
@@ -262,7 +265,7 @@ namespace Plan2D
         private void SetParameters()
         {
             Parameter p = m_sence.N_Paramets;
-            DataGridView grid = new DataGridView() { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            DataGridView grid = new DataGridView() { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
             grid.Columns.Add("name", "参数");
             grid.Columns.Add("value", "值");
             grid.Rows.Add("墙厚", p.N_WallThickness);
