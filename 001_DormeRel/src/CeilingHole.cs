@@ -81,9 +81,9 @@ namespace DormeRel
             // Copies every setting and the cached bounds, but not the vertices. clone adds the
             // points first, so the Center and BodyRect copied here replace what AddPoint computed.
             Y_thickness = oldgrund.thickness;
-            // Shares the source's centre object rather than copying it. Later edits through
-            // m_Center on either hole will then move both.
-            Center = oldgrund.Center;
+            // Copies the source's centre into a separate object, so later edits through
+            // m_Center on either hole affect only that hole.
+            Center = oldgrund.Center.Clone();
             BodyRect = oldgrund.BodyRect;
             elev = oldgrund.elev;
             Y_sect = oldgrund.Y_sect;
@@ -314,6 +314,7 @@ namespace DormeRel
             Y_points.ForEach(x => newobj.AddPoint(x.Clone()));
             //中心点
             newobj.setByoldHoldCeiling(this);
+            newobj.Y_data3D = Y_data3D;
             return newobj;
         }
 
@@ -833,8 +834,8 @@ namespace DormeRel
         /// <param name="angle"></param>
         public override void rotate(PointH center, float angle)
         {
-            // The centre is rotated along with the vertices, and the bounds are not recomputed
-            // here.
+            // The centre is rotated along with the vertices, and the bounds are then
+            // recomputed.
             int i = 0;
             foreach (PointH p in Y_points)
             {
@@ -842,6 +843,7 @@ namespace DormeRel
                 i++;
             }
             cal.Angle(center, angle, m_Center);
+            New_CalCenter();
         }
 
         /// <summary>
