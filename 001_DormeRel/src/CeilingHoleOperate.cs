@@ -248,7 +248,7 @@ namespace DormeRel
                         {
                             if (hi.m_hitobject.ClassName == "floor")
                             {
-                                CeilingHole floor = (CeilingHole)hi.m_hitobject;
+                                CeilingHole floor = hi.m_hitobject as CeilingHole;
                             }
                         }
                     }
@@ -670,7 +670,7 @@ namespace DormeRel
 
         public override void OnkeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.ShiftKey)//用户选择输入长度
+            if (e.KeyCode == Keys.ShiftKey && m_cur_Hold != null)//用户选择输入长度
             {
                 m_cur_Hold.m_textlineOne.showtxt.Visible = true;
                 m_cur_Hold.m_textlineOne.m_IsAddTxtLine = true;
@@ -886,7 +886,7 @@ namespace DormeRel
             keydown = keydown.ToLower();
             int i = 0;
             bool can = int.TryParse(keydown, out i);
-            if (can)
+            if (can && m_cur_Hold != null)
             {
                 m_cur_Hold.m_textlineOne.showtxt.Visible = true;
                 m_cur_Hold.m_textlineOne.m_IsAddTxtLine = true;
@@ -1139,9 +1139,12 @@ namespace DormeRel
                 string txt = textlen.Text;
                 PointH start = textlen.startPt.Clone();
                 PointH end = textlen.endPt.Clone();
-                // The typed text must parse as a number. A non-numeric entry throws here with
-                // nothing caught inside this method.
-                double len = Convert.ToDouble(textlen.showtxt.Text);
+                // The typed text must parse as a number. A non-numeric entry is ignored.
+                double len;
+                if (!double.TryParse(textlen.showtxt.Text, out len))
+                {
+                    return;
+                }
                 // The hole is moved along the ruler so that its probe point ends up len away from
                 // the room edge. Worked numbers: with the edge at end (0,0), start at (0,300) and
                 // 500 typed, the probe goes to (0,500) and the body shifts by (0,200).
@@ -1245,11 +1248,14 @@ namespace DormeRel
         {
             if (m_cur_Hold != null)
             {
-                // Finish_Create runs first, so the copy is made from the hole as it is after
-                // creation ends.
+                // Finish_Create runs first; a hole still being created is ended there and is
+                // not copied.
                 this.Finish_Create();
-                m_scene.addObjectBack(m_cur_Hold.clone(), false);
-                m_scene.draw();
+                if (m_cur_Hold != null)
+                {
+                    m_scene.addObjectBack(m_cur_Hold.clone(), false);
+                    m_scene.draw();
+                }
             }
         }
         #endregion
