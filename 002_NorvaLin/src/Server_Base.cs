@@ -117,11 +117,10 @@ namespace NorvaLin
         /// <returns></returns>
         public int OpenCx3d_From_File(string filePath)
         {
-            // Resolved group paths are written back into the file before it is read again.
+            // Resolved group paths are applied to the text in memory, and its line breaks are removed.
             var data = File.ReadAllText(filePath, System.Text.Encoding.Default);
             var data2 = ReDataGuiXml(data, "", filePath);
-            File.WriteAllText(filePath, data2, System.Text.Encoding.Default);
-            var HouseData = ReadFileStr(filePath);
+            var HouseData = data2.Replace("\r", "").Replace("\n", "");
             return OpenCx3d_From_String(HouseData, filePath);
         }
 
