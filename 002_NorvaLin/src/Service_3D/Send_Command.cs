@@ -12,7 +12,7 @@ namespace NorvaLin.Service_3D
     {
         /// <summary>
         /// Skips calls that arrive while one is still running; the flag is not thread-safe and
-        /// stays false if the download throws.
+        /// is reset even if the download throws.
         /// </summary>
         private static bool UnLockThis = true;
         /// <summary>
@@ -25,13 +25,19 @@ namespace NorvaLin.Service_3D
             if (UnLockThis)
             {
                 UnLockThis = false;
+                try
+                {
                 #region 操作交给下载类
                 Down_Cloud_DZProduct downdz = new Down_Cloud_DZProduct();
                 // Products are downloaded before the command so the 3D view can find them.
                 downdz.Down_Product(xml);
                 #endregion
                 Panel_3D.SendCommand_Str(command, xml);
-                UnLockThis = true;
+                }
+                finally
+                {
+                    UnLockThis = true;
+                }
             }
         }
 
