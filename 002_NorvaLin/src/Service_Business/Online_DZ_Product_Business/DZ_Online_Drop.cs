@@ -33,7 +33,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                 return null;
             }
             // Only fills the command number when the caller left it empty or "0"; an unknown
-            // NodeType leaves it as it was, and a non-numeric value makes int.Parse throw.
+            // NodeType sets it to "0", and a non-numeric value makes int.Parse throw.
             if (DZ_Product.CmdNumber == null || DZ_Product.CmdNumber == "" || DZ_Product.CmdNumber == "0")
             {
                 if (product.NodeType != null && product.NodeType != "")
@@ -53,6 +53,10 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                     else if (product.NodeType == "SingleGroup")
                     {
                        DZ_Product.CmdNumber = "5325";
+                    }
+                    else
+                    {
+                        DZ_Product.CmdNumber = "0";
                     }
                 }
                 else
