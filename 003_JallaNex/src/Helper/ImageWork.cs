@@ -199,7 +199,7 @@ public class ImageWork
     public static string MakeThumbnail2_To1000(string originalImagePath, string thumbnailPath)
     {
         var tmStr = originalImagePath;
-        var imgurl = Image.FromFile(originalImagePath);
+        using var imgurl = Image.FromFile(originalImagePath);
 
         var destWidth = imgurl.Width;
         var destHeight = imgurl.Height;
