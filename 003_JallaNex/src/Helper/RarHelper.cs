@@ -49,7 +49,7 @@ namespace JallaNex.Helper
             String SoftParentPath = Path.GetDirectoryName(SoftPath);//应该到rar.exe所在路径
 
             string pwRar = "";
-            pwRar = @"x " + rarFileName + " " + saveDir + " -y -p" + pass + " ";
+            pwRar = @"x """ + rarFileName + @""" """ + saveDir + @""" -y -p" + pass + " ";
 
             ProcessStartInfo setinfo = new ProcessStartInfo();
             //winrarPath:Rar.exe的路径
@@ -83,7 +83,7 @@ namespace JallaNex.Helper
             String SoftParentPath = Path.GetDirectoryName(SoftPath);//应该到rar.exe所在路径
             #endregion
             //拼接winrar命令参数
-            String pwRar = @"a -ap -o+ " + "   " + @"cxpFile.cxp" + "    " + soruceDir + "    cxpFile";
+            String pwRar = @"a -ap -o+ " + "   " + "\"" + rarFileName + "\"" + "    " + "\"" + soruceDir + "\"" + "    cxpFile";
 
 
             ProcessStartInfo setinfo = new ProcessStartInfo();
@@ -115,8 +115,8 @@ namespace JallaNex.Helper
             //拼接winrar命令参数
             String pwRar = @"m -r -ep -p" + pass;
 
-            pwRar = pwRar + " " + rarFileName;
-            pwRar = pwRar + " " + soruceDir;
+            pwRar = pwRar + " \"" + rarFileName + "\"";
+            pwRar = pwRar + " \"" + soruceDir + "\"";
 
             ProcessStartInfo setinfo = new ProcessStartInfo();
             setinfo.FileName = Path.Combine(SoftParentPath, @"rar.exe");
@@ -147,8 +147,8 @@ namespace JallaNex.Helper
 
             //拼接winrar命令参数
             String pwRar = @"a -r -ep1 ";
-            pwRar = pwRar + " " + rarFileName;
-            pwRar = pwRar + " " + soruceDir + @"\*.*";
+            pwRar = pwRar + " \"" + rarFileName + "\"";
+            pwRar = pwRar + " \"" + soruceDir + @"\*.*""";
 
             ProcessStartInfo setinfo = new ProcessStartInfo();
             setinfo.FileName = Path.Combine(SoftParentPath, @"rar.exe");
