@@ -309,7 +309,7 @@ namespace JallaNex.Helper
                 return "";
             }
             string value = "";
-            RegistryKey keyout = Registry.LocalMachine.OpenSubKey(path, true);
+            RegistryKey keyout = Registry.LocalMachine.OpenSubKey(path, false);
             if (keyout != null)
             {
                 if (keyout.GetValue(name) != null)
