@@ -105,9 +105,7 @@ namespace BririVik
             string json;
             if (WebHelper.HttpPost(url, paras, out json))
             {
-                json = json.Replace("\\", "");
-
-                json = json.Substring(1, json.Length - 2);
+                json = JsonConvert.DeserializeObject<string>(json);
                 ps = JsonConvert.DeserializeObject<List<PlanInfo>>(json);
 
                 ps = ps.OrderByDescending(m => m.CreateTime).ToList(); 
@@ -137,9 +135,7 @@ namespace BririVik
              }
              else
              {
-                 json = json.Replace("\\", "");
-
-                 json = json.Substring(1, json.Length - 2);
+                 json = JsonConvert.DeserializeObject<string>(json);
                  ModelProductList resinfo = JsonConvert.DeserializeObject<ModelProductList>(json);
                  return resinfo;
              }
@@ -284,8 +280,7 @@ namespace BririVik
             string json;
             if (WebHelper.HttpPost(url, paras, out json))
             {
-                json = json.Replace("\\", "");
-                json = json.Substring(1, json.Length - 2);
+                json = JsonConvert.DeserializeObject<string>(json);
                 ps = JsonConvert.DeserializeObject<PlanShareList>(json);
             }
             return ps;
@@ -312,9 +307,7 @@ namespace BririVik
             }
             else
             {
-                json = json.Replace("\\", "");
-
-                json = json.Substring(1, json.Length - 2);
+                json = JsonConvert.DeserializeObject<string>(json);
                 ModelProductList resinfo = JsonConvert.DeserializeObject<ModelProductList>(json);
                 return resinfo;
             }
