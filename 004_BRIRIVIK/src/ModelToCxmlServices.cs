@@ -268,7 +268,7 @@ namespace BririVik
         }
         /// <summary>
         /// Turns hardware links into report objects, defaulting the type to linked hardware.
-        /// Returns null if any link throws, for example a link with a null Name.
+        /// Returns null if any link throws; a link with a null Name is kept.
         /// </summary>
         private static List<OObject> LinkToObject(List<Link> linkList)
         {
@@ -279,7 +279,7 @@ namespace BririVik
                 {
                     // Names containing rail or groove characters are dropped, so track-type
                     // hardware never becomes a line item here.
-                    if (!link.Name.Contains("轨") && !link.Name.Contains("轨道") && !link.Name.Contains("槽"))
+                    if (link.Name == null || (!link.Name.Contains("轨") && !link.Name.Contains("轨道") && !link.Name.Contains("槽")))
                     {
                         OObject obj1 = new OObject();
                         obj1.Material = new Material();
@@ -557,7 +557,10 @@ namespace BririVik
                                 }
                                 obj.VarList[0].Value = Leg + "";
                                 //如果长度有叠加,宽度相同
-                                obj.VarList[1].Value = obj.Transform.SectWidth;
+                                if (obj.VarList.Count > 1 && obj.Transform != null && obj.Transform.SectWidth != null)
+                                {
+                                    obj.VarList[1].Value = obj.Transform.SectWidth;
+                                }
                                 continue;
                             }
                             var names = obj.CrmName.Split(',');
@@ -646,6 +649,7 @@ namespace BririVik
                                             {
                                                 Name = link.Name,
                                                 UnitName = link.UnitName,
+                                                Count = link.Count,
                                                 Specs = link.Specs,
                                                 Number = link.Number,
                                                 Brand = link.Brand,
@@ -1409,6 +1413,7 @@ namespace BririVik
                                             {
                                                 Name = link.Name,
                                                 UnitName = link.UnitName,
+                                                Count = link.Count,
                                                 Specs = link.Specs,
                                                 Number = link.Number,
                                                 Brand = link.Brand,
