@@ -69,8 +69,7 @@ namespace BririVik.OnlineProduct_DAL
             // and gives an empty list rather than null.
             if (result == "" || (result.Contains("Result") && result.Contains("false")))
                 return new List<PlanInfo>();
-            result = result.Replace("\\", "");
-            result = result.Substring(1, result.Length - 2);
+            result = JsonConvert.DeserializeObject<string>(result);
             // The newest plans come first.
             return JsonConvert.DeserializeObject<List<PlanInfo>>(result).OrderByDescending(m => m.CreateTime).ToList();
         }
@@ -97,8 +96,7 @@ namespace BririVik.OnlineProduct_DAL
             // A failure or empty reply still gives a usable object with an empty DataList.
             if (result == "" || (result.Contains("Result") && result.Contains("false")))
                 return new ModelProductList { DataList = new List<ModelProducts>() };
-            result = result.Replace("\\", "");
-            result = result.Substring(1, result.Length - 2);
+            result = JsonConvert.DeserializeObject<string>(result);
             return JsonConvert.DeserializeObject<ModelProductList>(result);
         }
 
@@ -215,8 +213,7 @@ namespace BririVik.OnlineProduct_DAL
             // A failure or empty reply gives a PlanShareList built by its default constructor.
             if (result == "" || (result.Contains("Result") && result.Contains("false")))
                 return new PlanShareList();
-            result = result.Replace("\\", "");
-            result = result.Substring(1, result.Length - 2);
+            result = JsonConvert.DeserializeObject<string>(result);
             return JsonConvert.DeserializeObject<PlanShareList>(result);
         }
 
@@ -239,8 +236,7 @@ namespace BririVik.OnlineProduct_DAL
             var result = WebHelper.HttpPost(WebUrl + "/api/PartsBase/SharePlanList", d);
             if (result == "" || (result.Contains("Result") && result.Contains("false")))
                 return new ModelProductList { DataList = new List<ModelProducts>() };
-            result = result.Replace("\\", "");
-            result = result.Substring(1, result.Length - 2);
+            result = JsonConvert.DeserializeObject<string>(result);
             return JsonConvert.DeserializeObject<ModelProductList>(result);
         }
         #endregion
