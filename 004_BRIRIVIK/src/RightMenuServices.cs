@@ -321,14 +321,10 @@ namespace BRIRIVIK
 			{
 				try
 				{
-					// The service wraps its JSON in a JSON string. Stripping every backslash and
-					// then the first and last characters turns "{\"a\":1}" (with its quotes) into
-					// {"a":1}. Backslashes inside values are removed as well.
-					json = json.Replace("\\", "");
-					// Substring(1, Length - 2) needs at least two characters; a one-character
-					// response throws ArgumentOutOfRangeException, which is swallowed here and
+					// The service wraps its JSON in a JSON string, which is decoded first. A
+					// response that is not a JSON string throws, which is swallowed here and
 					// leaves an empty list.
-					json = json.Substring(1, json.Length - 2);
+					json = JsonConvert.DeserializeObject<string>(json);
 					returnResult = JsonConvert.DeserializeObject<ModelProductList>(json);
 				}
 				catch (Exception)
@@ -376,8 +372,7 @@ namespace BRIRIVIK
 			// only then, and a parse failure throws, since there is no catch here.
 			if (WebHelper.HttpPost(url, formVal, out json))
 			{
-				json = json.Replace("\\", "");
-				json = json.Substring(1, json.Length - 2);
+				json = JsonConvert.DeserializeObject<string>(json);
 				returnResult = JsonConvert.DeserializeObject<ModelProductList>(json);
 			}
 			return returnResult;
@@ -512,8 +507,7 @@ namespace BRIRIVIK
 			// On a failed request an empty list is returned, never null.
 			if (WebHelper.HttpPost(url, keyValuePairs, out json))
 			{
-				json = json.Replace("\\", "");
-				json = json.Substring(1, json.Length - 2);
+				json = JsonConvert.DeserializeObject<string>(json);
 				returnResult = JsonConvert.DeserializeObject<List<tbl_type>>(json);
 			}
 			return returnResult;
@@ -617,12 +611,11 @@ namespace BRIRIVIK
 				var url = WebSetting.UrlPartsBaseType;
 				string client = GetClient(type);
 				string json;
-				// Failures, including a reply shorter than two characters, are swallowed and give
+				// Failures, including a reply that is not a JSON string, are swallowed and give
 				// an empty list.
 				if (WebHelper.HttpGet(url + "?Client=" + client, out json))
 				{
-					json = json.Replace("\\", "");
-					json = json.Substring(1, json.Length - 2);
+					json = JsonConvert.DeserializeObject<string>(json);
 					returnResult = JsonConvert.DeserializeObject<List<PartsType>>(json);
 				}
 			}
@@ -648,8 +641,7 @@ namespace BRIRIVIK
 			// No catch here, so a reply that fails to unwrap or parse throws to the caller.
 			if (WebHelper.HttpGet(sum, out json))
 			{
-				json = json.Replace("\\", "");
-				json = json.Substring(1, json.Length - 2);
+				json = JsonConvert.DeserializeObject<string>(json);
 				returnResult = JsonConvert.DeserializeObject<List<PartsBaseColor>>(json);
 			}
 			return returnResult;
@@ -670,8 +662,7 @@ namespace BRIRIVIK
 			string json;
 			if (WebHelper.HttpGet(sum, out json))
 			{
-				json = json.Replace("\\", "");
-				json = json.Substring(1, json.Length - 2);
+				json = JsonConvert.DeserializeObject<string>(json);
 				returnResult = JsonConvert.DeserializeObject<List<PartsBaseStyle>>(json);
 			}
 			return returnResult;
@@ -901,8 +892,7 @@ namespace BRIRIVIK
 				};
 				var parameter = new Dictionary<string, string>();
 				parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
-				// The response is stored unconditionally, even when empty, and replaces any older
-				// entry for this product Id.
+				// A non-empty response is stored and replaces any older entry for this product Id.
 				string jsonData = WebHelper.PostMoths(url, data, parameter);
 
 				var entity = new LorroTor.Cache_Json();
@@ -911,7 +901,8 @@ namespace BRIRIVIK
 				entity.Parameter_MD5 = products.MD5Code;
 				entity.WebUrl = url;
 				entity.Type = type;
-				LorroTor.SmartCache.Set_CacheJsonObj(entity);
+				if (!string.IsNullOrEmpty(jsonData))
+					LorroTor.SmartCache.Set_CacheJsonObj(entity);
 				jsonMode = entity;
 			}
 
@@ -1044,6 +1035,8 @@ namespace BRIRIVIK
 			{
 				   {"SortField","Id" },
 				   { "SortType","desc" },
+				{ "PageIndex",PageIndex },
+				{ "bigClass",bigclass },
 
 				{ "keyword",""},
 				{ "typeId",typeId},
