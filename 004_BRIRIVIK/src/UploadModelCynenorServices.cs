@@ -20,7 +20,7 @@ namespace BririVik
                 // The MD5 of the whole file is sent with every chunk. It is computed before the
                 // stream below is opened.
                 string md5 = FileHelper.GetMD5HashFromFile(fullname);
-                using (FileStream fs = new FileStream(fullname, FileMode.Open))
+                using (FileStream fs = new FileStream(fullname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
@@ -81,7 +81,7 @@ namespace BririVik
         /// </summary>
         public static string CUpload(string fullname, string mess, string number)
         {
-            FileStream fs = new FileStream(fullname, FileMode.Open);
+            FileStream fs = new FileStream(fullname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             BinaryReader br = new BinaryReader(fs);
             try
             {
@@ -151,10 +151,12 @@ namespace BririVik
             // The MD5 is computed outside the try, so an exception from it reaches the caller
             // instead of being turned into false.
             string md5 = FileHelper.GetMD5HashFromFile(fullname);
+            FileStream fs = null;
+            BinaryReader br = null;
             try
             {
-                FileStream fs = new FileStream(fullname, FileMode.Open);
-                BinaryReader br = new BinaryReader(fs);
+                fs = new FileStream(fullname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                br = new BinaryReader(fs);
                 long Length = fs.Length;
                 int bytesChunk = 20 * 1024 * 1024;
                 int pagetotal = (int)(Length / bytesChunk);
@@ -182,6 +184,11 @@ namespace BririVik
             {
                 resDT = ex.Message;
             }
+            finally
+            {
+                if (br != null) br.Dispose();
+                if (fs != null) fs.Dispose();
+            }
             return bol;
         }
 
@@ -197,7 +204,7 @@ namespace BririVik
             resDT = "";
             // An exception while opening the file is outside the try, so it propagates to the
             // caller.
-            using (FileStream fs = new FileStream(fullname, FileMode.Open))
+            using (FileStream fs = new FileStream(fullname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (BinaryReader br = new BinaryReader(fs))
                 {
