@@ -33,13 +33,10 @@ namespace BririVik
             string res;
             if (WebHelper.HttpPost(myurl, strs, out res))
             {
-                // The service returns JSON wrapped as a quoted, escaped string. All backslashes
-                // are removed and then the outer quotes are cut off. As a result, backslashes that
-                // are part of the data are lost too.
-                res = res.Replace("\\", "");
-                // This assumes at least two characters. A shorter response throws
-                // ArgumentOutOfRangeException.
-                res = res.Substring(1, res.Length - 2);
+                // The service returns JSON wrapped as a quoted, escaped string. The outer
+                // string is decoded to get the inner JSON.
+                // A response that is not a JSON string throws here.
+                res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
                 model = Newtonsoft.Json.JsonConvert.DeserializeObject<ModelProductList>(res);
             }
             return model;
@@ -64,8 +61,7 @@ namespace BririVik
             string res;      
             if (WebHelper.HttpPost(myurl, strs, out res))
             {
-                res = res.Replace("\\", "");
-                res = res.Substring(1, res.Length - 2);
+                res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
                 model = Newtonsoft.Json.JsonConvert.DeserializeObject<ResultClass<string>>(res);
             }
             return model;
@@ -80,11 +76,10 @@ namespace BririVik
         {
             string myurl = BRIRIVIK.Helper.WebSetting.DecorationWeb + "/api/PartsBase/ModelUrl";
             string client = BRIRIVIK.RightMenuServices.GetClient(0);
-            // This HttpGet overload reports no failure flag. A response shorter than two
-            // characters makes Substring throw.
+            // This HttpGet overload reports no failure flag. A response that is not a
+            // JSON string makes the decoding throw.
             string res = WebHelper.HttpGet(myurl + "?Client="+client);
-            res = res.Replace("\\", ""); ;
-            res = res.Substring(1, res.Length - 2);
+            res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
             return Newtonsoft.Json.JsonConvert.DeserializeObject<List<ModelUrl>>(res);
         }
 
@@ -112,8 +107,7 @@ namespace BririVik
             string res;
             if (WebHelper.HttpPost(myurl, strs, out res))
             {
-                res = res.Replace("\\", "");
-                res = res.Substring(1, res.Length - 2);
+                res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
                 model = Newtonsoft.Json.JsonConvert.DeserializeObject<ResultClass<string>>(res);
             }
             return model;
@@ -131,8 +125,7 @@ namespace BririVik
             string res;
             if (WebHelper.HttpGet(myurl, out res))
             {
-                res = res.Replace("\\", "");
-                res = res.Substring(1, res.Length - 2);
+                res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
                 model = Newtonsoft.Json.JsonConvert.DeserializeObject<List<tbl_producttype>>(res);
             }
             return model;
@@ -151,8 +144,7 @@ namespace BririVik
             };
             string myurl = BRIRIVIK.Helper.WebSetting.DecorationWeb + "/api/PartsBase/DelUserPartsType";
             string res = WebHelper.HttpPost(myurl, strs);
-            res = res.Replace("\\", "");
-            res = res.Substring(1, res.Length - 2);
+            res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
             return Newtonsoft.Json.JsonConvert.DeserializeObject<ResultClass<string>>(res);
         }
 
@@ -165,8 +157,7 @@ namespace BririVik
             string res;
             if (WebHelper.HttpGet(myurl, out res))
             {
-                res = res.Replace("\\", "");
-                res = res.Substring(1, res.Length - 2);
+                res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
                 model = Newtonsoft.Json.JsonConvert.DeserializeObject<List<MatClass>>(res);
             }
             return model;        
@@ -180,8 +171,7 @@ namespace BririVik
             string res;
             if (WebHelper.HttpGet(myurl, out res))
             {
-                res = res.Replace("\\", "");
-                res = res.Substring(1, res.Length - 2);
+                res = Newtonsoft.Json.JsonConvert.DeserializeObject<string>(res);
                 model = Newtonsoft.Json.JsonConvert.DeserializeObject<List<StyleClass>>(res);
             }
             return model;
