@@ -15,7 +15,7 @@ namespace BririVik
         {
             // The file is opened before the try, so a missing or locked file throws to the caller
             // instead of returning "".
-            FileStream fs = new FileStream(fullname, FileMode.Open);
+            FileStream fs = new FileStream(fullname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             BinaryReader br = new BinaryReader(fs);
             try
             {
@@ -79,7 +79,7 @@ namespace BririVik
         /// </summary>
         public static string CUpload(string fullname, string mess, string number)
         {
-            FileStream fs = new FileStream(fullname, FileMode.Open);
+            FileStream fs = new FileStream(fullname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             BinaryReader br = new BinaryReader(fs);
             try
             {
