@@ -24,6 +24,11 @@ namespace WPF3D.DAL
             return parameters;
         }
 
+        private static object ToDbValue(string value)
+        {
+            return string.IsNullOrEmpty(value) ? (object)DBNull.Value : value;
+        }
+
         private static string ToIdLiteral(string value)
         {
             return long.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
@@ -806,13 +811,15 @@ WHERE (((M.PMTypeID)=" + ToIdLiteral(strPMTypeID) + ") AND ((B.PSTypeID)=[P].[PS
 
         public static int InsertTableMatType(TableMatType tableMatType)
         {
-            string insertText = string.Format(@"insert into TableMatType(MatTypeName,FanSheXiShu,PingHuaDu,AoTuDu,[Memo],TouMingDu) values
-            (?,{0},{1},{2},?,{3})",
-            tableMatType.FanSheXiShu,
-            tableMatType.PingHuaDu,
-            tableMatType.AoTuDu,
-            tableMatType.TouMingDu);
-            return AccessHelper.ExecuteNonQuery(insertText, ProductDB, ConstHelper.OldPwd, ToParameters(tableMatType.MatTypeName, tableMatType.Memo));
+            string insertText = @"insert into TableMatType(MatTypeName,FanSheXiShu,PingHuaDu,AoTuDu,[Memo],TouMingDu) values
+            (?,?,?,?,?,?)";
+            return AccessHelper.ExecuteNonQuery(insertText, ProductDB, ConstHelper.OldPwd, ToParameters(
+                tableMatType.MatTypeName,
+                ToDbValue(tableMatType.FanSheXiShu),
+                ToDbValue(tableMatType.PingHuaDu),
+                ToDbValue(tableMatType.AoTuDu),
+                tableMatType.Memo,
+                ToDbValue(tableMatType.TouMingDu)));
         }
 
         public static int UpdateTableSales(TableSales tableSales)
@@ -836,14 +843,16 @@ WHERE (((M.PMTypeID)=" + ToIdLiteral(strPMTypeID) + ") AND ((B.PSTypeID)=[P].[PS
 
         public static int UpdateTableMatType(TableMatType tableMatType)
         {
-            string upadteText = string.Format("update TableMatType set MatTypeName=?,FanSheXiShu={0},PingHuaDu={1},AoTuDu={2},[Memo]=?,TouMingDu={3} where MatTypeId= {4}",
-                tableMatType.FanSheXiShu,
-                tableMatType.PingHuaDu,
-                tableMatType.AoTuDu,
-                tableMatType.TouMingDu,
+            string upadteText = string.Format("update TableMatType set MatTypeName=?,FanSheXiShu=?,PingHuaDu=?,AoTuDu=?,[Memo]=?,TouMingDu=? where MatTypeId= {0}",
                 tableMatType.MatTypeID
                 );
-            return AccessHelper.ExecuteNonQuery(upadteText, ProductDB, ConstHelper.OldPwd, ToParameters(tableMatType.MatTypeName, tableMatType.Memo));
+            return AccessHelper.ExecuteNonQuery(upadteText, ProductDB, ConstHelper.OldPwd, ToParameters(
+                tableMatType.MatTypeName,
+                ToDbValue(tableMatType.FanSheXiShu),
+                ToDbValue(tableMatType.PingHuaDu),
+                ToDbValue(tableMatType.AoTuDu),
+                tableMatType.Memo,
+                ToDbValue(tableMatType.TouMingDu)));
         }
 
         public static int DeleteTableSales(int tableSalesId)
