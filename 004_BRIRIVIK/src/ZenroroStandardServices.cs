@@ -63,7 +63,7 @@ namespace BririVik
             }
             var lista = list.OrderBy(x => x.OrderID);
             list.ForEach(x => { x.softtype = E_SoftWareType.CYNENOR_ZenroroStandard; });
-            return list;
+            return lista.ToList();
         }
 
         /// <summary>
