@@ -307,13 +307,14 @@ namespace NordeRio
         }
 
         /// <summary>
-        /// Moves by the offset p minus center. Only n_position changes, but SetRect rebuilds it
-        /// from n_xpos/n_ypos, so the corners stay where they were.
+        /// Moves by the offset p minus center. n_xpos/n_ypos shift by that offset and SetRect
+        /// rebuilds n_position and the corners from them.
         /// </summary>
         public override void Move(PointH center, PointH p)
         {
             PointH pt1 = new PointH(p.X - center.X, p.Y - center.Y);
-            n_position = new PointH(pt1.X + n_position.X, pt1.Y + n_position.Y);
+            n_xpos += pt1.X;
+            n_ypos += pt1.Y;
             SetRect();
         }
 
