@@ -789,7 +789,7 @@ namespace SolbeNex
         public override void OnkeyDown(object sender, KeyEventArgs e)
         {
 
-            if (e.KeyCode == Keys.ShiftKey)
+            if (e.KeyCode == Keys.ShiftKey && m_cur_Platform != null)
             {
 
                 m_cur_Platform.Y_textlineOne.showtxt.Visible = true;
@@ -1019,7 +1019,7 @@ namespace SolbeNex
             bool isnum = int.TryParse(keydown, out num);
             //数字键按下直接输入
 
-            if (isnum)
+            if (isnum && m_cur_Platform != null)
             {
 
                 // Pressing a digit opens the length box already filled with that digit, so a
@@ -1343,7 +1343,8 @@ namespace SolbeNex
                 // Finish_Create sets m_cur_Platform to null only while a draft is being drawn;
                 // otherwise the selected platform remains and is cloned.
                 Finish_Create();
-                m_scene.addObjectBack(m_cur_Platform.clone(), false);
+                if (m_cur_Platform != null)
+                    m_scene.addObjectBack(m_cur_Platform.clone(), false);
                 m_scene.draw();
             }
         }
