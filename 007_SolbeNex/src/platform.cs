@@ -170,11 +170,17 @@ namespace SolbeNex
         public void setByoldPlatform(Platform oldgrund)
         {
             Y_thickness = oldgrund.thickness;
-            Center = oldgrund.Center;
+            Center = oldgrund.Center.Clone();
             BodyRect = oldgrund.BodyRect;
             elev = oldgrund.elev;
             Y_sect = oldgrund.Y_sect;
             Y_Type = oldgrund.Y_Type;
+            Y_havefoot = oldgrund.Y_havefoot;
+            ZsLine_height = oldgrund.ZsLine_height;
+            ZsLine_depth = oldgrund.ZsLine_depth;
+            Zsline_data3D = oldgrund.Zsline_data3D;
+            Y_data3D = oldgrund.Y_data3D;
+            N_OtherInfos = oldgrund.N_OtherInfos.ToDictionary(kv => kv.Key, kv => new Dictionary<string, string>(kv.Value));
         }
 
         public PointH Center
@@ -806,8 +812,7 @@ namespace SolbeNex
         /// <param name="angle"></param>
         public override void rotate(PointH center, float angle)
         {
-            // Points are rotated in place and m_Center is rotated too. BodyRect is not recomputed
-            // here, so it stays stale until the next New_CalCenter, for example through getRect.
+            // Points are rotated in place and m_Center is rotated too; BodyRect is then recomputed.
             int pi = 0;
             foreach (PointH p in this.Y_points)
             {
@@ -816,6 +821,7 @@ namespace SolbeNex
             }
 
             cal.Angle(center, angle, this.m_Center);
+            New_CalCenter();
         }
 
         // 缩放
