@@ -51,9 +51,10 @@ namespace LabelDesign.Helper
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and not rethrown, so the caller cannot tell whether the
+                // Exceptions are logged and rethrown, so the caller can tell whether the
                 // file was written.
                 LogHelper.WriteLog(typeof(ExcelHelper), ex.Message + "\n" + ex.StackTrace);
+                throw;
             }
             finally
             {
@@ -125,9 +126,9 @@ namespace LabelDesign.Helper
             {
                 row.HeightInPoints = 20;
 
-                // This style is built again for every row, with the same borders and centring as
+                // This style is shared with the header, with the same borders and centring as
                 // the header.
-                ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
+                ICellStyle cellStyle = GetRowStyle(row);
                 cellStyle.BorderBottom = BorderStyle.Thin;
                 cellStyle.BorderLeft = BorderStyle.Thin;
                 cellStyle.BorderRight = BorderStyle.Thin;
@@ -185,6 +186,7 @@ namespace LabelDesign.Helper
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(ExcelHelper), ex.Message + "\n" + ex.StackTrace);
+                throw;
             }
             finally
             {
@@ -256,7 +258,7 @@ namespace LabelDesign.Helper
             {
                 row.HeightInPoints = 20;
 
-                ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
+                ICellStyle cellStyle = GetRowStyle(row);
                 cellStyle.BorderBottom = BorderStyle.Thin;
                 cellStyle.BorderLeft = BorderStyle.Thin;
                 cellStyle.BorderRight = BorderStyle.Thin;
@@ -354,6 +356,7 @@ namespace LabelDesign.Helper
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(ExcelHelper), ex.Message + "\n" + ex.StackTrace);
+                throw;
             }
             finally
             {
@@ -422,7 +425,7 @@ namespace LabelDesign.Helper
             try
             {
                 row.HeightInPoints = 20;
-                ICellStyle cellStyle = GetCellstyle(row);
+                ICellStyle cellStyle = GetRowStyle(row);
                 var cell = row.CreateCell(0); cell.CellStyle = cellStyle;
                 // A null username or model leaves that side of the row blank but still bordered.
                 // This is how a row exists when the other list is longer.
@@ -449,7 +452,8 @@ namespace LabelDesign.Helper
         {
             // A null row gives a null style, which leaves the cells unstyled.
             if (row == null) return null;
-            // Each call adds a new style to the workbook, and callers call this once per row.
+            // Each call adds a new style to the workbook, so it is called only for the heading and
+            // total rows; data rows share the heading's style.
             ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
             cellStyle.BorderBottom = BorderStyle.Thin;
             cellStyle.BorderLeft = BorderStyle.Thin;
@@ -460,6 +464,13 @@ namespace LabelDesign.Helper
             cellStyle.VerticalAlignment = VerticalAlignment.Center;
             cellStyle.WrapText = true;//自动换行
             return cellStyle;
+        }
+
+        private static ICellStyle GetRowStyle(IRow row)
+        {
+            var head = row.Sheet.GetRow(0);
+            var headCell = head == null ? null : head.GetCell(0);
+            return headCell != null ? headCell.CellStyle : row.Sheet.Workbook.CreateCellStyle();
         }
 
     }
