@@ -110,7 +110,7 @@ namespace LabelDesign.Helper
                             p.R = Convert.ToDouble(ss[2]) < 0 ? 0 : Convert.ToDouble(ss[2]);
                             p.CX = Convert.ToDouble(ss[3]);
                             p.CY = Convert.ToDouble(ss[4]);
-                            p.ArcCW = ss[5];
+                            p.ArcCW = ss.Length > 5 ? ss[5] : null;
                         }
                     }
                     pts.Add(p);
