@@ -688,9 +688,12 @@ namespace LabelDesign
 					{
 						string columnName = dataColumn3.Name;
 						string text3 = "";
-						// Unlike the grid builder, this path has no null check on Path, so every
-						// config entry here needs a Path.
-						if (dataColumn3.Path.Contains("Panel"))
+						// As in the grid builder, an entry with no Path leaves its cell empty.
+						if (dataColumn3.Path == null)
+						{
+							dataRow[columnName] = DBNull.Value;
+						}
+						else if (dataColumn3.Path.Contains("Panel"))
 						{
 							XmlNode namedItem2 = xmlNode4.Attributes.GetNamedItem(dataColumn3.AttrName);
 							// Image columns load data\layout\<CncCode>_<PanelIndex>.png, or
