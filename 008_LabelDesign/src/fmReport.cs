@@ -123,7 +123,7 @@ namespace LabelDesign
         private void tsb_UpImage_Click(object sender, EventArgs e)
         {
             string source = tsb_Path.Text.Trim();
-            if (System.IO.Directory.Exists(source))
+            if (System.IO.Directory.Exists(source) && CurData != null)
             {
                 XmlNode node_path = xmlBase.SelectSingleNode("Config/NetPath/Var[@ID='2']");
                 XmlNode node_LocalPath = node_path != null ? node_path.Attributes.GetNamedItem("Value") : null;
@@ -204,8 +204,12 @@ namespace LabelDesign
                         sourceName = fileCode + "." + DealWidthChar(x) + ".bmp";
                     }
                     destName = r.Field<string>("CncCode");
-                    // Overwrites an existing destination file. A missing numbered source throws,
-                    // and the copies already made are kept.
+                    // Overwrites an existing destination file. A missing numbered source ends the
+                    // upload as failed, and the copies already made are kept.
+                    if (!System.IO.File.Exists(source + "\\" + sourceName))
+                    {
+                        return false;
+                    }
                     System.IO.File.Copy(source + "\\" + sourceName, dest + "\\" + destName + ".bmp", true);
                     x++;
                 }
