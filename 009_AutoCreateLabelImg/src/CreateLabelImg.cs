@@ -232,10 +232,11 @@ namespace AutoCreateLabelImg
                         try
                         {
                             string path = pic.Image;
-                            byte[] bytes = Encoding.Unicode.GetBytes(path);
+                            byte[] bytes = Convert.FromBase64String(path);
                             using (MemoryStream m = new MemoryStream(bytes))
                             {
                                 m.Write(bytes, 0, bytes.Length);
+                                m.Position = 0;
                                 Bitmap bitmap2 = new Bitmap(m, true);
                                 graphics.DrawImage(bitmap2, left, top, wide, high);
                             }                               
@@ -270,6 +271,7 @@ namespace AutoCreateLabelImg
                                             using (MemoryStream m = new MemoryStream(bytes))
                                             {
                                                 m.Write(bytes, 0, bytes.Length);
+                                                m.Position = 0;
                                                 image = Image.FromStream(m, true);
 
                                                 graphics.DrawImage(image, left, top, wide, high);
@@ -286,7 +288,7 @@ namespace AutoCreateLabelImg
                                             byte[] b = new byte[l];
                                             f.Read(b, 0, l);
 
-                                            Image image = Image.FromStream(f);
+                                            Image image = Image.FromStream(new MemoryStream(b));
                                             f.Close();
 
                                             graphics.DrawImage(image, left, top, wide, high);
@@ -618,10 +620,11 @@ namespace AutoCreateLabelImg
                                 try
                                 {
                                     string path = pic.Image;
-                                    byte[] bytes = Encoding.Unicode.GetBytes(path);
+                                    byte[] bytes = Convert.FromBase64String(path);
                                     using (MemoryStream m = new MemoryStream(bytes))
                                     {
                                         m.Write(bytes, 0, bytes.Length);
+                                        m.Position = 0;
                                         Bitmap bitmap2 = new Bitmap(m, true);
                                         graphics.DrawImage(bitmap2, left, top, wide, high);
                                     }
@@ -648,6 +651,7 @@ namespace AutoCreateLabelImg
                                                     using (MemoryStream m = new MemoryStream(bytes))
                                                     {
                                                         m.Write(bytes, 0, bytes.Length);
+                                                        m.Position = 0;
                                                         image = Image.FromStream(m, true);
 
                                                         graphics.DrawImage(image, left, top, wide, high);
@@ -664,7 +668,7 @@ namespace AutoCreateLabelImg
                                                     byte[] b = new byte[l];
                                                     f.Read(b, 0, l);
 
-                                                    Image image = Image.FromStream(f);
+                                                    Image image = Image.FromStream(new MemoryStream(b));
                                                     f.Close();
 
                                                     graphics.DrawImage(image, left, top, wide, high);
@@ -1187,10 +1191,11 @@ namespace AutoCreateLabelImg
                             try
                             {
                                 string path = pic.Image;
-                                byte[] bytes = Encoding.Unicode.GetBytes(path);
+                                byte[] bytes = Convert.FromBase64String(path);
                                 using (MemoryStream m = new MemoryStream(bytes))
                                 {
                                     m.Write(bytes, 0, bytes.Length);
+                                    m.Position = 0;
                                     Bitmap bitmap2 = new Bitmap(m, true);
                                     graphics.DrawImage(bitmap2, left, top, wide, high);
                                 }
@@ -1217,6 +1222,7 @@ namespace AutoCreateLabelImg
                                                 using (MemoryStream m = new MemoryStream(bytes))
                                                 {
                                                     m.Write(bytes, 0, bytes.Length);
+                                                    m.Position = 0;
                                                     image = Image.FromStream(m, true);
 
                                                     graphics.DrawImage(image, left, top, wide, high);
@@ -1233,7 +1239,7 @@ namespace AutoCreateLabelImg
                                                 byte[] b = new byte[l];
                                                 f.Read(b, 0, l);
 
-                                                Image image = Image.FromStream(f);
+                                                Image image = Image.FromStream(new MemoryStream(b));
                                                 f.Close();
 
                                                 graphics.DrawImage(image, left, top, wide, high);
