@@ -71,17 +71,22 @@ namespace AutoCreateLabelImg
 
             var xf = new System.Xml.Serialization.XmlSerializerFactory();
             var xs = xf.CreateSerializer(typeof(T));
-            // Serialization errors are caught here and not reported to the caller.
+            // Serialization errors are passed on to the caller, and the existing file is replaced
+            // only after the new content has been written in full.
+            var fullPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
+            var tempPath = fullPath + ".tmp";
             try
             {
-                using (var fs = File.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path), FileMode.Create))
+                using (var fs = File.Open(tempPath, FileMode.Create))
                 {
                     xs.Serialize(fs, obj);
                     fs.Flush();
                 }
+                File.Replace(tempPath, fullPath, null);
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #endregion
