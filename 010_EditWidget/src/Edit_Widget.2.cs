@@ -403,8 +403,8 @@ namespace EditWidget
 										item.PPDic.PRadius * 2, item.PPDic.PRadius * 2, item.PPDic.PCoorRageOne, item.PPDic.PCoorRageTwo);
 						break;
 					case CX_Point_Type.Scribe:
-						bufg.DrawEllipse(p, CXPoints[0].PPDic.PCenter.X - CXPoints[0].PPDic.PRadius, CXPoints[0].PPDic.PCenter.Y - CXPoints[0].PPDic.PRadius,
-											CXPoints[0].PPDic.PRadius * 2, CXPoints[0].PPDic.PRadius * 2);
+						bufg.DrawEllipse(p, item.PPDic.PCenter.X - item.PPDic.PRadius, item.PPDic.PCenter.Y - item.PPDic.PRadius,
+											item.PPDic.PRadius * 2, item.PPDic.PRadius * 2);
 						break;
 					default:
 						break;
