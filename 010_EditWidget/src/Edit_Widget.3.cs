@@ -598,8 +598,8 @@ namespace EditWidget
                 }
                 else
                 {
-                    float w_aa = Convert.ToSingle(TxtX.Text);
-                    SetInputValues("X", w_aa, "");
+                    if (float.TryParse(TxtX.Text, out float w_aa))
+                        SetInputValues("X", w_aa, "");
                 }
             }
         }
@@ -617,8 +617,8 @@ namespace EditWidget
                 }
                 else
                 {
-                    float w_aa = Convert.ToSingle(TxtY.Text);
-                    SetInputValues("Y", w_aa, "");
+                    if (float.TryParse(TxtY.Text, out float w_aa))
+                        SetInputValues("Y", w_aa, "");
                 }
             }
         }
@@ -643,7 +643,7 @@ namespace EditWidget
                             else
                             {
                                 OptionCXPoint.PPDic.PRadius = Return_Radius * Zoom;
-                                TxtR.Text = (Return_Radius / Zoom).ToString();
+                                TxtR.Text = Return_Radius.ToString();
                                 OptionCXPoint.PExperR = TxtExR.Text;
                             }
                             ImgPan.Invalidate();
@@ -678,7 +678,8 @@ namespace EditWidget
                             {
                                 TxtR.Text = "0";
                             }
-                            SetInputValues("R", Convert.ToSingle(TxtR.Text), "");
+                            if (float.TryParse(TxtR.Text, out float w_aa))
+                                SetInputValues("R", w_aa, "");
                         }
                         else
                         {
