@@ -27,7 +27,9 @@ namespace EditWidget
                 //如果选择了圆洞
                 {
                     //圆洞的半径不能为0
-                    if (string.IsNullOrWhiteSpace(TxtR.Text) || Convert.ToSingle(TxtR.Text) == 0)
+                    bool parsedR = float.TryParse(TxtR.Text, out float newR);
+                    if (!string.IsNullOrWhiteSpace(TxtR.Text) && !parsedR) { return; }
+                    if (string.IsNullOrWhiteSpace(TxtR.Text) || newR == 0)
                     {
                         MessageBox.Show("圆洞半径不能为0或空!!!");
                         //半径变为初始化半径值
@@ -35,7 +37,7 @@ namespace EditWidget
                         return;
                     }
                     //给点数据半径进行赋值
-                    OptionCXPoint.PPDic.PRadius = Convert.ToSingle(TxtR.Text) * Zoom;
+                    OptionCXPoint.PPDic.PRadius = newR * Zoom;
                     // The radius formula text is stored together with the new value.
                     OptionCXPoint.PExperR = TxtExR.Text;//公式
                                                         //刷新画布
@@ -52,7 +54,8 @@ namespace EditWidget
                     {
                         // An empty box is treated as 0 before the point is updated.
                         if (string.IsNullOrWhiteSpace(TxtR.Text)) { TxtR.Text = "0"; }
-                        SetInputValues("R", Convert.ToSingle(TxtR.Text), "");//修改点，并刷新
+                        if (!float.TryParse(TxtR.Text, out float inputR)) { return; }
+                        SetInputValues("R", inputR, "");//修改点，并刷新
                     }
                 }
             }
