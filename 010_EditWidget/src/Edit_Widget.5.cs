@@ -205,7 +205,7 @@ namespace EditWidget
             PointF pf = new PointF() { X = Convert.ToSingle(pts[0]), Y = Convert.ToSingle(pts[1]) };
             cxpt.PPoint = pf;
             CX_Point_Type CXPointType = CX_Point_Type.Line;
-            float r = pts[2] == "" ? 0 : Convert.ToSingle(pts[2]);
+            float r = (pts.Length < 3 || pts[2] == "") ? 0 : Convert.ToSingle(pts[2]);
             if (pts.Length > 5)
             {
                 // The fourth to sixth fields are kept as raw strings alongside the parsed values.
