@@ -233,9 +233,8 @@ namespace EditWidget
         {
             if (keyData == (Keys.C | Keys.Control))
             {
-                // OptionPictureImg is read without a null check, so Ctrl+C before any shape has
-                // been selected throws here.
-                if (OptionPictureImg.ImgType == CX_ImgType.MainImg || OptionPictureImg.ImgType == CX_ImgType.BackImg)
+                // With no shape selected yet, nothing is kept for pasting.
+                if (OptionPictureImg == null || OptionPictureImg.ImgType == CX_ImgType.MainImg || OptionPictureImg.ImgType == CX_ImgType.BackImg)
                 {
                     CtrlC_PictureImg = null;
                 }
