@@ -42,9 +42,8 @@ namespace Pano3D.Helper
                 // example, a 2400-pixel-wide image gets a 300-pixel mark.
                 int w = Convert.ToInt32((float)width / 1200 * 150);
                 Graphics g = Graphics.FromImage(image);
-                // The position is computed from the watermark's own size, not from the scaled
-                // width w.
-                ArrayList xy = GetLocation(location, image, waterimage.Width, waterimage.Height);
+                // The position is computed from the scaled watermark size.
+                ArrayList xy = GetLocation(location, image, w, (w * waterimage.Height / waterimage.Width));
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                 g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
                 // The height keeps the watermark's aspect ratio. For a 300×100 source with w =
@@ -120,14 +119,14 @@ namespace Pano3D.Helper
             }
             else if (location == "T")
             {
-                x = img.Width / 2 - width * height / 2;
+                x = img.Width / 2 - width / 2;
                 xy.Add(x);
                 xy.Add(y);
             }
             else if (location == "RT")
             {
-                // This subtracts width*height, not width, so the result can be far negative.
-                x = img.Width - width * height;
+                // This subtracts the watermark width from the image width.
+                x = img.Width - width;
             }
             else if (location == "LC")
             {
@@ -135,12 +134,12 @@ namespace Pano3D.Helper
             }
             else if (location == "C")
             {
-                x = img.Width / 2 - width * height / 2;
+                x = img.Width / 2 - width / 2;
                 y = img.Height / 2;
             }
             else if (location == "RC")
             {
-                x = img.Width - height;
+                x = img.Width - width;
                 y = img.Height / 2;
             }
             else if (location == "LB")
@@ -150,12 +149,12 @@ namespace Pano3D.Helper
             }
             else if (location == "B")
             {
-                x = img.Width / 2 - width * height / 2;
+                x = img.Width / 2 - width / 2;
                 y = img.Height - width - 5;
             }
             else
             {
-                x = img.Width - width * height;
+                x = img.Width - width;
                 y = img.Height - width - 5;
             }
             xy.Add(x);
