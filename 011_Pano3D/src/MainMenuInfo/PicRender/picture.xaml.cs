@@ -143,7 +143,7 @@ namespace Pano3D.MainMenuInfo.PicRender
             }
             // nowJobId stays "" when the window was opened with the single-image constructor.
             // allJobs is then null, so stepping through jobs needs the job-list constructor.
-            int ind = allJobs.FindIndex(x => x.Job_Id == nowJobId);
+            int ind = allJobs == null ? -1 : allJobs.FindIndex(x => x.Job_Id == nowJobId);
             if (ind >= 0)
             {
                 if (tp > 0)
@@ -619,6 +619,10 @@ namespace Pano3D.MainMenuInfo.PicRender
             int Cut_Height_End = Cut_Height + Cut_TopSize <= Opt_MatData.Height ? (Cut_Height + Cut_TopSize) : Opt_MatData.Height;
             Cut_LeftSize = Cut_LeftSize < 0 ? 0 : Cut_LeftSize;
             Cut_TopSize = Cut_TopSize < 0 ? 0 : Cut_TopSize;
+            if (Cut_Width_End <= Cut_LeftSize || Cut_Height_End <= Cut_TopSize)
+            {
+                return;
+            }
             // Indexing as [rowStart, rowEnd, colStart, colEnd] gives a sub-region header over the
             // same pixel buffer, not a copy.
             Opt_MatData = Opt_MatData[Cut_TopSize, Cut_Height_End, Cut_LeftSize, Cut_Width_End];
