@@ -266,15 +266,25 @@ namespace Pano3D.SidebarMenuInfo.CloudRendering
                 Stream fileStream = new FileStream(temp, System.IO.FileMode.Create);
                 var sbBytes = new byte[1024];
                 long sumDownloadBytes = 0;
-                var n = stream.Read(sbBytes, 0, sbBytes.Length);
-                while (n > 0)
+                try
                 {
-                    fileStream.Write(sbBytes, 0, n);
-                    sumDownloadBytes += n;
-                    // BeginInvoke queues the update without waiting, so the copy loop is not held
-                    // up by the UI.
-                    pbDown.Dispatcher.BeginInvoke(new ProgressBarSetter(SetProgressBar), sumDownloadBytes);
-                    n = stream.Read(sbBytes, 0, sbBytes.Length);
+                    var n = stream.Read(sbBytes, 0, sbBytes.Length);
+                    while (n > 0)
+                    {
+                        fileStream.Write(sbBytes, 0, n);
+                        sumDownloadBytes += n;
+                        // BeginInvoke queues the update without waiting, so the copy loop is not held
+                        // up by the UI.
+                        pbDown.Dispatcher.BeginInvoke(new ProgressBarSetter(SetProgressBar), sumDownloadBytes);
+                        n = stream.Read(sbBytes, 0, sbBytes.Length);
+                    }
+                }
+                catch (Exception)
+                {
+                    stream.Close();
+                    fileStream.Close();
+                    File.Delete(temp);
+                    return;
                 }
 
                 stream.Close();
@@ -318,13 +328,23 @@ namespace Pano3D.SidebarMenuInfo.CloudRendering
                 Stream fileStream = new FileStream(temp, System.IO.FileMode.Create);
                 var sbBytes = new byte[1024];
                 long sumDownloadBytes = 0;
-                var n = stream.Read(sbBytes, 0, sbBytes.Length);
-                while (n > 0)
+                try
                 {
-                    fileStream.Write(sbBytes, 0, n);
-                    sumDownloadBytes += n;
-                    pbDown.Dispatcher.BeginInvoke(new ProgressBarSetter(SetProgressBar), sumDownloadBytes);
-                    n = stream.Read(sbBytes, 0, sbBytes.Length);
+                    var n = stream.Read(sbBytes, 0, sbBytes.Length);
+                    while (n > 0)
+                    {
+                        fileStream.Write(sbBytes, 0, n);
+                        sumDownloadBytes += n;
+                        pbDown.Dispatcher.BeginInvoke(new ProgressBarSetter(SetProgressBar), sumDownloadBytes);
+                        n = stream.Read(sbBytes, 0, sbBytes.Length);
+                    }
+                }
+                catch (Exception)
+                {
+                    stream.Close();
+                    fileStream.Close();
+                    File.Delete(temp);
+                    return;
                 }
 
                 stream.Close();
@@ -424,9 +444,9 @@ namespace Pano3D.SidebarMenuInfo.CloudRendering
         //查看参考
         private void Button_OpenCK(object sender, RoutedEventArgs e)
         {
-            // The id comes from N_OptModel, not from GetCK.Tag, so this relies on the tile having
-            // been built from an N_Panorama.
-            string Panoramaid = N_OptModel.Panoramaid;
+            // The id comes from N_OptModel when the tile was built from an N_Panorama, and
+            // otherwise from GetCK.Tag.
+            string Panoramaid = N_OptModel != null ? N_OptModel.Panoramaid : Convert.ToString(GetCK.Tag);
 
             if (Panoramaid != "")
             {
@@ -463,7 +483,7 @@ namespace Pano3D.SidebarMenuInfo.CloudRendering
             }
             else
             {
-                id = id.Replace(strid + ",", "");
+                id = ("," + id).Replace("," + strid + ",", ",").Substring(1);
             }
 
             if (id != "")
