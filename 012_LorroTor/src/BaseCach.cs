@@ -22,14 +22,21 @@ namespace LorroTor
         /// </summary>
         public string PrimaryKeyID { get; set; }
 
+        private string _createTime;
+
         public string CreateTime
         {
             get
             {
-                return DateTime.Now.ToString("yyyyMMddHHffss");
+                if (_createTime == null)
+                {
+                    _createTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                }
+                return _createTime;
             }
             set
             {
+                _createTime = value;
             }
         }
     }
@@ -67,6 +74,8 @@ namespace LorroTor
         /// 返回JSON标记
         /// </summary>
         public string Type { get; set; }
+        private string _createTime;
+
         /// <summary>
         /// 缓存时间
         /// </summary>
@@ -74,10 +83,15 @@ namespace LorroTor
         {
             get
             {
-                return DateTime.Now.ToString("yyyyMMddHHffss");
+                if (_createTime == null)
+                {
+                    _createTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                }
+                return _createTime;
             }
             set
             {
+                _createTime = value;
             }
         }
     }
@@ -98,7 +112,7 @@ namespace LorroTor
         {
             get
             {
-                return DateTime.Now.ToString("yyyyMMddHHffss");
+                return DateTime.Now.ToString("yyyyMMddHHmmss");
             }
             set
             {
@@ -118,7 +132,7 @@ namespace LorroTor
         {
             get
             {
-                return DateTime.Now.ToString("yyyyMMddHHffss");
+                return DateTime.Now.ToString("yyyyMMddHHmmss");
             }
             set
             {
@@ -167,7 +181,7 @@ namespace LorroTor
         {
             get
             {
-                return DateTime.Now.ToString("yyyyMMddHHffss");
+                return DateTime.Now.ToString("yyyyMMddHHmmss");
             }
             set
             {
