@@ -632,9 +632,12 @@ namespace LorroTor
         public static bool SaveGrpFile(string grpPath)
         {
             bool r = true;
-            // A group file that fails to parse yields null, and g.objectList then throws out of
-            // this method. The download methods above do not catch that.
+            // A group file that fails to parse is reported as a failure.
             var g = XMLConvertFromFile<group>(grpPath);
+            if (g == null)
+            {
+                return false;
+            }
             List<GropAttri> gList = g.objectList;
             foreach (GropAttri g1 in gList)
             {
@@ -831,9 +834,8 @@ namespace LorroTor
                 var response = (HttpWebResponse)request.GetResponse();
                 using (var httpStream = response.GetResponseStream())
                 {
-                    // FileMode.OpenOrCreate does not truncate. A leftover temp file that is longer
-                    // than the new download keeps its old tail bytes after the written data.
-                    using (Stream stream = new FileStream(___TempFilePath, FileMode.OpenOrCreate))
+                    // FileMode.Create truncates any leftover temp file before writing.
+                    using (Stream stream = new FileStream(___TempFilePath, FileMode.Create))
                     {
                         long downByteLength = 0;
                         byte[] buffer = new byte[1024];
@@ -926,7 +928,7 @@ namespace LorroTor
                 var response = (HttpWebResponse)request.GetResponse();
                 using (var httpStream = response.GetResponseStream())
                 {
-                    using (Stream stream = new FileStream(___TempFilePath, FileMode.OpenOrCreate))
+                    using (Stream stream = new FileStream(___TempFilePath, FileMode.Create))
                     {
                         byte[] buffer = new byte[1024];
                         int bytesRead = httpStream.Read(buffer, 0, buffer.Length);
