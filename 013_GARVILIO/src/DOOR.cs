@@ -200,6 +200,20 @@ namespace GARVILIO
             res.m_pid3D = m_pid3D;
             res.visible = visible;
             res.N_thick = N_thick;
+            res.m_mirror = m_mirror;
+            res.Frame_IsExists = Frame_IsExists;
+            res.Frame_width = Frame_width;
+            res.Frame_ZSline_Sect = Frame_ZSline_Sect;
+            res.Frame_ZSline_Height = Frame_ZSline_Height;
+            res.Frame_ZSline_Depth = Frame_ZSline_Depth;
+            res.Frame_data3d = Frame_data3d;
+            res.Sill_IsExists = Sill_IsExists;
+            res.Sill_height = Sill_height;
+            res.Sill_data3d = Sill_data3d;
+            res.Sill_Info = Sill_Info;
+            res.N_Info = N_Info;
+            res.N_Info_Message = new Dictionary<string, string>(N_Info_Message);
+            res.N_wdoorid = N_wdoorid;
             // pts is first shared with the source and then replaced by its own copy when it has
             // elements. After that, the two doors never write into the same array.
             res.pts = pts;
@@ -1100,6 +1114,7 @@ namespace GARVILIO
 
             pointstart = m_start.Clone();
             m_end = p;
+            pointend = p.Clone();
 
             m_insertpoint = new PointH((pointstart.X + pointend.X) / 2, (pointstart.Y + pointend.Y) / 2);
 
