@@ -70,7 +70,10 @@ namespace GARVILIO
             {
                 m_scene.finshEnd();
             }
-            m_state = DOOR_CREATE_STATE.DOOR_CREATE_DRAW;
+            else
+            {
+                m_state = DOOR_CREATE_STATE.DOOR_CREATE_DRAW;
+            }
         }
 
         public void dwgmove(Wall w, PointH cur)
@@ -858,10 +861,12 @@ namespace GARVILIO
         }
         public void New_ReadOldFile(List<OldDoorDT> olddata)
         {
+            float savedtempwidth = m_tempwidth;
             foreach (OldDoorDT olddoor in olddata)
             {
                 CreateDoor(olddoor);
             }
+            m_tempwidth = savedtempwidth;
         }
         public void CreateDoor(OldDoorDT door)
         {
@@ -1105,11 +1110,17 @@ namespace GARVILIO
                         m_cur.getWall().RemoveDoor(m_cur);
                         m_cur = null;
                     }
-                    // The labels must exist, so this assumes a door was grabbed earlier.
-                    m_leftdim.m_IsAddTxtLine = false;
-                    m_rightdim.m_IsAddTxtLine = false;
-                    m_leftdim.showtxt.Visible = false;
-                    m_rightdim.showtxt.Visible = false;
+                    // The labels exist only once a door has been grabbed.
+                    if (m_leftdim != null)
+                    {
+                        m_leftdim.m_IsAddTxtLine = false;
+                        m_leftdim.showtxt.Visible = false;
+                    }
+                    if (m_rightdim != null)
+                    {
+                        m_rightdim.m_IsAddTxtLine = false;
+                        m_rightdim.showtxt.Visible = false;
+                    }
                     FinishCreate();
                     redraw();
                 }
