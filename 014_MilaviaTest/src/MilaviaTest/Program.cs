@@ -100,7 +100,7 @@ namespace MilaviaTest
                         CNCPath = FBD.SelectedPath + "\\" + PiciCode;
                         try
                         {
-                            if (Directory.Exists(CNCPath))
+                            if (!string.IsNullOrWhiteSpace(PiciCode) && Directory.Exists(CNCPath))
                             {
                                 Directory.Delete(CNCPath, true);
                             }
@@ -559,7 +559,7 @@ namespace MilaviaTest
         {
             XmlNodeList listDrill = node.SelectNodes("Drill[@Name='开槽' and not(@ShapeType)]");
             List<XmlNode> listNewDrill = new List<XmlNode>();
-            foreach (XmlNode nd in listDrill)
+            foreach (XmlNode nd in listDrill.Cast<XmlNode>().ToList())
             {
                 double XA = Convert.ToDouble(nd.Attributes.GetNamedItem("XA").Value);
                 double YA = Convert.ToDouble(nd.Attributes.GetNamedItem("YA").Value);
