@@ -59,6 +59,7 @@ namespace BridaTro
         private bool m_bDwg = false;
         System.Drawing.Image m_imge = null;
         public System.Drawing.Image m_imgeClone = null;
+        private readonly object m_imgLock = new object();
         #endregion
         #region 启动bar
         private XmlElement m_extra = null;
@@ -166,14 +167,15 @@ namespace BridaTro
         {
             if (isDwg)
             {
-                m_angle = angle;
                 dwgimg.setAngle(angle);
                 for (int i = 0; i < m_fourVertices.Length; i++)
                 {
-                    // Each vertex is turned by the full angle about the center, starting from its
-                    // current position.
+                    // Each vertex is turned back by the old angle and then by the new angle about
+                    // the center.
+                    m_fourVertices[i] = cal.Angle(m_center.Clone(), -m_angle, m_fourVertices[i]);
                     m_fourVertices[i] = cal.Angle(m_center.Clone(), angle, m_fourVertices[i]);
                 }
+                m_angle = angle;
             }
             else
             {
@@ -401,6 +403,7 @@ namespace BridaTro
                     XMLHelper.New_GetXmlAttract(_steelskeletonElement, "m_model", ref m_model);
                     XMLHelper.New_GetXmlAttract(_steelskeletonElement, "m_Price", ref m_Price);
                     XMLHelper.New_GetXmlAttract(_steelskeletonElement, "m_Business", ref m_Business);
+                    XMLHelper.New_GetXmlAttract(_steelskeletonElement, "ModelFile", ref N_ModelFile);
                 }
                 string imgpath = New_SelectImgPath();
                 if (imgpath != "")
@@ -500,7 +503,7 @@ namespace BridaTro
                 }
                 else if (HasModelFile)
                 {
-                    str = N_ModelFile;
+                    str = ModelFilePath;
                 }
             }
             return str;
@@ -659,6 +662,9 @@ namespace BridaTro
 
         public void draw(Graphics g)
         {
+            lock (m_imgLock)
+            {
+            m_g = g;
             if (isDwg)
             {
                 // A beam or column that also has a png falls through to the image drawing below.
@@ -700,6 +706,7 @@ namespace BridaTro
                 {
                     selectedFurn();
                 }
+            }
             }
 
         }
@@ -1381,7 +1388,10 @@ namespace BridaTro
                     if (imgpath != "")
                     {
                         NotHaveImage = false;
-                        New_LoadImg(imgpath);
+                        lock (m_imgLock)
+                        {
+                            New_LoadImg(imgpath);
+                        }
                     }
                 }
 
