@@ -1186,7 +1186,11 @@ namespace BridaTro
                 PointH CalPt1 = textlen.startPt.Clone();
                 PointH CalPt2 = textlen.endPt.Clone();
 
-                double length = Convert.ToDouble(textlen.showtxt.Text);
+                double length;
+                if (!double.TryParse(textlen.showtxt.Text, out length))
+                {
+                    return;
+                }
                 PointH _pt = CalTool.Get_PointMovePoint(CalPt2, CalPt1, length);
 
                 m_fun.VALLELIA_Move(_pt, CalPt1, false, false);
