@@ -317,7 +317,7 @@ namespace ElteRel
             m_pid3d = oldgrund.pid3d;
             m_GroundColor = oldgrund.GroundColor;
             groundType = oldgrund.groundType;
-            Center = oldgrund.Center;
+            Center = oldgrund.Center.Clone();
             isRoomGround = oldgrund.isRoomGround;
             BodyRect = oldgrund.BodyRect;
             groundType = oldgrund.groundType;
@@ -329,7 +329,7 @@ namespace ElteRel
             m_spec = oldgrund.m_spec;
             faterRoom = oldgrund.faterRoom;
             MapAngle = oldgrund.MapAngle;
-            TextPos = oldgrund.TextPos;
+            TextPos = oldgrund.TextPos.Clone();
             iscalareal = oldgrund.iscalareal;
             N_Floorheight = oldgrund.N_Floorheight;
         }
@@ -614,7 +614,7 @@ namespace ElteRel
         public override DrawObject clone()
         {
             // Points are deep-copied before setByoldGround so the copy's outline is independent.
-            // setByoldGround itself shares Center, TextPos and the Image instance with the source.
+            // setByoldGround itself copies Center and TextPos and shares the Image instance with the source.
             Ground ground = new Ground(m_scene, m_name);
             CopyBase(ground);
             ground.Points = new List<PointH>();
@@ -1679,12 +1679,12 @@ namespace ElteRel
         {
             if (System.IO.File.Exists(imgpath))
             {
-                // The stream is disposed right after decoding, so the image is redrawn into an
-                // independent bitmap on the next line before use.
+                // The image is redrawn into an independent bitmap before the stream is
+                // disposed.
                 System.IO.FileStream fs = new System.IO.FileStream(imgpath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 m_image = Image.FromStream(fs);
-                fs.Dispose();
                 m_image = ReCreateNewImage(m_image);
+                fs.Dispose();
                 return true;
             }
             else
