@@ -14,6 +14,7 @@ namespace DorriVel
 		public static List<Position> offset_ptarray(List<Position> ptarray, bool closedi, double dis)
 		{
 			List<Position> list_ptarray_new = new List<Position>();
+			List<Position> original = new List<Position>();
 			int count = ptarray.Count;
 			for (int i = 0; i < count; i++)
 			{
@@ -25,8 +26,11 @@ namespace DorriVel
 				{
 					item.R += Math.Abs(dis);
 				}
+				original.Add(new Position { X = item.X, Y = item.Y });
 				list_ptarray_new.Add(item);
 			}
+			// The offsets below read the unmoved coordinates, as the output points are moved in place.
+			ptarray = original;
 			// Only interior vertices are handled here. The ends are handled below, either by
 			// wrapping around for closed paths or by a perpendicular shift for open ones.
 			for (int i = 0; i < count - 2; i++)
@@ -57,11 +61,11 @@ namespace DorriVel
 				else
 				{
 					// Shifts the vertex perpendicular to the incoming edge. For an edge along +x
-					// with dis 2, Y drops by 2.
+					// with dis 2, Y rises by 2.
 					double angle = Math.Atan2(current.Y - previous.Y, current.X - previous.X);
 					Position shifted = new Position();
-					shifted.X = current.X + dis * Math.Sin(angle);
-					shifted.Y = current.Y - dis * Math.Cos(angle);
+					shifted.X = current.X - dis * Math.Sin(angle);
+					shifted.Y = current.Y + dis * Math.Cos(angle);
 					list_ptarray_new[i + 1].X = shifted.X;
 					list_ptarray_new[i + 1].Y = shifted.Y;
 				}
@@ -93,8 +97,8 @@ namespace DorriVel
 				{
 					double angle2 = Math.Atan2(last.Y - beforeLast.Y, last.X - beforeLast.X);
 					Position shiftedLast = new Position();
-					shiftedLast.X = last.X + dis * Math.Sin(angle2);
-					shiftedLast.Y = last.Y - dis * Math.Cos(angle2);
+					shiftedLast.X = last.X - dis * Math.Sin(angle2);
+					shiftedLast.Y = last.Y + dis * Math.Cos(angle2);
 					list_ptarray_new[count - 1].X = shiftedLast.X;
 					list_ptarray_new[count - 1].Y = shiftedLast.Y;
 				}
@@ -121,8 +125,8 @@ namespace DorriVel
 				{
 					double angle3 = Math.Atan2(wrapCurrent.Y - wrapPrevious.Y, wrapCurrent.X - wrapPrevious.X);
 					Position shiftedFirst = new Position();
-					shiftedFirst.X = wrapCurrent.X + dis * Math.Sin(angle3);
-					shiftedFirst.Y = wrapCurrent.Y - dis * Math.Cos(angle3);
+					shiftedFirst.X = wrapCurrent.X - dis * Math.Sin(angle3);
+					shiftedFirst.Y = wrapCurrent.Y + dis * Math.Cos(angle3);
 					list_ptarray_new[0].X = shiftedFirst.X;
 					list_ptarray_new[0].Y = shiftedFirst.Y;
 				}
