@@ -121,6 +121,7 @@ namespace DorriVel.BLL
             if (AppSettings.Level == "2" && AppSettings.NegativeX == AppSettings.NegativeY)
             {
                 MinX = 0;
+                MinY = 0;
                 foreach (Panel panel in panelList)
                 {
                     Panel p = (Panel)panel;
@@ -225,6 +226,7 @@ namespace DorriVel.BLL
             foreach (Panel panel in panelListAll)
             {
                 Panel porPanel = (Panel)panel;
+                if (porPanel.Drill != null)
                 foreach (Drill drill in porPanel.Drill)
                 {
                     Drill delDrill = (Drill)drill;
@@ -372,7 +374,7 @@ namespace DorriVel.BLL
             {
                 return;
             }
-            if (string.IsNullOrEmpty(cMillingTool.CutName))
+            if (string.IsNullOrEmpty(cMillingTool.CutName) && grooveList.Count == 0)
             {
                 Common.AddCmdInfo(setModel.XD_QZ, cmdInfo);
             }
@@ -395,7 +397,7 @@ namespace DorriVel.BLL
                     if (openTool.CutName != cGrooveTool.CutName)
                     {
                         Common.AddCmdInfo(openTool.FrontCmdList, cmdInfo);
-                        cmdInfo.Add(cutTool.CallTool + " " + openTool.CutName + AppSettings.Sigle);
+                        cmdInfo.Add(openTool.CallTool + " " + openTool.CutName + AppSettings.Sigle);
                         Common.AddCmdInfo(openTool.BackCmdList, cmdInfo);
                     }
                     double cutToolDiam = Convert.ToDouble(openTool.CutDiam);
