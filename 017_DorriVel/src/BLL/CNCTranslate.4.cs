@@ -446,6 +446,8 @@ namespace DorriVel.BLL
                                     }
                                 }
                             }
+                            // Retract after the outline and the passes.
+                            cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0000") + AppSettings.Sigle);
                         }
                     }
                     // The flag is set for every groove at least as wide as the cutter, whichever
