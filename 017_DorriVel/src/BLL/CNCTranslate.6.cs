@@ -192,12 +192,12 @@ namespace DorriVel.BLL
                                 if (ptype == "板件下表面")
                                 {
                                     cncfile.Add(DataModel.NCSetModel.G0 + " Z" + ((Convert.ToSingle(z) + 1)).ToString("0.0000") + AppSettings.Sigle);
-                                    cncfile.Add(DataModel.NCSetModel.G1 + " Z" + (Convert.ToSingle(z) - z).ToString("0.0000") + " F" + AppSettings.DrillSpreed + AppSettings.Sigle);
+                                    cncfile.Add(DataModel.NCSetModel.G1 + " Z" + (Convert.ToSingle(z) - Math.Min(attrCleanEdDepth, z)).ToString("0.0000") + " F" + AppSettings.DrillSpreed + AppSettings.Sigle);
                                 }
                                 else
                                 {
                                     cncfile.Add(DataModel.NCSetModel.G0 + " Z 1.0000" + AppSettings.Sigle);
-                                    cncfile.Add(DataModel.NCSetModel.G1 + " Z-" + z.ToString("0.0000") + " F" + AppSettings.DrillSpreed + AppSettings.Sigle);
+                                    cncfile.Add(DataModel.NCSetModel.G1 + " Z-" + Math.Min(attrCleanEdDepth, z).ToString("0.0000") + " F" + AppSettings.DrillSpreed + AppSettings.Sigle);
                                 }
                             }
                             cncfile.Add(DataModel.NCSetModel.G0 + " Z" + aq.ToString("0.0000") + DataModel.AppSettings.Sigle);
@@ -237,6 +237,8 @@ namespace DorriVel.BLL
                                 liCalPath = Arc.offset_ptarray_hole(cutPointsList, true, dis * dir / 2);
                                 midCenterIndex = 0;
                                 midCenterPoint = new Position();
+                                midCenterPoint.X = liCalPath[0].X;
+                                midCenterPoint.Y = liCalPath[0].Y;
                                 // This finds the first straight segment, and the path starts at
                                 // that segment's midpoint so the plunge lands on a line rather
                                 // than on an arc. If no straight segment exists, midCenterIndex
@@ -380,6 +382,8 @@ namespace DorriVel.BLL
                                     offsetpsh = Arc.DealWidthCoincidencePoint(ofloatpsh);
                                     midCenterIndex = 0;
                                     midCenterPoint = new Position();
+                                    midCenterPoint.X = offsetpsh[0].X;
+                                    midCenterPoint.Y = offsetpsh[0].Y;
                                     for (i = 0; i < offsetpsh.Count; i++)
                                     {
                                         midCenterIndex = i + 1;
@@ -449,10 +453,14 @@ namespace DorriVel.BLL
                                         if (p2.R > 0)
                                         {
                                             string cutArcAction = DataModel.NCSetModel.G2;
+                                            if (cutDirection == "逆时针")
+                                                cutArcAction = p2.ArcCW == "1" ? DataModel.NCSetModel.G3 : DataModel.NCSetModel.G2;
+                                            if (cutDirection == "顺时针")
+                                                cutArcAction = p2.ArcCW == "1" ? DataModel.NCSetModel.G2 : DataModel.NCSetModel.G3;
                                             firstrep = (DataModel.AppSettings.NegativeX == "-" && p3.X < 0) ? Math.Abs(p3.X).ToString("0.0") : DataModel.AppSettings.NegativeX + p3.X.ToString("0.0");
                                             secondrep = (DataModel.AppSettings.NegativeY == "-" && p3.Y < 0) ? Math.Abs(p3.Y).ToString("0.0") : DataModel.AppSettings.NegativeY + p3.Y.ToString("0.0");
-                                            // In the pocket passes, arcs are always written as G2,
-                                            // whatever the cut direction.
+                                            // In the pocket passes, the arc code follows the cut
+                                            // direction in the same way as the through cut.
                                             cncfile.Add(cutArcAction + " X" + firstrep + " Y" + secondrep + " " + DataModel.NCSetModel.R + Math.Abs(p2.R).ToString("0.0") + " F" + AppSettings.CyclecutSpreed + AppSettings.Sigle);
                                         }
                                         else
@@ -464,6 +472,12 @@ namespace DorriVel.BLL
                                     // The bounding box of this pass becomes the input for the next
                                     // pass and for the final cut.
                                     CalMinAndMaxValue(midCenterPointsList, out startX, out endX, out startY, out endY);
+                                    if (DataModel.AppSettings.Level == "2" && DataModel.AppSettings.NegativeX == DataModel.AppSettings.NegativeY)
+                                    {
+                                        minx = startX;
+                                        startX = PanelLength - endX - MinX;
+                                        endX = PanelLength - minx - MinX;
+                                    }
                                     oLstpath = CalNewRoutData(startX, endX, startY, endY);
                                     cutPointsList = oLstpath;
 
@@ -542,6 +556,12 @@ namespace DorriVel.BLL
                                             pw = oLstpath[3];
                                             pe.X = pt.X + (pw.X - pt.X) / 2;
                                             pe.Y = pt.Y + (pw.Y - pt.Y) / 2;
+                                        }
+                                        //宽板镜像
+                                        if (DataModel.AppSettings.Level == "2" && DataModel.AppSettings.NegativeX == DataModel.AppSettings.NegativeY)
+                                        {
+                                            ps.X = PanelLength - ps.X - MinX;
+                                            pe.X = PanelLength - pe.X - MinX;
                                         }
                                         cncfile.Add(DataModel.NCSetModel.G0 + " Z" + aq.ToString("0.0000") + DataModel.AppSettings.Sigle);
                                         cncfile.Add(DataModel.NCSetModel.G0 + " X" + AppSettings.NegativeX + ps.X.ToString("0.0000") + " Y" + AppSettings.NegativeY + ps.Y.ToString("0.0000") + AppSettings.Sigle);
