@@ -371,7 +371,8 @@ namespace DorriVel.BLL
                 // loaded, avoiding a redundant change.
                 if (newcutmodl.CutName != cutmodl.CutName)
                 {
-                    Common.AddCmdInfo(setModel.XD_QZ, cncfile);
+                    if (!ischangetool && string.IsNullOrEmpty(cutmodl.CutName))
+                        Common.AddCmdInfo(setModel.XD_QZ, cncfile);
                     Common.AddCmdInfo(newcutmodl.FrontCmdList, cncfile);
                     cncfile.Add(newcutmodl.CallTool + " " + newcutmodl.CutName + AppSettings.Sigle);
                     Common.AddCmdInfo(newcutmodl.BackCmdList, cncfile);
@@ -408,10 +409,12 @@ namespace DorriVel.BLL
             else
             {
 
-                // This branch reads FM_HZ, not ZM_HZ, for the size-specific suffix.
+                // This branch reads ZM_HZ, matching the ZM_QZ prefix, for the size-specific suffix
+                // of a file of its own; inside the caller's program, which ends with ZM_HZ, it
+                // reads FM_HZ.
                 if (node != null)
                 {
-                    XmlNodeList nodeList = node.SelectNodes("FM_HZ/Command");
+                    XmlNodeList nodeList = node.SelectNodes(outcmdFile ? "ZM_HZ/Command" : "FM_HZ/Command");
                     if (nodeList != null)
                     {
                         Common.AddCmdInfo(nodeList, cncfile);
