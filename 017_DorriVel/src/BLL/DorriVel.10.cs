@@ -237,12 +237,14 @@ namespace DorriVel.BLL
                                 // When an arc type is set, the tool approaches from the last point
                                 // of the outline and arcs to lst[2].
                                 LstMin = newlst[newlst.Count - 1];
+                                minArcEnd.Add(LstMin);
 
                                 cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0"));
 
                                 cncfile.Add(NCSetModel.G0 + " X" + LstMin.X.ToString("0.0") + " Y" + LstMin.Y.ToString("0.0"));
                                 cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0"));
                                 cncfile.Add(NCSetModel.G0 + " Z" + (Convert.ToDouble(panel.Thickness) + 1).ToString("0.0000"));
+                                cncfile.Add(NCSetModel.G0 + " Z" + (isMinPanel && indexCut == "1" ? twoCutDepth.ToString("0.0") : "-0.1"));
                                 double Darc = Arc.GetTriArea(lst[0], lst[1], lst[2]);
                                 if (Darc < 0)
                                 {
@@ -278,14 +280,21 @@ namespace DorriVel.BLL
                         cncfile.Add(NCSetModel.G1 + " X" + xs + " Y" + ys);
                         if (i == newlst.Count - 1)
                         {
-                            // The closing straight move returns to the start and repeats the entry
-                            // run along the first edge out to obliqueValue, overlapping the ramp
-                            // region.
+                            // The closing straight move returns to the start. When the outline
+                            // starts on a straight edge it repeats the entry run along the first
+                            // edge out to obliqueValue, overlapping the ramp region.
+                            if (blArc)
+                            {
+                                cncfile.Add(NCSetModel.G1 + " X" + minArcEnd[0].X.ToString("0.0") + " Y" + minArcEnd[0].Y.ToString("0.0"));
+                            }
+                            else
+                            {
                             cncfile.Add(NCSetModel.G1 + " X" + begin.X.ToString("0.0") + " Y" + begin.Y.ToString("0.0"));
                             double angleX = Math.Atan2(end.Y - begin.Y, end.X - begin.X);
                             double newX1 = Convert.ToDouble(begin.X) + obliqueValue * Math.Cos(angleX);
                             double newY1 = Convert.ToDouble(begin.Y) + obliqueValue * Math.Sin(angleX);
                             cncfile.Add(NCSetModel.G1 + " X" + newX1.ToString("0.0") + " Y" + newY1.ToString("0.0") + " F" + linecutspreed);
+                            }
                             // For a small panel the tool lifts only after pass "2". Otherwise it
                             // stays down so the next pass can begin straight away.
                             if (isMinPanel)
