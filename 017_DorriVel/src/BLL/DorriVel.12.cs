@@ -210,6 +210,7 @@ namespace DorriVel.BLL
                                 cncfile.Add(NCSetModel.G0 + " X" + headPosition.X.ToString("0.0") + " Y" + headPosition.Y.ToString("0.0"));//走到第一个点
                                 cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0"));
                                 cncfile.Add(NCSetModel.G0 + " Z" + (Convert.ToDouble(panel.Thickness) + 1).ToString("0.0000"));
+                                cncfile.Add(NCSetModel.G0 + " Z" + (isMinPanel && indexCut == "1" ? twoCutDepth.ToString("0.0") : "-0.1"));
               
                                 // This call uses the normal point order, so the sign test is the
                                 // opposite of the branch without aValue.
@@ -236,16 +237,23 @@ namespace DorriVel.BLL
                         // A straight point gets a plain G1 move. The feed stays modal from the
                         // lead-in.
                         cncfile.Add(NCSetModel.G1 + " X" + xValue + " Y" + yValue);
-                        // The last straight point closes the outline. It returns to the start,
-                        // then runs obliqueValue further along the first edge so the cut overlaps
-                        // the ramp-in section.
+                        // The last straight point closes the outline. It returns to the start;
+                        // when the outline starts on a straight edge it then runs obliqueValue
+                        // further along the first edge so the cut overlaps the ramp-in section.
                         if (i == expandArray.Count - 1)
                         {
+                            if (isArc)
+                            {
+                                if (ps.Count > 0) cncfile.Add(NCSetModel.G1 + " X" + ps[0].X.ToString("0.0") + " Y" + ps[0].Y.ToString("0.0"));
+                            }
+                            else
+                            {
                             cncfile.Add(NCSetModel.G1 + " X" + G1position.X.ToString("0.0") + " Y" + G1position.Y.ToString("0.0"));
                             double aTan = Math.Atan2(G2position.Y - G1position.Y, G2position.X - G1position.X);
                             double txValue = G1position.X + (obliqueValue) * Math.Cos(aTan);
                             double tyValue = G1position.Y + (obliqueValue) * Math.Sin(aTan);
                             cncfile.Add(NCSetModel.G1 + " X" + txValue.ToString("0.0") + " Y" + tyValue.ToString("0.0") + " F" + linecutspreed);//按实际件加工
+                            }
 
                             // A minimum-size panel lifts only after pass "2". After pass "1", the
                             // tool stays down for the next pass.
@@ -313,7 +321,7 @@ namespace DorriVel.BLL
                             if (isArc)
                             {
                                 // ps is filled only when the first point is an arc.
-                                cncfile.Add(NCSetModel.G1 + " X" + ps[0].X.ToString("0.0") + " Y" + ps[0].Y.ToString("0.0"));
+                                if (ps.Count > 0) cncfile.Add(NCSetModel.G1 + " X" + ps[0].X.ToString("0.0") + " Y" + ps[0].Y.ToString("0.0"));
                             }
                             else
                             {
