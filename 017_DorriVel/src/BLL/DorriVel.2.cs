@@ -222,8 +222,9 @@ namespace DorriVel.BLL
                                 c2d = qzNode != null ? qzNode.Attributes.GetNamedItem("Diam").Value : "0";
                             }
                             // The slotting knife is used when either the knife or the diameter is
-                            // set. If the node is missing, c2d is "0" and no slotting happens.
-                            if (qzknife != "" || c2d != "0")
+                            // set and the diameter is positive. If the node is missing, c2d is "0"
+                            // and no slotting happens.
+                            if ((qzknife != "" || c2d != "0") && Convert.ToDouble(c2d) > 0)
                             {
                                 //读取开槽刀的直径  判断刀具路径
                                 C2Diam = Convert.ToDouble(c2d);
@@ -364,12 +365,11 @@ namespace DorriVel.BLL
                                                 }
                                                 else
                                                 {
-                                                    // In this branch, middle passes step ystart and
-                                                    // ylast (the along-slot coordinates) while xstart
-                                                    // stays fixed. As a result, they lengthen the path
-                                                    // instead of stepping across the slot.
-                                                    ystart += dx;//每走一次  起点加上一个单位 B点坐标也加上一个单位
-                                                    ylast += dx;
+                                                    // In this branch, middle passes step xstart (the
+                                                    // across-slot coordinate) by one cutter diameter
+                                                    // while ystart and ylast stay at the slot ends.
+                                                    xstart += dx;//每走一次  起点加上一个单位 B点坐标也加上一个单位
+                                                    xlast += dx;
                                                     if ((k - 1) % 2 == 1)
                                                     {
                                                         qckList.Add(NCSetModel.G1 + " X" + xstart.ToString("0.0000") + " Y" + ystart.ToString("0.0000") + " F" + workVal);
