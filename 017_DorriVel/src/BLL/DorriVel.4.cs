@@ -101,20 +101,21 @@ namespace DorriVel.BLL
                             cncfile.Add(NCSetModel.G0 + " X" + X + " Y" + Y);
                             cncfile.Add(NCSetModel.G0 + " Z2.2");
                             cncfile.Add(NCSetModel.G1 + " Z0.0" + " F" + lscutspreed);
+                            cncfile.Add(NCSetModel.G1 + " Z-" + (isMinPanel && indexCut == "1" ? oneCutDepth : thick).ToString("0.0"));
 
-                            // The arc end is taken from positions[3], so this branch needs at
-                            // least four points. The sign of the triangle area picks G2 when
-                            // negative and G3 otherwise.
-                            double nbarea = Arc.GetTriArea(p, next, positions[3]);
+                            // The arc end is taken from positions[2], so this branch needs at
+                            // least three points. The sign of the triangle area picks G2 when
+                            // positive and G3 otherwise.
+                            double nbarea = Arc.GetTriArea(p, next, positions[2]);
 
-                            if (nbarea < 0)
+                            if (nbarea > 0)
                             {
-                                cncfile.Add(NCSetModel.G2 + " X" + positions[3].X.ToString("0.0") + " Y" + positions[3].Y.ToString("0.0") + " " + NCSetModel.R + R
+                                cncfile.Add(NCSetModel.G2 + " X" + positions[2].X.ToString("0.0") + " Y" + positions[2].Y.ToString("0.0") + " " + NCSetModel.R + next.R.ToString("0.0")
                                    + " F" + cyclecutspreed);
                             }
                             else
                             {
-                                cncfile.Add(NCSetModel.G3 + " X" + positions[3].X.ToString("0.0") + " Y" + positions[3].Y.ToString("0.0") + " " + NCSetModel.R + R
+                                cncfile.Add(NCSetModel.G3 + " X" + positions[2].X.ToString("0.0") + " Y" + positions[2].Y.ToString("0.0") + " " + NCSetModel.R + next.R.ToString("0.0")
                                     + " F" + cyclecutspreed);
                             }
                         }
@@ -231,7 +232,7 @@ namespace DorriVel.BLL
                                             // in the cut from the first pass, so it only feeds
                                             // down to the full thickness. There is no lift or
                                             // move.
-                                            cncfile.Add(NCSetModel.G0 + " Z-" + thick.ToString("0.0"));
+                                            cncfile.Add(NCSetModel.G1 + " Z-" + thick.ToString("0.0") + " F" + lscutspreed);
                                             if (preNextArea > 0)
                                             {
                                                 cncfile.Add(NCSetModel.G2 + " X" + arcPoints[1].X.ToString("0.0") + " Y" + arcPoints[1].Y.ToString("0.0") + " " + NCSetModel.R + Math.Abs(Rs).ToString("0.0")
