@@ -63,7 +63,7 @@ namespace DorriVel.BLL
             List<Position> vedios = new List<Position>();
             Position centerP = new Position();
             // The loop assumes at least two points, since i == 0 reads index 1 and some branches
-            // read index 2 or 3 directly.
+            // read index 2 directly.
             for (int i = 0; i < newDataArray.Count; i++)
             {
 
@@ -123,24 +123,25 @@ namespace DorriVel.BLL
                     if (pt.R == 0)
                     {
                         // A next point with A set to "A" is taken to begin an arc; the cut then
-                        // plunges at the start and cuts straight to point 3 with radius r.
+                        // plunges at the start and cuts straight to point 2 with the radius of nextPt.
                         if (nextPt.A == "A")
                         {
                             cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0"));
                             cncfile.Add(NCSetModel.G0 + " X" + Xstr + " Y" + Ystr);
                             cncfile.Add(NCSetModel.G0 + " Z2.2");
                             cncfile.Add(NCSetModel.G1 + " Z0.0 F" + lscutspreed);
+                            cncfile.Add(NCSetModel.G1 + " Z-" + (isMinPanel && indexCut == "1" ? oneCutDepth : thick).ToString("0.0"));
                             // The sign of the triangle area between the start, the next point and
-                            // point 3 picks the arc direction: negative gives G2, otherwise G3.
-                            double mArea = Arc.GetTriArea(pt, nextPt, newDataArray[3]);
-                            if (mArea < 0)
+                            // point 2 picks the arc direction: positive gives G2, otherwise G3.
+                            double mArea = Arc.GetTriArea(pt, nextPt, newDataArray[2]);
+                            if (mArea > 0)
                             {
-                                cncfile.Add(NCSetModel.G2 + " X" + newDataArray[3].X.ToString("0.0") + " Y" + newDataArray[3].Y.ToString("0.0") + " " + NCSetModel.R + r + " F" + cyclecutspreed);
+                                cncfile.Add(NCSetModel.G2 + " X" + newDataArray[2].X.ToString("0.0") + " Y" + newDataArray[2].Y.ToString("0.0") + " " + NCSetModel.R + nextPt.R.ToString("0.0") + " F" + cyclecutspreed);
                             }
                             else
                             {
-                                cncfile.Add(NCSetModel.G3 + " X" + newDataArray[3].X.ToString("0.0") + " Y" + newDataArray[3].Y.ToString("0.0")
-                             + " " + NCSetModel.R + r + " F" + cyclecutspreed);
+                                cncfile.Add(NCSetModel.G3 + " X" + newDataArray[2].X.ToString("0.0") + " Y" + newDataArray[2].Y.ToString("0.0")
+                             + " " + NCSetModel.R + nextPt.R.ToString("0.0") + " F" + cyclecutspreed);
                             }
 
                         }
@@ -261,7 +262,7 @@ namespace DorriVel.BLL
                                             // straight down to full thickness, on the assumption
                                             // that the tool is already at the arc entry from pass
                                             // "1".
-                                            cncfile.Add(NCSetModel.G0 + " Z-" + thick.ToString("0.0"));
+                                            cncfile.Add(NCSetModel.G1 + " Z-" + thick.ToString("0.0") + " F" + lscutspreed);
                                             if (area1 > 0)
                                             {
                                                 cncfile.Add(NCSetModel.G2 + " X" + mArr[1].X.ToString("0.0") + " Y" + mArr[1].Y.ToString("0.0") + " "
