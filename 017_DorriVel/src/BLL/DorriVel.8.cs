@@ -119,18 +119,19 @@ namespace DorriVel.BLL
                             cncfile.Add(NCSetModel.G0 + " X" + x + " Y" + y);
                             cncfile.Add(NCSetModel.G0 + " Z2.2");
                             cncfile.Add(NCSetModel.G1 + " Z0.0 F" + lscutspreed);
+                            cncfile.Add(NCSetModel.G1 + " Z-" + (isMinPanel && indexCut == "1" ? oneCutDepth : thick).ToString("0.0"));
 
                             //判断雕刻方向
-                            double triArea = Arc.GetTriArea(position, pt2, pps1[3]);
+                            double triArea = Arc.GetTriArea(position, pt2, pps1[2]);
 
-                            // A negative triangle area is cut with G2 and a positive one with G3.
-                            if (triArea < 0)
+                            // A positive triangle area is cut with G2 and a negative one with G3.
+                            if (triArea > 0)
                             {
-                                cncfile.Add(NCSetModel.G2 + " X" + pps1[3].X.ToString("0.0") + " Y" + pps1[3].Y.ToString("0.0") + " " + NCSetModel.R + r + " F" + cyclecutspreed);
+                                cncfile.Add(NCSetModel.G2 + " X" + pps1[2].X.ToString("0.0") + " Y" + pps1[2].Y.ToString("0.0") + " " + NCSetModel.R + pt2.R.ToString("0.0") + " F" + cyclecutspreed);
                             }
                             else
                             {
-                                cncfile.Add(NCSetModel.G3 + " X" + pps1[3].X.ToString("0.0") + " Y" + pps1[3].Y.ToString("0.0") + " " + NCSetModel.R + r + " F" + cyclecutspreed);
+                                cncfile.Add(NCSetModel.G3 + " X" + pps1[2].X.ToString("0.0") + " Y" + pps1[2].Y.ToString("0.0") + " " + NCSetModel.R + pt2.R.ToString("0.0") + " F" + cyclecutspreed);
                             }
 
                         }
@@ -251,7 +252,7 @@ namespace DorriVel.BLL
                                             // The second pass starts from where the first pass
                                             // left the tool, so it only changes depth before
                                             // cutting the arc.
-                                            cncfile.Add(NCSetModel.G0 + " Z-" + thick.ToString("0.0"));
+                                            cncfile.Add(NCSetModel.G1 + " Z-" + thick.ToString("0.0") + " F" + lscutspreed);
                                             if (TriAngle > 0)
                                             {
                                                 cncfile.Add(NCSetModel.G2 + " X" + newPList[1].X.ToString("0.0") + " Y" + newPList[1].Y.ToString("0.0") + " " + NCSetModel.R + Math.Abs(rSum).ToString("0.0") + " F" + cyclecutspreed);
