@@ -412,8 +412,7 @@ namespace DorriVel.BLL
                                                 {
                                                     // Middle passes step sideways by one full tool
                                                     // diameter.
-                                                    tempdYA += formerDiam;
-                                                    tempdYE += formerDiam;
+                                                    tempdXA += formerDiam;
                                                     if ((i - 1) % 2 == 1)
                                                     {
                                                         GCode.Add(NCSetModel.G1 + " X" + tempdXA.ToString("0.0000") + " Y" + tempdYA.ToString("0.0000") + " F" + SlotingSpeed);
