@@ -104,7 +104,7 @@ namespace DorriVel.BLL
                                 double cx2 = l_point.X + obliqueValue * Math.Cos(cangle);
                                 double cy2 = l_point.Y + obliqueValue * Math.Sin(cangle);
                                 cncfile.Add(NCSetModel.G1 + " X" + cx1.ToString("0.0") + " Y" + cy1.ToString("0.0") + " Z0.0 F" + lscutspreed);
-                                cncfile.Add(NCSetModel.G1 + " X" + cx2.ToString("0.0") + " Y" + cy2.ToString("0.0"));
+                                cncfile.Add(NCSetModel.G1 + " X" + cx2.ToString("0.0") + " Y" + cy2.ToString("0.0") + " F" + linecutspreed);
                             }
                         }
                         else
@@ -214,6 +214,7 @@ namespace DorriVel.BLL
                                 cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0"));
                                 cncfile.Add(NCSetModel.G0 + " X" + startpoint.X.ToString("0.0") + " Y" + startpoint.Y.ToString("0.0"));
                                 cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0"));
+                                cncfile.Add(NCSetModel.G0 + " Z" + (isMinPanel && indexCut == "1" ? twoCutDepth.ToString("0.0") : "0.0"));
                                 double acangle = Arc.GetTriArea(arcpoints[0], arcpoints[1], arcpoints[2]);
                                 if (acangle < 0)
                                 {
@@ -305,11 +306,11 @@ namespace DorriVel.BLL
                         }
                         // When the outline ends on an arc, the final line goes back to the start
                         // of the hole, or to the first point. This only works if otherarc was
-                        // filled by a hole at index 0. If hasArc was set but pons came back short,
-                        // otherarc[0] throws.
+                        // filled by a hole at index 0. If otherarc is empty, the line goes back to
+                        // the first point.
                         if (i == xxpoints.Count - 1)
                         {
-                            if (hasArc)
+                            if (hasArc && otherarc.Count > 0)
                             {
                                 cncfile.Add(NCSetModel.G1 + " X" + otherarc[0].X.ToString("0.0") + " Y" + otherarc[0].Y.ToString("0.0"));
                             }
