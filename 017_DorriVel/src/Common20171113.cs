@@ -43,11 +43,12 @@ namespace DorriVel
                 XmlNode NodeCollectSpreed = xmldoc.SelectSingleNode("Config/SpeedSet/Var[@Name='收刀速度']");
                 model.CollectSpreed = NodeCollectSpreed.Attributes.GetNamedItem("Value").Value;
 
-                // Milling speeds are looked up by ID instead of by name.
+                // Milling speeds are looked up by ID instead of by name. Without those nodes the
+                // slotting speed stands in.
                 XmlNode NodeMillCutDownSpreed = xmldoc.SelectSingleNode("Config/SpeedSet/Var[@ID='8']");
-                model.MillCutDownSpreed = NodeCutSlotSpreed.Attributes.GetNamedItem("Value").Value;
+                model.MillCutDownSpreed = (NodeMillCutDownSpreed ?? NodeCutSlotSpreed).Attributes.GetNamedItem("Value").Value;
                 XmlNode NodeMillCutDrillSpreed = xmldoc.SelectSingleNode("Config/SpeedSet/Var[@ID='9']");
-                model.MillCutDrillSpreed = NodeCutSlotSpreed.Attributes.GetNamedItem("Value").Value;
+                model.MillCutDrillSpreed = (NodeMillCutDrillSpreed ?? NodeCutSlotSpreed).Attributes.GetNamedItem("Value").Value;
 
 
                 return model;
@@ -263,13 +264,13 @@ namespace DorriVel
             int indexTemp1 = 0;
             // indexTemp1 is 0, so this rotation copies the list unchanged. Start-point rotation is
             // done in NewCutDirection.
-            for (int i = indexTemp1; i < expandArray2.Count; i++)
+            for (int i = indexTemp1; i < pointsArray.Count; i++)
             {
-                arrayPointsTemp2.Add(expandArray2[i]);
+                arrayPointsTemp2.Add(pointsArray[i]);
             }
             for (int i = 0; i < indexTemp1; i++)
             {
-                arrayPointsTemp2.Add(expandArray2[i]);
+                arrayPointsTemp2.Add(pointsArray[i]);
             }
 
             List<Position> arrayPointsTemp1 = new List<Position>();//里面暂存转换后的一点集
@@ -1222,8 +1223,8 @@ namespace DorriVel
                 return frontCutModel;
             }
             // A tool change is written only when no tool is recorded or the recorded diameter
-            // differs. The previous tool's EndCmd goes first, so frontCutModel must not be null on
-            // this path.
+            // differs. The previous tool's EndCmd goes first when a model is recorded; with none,
+            // a new model is made on this path.
             if (frontCutModel == null || frontCutModel.CutDiam == "" || (frontCutModel != null && frontCutModel.CutDiam != null && frontCutModel.CutDiam != "" && Convert.ToSingle(frontCutModel.CutDiam) != diam))
             {
                 tempModel = new DorriVel.Model.CutToolModel();
@@ -1234,7 +1235,10 @@ namespace DorriVel
                 if (tempModel.CutName != "")
                 {
                     saveTool = tempModel.CutName;
-                    cncfile.Add(frontCutModel.EndCmd);
+                    if (frontCutModel != null)
+                        cncfile.Add(frontCutModel.EndCmd);
+                    else
+                        frontCutModel = new DorriVel.Model.CutToolModel();
                     AddCmdInfo(tempModel.FrontCmdList, cncfile, "");
                     cncfile.Add(tempModel.CallTool + " " + tempModel.CutName + DataModel.AppSettings.Sigle);
                     AddCmdInfo(tempModel.BackCmdList, cncfile, "");
@@ -1271,9 +1275,8 @@ namespace DorriVel
                 {
                     return frontCutModel;
                 }
-                // From here diam is the tool name parsed as a number, not the Diam attribute. That
-                // holds only while tool names are numeric.
-                diam = Convert.ToSingle(tempModel.CutName);
+                // From here diam is the Diam attribute of the chosen tool.
+                diam = Convert.ToSingle(tempModel.CutDiam);
             }
             float length = Convert.ToSingle(border.length);
             float width = Convert.ToSingle(border.width);
@@ -1610,10 +1613,11 @@ namespace DorriVel
                         // When the first segment is an arc the tool plunges vertically at the
                         // start point. There is no ramp, because a straight-line ramp cannot
                         // follow the arc.
-                        Position tempPosition = new Position() { X = start.X, Y = start.Y };
-                        // The third triangle point equals start, so this area is degenerate. The
-                        // arc direction here then comes only from how GetTriArea treats it,
-                        // combined with the outline's area sign.
+                        Position tempPosition = new Position() { X = start.CX, Y = start.CY };
+                        middlePoint.X = start.X;
+                        middlePoint.Y = start.Y;
+                        // The third triangle point is the arc centre stored on start, so the
+                        // area sign gives the arc sense, combined with the outline's area sign.
                         double tempF = Arc.GetTriArea(transPoint, start, tempPosition) * areaValue;
                         string tempStr = NCSetModel.G2;
                         if (NegFlag)
@@ -1646,11 +1650,11 @@ namespace DorriVel
                             {
                                 if (ptype == "板件下表面")
                                 {
-                                    cncfile.Add(NCSetModel.G0 + " Z-" + addDepth.ToString("0.0") + Single);
+                                    cncfile.Add(NCSetModel.G1 + " Z-" + addDepth.ToString("0.0") + " F" + lscutspreed + Single);
                                 }
                                 else
                                 {
-                                    cncfile.Add(NCSetModel.G0 + " Z-" + (thick + addDepth).ToString("0.0") + Single);
+                                    cncfile.Add(NCSetModel.G1 + " Z-" + (thick + addDepth).ToString("0.0") + " F" + lscutspreed + Single);
                                 }
                                 cncfile.Add(tempStr + " X" + NegativeX + transPoint.X.ToString("0.0") + " Y" + NegativeY + transPoint.Y.ToString("0.0") + " " + NCSetModel.R + start.R.ToString("0.0") + " F" + cyclecutspreed + Single);
                             }
@@ -1685,7 +1689,7 @@ namespace DorriVel
                     }
                     else
                     {
-                        Position tempPosition = new Position() { X = start.X, Y = start.Y };
+                        Position tempPosition = new Position() { X = start.CX, Y = start.CY };
                         double tempF = Arc.GetTriArea(transPoint, start, tempPosition) * areaValue;
                         string tempStr = NCSetModel.G2;
                         if (NegFlag)
@@ -1706,14 +1710,14 @@ namespace DorriVel
                 {
                     if (transPoint.R == 0)
                     {
-                        // middlePoint is set only when the first segment is straight. For an arc
-                        // start it keeps its default coordinates.
+                        // For an arc start middlePoint is point 0, so the second move has no
+                        // length.
                         cncfile.Add(NCSetModel.G1 + " X" + NegativeX + end.X + " Y" + NegativeY + end.Y + " F" + linecutspreed + Single);
                         cncfile.Add(NCSetModel.G1 + " X" + NegativeX + middlePoint.X + " Y" + NegativeY + middlePoint.Y + " F" + linecutspreed + Single);
                     }
                     else
                     {
-                        Position tempPosition = new Position() { X = transPoint.X, Y = transPoint.Y };
+                        Position tempPosition = new Position() { X = transPoint.CX, Y = transPoint.CY };
                         double tempF = Arc.GetTriArea(end, transPoint, tempPosition) * areaValue;
                         string tempStr = NCSetModel.G2;
                         if (NegFlag)
@@ -1819,9 +1823,9 @@ namespace DorriVel
                             {
                                 cncfile.Add(NCSetModel.G0 + " Z" + (thick + 2.2).ToString("0.0") + Single);
                                 cncfile.Add(NCSetModel.G1 + " Z" + thick.ToString("0.0") + " F" + lscutspreed + Single);
-                                // On the lower face this descends to Z0.0, the table surface,
-                                // rather than to -addDepth as the other lower-face branches do.
-                                cncfile.Add(NCSetModel.G1 + " Z0.0 F" + lscutspreed + Single);
+                                // On the lower face this descends to -addDepth, as the other
+                                // lower-face branches do.
+                                cncfile.Add(NCSetModel.G1 + " Z-" + addDepth.ToString("0.0") + " F" + lscutspreed + Single);
                             }
                             else
                             {
@@ -1840,7 +1844,7 @@ namespace DorriVel
                                 tempStr = tempF < 0 ? NCSetModel.G3 : NCSetModel.G2;
                             }
 
-                            cncfile.Add(tempStr + " X" + NegativeX + expandArray[2].X.ToString("0.0") + " Y" + NegativeY + expandArray[2].Y.ToString("0.0") + " " + NCSetModel.R + _SR + " F" + cyclecutspreed + Single);
+                            cncfile.Add(tempStr + " X" + NegativeX + expandArray[2].X.ToString("0.0") + " Y" + NegativeY + expandArray[2].Y.ToString("0.0") + " " + NCSetModel.R + start.R.ToString("0.0") + " F" + cyclecutspreed + Single);
                         }
                         else
                         {
@@ -1978,11 +1982,11 @@ namespace DorriVel
                                         {
                                             if (ptype == "板件下表面")
                                             {
-                                                cncfile.Add(NCSetModel.G0 + " Z-" + addDepth.ToString("0.0") + Single);
+                                                cncfile.Add(NCSetModel.G1 + " Z-" + addDepth.ToString("0.0") + " F" + lscutspreed + Single);
                                             }
                                             else
                                             {
-                                                cncfile.Add(NCSetModel.G0 + " Z-" + (thick + addDepth).ToString("0.0") + Single);
+                                                cncfile.Add(NCSetModel.G1 + " Z-" + (thick + addDepth).ToString("0.0") + " F" + lscutspreed + Single);
                                             }
                                             cncfile.Add(tempStr + " X" + NegativeX + arrayTemp4[1].X.ToString("0.0") + " Y" + NegativeY + arrayTemp4[1].Y.ToString("0.0") + " " + NCSetModel.R + Math.Abs(tempR).ToString("0.0") + " F" + cyclecutspreed + Single);
                                         }
