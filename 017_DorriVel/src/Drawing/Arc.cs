@@ -494,7 +494,7 @@ namespace DorriVel.Drawing
                                 path.AddLine((int)Pointii.X, (int)Pointii.Y, (int)PointArray[i].X, (int)PointArray[i].Y);
                             }
                         }
-                        else
+                        else if (PointArray[i - 1].R == 0)
                         {
                             path.AddLine((int)PointArray[i - 1].X, (int)PointArray[i - 1].Y, (int)PointArray[i].X, (int)PointArray[i].Y);
                         }
@@ -565,10 +565,18 @@ namespace DorriVel.Drawing
                         {
                             a_s2 += 360;
                         }
-                        // The sweep is end minus start. Its sign sets the drawing direction,
+                        // The sweep is end minus start, folded into [-180, 180]. Its sign sets the drawing direction,
                         // because GDI+ sweeps clockwise on screen for positive values. From 350°
-                        // to 10° the sweep is -340, not +20.
+                        // to 10° the sweep is +20.
                         double f_orc = a_s2 - a_s1; //进制为+，反之为-
+                        if (f_orc > 180)
+                        {
+                            f_orc -= 360;
+                        }
+                        else if (f_orc < -180)
+                        {
+                            f_orc += 360;
+                        }
                         double arc_r = PointArray[i].R;
                         // GDI+ arcs take the bounding square of the full circle: its top-left
                         // corner is the centre minus R, and its side is 2R.
@@ -579,15 +587,23 @@ namespace DorriVel.Drawing
                         #endregion
                     }
                 }
-                // The closing piece: a straight line back to vertex 0, or a line to the second
-                // tangent point of vertex 0's fillet followed by that fillet. pointArray is filled
-                // only when the i == 1 branch ran with a straight vertex 1.
+                // The closing piece: a straight line back to vertex 0 (already drawn by the step
+                // of a rounded last vertex), or a line to the second tangent point of vertex 0's
+                // fillet followed by that fillet. pointArray is filled by the i == 1 branch with a
+                // straight vertex 1, and here otherwise.
                 if (PointArray[0].R == 0)
                 {
-                    path.AddLine((int)PointArray[length - 1].X, (int)PointArray[length - 1].Y, (int)PointArray[0].X, (int)PointArray[0].Y);
+                    if (PointArray[length - 1].R == 0)
+                    {
+                        path.AddLine((int)PointArray[length - 1].X, (int)PointArray[length - 1].Y, (int)PointArray[0].X, (int)PointArray[0].Y);
+                    }
                 }
                 else
                 {
+                    if (pointArray.Count == 0)
+                    {
+                        GetArcVert(PointArray[0], PointArray[1], PointArray[length - 1], pointArray);
+                    }
                     Position pt1 = pointArray[1];
                     path.AddLine((int)PointArray[length - 1].X, (int)PointArray[length - 1].Y, (int)pt1.X, (int)pt1.Y);
                     Position pt = pointArray[0];
@@ -605,6 +621,14 @@ namespace DorriVel.Drawing
                         a_s2 += 360;
                     }
                     double f_orc = a_s2 - a_s1; //进制为+，反之为-
+                    if (f_orc > 180)
+                    {
+                        f_orc -= 360;
+                    }
+                    else if (f_orc < -180)
+                    {
+                        f_orc += 360;
+                    }
                     double arc_r = PointArray[0].R;
                     int x = pbx1 - (int)arc_r;
                     int y = pby1 - (int)arc_r;
@@ -660,7 +684,7 @@ namespace DorriVel.Drawing
                                 graph.DrawLine(pen, (float)Pointii.X, (float)Pointii.Y, (float)PointArray[i].X, (float)PointArray[i].Y);
                             }
                         }
-                        else
+                        else if (PointArray[i - 1].R == 0)
                         {
                             graph.DrawLine(pen, (float)PointArray[i - 1].X, (float)PointArray[i - 1].Y, (float)PointArray[i].X, (float)PointArray[i].Y);
                         }
@@ -724,6 +748,14 @@ namespace DorriVel.Drawing
                             a_s2 += 360;
                         }
                         double f_orc = a_s2 - a_s1; //进制为+，反之为-
+                        if (f_orc > 180)
+                        {
+                            f_orc -= 360;
+                        }
+                        else if (f_orc < -180)
+                        {
+                            f_orc += 360;
+                        }
                         double arc_r = PointArray[i].R;
                         float x = pbx1 - (float)arc_r;
                         float y = pby1 - (float)arc_r;
@@ -734,10 +766,17 @@ namespace DorriVel.Drawing
                 }
                 if (PointArray[0].R == 0)
                 {
-                    graph.DrawLine(pen, (float)PointArray[length - 1].X, (float)PointArray[length - 1].Y, (float)PointArray[0].X, (float)PointArray[0].Y);
+                    if (PointArray[length - 1].R == 0)
+                    {
+                        graph.DrawLine(pen, (float)PointArray[length - 1].X, (float)PointArray[length - 1].Y, (float)PointArray[0].X, (float)PointArray[0].Y);
+                    }
                 }
                 else
                 {
+                    if (pointArray.Count == 0)
+                    {
+                        GetArcVert(PointArray[0], PointArray[1], PointArray[length - 1], pointArray);
+                    }
                     Position pt1 = pointArray[1];
                     graph.DrawLine(pen, (float)PointArray[length - 1].X, (float)PointArray[length - 1].Y, (float)pt1.X, (float)pt1.Y);
                     Position pt = pointArray[0];
@@ -755,6 +794,14 @@ namespace DorriVel.Drawing
                         a_s2 += 360;
                     }
                     double f_orc = a_s2 - a_s1; //进制为+，反之为-
+                    if (f_orc > 180)
+                    {
+                        f_orc -= 360;
+                    }
+                    else if (f_orc < -180)
+                    {
+                        f_orc += 360;
+                    }
                     double arc_r = PointArray[0].R;
                     float x = pbx1 - (float)arc_r;
                     float y = pby1 - (float)arc_r;
@@ -1170,11 +1217,16 @@ namespace DorriVel.Drawing
                 {
                     ptarray[i].R += dis;
                 }
-                // pointArray holds the same Position objects as ptarray, not copies. A corner
-                // moved in one pass is therefore read as the moved "pre" by the next pass, and the
-                // closing passes read moved points as well.
+                // pointArray holds the same Position objects as ptarray, not copies. The passes
+                // below read unmoved copies, so a moved corner is never read as "pre".
                 pointArray.Add(ptarray[i]);
             }
+            List<Position> unmoved = new List<Position>();
+            foreach (Position p in ptarray)
+            {
+                unmoved.Add(new Position() { X = p.X, Y = p.Y, R = p.R });
+            }
+            ptarray = unmoved;
             for (int i = 0; i < count - 2; i++)
             {
                 pre = ptarray[i];
@@ -1216,8 +1268,8 @@ namespace DorriVel.Drawing
                     double angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
 
                     Position po = new Position();
-                    po.X = cur.X + dis * Math.Sin(angle);
-                    po.Y = cur.Y - dis * Math.Cos(angle);
+                    po.X = cur.X - dis * Math.Sin(angle);
+                    po.Y = cur.Y + dis * Math.Cos(angle);
                     pointArray[i + 1].X = po.X;
                     pointArray[i + 1].Y = po.Y;
                 }
@@ -1254,8 +1306,8 @@ namespace DorriVel.Drawing
                     double angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
 
                     Position po = new Position();
-                    po.X = cur.X + dis * Math.Sin(angle);
-                    po.Y = cur.Y - dis * Math.Cos(angle);
+                    po.X = cur.X - dis * Math.Sin(angle);
+                    po.Y = cur.Y + dis * Math.Cos(angle);
                     pointArray[count - 1].X = po.X;
                     pointArray[count - 1].Y = po.Y;
                 }
@@ -1289,8 +1341,8 @@ namespace DorriVel.Drawing
                 {
                     double angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
                     Position po = new Position();
-                    po.X = cur.X + dis * Math.Sin(angle);
-                    po.Y = cur.Y - dis * Math.Cos(angle);
+                    po.X = cur.X - dis * Math.Sin(angle);
+                    po.Y = cur.Y + dis * Math.Cos(angle);
                     pointArray[0].X = po.X;
                     pointArray[0].Y = po.Y;
                 }
@@ -1721,9 +1773,9 @@ namespace DorriVel.Drawing
             { //两个端点进行处理
                 pre = ptarray[count - 2];
                 cur = ptarray[count - 1];
-                // The angle runs from cur back to pre, the reverse of the edge direction, so this
-                // end shift follows that reversed direction.
-                double angle = Math.Atan2(pre.Y - cur.Y, pre.X - cur.X);
+                // The angle follows the edge direction pre->cur, so this end shift lands on the
+                // same side as the interior corners.
+                double angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
                 Position po = new Position();
                 po.X = cur.X - dis * Math.Sin(angle);
                 po.Y = cur.Y + dis * (Math.Cos(angle));
@@ -1741,7 +1793,7 @@ namespace DorriVel.Drawing
                 pointArray[count - 1].ArcCW = po.ArcCW;
                 pre = ptarray[1];
                 cur = ptarray[0];
-                angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
+                angle = Math.Atan2(pre.Y - cur.Y, pre.X - cur.X);
                 po = new Position();
                 po.X = cur.X - dis * Math.Sin(angle);
                 po.Y = cur.Y + dis * Math.Cos(angle);
@@ -2296,10 +2348,10 @@ namespace DorriVel.Drawing
                             pointArray[pointi].IsBreakPoint = true;
                             //从上个点到该中间点的直线角度
                             angle = Math.Atan2(pc.Y - pb.Y, pc.X - pb.X);
-                            // Here the second split point is moved with (+sin, -cos) of pb->pc,
-                            // the sign pair opposite to the first split point.
-                            pos.X = pb.X + dis * Math.Sin(angle);
-                            pos.Y = pb.Y - dis * Math.Cos(angle);
+                            // Here the second split point is moved with (-sin, +cos) of pb->pc,
+                            // the same sign pair as the first split point.
+                            pos.X = pb.X - dis * Math.Sin(angle);
+                            pos.Y = pb.Y + dis * Math.Cos(angle);
                             pointArray.Insert(pointi + 1, pos);
                             i2 += 1;
                         }
@@ -2390,9 +2442,9 @@ namespace DorriVel.Drawing
                     double angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
 
                     Position po = new Position();
-                    // Parallel fallback here uses (+sin, -cos) of the incoming edge.
-                    po.X = cur.X + dis * Math.Sin(angle);
-                    po.Y = cur.Y - dis * Math.Cos(angle);
+                    // Parallel fallback here uses (-sin, +cos) of the incoming edge.
+                    po.X = cur.X - dis * Math.Sin(angle);
+                    po.Y = cur.Y + dis * Math.Cos(angle);
                     po.A = cur.A;
                     po.CX = cur.CX;
                     po.CY = cur.CY;
@@ -2448,8 +2500,8 @@ namespace DorriVel.Drawing
                 {
                     double angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
                     Position po = new Position();
-                    po.X = cur.X + dis * Math.Sin(angle);
-                    po.Y = cur.Y - dis * Math.Cos(angle);
+                    po.X = cur.X - dis * Math.Sin(angle);
+                    po.Y = cur.Y + dis * Math.Cos(angle);
                     po.A = cur.A;
                     po.CX = cur.CX;
                     po.CY = cur.CY;
@@ -2502,8 +2554,8 @@ namespace DorriVel.Drawing
                 {
                     double angle = Math.Atan2(cur.Y - pre.Y, cur.X - pre.X);
                     Position po = new Position();
-                    po.X = cur.X + dis * Math.Sin(angle);
-                    po.Y = cur.Y - dis * Math.Cos(angle);
+                    po.X = cur.X - dis * Math.Sin(angle);
+                    po.Y = cur.Y + dis * Math.Cos(angle);
                     po.A = cur.A;
                     po.CX = cur.CX;
                     po.CY = cur.CY;
