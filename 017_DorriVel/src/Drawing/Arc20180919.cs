@@ -485,9 +485,10 @@ namespace DorriVel.Drawing
 
                 for (; j < pointCount; j++)
                 {
-                    // A sharp point at j draws a straight line from the previous point. When j is
-                    // 1 and point 0 is rounded, the line starts at point 0's first tangent instead
-                    // of at point 0.
+                    // A sharp point at j draws a straight line from the previous point, unless j is
+                    // past 1 and that point is rounded, whose own step already drew the line to j.
+                    // When j is 1 and point 0 is rounded, the line starts at point 0's first tangent
+                    // instead of at point 0.
                     if (PointArray[j].R == 0)
                     {
                         if (j == 1)
@@ -504,14 +505,14 @@ namespace DorriVel.Drawing
                                 List<Position> Points = new List<Position>();
                                 // This fills pointarray with point 0's tangents and centre. The
                                 // closing step after the loop reads it back. If point 0 is rounded
-                                // but point 1 is also rounded, this branch never runs and
-                                // pointarray stays empty, so indexing it later throws.
+                                // but point 1 is also rounded, this branch never runs and the
+                                // closing step fills pointarray itself.
                                 GetArcVert(A, B, C, pointarray);
                                 Position NP = pointarray[0];
                                 graphicsPath.AddLine((int)NP.X, (int)NP.Y, (int)PointArray[j].X, (int)PointArray[j].Y);
                             }
                         }
-                        else
+                        else if (PointArray[j - 1].R == 0)
                         {
                             graphicsPath.AddLine((int)PointArray[j - 1].X, (int)PointArray[j - 1].Y, (int)PointArray[j].X, (int)PointArray[j].Y);
                         }
@@ -581,13 +582,15 @@ namespace DorriVel.Drawing
                         double startAngle = Math.Atan2((LPt1.Y - Y), (LPt1.X - X)) * 180 / 3.14159;
                         double EndAngle = Math.Atan2((LPt2.Y - Y), (LPt2.X - X)) * 180 / 3.14159;
                         // Both angles are brought into [0,360). sweep = end − start can therefore
-                        // be negative, and it can take the long way round when the arc crosses 0°.
-                        // AddArc draws whichever direction the sign gives.
+                        // be negative, and it is wrapped into (−180, 180] so the arc takes the short
+                        // way round. AddArc draws whichever direction the sign gives.
                         if (startAngle < 0) startAngle += 360;
                         if (EndAngle < 0) EndAngle += 360;
 
 
                         double sweepAngle = EndAngle - startAngle;
+                        if (sweepAngle > 180) sweepAngle -= 360;
+                        if (sweepAngle < -180) sweepAngle += 360;
                         double R = PointArray[j].R;
 
                         // AddArc takes the bounding square of the circle, so its top-left corner
@@ -602,14 +605,17 @@ namespace DorriVel.Drawing
 
                     }
                 }
-                // This step closes the outline back to point 0, either straight or through point
-                // 0's fillet using the tangents cached in pointarray.
+                // This step closes the outline back to point 0, either straight (from a sharp last
+                // point; a rounded one's step already reached point 0) or through point 0's fillet
+                // using the tangents cached in pointarray.
                 if (PointArray[0].R == 0)
                 {
-                    graphicsPath.AddLine((int)PointArray[pointCount - 1].X, (int)PointArray[pointCount - 1].Y, (int)PointArray[0].X, (int)PointArray[0].Y);
+                    if (PointArray[pointCount - 1].R == 0)
+                        graphicsPath.AddLine((int)PointArray[pointCount - 1].X, (int)PointArray[pointCount - 1].Y, (int)PointArray[0].X, (int)PointArray[0].Y);
                 }
                 else
                 {
+                    GetArcVert(PointArray[0], PointArray[1], PointArray[pointCount - 1], pointarray);
                     Position NET1 = pointarray[1];
                     graphicsPath.AddLine((int)PointArray[pointCount - 1].X, (int)PointArray[pointCount - 1].Y, (int)NET1.X, (int)NET1.Y);
 
@@ -622,6 +628,8 @@ namespace DorriVel.Drawing
                     if (startAngle < 0) startAngle += 360;
                     if (EndAngle < 0) EndAngle += 360;
                     double sweepAngle = EndAngle - startAngle;
+                    if (sweepAngle > 180) sweepAngle -= 360;
+                    if (sweepAngle < -180) sweepAngle += 360;
                     double R = PointArray[0].R;
                     int xx = X - (int)R;
                     int yy = Y - (int)R;
@@ -673,7 +681,7 @@ namespace DorriVel.Drawing
                                 graph.DrawLine(pen, (float)NP.X, (float)NP.Y, (float)PointArray[j].X, (float)PointArray[j].Y);
                             }
                         }
-                        else
+                        else if (PointArray[j - 1].R == 0)
                         {
                             graph.DrawLine(pen, (float)PointArray[j - 1].X, (float)PointArray[j - 1].Y, (float)PointArray[j].X, (float)PointArray[j].Y);
                         }
@@ -739,6 +747,8 @@ namespace DorriVel.Drawing
 
 
                         double sweepAngle = EndAngle - startAngle;
+                        if (sweepAngle > 180) sweepAngle -= 360;
+                        if (sweepAngle < -180) sweepAngle += 360;
                         float R = (float)PointArray[j].R;
 
                         float xx = X - (float)R;
@@ -752,10 +762,12 @@ namespace DorriVel.Drawing
                 }
                 if (PointArray[0].R == 0)
                 {
-                    graph.DrawLine(pen, (float)PointArray[pointCount - 1].X, (float)PointArray[pointCount - 1].Y, (float)PointArray[0].X, (float)PointArray[0].Y);
+                    if (PointArray[pointCount - 1].R == 0)
+                        graph.DrawLine(pen, (float)PointArray[pointCount - 1].X, (float)PointArray[pointCount - 1].Y, (float)PointArray[0].X, (float)PointArray[0].Y);
                 }
                 else
                 {
+                    GetArcVert(PointArray[0], PointArray[1], PointArray[pointCount - 1], pointarray);
                     Position NET1 = pointarray[1];
                     graph.DrawLine(pen, (float)PointArray[pointCount - 1].X, (float)PointArray[pointCount - 1].Y, (float)NET1.X, (float)NET1.Y);
 
@@ -768,6 +780,8 @@ namespace DorriVel.Drawing
                     if (startAngle < 0) startAngle += 360;
                     if (EndAngle < 0) EndAngle += 360;
                     double sweepAngle = EndAngle - startAngle;
+                    if (sweepAngle > 180) sweepAngle -= 360;
+                    if (sweepAngle < -180) sweepAngle += 360;
                     double R = PointArray[0].R;
                     float xx = X - (float)R;
                     float yy = Y - (float)R;
@@ -1068,8 +1082,17 @@ namespace DorriVel.Drawing
             int num = ptarray.Count;
             for (int i = 0; i < num; i++)
             {
-                if (ptarray[i].R != 0) ptarray[i].R += dis;
-                offsetPointArray.Add(ptarray[i]);
+                Position pt = new Position();
+                pt.X = ptarray[i].X;
+                pt.Y = ptarray[i].Y;
+                pt.R = ptarray[i].R;
+                pt.A = ptarray[i].A;
+                pt.CX = ptarray[i].CX;
+                pt.CY = ptarray[i].CY;
+                pt.CR = ptarray[i].CR;
+                pt.ArcCW = ptarray[i].ArcCW;
+                if (pt.R != 0) pt.R += dis;
+                offsetPointArray.Add(pt);
             }
             for (int i = 0; i < num - 2; i++)
             {
@@ -1533,8 +1556,8 @@ namespace DorriVel.Drawing
             }
             // Arc points are reseated on the offset circle around the original centre CX/CY, along
             // the same ray from the centre. The following point is moved onto the circle as well.
-            // For vertical or horizontal incoming edges, this method writes to ptarray instead of
-            // to the result.
+            // For vertical or horizontal incoming edges, one coordinate of the offset point is
+            // kept and the other is solved on the offset circle.
             for (int i = 0; i < num; i++)
             {
                 if (ptarray[i].R != 0)
@@ -1547,12 +1570,12 @@ namespace DorriVel.Drawing
                         flag = ptarray[i].Y < ptarray[i].CY ? -1 : 1;
                         // Fixes X and solves for Y on the circle, on the side where the point
                         // already lies. If |X − CX| > R the square root gives NaN.
-                        ptarray[i].Y = ptarray[i].CY + flag * Math.Sqrt(ptarray[i].R * ptarray[i].R - (ptarray[i].X - ptarray[i].CX) * (ptarray[i].X - ptarray[i].CX));
+                        offsetPointArray[i].Y = ptarray[i].CY + flag * Math.Sqrt(offsetPointArray[i].R * offsetPointArray[i].R - (offsetPointArray[i].X - ptarray[i].CX) * (offsetPointArray[i].X - ptarray[i].CX));
                     }
                     else if (ptarray[i].Y - ptarray[j].Y == 0)
                     {
                         flag = ptarray[i].X < ptarray[i].CX ? -1 : 1;
-                        ptarray[i].X = ptarray[i].CX + flag * Math.Sqrt(ptarray[i].R * ptarray[i].R - (ptarray[i].Y - ptarray[i].CY) * (ptarray[i].Y - ptarray[i].CY));
+                        offsetPointArray[i].X = ptarray[i].CX + flag * Math.Sqrt(offsetPointArray[i].R * offsetPointArray[i].R - (offsetPointArray[i].Y - ptarray[i].CY) * (offsetPointArray[i].Y - ptarray[i].CY));
                     }
                     else
                     {
@@ -1860,7 +1883,7 @@ namespace DorriVel.Drawing
                 double qq = x2 - cx;
                 double ww = y2 - cy;
                 double r2 = qq * qq + ww * ww;
-                r = Math.Abs(r2);
+                r = Math.Sqrt(r2);
                 ptc.X = cx; ptc.Y = cy;
                 return true;
             }
@@ -1876,8 +1899,8 @@ namespace DorriVel.Drawing
             double bs;
             if (getArcA(pt1, pt, pt2, point2, out r))
             {
-                // The shortcut is taken when the three-point circle's r, which is a squared
-                // length, lies within 10% of pt.R. In that case pt.R is overwritten with r, the
+                // The shortcut is taken when the three-point circle's radius r lies within
+                // 10% of pt.R. In that case pt.R is overwritten with r, the
                 // neighbours themselves are returned as tangent points, and the result is 1.
                 // Otherwise the result is 0 and the tangent points come from the fillet
                 // construction below.
