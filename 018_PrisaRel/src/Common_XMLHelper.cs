@@ -102,11 +102,11 @@ namespace PrisaRel
         {
             List<XmlNode> retList = new List<XmlNode>();
             XmlElement ele = (XmlElement)node;
-            // Typing the loop variable as XmlElement casts every child, so a text, comment or
-            // whitespace child throws instead of being skipped.
-            foreach (XmlElement item in ele.ChildNodes)
+            // Only element children are compared, so a text, comment or whitespace child is
+            // skipped.
+            foreach (XmlNode item in ele.ChildNodes)
             {
-                if (item.Name == key)
+                if (item.NodeType == XmlNodeType.Element && item.Name == key)
                 {
                     retList.Add(item);
                 }
