@@ -71,9 +71,9 @@ namespace PrisaRel
         public static string Get_SplicString<T>(string[] all, string name, char spc, ref T data)
         {
             string c = "";
-            // Contains is a substring match, so name "W" also matches an entry "Width=3"; the
-            // first match in array order is used.
-            string retVal = all.Where(x => x.Contains(name)).FirstOrDefault();
+            // The text before the first separator must equal name, so name "W" does not match an
+            // entry "Width=3"; the first match in array order is used.
+            string retVal = all.Where(x => x.Split(spc)[0] == name).FirstOrDefault();
             if (retVal != null)
             {
                 // Takes the text after the first separator; an entry without spc throws
