@@ -78,7 +78,7 @@ namespace VelviTro
         public void setByoldSuspendedCeiling(SuspendedCeiling oldgrund)
         {
             Y_thickness = oldgrund.thickness;
-            Center = oldgrund.Center;
+            Center = oldgrund.Center.Clone();
             BodyRect = oldgrund.BodyRect;
             elev = oldgrund.elev;
             Y_sect = oldgrund.Y_sect;
@@ -205,6 +205,13 @@ namespace VelviTro
                 }
             }
             newpl.setByoldSuspendedCeiling(this);
+            newpl.Y_HasZsline = Y_HasZsline;
+            newpl.ZsLine_height = ZsLine_height;
+            newpl.ZsLine_depth = ZsLine_depth;
+            newpl.ZsLine_HasLight = ZsLine_HasLight;
+            newpl.ZsLine_LightColor = ZsLine_LightColor;
+            newpl.N_OtherInfos = N_OtherInfos.ToDictionary(kv => kv.Key, kv => new Dictionary<string, string>(kv.Value));
+            newpl.Y_data3D = Y_data3D;
             return newpl;
         }
         #endregion
@@ -769,6 +776,7 @@ namespace VelviTro
                 i++;
             }
             cal.Angle(center, angle, m_Center);
+            New_CalCenter();
         }
         public override void scale(float scale)
         {
