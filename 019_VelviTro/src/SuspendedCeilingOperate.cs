@@ -724,9 +724,12 @@ namespace VelviTro
         private void FinishCreateSuspended()
         {
             m_cur_SuspendedCeiling.Y_isAdd = false;
+            m_cur_SuspendedCeiling.New_CalCenter();
+            m_cur_SuspendedCeiling.Y_elev = m_scene.m_floorheigth - m_cur_SuspendedCeiling.thickness;
             // Only the two-point circle is added; with any other count the drawing is discarded.
             if (m_cur_SuspendedCeiling.Points.Count == 2)//只有两个点时创建吊顶，添加到场景上
             {
+                Helper_DrawGraph.N_SetPointsIsArc(m_cur_SuspendedCeiling.Points);
                 m_scene.addObjectBack(m_cur_SuspendedCeiling.clone(), false);
             }
             m_cur_SuspendedCeiling = null;
@@ -752,7 +755,7 @@ namespace VelviTro
         {
             // Shift opens the length box for the edge being drawn. Enter there adds a point
             // through showtxt_KeyDown.
-            if (e.KeyCode == Keys.ShiftKey)
+            if (e.KeyCode == Keys.ShiftKey && m_cur_SuspendedCeiling != null)
             {
                 m_cur_SuspendedCeiling.Y_textlineOne.showtxt.Visible = true;
                 m_cur_SuspendedCeiling.Y_textlineOne.m_IsAddTxtLine = true;
@@ -940,7 +943,7 @@ namespace VelviTro
             int result = 0;
             // A digit key starts length entry with that digit already typed in the box.
             bool isint = int.TryParse(keydown, out result);
-            if (isint)
+            if (isint && m_cur_SuspendedCeiling != null)
             {
                 m_cur_SuspendedCeiling.Y_textlineOne.showtxt.Visible = true;
                 m_cur_SuspendedCeiling.Y_textlineOne.m_IsAddTxtLine = true;
@@ -1187,8 +1190,12 @@ namespace VelviTro
                 PointH startpt = textlen.startPt.Clone();
                 PointH endpt = textlen.endPt.Clone();
 
-                // A non-numeric entry throws here; nothing in this method catches it.
-                double newlen = Convert.ToDouble(textlen.showtxt.Text);
+                // A non-numeric entry is ignored and nothing moves.
+                double newlen;
+                if (!double.TryParse(textlen.showtxt.Text, out newlen))
+                {
+                    return;
+                }
                 PointH calpt = CalTool.Get_PointMovePoint(endpt, startpt, newlen);
                 PointH cha = new PointH(calpt.X - startpt.X, calpt.Y - startpt.Y);
                 m_cur_SuspendedCeiling.New_MoveBody(cha);
