@@ -456,8 +456,8 @@ namespace ElteRel
             }
             m_scene.getcurhouse().clearSelectRooms();
             roomclone(grounds);
-            // The first cloned wall's start point is the mirror axis. This throws if the selection
-            // had no walls to clone.
+            if (m_movewalls.Count == 0) return;
+            // The first cloned wall's start point is the mirror axis.
             PointH basePoint = new PointH(m_movewalls[0].getStartpoint().X, m_movewalls[0].getStartpoint().Y);
             foreach (Wall w in m_movewalls)
             {
@@ -597,8 +597,9 @@ namespace ElteRel
         public void roomrotate(int angle)
         {
             roommove();
+            if (m_movewalls.Count == 0) return;
             // Rotation pivots on the first moving wall's start point and turns degrees into
-            // radians: 90 becomes about 1.5708. This throws if no walls move.
+            // radians: 90 becomes about 1.5708.
             PointH basePoint = new PointH(m_movewalls[0].getStartpoint().X, m_movewalls[0].getStartpoint().Y);
             foreach (Wall w in m_movewalls)
             {
