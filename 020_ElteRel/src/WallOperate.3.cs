@@ -519,6 +519,7 @@ namespace ElteRel
 
                     // Ending on an existing vertex closes the chain: everything is recalculated,
                     // rooms are checked and the snap guides are cleared before finishing.
+                    calShareWall(m_scene.YF_AddFirstPoint, tempcurhit);
                     ReCalAll();
                     roomcheck(m_arraylist);
                     m_scene.YF_AddFirstPoint = null;
