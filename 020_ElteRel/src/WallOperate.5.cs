@@ -276,7 +276,7 @@ namespace ElteRel
             PointH pt22 = onewall2.getEndpoint();
             PointH pt000 = new PointH();
 
-            // The centre lines do not cross here. The thinner wall's end at the joint gets a side
+            // The centre lines do not cross here. The thicker wall's end at the joint gets a side
             // flag set on the matching side, and equal widths leave both walls as they are. At
             // this point ptype holds onewall2's end type.
             if (CalTool.Get2LineCrossPt(pt11, pt12, pt21, pt22, true, ref pt000) == false)
@@ -301,7 +301,7 @@ namespace ElteRel
                     }
                     else
                     {
-                        if (ptype == ScenseBase.POINT_TYPE.POINT_START)
+                        if (onewall1.PointType(center) == ScenseBase.POINT_TYPE.POINT_START)
                         {
                             onewall1.setLeftSide(true);
                         }
@@ -432,11 +432,11 @@ namespace ElteRel
                 float RRR = onewall2.N_ArcPoint.N_Radius;
                 if (radius > RRR)
                 {
-                    radius = RRR + onewall1.wallwidth / 2;
+                    radius = RRR + onewall2.wallwidth / 2;
                 }
                 else
                 {
-                    radius = RRR - onewall1.wallwidth / 2;
+                    radius = RRR - onewall2.wallwidth / 2;
                 }
                 PointF ptf = this.getArcLinePt((PointF)end2pt1, (PointF)end1pt1, CenterPtX, CenterPtY, radius);
                 float ff;
