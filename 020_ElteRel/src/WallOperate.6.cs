@@ -217,8 +217,11 @@ namespace ElteRel
                 {
                     PointH Cross = new PointH();
                     bool Has = CalTool.Get2LineCrossPt(NewStartPT, NewEndPT, StartPTWalls[0].getStartpoint(), StartPTWalls[0].getEndpoint(), true, ref Cross);
-                    StartCrossPT = Cross;
-                    StartOptComm = 5;
+                    if (Has)
+                    {
+                        StartCrossPT = Cross;
+                        StartOptComm = 5;
+                    }
                 }
             }
             return OptWall;
@@ -952,9 +955,8 @@ namespace ElteRel
                 }
                 if (EndOptComm == 5 || EndOptComm == 4)
                 {
-                    // Here the crossing uses EndNeedOptWall, the wall chosen by the end search,
-                    // rather than the first end neighbour.
-                    CalTool.Get2LineCrossPt(EndNeedOptWall.getStartpoint().Clone(), EndNeedOptWall.getEndpoint().Clone(), LastPointPT.Clone(), StartCrossPT.Clone(), true, ref EndCrossPT);
+                    // The crossing with the first end neighbour becomes the shared end point.
+                    CalTool.Get2LineCrossPt(EndPTWalls[0].getStartpoint().Clone(), EndPTWalls[0].getEndpoint().Clone(), LastPointPT.Clone(), StartCrossPT.Clone(), true, ref EndCrossPT);
 
                     foreach (Wall item in EndPTWalls)
                     {
