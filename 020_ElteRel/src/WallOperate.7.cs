@@ -162,8 +162,8 @@ namespace ElteRel
                             m_scene.getcurhouse().delObject(newroom.getground());
                             // Find the first two distinct points where a path wall meets a
                             // crossing wall; the path is then cut down to the run of walls between
-                            // them. The code after this assumes mstart was found, so at least one
-                            // path wall must touch a crossing wall.
+                            // them. When no path wall touches a crossing wall, mstart stays null
+                            // and the search ends here.
                             PointH mstart = null;
                             PointH mend = null;
                             foreach (Wall w in wallsnew)
@@ -206,6 +206,8 @@ namespace ElteRel
                                     break;
                                 }
                             }
+                            if (mstart == null)
+                                return;
                             List<Wall> ret = new List<Wall>();
                             PointH mStartpts = mstart.Clone();
                             Wall wal = null;
