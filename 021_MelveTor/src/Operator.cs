@@ -162,11 +162,12 @@ namespace MelveTor
                                 if (m_hit == null)
                                 {
 
-                                    // While the whole-layout move is active, the press point
-                                    // follows the cursor so the view is redrawn at the current
-                                    // position.
+                                    // While the whole-layout move is active, all objects move by
+                                    // the change since the last point, then the press point
+                                    // follows the cursor and the view is redrawn.
                                     if (m_scene.YYF_MoveHouse)
                                     {
+                                        YYF_MoveHouse(m_downPoint, curPoint);
                                         m_downPoint = curPoint;
                                         redraw();
                                     }
