@@ -444,6 +444,7 @@ namespace BrileZo
 
 
             // Arrows are drawn last so they sit on top of the lines.
+            m_g = g;
             if (this.m_lineType == TEXTLINE_TYPE.TEXTLINE_ARROW)
                 drawarrow(m_arrowstart1Pt, m_arrowstart2Pt, m_arrowSize, m_rotation, linecolor);
         }
