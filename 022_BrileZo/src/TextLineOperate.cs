@@ -221,6 +221,13 @@ namespace BrileZo
                 // A right release always abandons the current create state and hands control back
                 // to the general operator.
                 m_CreateState = TEXTLINE_CREATE_STATE.TEXTLINE_CREATE_FINISH;
+                if (m_OneTooLState != ONE_TEXTLINE_STATE.ONE_TEXTLINE_CREATE_FINISH)
+                {
+                    m_OneTooLState = ONE_TEXTLINE_STATE.ONE_TEXTLINE_CREATE_FINISH;
+                    m_scene.ResetTempObject();
+                    m_curtextline = null;
+                    redraw();
+                }
                 this.FinishCreate();
             }
             else if (mousetype == MOUSE_TYPE.LeftButton)
@@ -341,6 +348,7 @@ namespace BrileZo
                     }
                     else
                     {
+                        m_curtextline = null;
                         do
                         {
                             if (hitinfo.m_hitobject.gettype() == Object_Type.TEXTLINE)
