@@ -232,6 +232,20 @@ namespace SymeVex
             window.m_wallid = this.m_wallid;
             window.WindowThickness = this.WindowThickness;
             window.objCNname = this.objCNname;
+            window.Frame_IsExists = this.Frame_IsExists;
+            window.Frame_width = this.Frame_width;
+            window.Frame_ZSline_Sect = this.Frame_ZSline_Sect;
+            window.Frame_ZSline_Height = this.Frame_ZSline_Height;
+            window.Frame_ZSline_Depth = this.Frame_ZSline_Depth;
+            window.Frame_data3d = this.Frame_data3d;
+            window.Sill_IsExists = this.Sill_IsExists;
+            window.Sill_height = this.Sill_height;
+            window.Sill_data3d = this.Sill_data3d;
+            window.Sill_Info = this.Sill_Info;
+            window.Data3D = this.Data3D;
+            window.N_Info = this.N_Info;
+            window.N_Info_Message = new Dictionary<string, string>(this.N_Info_Message);
+            window.N_OtherInfos = this.N_OtherInfos.ToDictionary(kv => kv.Key, kv => new Dictionary<string, string>(kv.Value));
             // The opening is rebuilt on the cloned wall before the window is registered there, so
             // DoorToPts sees final points.
             window.lineToWindow();
@@ -827,6 +841,12 @@ namespace SymeVex
             cal.Angle(center, angle, m_center);
             cal.Angle(center, angle, m_start);
             cal.Angle(center, angle, m_end);
+            if (m_insertpoint != null)
+                cal.Angle(center, angle, m_insertpoint);
+            cal.Angle(center, angle, m_start1);
+            cal.Angle(center, angle, m_start2);
+            cal.Angle(center, angle, m_end1);
+            cal.Angle(center, angle, m_end2);
             //外包矩形的四点坐标
             if (pts != null)
             {
@@ -987,7 +1007,8 @@ namespace SymeVex
                 if (imgFilePath.Contains(".png"))
                 {
                     FileStream fs = new FileStream(imgFilePath, FileMode.Open, FileAccess.Read);
-                    this.N_Info_image = System.Drawing.Image.FromStream(fs);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(fs))
+                        this.N_Info_image = new Bitmap(img);
                     fs.Close();
                 }
                 else
