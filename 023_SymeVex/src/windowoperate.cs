@@ -999,6 +999,7 @@ namespace SymeVex
                 window.WindowType = WINDOW_TYPE.FLOAT_WINDOW;
             }
             // Each new window gets fresh dimension objects, which dwgmove relies on.
+            m_tempwidth = 0.0f;
             m_leftdim = Newdim();
             m_rightdim = Newdim();
             return window;
