@@ -123,11 +123,10 @@ namespace ZalreTix
         /// <param name="oldgrund"></param>
         public void setByoldSuspendedCeiling(DecorativeRib oldgrund)
         {
-            // The centre is assigned by reference, so both objects share the same PointH until one
-            // recomputes its own.
+            // The centre is copied, so each object keeps its own PointH.
             this.Y_thickness = oldgrund.thickness;
             this.finsh = oldgrund.finsh;
-            Center = oldgrund.Center;
+            Center = oldgrund.Center.Clone();
             BodyRect = oldgrund.BodyRect;
             elev = oldgrund.elev;
             this.Y_isclose = oldgrund.Y_isclose;
@@ -351,8 +350,15 @@ namespace ZalreTix
                 }
             }
             // Copies thickness, centre, bounding box, elevation and the closed flag; profile,
-            // light settings, extra info and 3D data are not copied here.
+            // light settings, extra info and 3D data are copied below.
             newobj.setByoldSuspendedCeiling(this);
+            newobj.Y_sect = Y_sect;
+            newobj.ZsLine_height = ZsLine_height;
+            newobj.ZsLine_depth = ZsLine_depth;
+            newobj.ZsLine_HasLight = ZsLine_HasLight;
+            newobj.ZsLine_LightColor = ZsLine_LightColor;
+            newobj.N_OtherInfos = N_OtherInfos.ToDictionary(kv => kv.Key, kv => new Dictionary<string, string>(kv.Value));
+            newobj.Y_data3D = Y_data3D;
             return newobj;
         }
 
@@ -881,10 +887,9 @@ namespace ZalreTix
         /// </summary>
         public void New_CalCenter()
         {
-            // The bounding box and centre are only recomputed when there are more than three
-            // points; with three or fewer, m_BodyRect and m_Center keep their previous values, so
-            // getRect can return a stale or empty rectangle.
-            if (Y_points.Count > 3)
+            // The bounding box and centre are recomputed whenever there is at least one point;
+            // with no points, m_BodyRect and m_Center keep their previous values.
+            if (Y_points.Count > 0)
             {
                 List<float> X = new List<float>();
                 List<float> Y = new List<float>();
