@@ -787,7 +787,7 @@ namespace ZalreTix
 
         public override void OnkeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.ShiftKey)
+            if (e.KeyCode == Keys.ShiftKey && m_cur_DecorativeRib != null)
             {
                 m_cur_DecorativeRib.Y_textlineOne.showtxt.Visible = true;
                 m_cur_DecorativeRib.Y_textlineOne.m_IsAddTxtLine = true;
@@ -957,7 +957,7 @@ namespace ZalreTix
             keydown = keydown.ToLower();
             int wd_s = 0;
             bool wd_s_xw = int.TryParse(keydown, out wd_s);
-            if (wd_s_xw)
+            if (wd_s_xw && m_cur_DecorativeRib != null && (m_opstate == DecorativeRibOP.S_CREAT_FIRST || m_opstate == DecorativeRibOP.S_CREAT_NEXT))
             {
                 m_cur_DecorativeRib.Y_textlineOne.showtxt.Visible = true;
                 m_cur_DecorativeRib.Y_textlineOne.m_IsAddTxtLine = true;
@@ -1194,7 +1194,12 @@ namespace ZalreTix
                 string tx_txt = textlen.Text;
                 PointH startpt = textlen.startPt.Clone();
                 PointH XPoint = textlen.endPt.Clone();
-                double ABlen = Convert.ToDouble(textlen.showtxt.Text);
+                double ABlen;
+                if (!double.TryParse(textlen.showtxt.Text, out ABlen))
+                {
+                    MessageBox.Show("请输入合法数值");
+                    return;
+                }
 
                 PointH newA = CalTool.Get_PointMovePoint(XPoint, startpt, ABlen);
                 // Turns the target position into a move delta relative to the current probe point,
