@@ -131,8 +131,8 @@ namespace GarviMex.Operation3D
                 comBaseMat.ItemsSource = diffbase;
                 comBaseMat.DisplayMemberPath = "Name";
                 comBaseMat.SelectedValuePath = "Number";
-                string BaseName = GetLineHelper.GetLineVar(pdata, "BaseName");
-                string BaseMat = GetLineHelper.GetLineVar(pdata, "BaseMat");
+                BaseName = GetLineHelper.GetLineVar(pdata, "BaseName");
+                BaseMat = GetLineHelper.GetLineVar(pdata, "BaseMat");
                 // Online matching needs both Id and Name to agree with pdata.
                 var baseMat = diffbase.Find(x => x.Id == BaseMat && x.Name == BaseName);
                 if (baseMat != null)
@@ -797,15 +797,22 @@ namespace GarviMex.Operation3D
         /// <param name="treeValue"></param>
         public void LoadInterProduct(DZ_ColorType treeValue, bool isClear)
         {
-            // Fetches only page PageIndex for the node. AllDZ_Colors is replaced by this page's
-            // items whose TypeId equals the node's Id, so earlier pages are not kept.
+            // Fetches only page PageIndex for the node. This page's items whose TypeId equals the
+            // node's Id replace AllDZ_Colors when isClear is set, and are appended otherwise.
             ResultClass<List<DZ_Color>> result = RightMenuServices.GetColorDataList(BigClass, PageIndex.ToString(), treeValue.Id);
             var productlist = result.Data;
             TablePartColor = productlist;
             List<DZ_Color> tmpZColor = TablePartColor
             .Where(m => m.TypeId == treeValue.Id)
                .ToList();
-            AllDZ_Colors = tmpZColor;
+            if (isClear)
+            {
+                AllDZ_Colors = tmpZColor;
+            }
+            else
+            {
+                AllDZ_Colors.AddRange(tmpZColor);
+            }
         }
         public void BindDZColors()
         {
@@ -1156,8 +1163,8 @@ namespace GarviMex.Operation3D
                     // Spec must be "width*height" with integer parts. For example, "600*1200"
                     // gives MapWidth 600 and MapHeight 1200, and a null Spec becomes "100*100".
                     string[] speSplit = pInfo.Spec.Split('*');
-                    string w = speSplit[0];
-                    string h = speSplit[1];
+                    string w = speSplit.Length != 0 && speSplit[0] != "" ? speSplit[0] : "100";
+                    string h = speSplit.Length > 1 ? speSplit[1] : "100";
                     string MapFilestr = _lv;
 
                     MapFile = MapFilestr;
@@ -1328,6 +1335,7 @@ namespace GarviMex.Operation3D
                     return;
                 }
                 LoadInterProduct(treeValue, false);
+                BindDZColors();
             }
         }
     }
