@@ -220,7 +220,10 @@ namespace GarviMex.Operation3D
                 if (helper3 != null && helper3.Data != null && helper3.Data.Count != 0)
                 {
                     ResultClass<List<SourceMaterialType>> helper4 = RightMenuServices.GetSourceMaterialTypeDataList(BigClass, helper3.Data[0].Code);
-                    helper2.Data.AddRange(helper4.Data);
+                    if (helper4 != null && helper4.Data != null)
+                    {
+                        helper2.Data.AddRange(helper4.Data);
+                    }
                 }
             }
             if (type == "抽面" && !string.IsNullOrEmpty(this.SubType))
@@ -635,6 +638,11 @@ namespace GarviMex.Operation3D
                     {
                         JallaNex.Helper.WebHelper.DownloadFile(localFile, SourceMaterial.DesignPath);
                     }
+                    if (!File.Exists(localFile))
+                    {
+                        System.Windows.Forms.MessageBox.Show("下载失败");
+                        return;
+                    }
                     // ProductInfo is a comma-separated list of key=value pairs; the four material
                     // values are appended only when BaseMat is present.
                     string Info = "PartsID=" + SourceMaterial.Id + ",";
@@ -655,10 +663,10 @@ namespace GarviMex.Operation3D
                         Info += ",TouMingDu=" + SourceMaterial.BaseMat.tmd;
                     }
                     // Spec must be "width*height" in integers, e.g. "600*600" gives MapWidth 600
-                    // and MapHeight 600; anything else throws here.
+                    // and MapHeight 600; a missing part defaults to 100.
                     string[] sArray = SourceMaterial.Spec.Split('*');
-                    string width = sArray[0];
-                    string height = sArray[1];
+                    string width = sArray.Length != 0 && sArray[0] != "" ? sArray[0] : "100";
+                    string height = sArray.Length > 1 ? sArray[1] : "100";
                     string file = localFile;
                     this.MapFile = file;
                     this.MapWidth = int.Parse(width);
