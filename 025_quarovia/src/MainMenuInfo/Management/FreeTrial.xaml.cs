@@ -71,9 +71,9 @@ namespace MainMenuInfo.Management
             {
                 Popup.CXMessageBox msgbox = new Popup.CXMessageBox(Popup.BoxType.Warrning, result.Msg);
                 msgbox.ShowDialog();
+                return;
             }
-            // The dialog closes after success or failure alike, so a rejected code means reopening
-            // and resending.
+            // The dialog closes only after success; on failure it stays open with the entered data.
             Close();
         }
         /// <summary>
