@@ -735,7 +735,7 @@ namespace MainMenuInfo.Management
                 {
                     // "轨道" contains "轨", so the first test already covers it. Rails and grooves
                     // are kept out of the list.
-                    if (link.Name.Contains("轨") || link.Name.Contains("轨道") || link.Name.Contains("槽"))
+                    if (link.Name != null && (link.Name.Contains("轨") || link.Name.Contains("轨道") || link.Name.Contains("槽")))
                     {
                         continue;
                     }
@@ -766,7 +766,7 @@ namespace MainMenuInfo.Management
             }
             catch (Exception ex)
             {
-                return null;
+                return new List<ObjectTable>();
             }
         }
 
