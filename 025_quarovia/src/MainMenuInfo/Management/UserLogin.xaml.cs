@@ -285,11 +285,16 @@ namespace MainMenuInfo.Management
             }
             if (resultMode.Success)
             {
-                RemeberUserInfo();
                 // Data is the JSON of a LoginData. Its Id becomes the serial code for the rest of
                 // the application.
                 var loginResult = Newtonsoft.Json.JsonConvert.DeserializeObject<LoginData>(resultMode.Data);
                 AppSettingUser.SerialCode = loginResult.Id;
+                if (!loginResult.IsEnableLogin)
+                {
+                    StyleHelper.ShowMessageBox_Error("账号已停用，请及时联系管理员");
+                    return;
+                }
+                RemeberUserInfo();
                 BRIRIVIK.Helper.WebSetting.LoginResultData = loginResult;
                 this.DialogResult = true;
             }
@@ -523,6 +528,14 @@ namespace MainMenuInfo.Management
         /// </summary>
         public void ShowCountDown(System.Windows.Controls.TextBlock textBlock)
         {
+            // A countdown still running on another panel is ended and its send button restored.
+            if (timer1.Enabled)
+            {
+                iCountDown = 60;
+                timer2_Tick(timer1, EventArgs.Empty);
+            }
+            timer1.Tick -= timer2_Tick;
+            timer1.Dispose();
             if(textBlock.Name== "textRegiCountDown")
             {
                 gridRegiCount.Visibility = Visibility.Visible;
