@@ -210,6 +210,10 @@ namespace MainMenuInfo.Management
                         return;
                     }
                 }
+                else
+                {
+                    return;
+                }
             }
             else
             {
@@ -258,7 +262,7 @@ namespace MainMenuInfo.Management
                     System.Diagnostics.Process process = new System.Diagnostics.Process();
                     process.StartInfo.CreateNoWindow = true; //不显示程序窗口  
                     process.StartInfo.FileName = tranFile;
-                    process.StartInfo.Arguments = file;
+                    process.StartInfo.Arguments = "\"" + file + "\"";
                     process.StartInfo.UseShellExecute = true;
                     process.StartInfo.WorkingDirectory = WebSetting.exePath + "CNC";
                     process.Start();
