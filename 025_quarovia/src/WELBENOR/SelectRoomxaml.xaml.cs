@@ -77,8 +77,11 @@ namespace WELBENOR
             // for values out of range.
             LenA = Convert.ToInt32(this.obj_Achang.Text);
             LenB = Convert.ToInt32(this.obj_Bchang.Text);
-            LenC = Convert.ToInt32(this.obj_Cchang.Text);
-            LenD = Convert.ToInt32(this.obj_Dchang.Text);
+            if (RoomTP != "矩形房间")
+            {
+                LenC = Convert.ToInt32(this.obj_Cchang.Text);
+                LenD = Convert.ToInt32(this.obj_Dchang.Text);
+            }
             // An L-shaped room needs A > B and C > D. If not, the dialog stays open and nothing is
             // raised.
             if (RoomTP == "L形房间") {
