@@ -619,26 +619,25 @@ namespace quarovia.CYNENOR_Page
         {
             // CancelTask empties NeedDownFiles. A thread that finishes after a cancel therefore
             // reports nothing and never triggers the finish callback.
-            if (NeedDownFiles.Count > 0)
+            // The progress and finish callbacks touch controls, so the work is marshalled to the
+            // UI thread. Marking and counting happen there too, one thread at a time.
+            this.Dispatcher.Invoke(new Action(() =>
             {
-                item.success = true;                                                //个人下载完成
-                // Each download thread marks its own entry done and then counts all done entries,
-                // so the last thread to finish sees the full count. With 3 files the progress
-                // reads 1/3, 2/3, 3/3, and the finish callback runs only at 3/3.
-                int allCountSuccess = NeedDownFiles.Where(m => m.success).ToList().Count;
-                int allCount = NeedDownFiles.Count;
-                // The progress and finish callbacks touch controls, so they are marshalled to the
-                // UI thread. The counts are taken before the Invoke, so each call reports the
-                // state at the moment its own thread finished.
-                this.Dispatcher.Invoke(new Action(() =>
+                if (NeedDownFiles.Count > 0)
                 {
+                    item.success = true;                                                //个人下载完成
+                    // Each download thread marks its own entry done and then counts all done entries,
+                    // so the last thread to finish sees the full count. With 3 files the progress
+                    // reads 1/3, 2/3, 3/3, and the finish callback runs only at 3/3.
+                    int allCountSuccess = NeedDownFiles.Where(m => m.success).ToList().Count;
+                    int allCount = NeedDownFiles.Count;
                     proaction?.Invoke(allCountSuccess, allCount);                           //跟新进度
                     if (allCount == allCountSuccess)
                     {
                         callBack?.Invoke();
                     }
-                }));
-            }
+                }
+            }));
         }
         #endregion
 
@@ -954,7 +953,7 @@ namespace quarovia.CYNENOR_Page
                     string url = path;
                     ResultInfo result = DecorationServices.CreateOrEditPlan(AppSettingUser.SerialCode, planInfo.Id.ToString(), planInfo.Name.ToString(), url, 1, "");
                     // Success is any Result containing "true".
-                    if (result.Result.Contains("true"))
+                    if (result != null && result.Result != null && result.Result.Contains("true"))
                     {
                         StyleHelper.ShowMessageBox_Info("修改成功");
                         //事件修改后绑定事件
