@@ -83,7 +83,7 @@ namespace quarovia.CYNENOR_Page
         public void BindData()
         {
             string KeyWord = obj_selectName.Text.Trim();
-            string bigcode = obj_bigclass.SelectedValue.ToString();
+            string bigcode = obj_bigclass.SelectedValue?.ToString() ?? "";
             string typeid = null;
             List<DZ_OverAllStyleType> allType = objStyleTP_DT.ItemsSource as List<DZ_OverAllStyleType>;
             if (allType != null)
@@ -298,6 +298,10 @@ namespace quarovia.CYNENOR_Page
             {
                 GetXMLDT(thedt.Id, (retDT) =>
                 {
+                    if (retDT == null)
+                    {
+                        return;
+                    }
                     this.Dispatcher.Invoke(() =>
                     {
                         List<Online_ZhengTiFengGe_XML> disDT = DisPostXML(retDT.XMLData);
