@@ -297,7 +297,11 @@ namespace quarovia.CYNENOR_Page
                     return;
                 }
                 _data.BatchData = DeltraStr;
-                SaveOrUpData(out var okStr);
+                if (!SaveOrUpData(out var okStr))
+                {
+                    System.Windows.Forms.MessageBox.Show(okStr);
+                    return;
+                }
                 _Import_YH.DisPostKaiLiaoYouHua(DeltraStr);
                 DialogResult = true;
             }
@@ -361,7 +365,11 @@ namespace quarovia.CYNENOR_Page
                     item.Guid = BindGridModel.GetCxfMd5(item.Order_Number);
                 }
                 _data.BatchData = aa;
-                SaveOrUpData(out var okStr);
+                if (!SaveOrUpData(out var okStr))
+                {
+                    System.Windows.Forms.MessageBox.Show(okStr);
+                    return;
+                }
                 _Import_YH.DisPostKaiLiaoYouHua(aa);
                 DialogResult = true;
             }
