@@ -164,22 +164,21 @@ namespace quarovia.ChildForm
                 }
                 else if (_status == "1")
                 {
-                    // Mode "1" content Grids hold only TextBlocks, so no TextBox is ever found
-                    // here.
+                    // Mode "1" content Grids hold only TextBlocks; the first one is the name.
                     if (itemBtn is Button)
                     {
                         var content = (Button)itemBtn;
                         var rowGrid = (Grid)content.Content;
                         foreach (var item in rowGrid.Children)
                         {
-                            if (item.GetType().Name == "TextBox")
+                            if (item.GetType().Name == "TextBlock")
                             {
-                                var edit = (TextBox)item;
+                                var edit = (TextBlock)item;
                                 if (classvalueNew == edit.Text)
                                 {
                                     isExist = true;
-                                    break;
                                 }
+                                break;
                             }
                         }
                     }
