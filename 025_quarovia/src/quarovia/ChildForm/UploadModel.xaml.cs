@@ -436,7 +436,7 @@ namespace quarovia.ChildForm
             // The hash covers the whole file and is sent unchanged with every slice.
             string md5 = FileHelper.GetMD5HashFromFile(path);
             string fileType = System.IO.Path.GetExtension(path).Replace(".", "");
-            using (FileStream PdfFile = new FileStream(path, FileMode.Open))
+            using (FileStream PdfFile = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (BinaryReader reader = new BinaryReader(PdfFile))
                 {
@@ -465,7 +465,7 @@ namespace quarovia.ChildForm
                         if (r.Status)
                         {
                             // Imgpath is taken only from the last slice's response. A failed slice
-                            // shows an error, but the loop goes on with the next one.
+                            // shows an error and ends the upload.
                             if (Index == Total)
                             {
                                 Imgpath = r.UrlPath;
@@ -475,6 +475,7 @@ namespace quarovia.ChildForm
                         {
                             CXMessageBox cxd = new CXMessageBox(BoxType.Error, "上传失败");
                             cxd.ShowDialog();
+                            break;
                         }
                     }
                     reader.Dispose();
@@ -696,7 +697,7 @@ namespace quarovia.ChildForm
 
                 CXMessageBox bx = new CXMessageBox(BoxType.Ask, "确认删除" + tblNew.Name + "？");
                 bx.ShowDialog();
-                if (bx.DialogResult == false)
+                if (bx.DialogResult != true)
                 {
                     return;//取消
                 }
