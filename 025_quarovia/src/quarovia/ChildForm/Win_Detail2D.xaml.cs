@@ -640,26 +640,20 @@ namespace quarovia.ChildForm
             this.obj_mentaogaodu.Text = xroot.GetAttribute("height");
             this.obj_mentao_kuan.Text = xroot.GetAttribute("width");
             this.obj_mentao.IsChecked = true;
-            // A frame pick writes the same edge-line fields as the edge and foot catalogues, and
-            // sets HasZsline.
-            _details.HasZsline = 1;
-            if (!String.IsNullOrWhiteSpace(obj_mentaogaodu.Text))
-            {
-                _details.ZsLine_height = float.Parse(obj_mentaogaodu.Text);
-            }
-            else
+            // A frame pick writes the frame width and sets the frame flag.
+            _details.MenTao = 1;
+            if (String.IsNullOrWhiteSpace(obj_mentaogaodu.Text))
             {
                 obj_mentaogaodu.Text = "100";
-                _details.ZsLine_height = 100;
             }
             if (!String.IsNullOrWhiteSpace(obj_mentao_kuan.Text))
             {
-                _details.ZsLine_depth = float.Parse(obj_mentao_kuan.Text);
+                _details.MenTao_Kuan = float.Parse(obj_mentao_kuan.Text);
             }
             else
             {
                 obj_mentao_kuan.Text = "10";
-                _details.ZsLine_depth = 10;
+                _details.MenTao_Kuan = 10;
             }
         }
         private void ClearMenTao()
