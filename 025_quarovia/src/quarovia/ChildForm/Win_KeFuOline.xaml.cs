@@ -149,15 +149,15 @@ namespace quarovia.ChildForm
             RegistryKey machineKey3 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath3);
             if (machineKey1 != null)
             {
-                Qpath = machineKey1.GetValue("Install").ToString();
+                Qpath = Convert.ToString(machineKey1.GetValue("Install"));
             }
             else if (machineKey2 != null)
             {
-                Qpath = machineKey2.GetValue("Install").ToString();
+                Qpath = Convert.ToString(machineKey2.GetValue("Install"));
             }
             else if (machineKey3 != null)
             {
-                Qpath = machineKey3.GetValue("Install").ToString();
+                Qpath = Convert.ToString(machineKey3.GetValue("Install"));
             }
 
             if (!string.IsNullOrWhiteSpace(Qpath))
