@@ -67,9 +67,9 @@ public partial class Win_SelectPoint2D : Window
         {
             var xx = (MainWindow)Owner;
             pointDetails_Model.PointType = combox.Text;
-            // An empty or blank radius falls back to 1000 and is written back into the box.
-            if (string.IsNullOrWhiteSpace(obj_redius.Text)) obj_redius.Text = "1000";
-            // Text that does not parse as a number throws here, before the model is pushed to the
+            // An empty, blank or non-numeric radius falls back to 1000 and is written back into the box.
+            if (string.IsNullOrWhiteSpace(obj_redius.Text) || !float.TryParse(obj_redius.Text, out _)) obj_redius.Text = "1000";
+            // The radius is parsed here, before the model is pushed to the
             // 2D server.
             pointDetails_Model.Redius = Convert.ToSingle(obj_redius.Text);
 
