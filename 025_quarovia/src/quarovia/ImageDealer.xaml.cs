@@ -1,6 +1,7 @@
 using JallaNex.Helper;
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -292,10 +293,10 @@ namespace quarovia
 
 
 
+                    source = new FormatConvertedBitmap(source, PixelFormats.Bgr32, null, 0);
                     var format = source.Format;
-                    // The stride has no row padding. The result is labelled Bgr32 whatever the
-                    // source format, so a format other than 32 bits per pixel gives a wrong or
-                    // rejected buffer.
+                    // The stride has no row padding. The source is converted to Bgr32 first, so
+                    // the buffer matches the Bgr32 result whatever the image's own format.
                     int stride = (format.BitsPerPixel * srcRect.Width) / 8; //源跨度
                     byte[] buffer = new byte[srcRect.Height * stride];
                     source.CopyPixels(srcRect, buffer, stride, 0);
@@ -349,6 +350,7 @@ namespace quarovia
 
 
 
+                    source = new FormatConvertedBitmap(source, PixelFormats.Bgr32, null, 0);
                     var format = source.Format;
                     int stride = (format.BitsPerPixel * srcRect.Width) / 8; //源跨度
                     byte[] buffer = new byte[srcRect.Height * stride];
@@ -393,16 +395,27 @@ namespace quarovia
         /// <returns></returns>
         public BitmapSource ToBitmapSource(System.Drawing.Bitmap bmp)
         {
+            IntPtr hBitmap = IntPtr.Zero;
             try
             {
-                // GetHbitmap creates a GDI handle that nothing here releases.
-                return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                // GetHbitmap creates a GDI handle that is released once the copy is made.
+                hBitmap = bmp.GetHbitmap();
+                return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             }
             catch
             {
                 return null;
             }
+            finally
+            {
+                if (hBitmap != IntPtr.Zero)
+                {
+                    DeleteObject(hBitmap);
+                }
+            }
         }
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         #endregion
 
 
@@ -460,7 +473,7 @@ namespace quarovia
             {
                 // A press anywhere else starts moving the whole box. The mouse point and the box's
                 // top-left are recorded so the move can be applied as an offset.
-                MouseDownPoint = Mouse.GetPosition(e.Source as FrameworkElement);
+                MouseDownPoint = Mouse.GetPosition(MainGrid);
                 MouseDownLocate = this.ImageArea.TransformToAncestor(MainGrid).Transform(new Point(0, 0));
                 Action = MouseActionEx.DragMove;
             }
@@ -515,7 +528,7 @@ namespace quarovia
                         model.Width = CutImageAreaWidth;
                         model.X = MaxMargin;
                     }
-                    else if (X + Width + MaxMargin > ActualWidth)
+                    else if (X + model.Width + MaxMargin > ActualWidth)
                     {
                         model.Width = CutImageAreaWidth;
                         model.X = ActualWidth - ImageArea.ActualWidth - MaxMargin;
@@ -526,7 +539,7 @@ namespace quarovia
                         model.Height = CutImageAreaHeight;
                         model.Y = MaxMargin;
                     }
-                    else if (Y + Height + MaxMargin > ActualHeight)
+                    else if (Y + model.Height + MaxMargin > ActualHeight)
                     {
                         model.Height = CutImageAreaHeight;
                         model.Y = ActualHeight - ImageArea.ActualHeight - MaxMargin;
