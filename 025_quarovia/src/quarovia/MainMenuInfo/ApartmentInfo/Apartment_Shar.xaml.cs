@@ -38,9 +38,10 @@ namespace quarovia.MainMenuInfo.ApartmentInfo
         #region 长按控件移动
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            // DragMove only works while the left button is pressed. A right-button press throws
-            // InvalidOperationException.
-            DragMove();
+            // DragMove only works while the left button is pressed, so other buttons do not move
+            // the window.
+            if (e.ChangedButton == MouseButton.Left)
+                DragMove();
         }
         #endregion
 
