@@ -21,6 +21,7 @@ namespace quarovia.MainMenuInfo
     public partial class BatchUpload : System.Windows.Window
     {
         List<Batch_MVVM> AllBatchs = new List<Batch_MVVM>();
+        bool isUploading = false;
         public BatchUpload()
         {
             InitializeComponent();
@@ -231,6 +232,7 @@ namespace quarovia.MainMenuInfo
         //  上传
         private void StartUpFile(object sender, RoutedEventArgs e)
         {
+            if (isUploading) return;
           // Maximum is the whole queue, but only rows not yet uploaded are sent. On a retry the
           // bar therefore advances only part way until it is set to count at the end.
           var count = AllBatchs.Count;
@@ -307,9 +309,11 @@ namespace quarovia.MainMenuInfo
                           }
                       }
                       obj_progross.Value = 0;
+                      isUploading = false;
                   }));
                   
               };
+            isUploading = true;
             action.BeginInvoke(null, null);
         }
 
