@@ -123,10 +123,11 @@ namespace quarovia.MainMenuInfo.Decoration
                         // empty.
                         XmlNodeList nodeList_3 = node1.SelectNodes("//GuiGroup");
                         string jiagou = GetLineHelper.GetLineVar(StrResult, "GoodsType");
-                        // Enumerating children includes non-element nodes such as comments, and
-                        // the cast to XmlElement would throw for them.
+                        // Enumerating children includes non-element nodes such as comments, so
+                        // those are skipped before the cast to XmlElement.
                         foreach (XmlNode node in node1)
                         {
+                            if (!(node is XmlElement)) continue;
                             string str_name = ((XmlElement)node).GetAttribute("GoodsType");
                             if (str_name != null)
                             {
