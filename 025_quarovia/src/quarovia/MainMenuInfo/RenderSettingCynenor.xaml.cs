@@ -236,6 +236,7 @@ namespace quarovia.MainMenuInfo
                     // that fails later still starts the wait.
                     if (!SumbitVerRender(JobInfo.ImageWidth, JobInfo.RenderType))
                     {
+                        OwnerWindows.Panel_3D_OnProgressBar_Load3D_End(100, "上传失败");
                         return;
                     }
                     string serialCode = "";
@@ -336,7 +337,19 @@ namespace quarovia.MainMenuInfo
                 };
                 // The callback runs once the worker returns by any path, success or failure. It
                 // runs on a pool thread, so ReSetShowContext is marshalled back to the dispatcher.
-                act.BeginInvoke(a => { this.Dispatcher.Invoke(new Action(() => { ReSetShowContext(); })); }, null);
+                act.BeginInvoke(a =>
+                {
+                    try
+                    {
+                        act.EndInvoke(a);
+                    }
+                    catch (Exception ex)
+                    {
+                        OnShowErrMessage?.Invoke(ex.Message);
+                        OwnerWindows.Panel_3D_OnProgressBar_Load3D_End(100, "上传失败");
+                    }
+                    this.Dispatcher.Invoke(new Action(() => { ReSetShowContext(); }));
+                }, null);
             }
             catch (Exception ex)
             {
@@ -743,8 +756,11 @@ namespace quarovia.MainMenuInfo
                         TimeSpan span = DateTime.Now.Subtract(rd.UploadTime);
                         // Shows the seconds left: with a 60-second window and 12.3 s elapsed, it
                         // shows 60 − 13 = 47.
-                        CXMessageBox msgbox = new CXMessageBox(BoxType.Error, "请" + (iTime - Math.Ceiling(span.TotalSeconds)).ToString() + "秒后再提交");
-                        msgbox.ShowDialog();
+                        this.Dispatcher.Invoke(new Action(() =>
+                        {
+                            CXMessageBox msgbox = new CXMessageBox(BoxType.Error, "请" + (iTime - Math.Ceiling(span.TotalSeconds)).ToString() + "秒后再提交");
+                            msgbox.ShowDialog();
+                        }));
                         return false;
                     }
                     else
