@@ -649,7 +649,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                 {
                     // The BeginInvoke callback runs when this delegate ends, whether it returns
                     // normally or throws, and it closes the progress window. An exception raised
-                    // in here does not reach the catch below, and no message is shown for it.
+                    // in here does not reach the catch below; the callback shows its message.
                     // Captured locals such as house, fname, newmd5 and type are changed by this
                     // delegate.
                     int progrossPresent = 0;
@@ -772,7 +772,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
                             ColseThis();
                         }
                     }
-                }).BeginInvoke(a => { HiddenProgress(); }, null);
+                }).BeginInvoke(a => { HiddenProgress(); try { ((Action)((System.Runtime.Remoting.Messaging.AsyncResult)a).AsyncDelegate).EndInvoke(a); } catch (Exception ex) { ShowMessageBoc(ex.Message); } }, null);
             }
             catch (Exception exx)
             {
@@ -1660,6 +1660,7 @@ namespace quarovia.MainMenuInfo.ShareInfo
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
