@@ -98,7 +98,6 @@ namespace quarovia.MainMenuInfo
             IniHelper.WritePrivateProfileString(File2, "SaleAdd", textSaleAdd.Text, WebSetting.exePath + "\\" + "quarovia.ini");
             IniHelper.WritePrivateProfileString(File2, "CityName", textCityName.Text, WebSetting.exePath + "\\" + "quarovia.ini");
             IniHelper.WritePrivateProfileString(File2, "CityCode", textCityCode.Text, WebSetting.exePath + "\\" + "quarovia.ini");
-            IniHelper.WritePrivateProfileString(File2, "SaleShop", textCityCode.Text, WebSetting.exePath + "\\" + "quarovia.ini");
             IniHelper.WritePrivateProfileString(File2, " QuotationCoefficient", textCityCode.Text, WebSetting.exePath + "\\" + "quarovia.ini");
             StyleHelper.SaveData_QuaroviaIni("QuotationCoefficient", Obj_BaoJiaXiShu.Text);
             this.Close();
