@@ -619,7 +619,8 @@ namespace quarovia.MainMenuInfo {
 								string cfdContext = File.ReadAllText(strCfdFileTemp, Encoding.Default);
 								//读取temp压缩包内的文件信息内容转换处理后，写入cfd文件
 								string strData = ReDataGuiXml(cfdContext, strCfdFileTemp);
-								File.WriteAllText(strCfdFileTemp, strData, System.Text.Encoding.UTF8);
+								if (strData != "")
+									File.WriteAllText(strCfdFileTemp, strData, System.Text.Encoding.UTF8);
 
 								CfdPath = strCfdFileTemp;
 								DownLoadFiles(strCfdFileTemp, check);
@@ -666,9 +667,12 @@ namespace quarovia.MainMenuInfo {
 							string hPos = "0";
 
 
-							wSize = strSize[0];
-							lSize = strSize[1];
-							hSize = strSize[2];
+							int wNum, lNum;
+							if (strSize.Length >= 3 && int.TryParse(strSize[0], out wNum) && int.TryParse(strSize[1], out lNum)) {
+								wSize = strSize[0];
+								lSize = strSize[1];
+								hSize = strSize[2];
+							}
 
 							string strMsg = "name1=" + temName + "&width1=" + (int.Parse(wSize) / 20).ToString();
 							strMsg += "&length1=" + (int.Parse(lSize) / 20).ToString();
@@ -751,8 +755,19 @@ namespace quarovia.MainMenuInfo {
 				return;
 			}
 
-			HttpWebRequest req = WebRequest.Create(url) as HttpWebRequest;
-			HttpWebResponse response = req.GetResponse() as HttpWebResponse;
+			HttpWebRequest req;
+			HttpWebResponse response;
+			try {
+				req = WebRequest.Create(url) as HttpWebRequest;
+				response = req.GetResponse() as HttpWebResponse;
+			} catch (Exception) {
+				act = () =>
+				{
+					progressBar1.Visibility = Visibility.Collapsed;
+				};
+				progressBar1.Dispatcher.BeginInvoke(act);
+				return;
+			}
             long totalBytes = response.ContentLength;
 			if (progressBar1 != null) {
 				Action act1 = () =>
@@ -794,11 +809,14 @@ namespace quarovia.MainMenuInfo {
 							UnrarHelper.UnZipFile(tempFile, namePath, UnrarHelper.ArchivePassword);
 							UpdateFilesName(namePath, partsName);
 							CopyFiles(namePath, WebSetting.exePath + "\\webbase\\files\\");
-						} else if (tempFile.ToLower().Contains(".jpg") && File.Exists(WebSetting.exePath + "\\webbase\\files\\" + partsName + ".jpg") && !File.Exists(WebSetting.exePath + "\\webbase\\files\\" + partsName + ".jpg")) {
+						} else if (tempFile.ToLower().Contains(".jpg") && File.Exists(tempFile) && !File.Exists(WebSetting.exePath + "\\webbase\\files\\" + partsName + ".jpg")) {
 							File.Move(tempFile, WebSetting.exePath + "\\webbase\\files\\" + partsName + ".jpg");
 						}
 					}
 				} catch (Exception) {
+					st1.Close();
+					if (!demo.success && File.Exists(tempFile))
+						File.Delete(tempFile);
                 }finally
                 {
 					st1.Close();
