@@ -155,10 +155,17 @@ namespace quarovia.MainMenuInfo.UploadModelPic
                         {
                             upLoadMiaodel.item.utypeId = PTypeId;
                             upLoadMiaodel.item.pname = p.textName.Text.ToString();
-                            // The width and height text must parse as int. The row's filter only
-                            // rejects typed non-digits.
-                            upLoadMiaodel.item.pwidth = int.Parse(p.textWidth.Text.ToString());
-                            upLoadMiaodel.item.plength = int.Parse(p.textHeight.Text.ToString());
+                            // The width and height text must parse as int; an empty box is reported
+                            // and the upload stops.
+                            int pwidth, plength;
+                            if (!int.TryParse(p.textWidth.Text.ToString(), out pwidth) || !int.TryParse(p.textHeight.Text.ToString(), out plength))
+                            {
+                                boxupload.Close();
+                                quarovia.MainMenuInfo.StyleHelper.ShowMessageBox_Error("请填写宽高");
+                                return;
+                            }
+                            upLoadMiaodel.item.pwidth = pwidth;
+                            upLoadMiaodel.item.plength = plength;
                             upLoadMiaodel.item.matid = int.Parse(matID.ToString());
                             if (testXcoder > 0)
                             {
@@ -176,6 +183,7 @@ namespace quarovia.MainMenuInfo.UploadModelPic
                 }
                 if (UpLoadMaterialList.Count == 0)
                 {
+                    boxupload.Close();
                     var upqueWin = new quarovia.Popup.CXMessageBox(Popup.BoxType.Error, "请添加贴图");
                     upqueWin.ShowDialog();
                     return;
@@ -235,8 +243,15 @@ namespace quarovia.MainMenuInfo.UploadModelPic
                             // set in btnAdd.
                             p.UpLoadMaterialModel.item.utypeId = PTypeId;
                             p.UpLoadMaterialModel.item.pname = p.textName.Text.ToString();
-                            p.UpLoadMaterialModel.item.pwidth = int.Parse(p.textWidth.Text.ToString());
-                            p.UpLoadMaterialModel.item.plength = int.Parse(p.textHeight.Text.ToString());
+                            int pwidth, plength;
+                            if (!int.TryParse(p.textWidth.Text.ToString(), out pwidth) || !int.TryParse(p.textHeight.Text.ToString(), out plength))
+                            {
+                                boxupload.Close();
+                                quarovia.MainMenuInfo.StyleHelper.ShowMessageBox_Error("请填写宽高");
+                                return;
+                            }
+                            p.UpLoadMaterialModel.item.pwidth = pwidth;
+                            p.UpLoadMaterialModel.item.plength = plength;
                             p.UpLoadMaterialModel.item.matid = int.Parse(matID.ToString());
                             if (testXcoder > 0)
                             {
@@ -249,6 +264,7 @@ namespace quarovia.MainMenuInfo.UploadModelPic
                 }
                 if (UpLoadMaterialList.Count == 0)
                 {
+                    boxupload.Close();
                     new Popup.CXMessageBox(Popup.BoxType.Error, "请添加贴图").ShowDialog();
                     return;
                 }
@@ -487,7 +503,7 @@ namespace quarovia.MainMenuInfo.UploadModelPic
                 tbl_producttype Patype = (tbl_producttype)menuItem.Tag;
                 var result = new quarovia.Popup.CXMessageBox(Popup.BoxType.Ask, "确认删除" + Patype.Name + "？");
                 result.ShowDialog();
-                if (result.DialogResult == false)
+                if (result.DialogResult != true)
                 {
                     return;
                 }
