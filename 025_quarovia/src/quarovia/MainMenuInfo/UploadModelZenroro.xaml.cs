@@ -390,7 +390,7 @@ namespace quarovia.MainMenuInfo
                 string md5 = FileHelper.GetMD5HashFromFile(filePath);
                 // The extension is sent without its dot, for example "jpg".
                 string ext = Path.GetExtension(filePath).Replace(".", "");
-                FileStream fStream = new FileStream(filePath, FileMode.Open);
+                FileStream fStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 BinaryReader br = new BinaryReader(fStream);
                 PartsProductSoapClient productclient = new PartsProductSoapClient();
                 long length = fStream.Length;
@@ -427,6 +427,9 @@ namespace quarovia.MainMenuInfo
                     {
                         CXMessageBox alert1 = new CXMessageBox(BoxType.Error, "上传失败");
                         alert1.ShowDialog();
+                        br.Close();
+                        fStream.Close();
+                        return;
                     }
                 }
                 br.Close();
@@ -678,8 +681,8 @@ namespace quarovia.MainMenuInfo
                 tbl_producttype itemtype = menu.Tag as tbl_producttype;
                 CXMessageBox alert1 = new CXMessageBox(BoxType.Ask, "确认删除" + itemtype.Name + "？");
                 alert1.ShowDialog();
-                // Deletion goes ahead only when the confirmation is not answered with false.
-                if (alert1.DialogResult == false)
+                // Deletion goes ahead only when the confirmation is answered with true.
+                if (alert1.DialogResult != true)
                     return;
                 // After a successful delete the tree is reloaded. If the default category was
                 // removed, LoadInfo creates it again.
