@@ -101,10 +101,18 @@ namespace quarovia.MainMenuInfo
 
             }
 
+            int sizeValue;
+            if (!int.TryParse(pwidth.Text, out sizeValue) || !int.TryParse(pheight.Text, out sizeValue))
+            {
+                CXMessageBox message = new CXMessageBox(BoxType.Error, "请填写尺寸");
+                message.ShowDialog();
+                return;
+            }
+
             PartsProductSoapClient soapClient = new PartsProductSoapClient();//实例化客户端代理类  
 
-            // Both size boxes must hold an integer, because int.Parse throws FormatException on
-            // empty text. The pixel height is stored as plength.
+            // Both size boxes were checked above to hold an integer. The pixel height is stored as
+            // plength.
             BririVik.PartsProduct.tbl_products tbl_products = new BririVik.PartsProduct.tbl_products {
                 pname = textPName.Text.Trim(),
                 pno = textNumber.Text.Trim(),
@@ -493,8 +501,8 @@ namespace quarovia.MainMenuInfo
                 CXMessageBox message = new CXMessageBox(BoxType.Ask, "确认删除" + tbl_producttype.Name + "？");
                 message.ShowDialog();
 
-                // Deletion goes on unless the box returns false.
-                if (message.DialogResult == false) return;
+                // Deletion goes on only when the box returns true.
+                if (message.DialogResult != true) return;
 
           
 
