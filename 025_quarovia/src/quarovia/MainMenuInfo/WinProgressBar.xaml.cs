@@ -10,9 +10,17 @@ namespace quarovia.MainMenuInfo
     /// </summary>
     public partial class WinProgressBar : Window
     {
+        private volatile bool windowClosed;
+
         public WinProgressBar()
         {
             InitializeComponent();
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            windowClosed = true;
+            base.OnClosed(e);
         }
 
         /// <summary>
@@ -52,10 +60,10 @@ namespace quarovia.MainMenuInfo
         {
             Thread thread_bar = new Thread(() =>
             {
-                // Loops forever on a background thread: 1..99, then restarts at 0, one step every
+                // Loops on a background thread until the window closes: 1..99, then restarts at 0, one step every
                 // 150 ms, about 15 s per cycle.
                 int i = 1;
-                while (true)
+                while (!windowClosed)
                 {
                     bar1.Dispatcher.Invoke(
                         new Action(
