@@ -28,7 +28,8 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
         {
             // DragMove throws unless the left button is down, and this handler gets every button
             // because the window is borderless with no title bar to drag.
-            this.DragMove();
+            if (e.ChangedButton == MouseButton.Left && e.LeftButton == MouseButtonState.Pressed)
+                this.DragMove();
         }
 
         private void Button_click(object sender, RoutedEventArgs e)
