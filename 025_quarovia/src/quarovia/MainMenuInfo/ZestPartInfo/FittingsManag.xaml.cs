@@ -454,7 +454,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             {
                 // Page n skips the first 50*n matching IDs. For example, page 2 reads TOP 100 and
                 // excludes those rows from the page query.
-                string skipSql = "select Top " + (pageSize * Page).ToString() + " ID  from  TableDoorSets as a " + where;
+                string skipSql = "select Top " + (pageSize * Page).ToString() + " ID  from  TableDoorSets as a " + where + "  ORDER BY  a.ID";
                 foreach (DataRow item in NewPartsBaseHelper.GetCupboardData_sql(DBName, skipSql).Rows)
                 {
                     skipIds.Add(item["ID"].ToString());
@@ -753,12 +753,12 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             string result = "";
             if (TableDoorSets_Id != "")
             {
-                // FindIndex returns -1 when id is not on the current page. In that case moving
-                // down yields the page's first ID and moving up yields nothing.
+                // FindIndex returns -1 when id is not on the current page. In that case neither
+                // direction yields an ID.
                 int index = TableDoorSetIds.FindIndex(x => x == id);
                 if (downorup)
                 {
-                    if (index < TableDoorSetIds.Count - 1)
+                    if (index >= 0 && index < TableDoorSetIds.Count - 1)
                     {
                         result = TableDoorSetIds[index + 1];
                     }
