@@ -95,7 +95,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
             ViewModelTableType vm = new ViewModelTableType(optStandDt);
             // TreeNodes[0] is reached only after the loaded list is known to be non-empty.
             vm.TreeNodes[0].IsExpanded = true;
-            if (vm.TreeNodes[0].ChildList != null)
+            if (vm.TreeNodes[0].ChildList != null && vm.TreeNodes[0].ChildList.Count > 0)
             {
                 // Pre-expands and pre-selects the first branch through the bound IsExpanded and
                 // IsSelected properties, so the tree opens at a concrete type.
@@ -572,9 +572,9 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
 
             mItem.Click += (s, e) =>
             {
-                // The entries counted are those for the current SelectTypeID and SelectStyleID
-                // together. The node is refused if it has children or any entries.
-                var componList = ZenroroStandardServices.SelectTableCompose(SelectTypeID.ToString(), optDB, SelectStyleID);
+                // The entries counted are those for this type under every style. The node is
+                // refused if it has children or any entries.
+                var componList = ZenroroStandardServices.SelectTableCompose(treeValue.ID.ToString(), optDB);
                 if (treeValue.ChildList.Count > 0 || componList.Count > 0)
                 {
                     new CXMessageBox(BoxType.Error, "存在子节点不允许删除?").ShowDialog();
@@ -726,9 +726,12 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
 
             mItem.Click += (s, e) =>
             {
-                // The guard counts entries for the current type and style pair, the same check the
-                // type tree uses.
-                var componList = ZenroroStandardServices.SelectTableCompose(SelectTypeID.ToString(), optDB, SelectStyleID);
+                // The guard counts entries for this style under every type.
+                var componList = new List<TableCompose>();
+                foreach (TableType tp in ZenroroStandardServices.SelectTableType(optDB, -1))
+                {
+                    componList.AddRange(ZenroroStandardServices.SelectTableCompose(tp.ID.ToString(), optDB, Convert.ToInt32(treeValue.ID)));
+                }
                 if (treeValue.ChildList.Count > 0 || componList.Count > 0)
                 {
                     new CXMessageBox(BoxType.Error, "存在子节点不允许删除?").ShowDialog();
