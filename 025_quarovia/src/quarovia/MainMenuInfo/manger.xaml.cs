@@ -740,9 +740,9 @@ namespace quarovia.MainMenuInfo
                 win.ShowDialog();
                 return;
             }
-            // The subclass is selected because of the right click, so listData shows its products
-            // here.
-            if (listData.Items.Count > 0)
+            // The subclass is selected because of the right click, so TablePartsList holds all of
+            // its products here, whatever the name search shows in listData.
+            if (TablePartsList != null && TablePartsList.Count > 0)
             {
                 CXMessageBox win = new CXMessageBox(BoxType.Error, "不能删除有产品的次类");
                 win.ShowDialog();
@@ -828,13 +828,18 @@ namespace quarovia.MainMenuInfo
             int.TryParse(comMater.SelectedValue.ToString(), out MatTypeID);
             int.TryParse(comCompany.SelectedValue.ToString(), out SalesID);
 
+            int PartsPrice;
+            if (!int.TryParse(textPrice.Text.Trim() == "" ? "0" : textPrice.Text.Trim(), out PartsPrice))
+            {
+                StyleHelper.ShowMessageBox_Error("价格格式不正确");
+                return;
+            }
             tableParts.PartsName = textName.Text.Trim();
             tableParts.SalesID = SalesID;
             tableParts.PartsNumber = this.textNumber.Text.Trim();
             tableParts.PartsSpecs = textSpecs.Text.Trim();
-            // An empty box counts as 0. PreviewTextInput lets only digits be typed, which matches
-            // this int.Parse.
-            tableParts.PartsPrice = int.Parse(textPrice.Text.Trim() == "" ? "0" : textPrice.Text.Trim());
+            // An empty box counts as 0. The value was parsed and checked above.
+            tableParts.PartsPrice = PartsPrice;
             tableParts.MatTypeID = MatTypeID;
             tableParts.StyleID = StyleID;
             tableParts.PartsColor = s_PartsColor;
@@ -853,6 +858,7 @@ namespace quarovia.MainMenuInfo
             {
                 CXMessageBox win = new CXMessageBox(BoxType.Info, "已经有" + SelectNumber + "名称的文件，禁止修改");
                 win.ShowDialog();
+                tableParts.PartsNumber = SelectNumber;
                 return;
             }
             // The key is SelectNumber, the number from before the edit. The fields changed above
@@ -1014,9 +1020,9 @@ namespace quarovia.MainMenuInfo
                         string newNumber = newID + "-" + rdi + "-" + ai + 1;
                         //匹配style id
                         int StyleID, MatTypeID, SalesID;
-                        int.TryParse(comStyle.SelectedValue.ToString(), out StyleID);
-                        int.TryParse(comMater.SelectedValue.ToString(), out MatTypeID);
-                        int.TryParse(comCompany.SelectedValue.ToString(), out SalesID);
+                        int.TryParse(comStyle.SelectedValue?.ToString(), out StyleID);
+                        int.TryParse(comMater.SelectedValue?.ToString(), out MatTypeID);
+                        int.TryParse(comCompany.SelectedValue?.ToString(), out SalesID);
                         string PartsColor = "";
                         if (comColor.SelectedIndex == 0)
                         {
