@@ -562,7 +562,7 @@ namespace quarovia
                 showWebUrl.Owner = this;
                 MainWindow _this = this;
                 bool is2d = _this.Scence_Set.OptIs2D;
-                string tempstr = $"Client={param}&sf={key}&RoomType={roomType}&RoomArea=";
+                string tempstr = $"Client={param}&sf={key}&RoomType={roomType}&RoomArea={roomArea}";
                 // Scene type and WebTypeId follow the current 2D/3D state. WebTypeId is forced to
                 // 1 only in 2D.
                 if (is2d)
@@ -645,9 +645,8 @@ namespace quarovia
                         {
                             CXMessageBox cx = new CXMessageBox(BoxType.Ask, "即将清空当前场景，是否继续？");
                             cx.ShowDialog();
-                                // Only an explicit No aborts. A null result continues and clears
-                                // the scene.
-                                if (cx.DialogResult == false) return;
+                                // Only an explicit Yes continues and clears the scene.
+                                if (cx.DialogResult != true) return;
                         }
                         #endregion
                         int num=_this._server.OpenCFDF_From_String(str, web.CfdPathUrl);
