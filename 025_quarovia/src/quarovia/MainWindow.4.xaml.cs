@@ -66,6 +66,10 @@ namespace quarovia
                 win_showsavefile.HiddenThis();
                 System.Windows.Forms.MessageBox.Show("保存成功");
             }
+            else
+            {
+                return;
+            }
             if (win_showsavefile.IsXinJian)
             {
                 win_showsavefile.HiddenThis();
