@@ -684,6 +684,7 @@ namespace quarovia
                 // The last-file copy is updated before packaging, so the MD5 check on the next run
                 // compares against this submission even if the upload later fails.
                 File.Copy(filepath1, data_dp.lastfilePath, true);
+                Directory.CreateDirectory(Path.GetDirectoryName(filepath));
                 File.Copy(filepath1, filepath, true);
                 string unzipfilepath = WebSetting.exePath + "\\\\cloud\\\\tempcloud";
                 string pluginfilepath = WebSetting.exePath + "\\\\cloud\\\\tempcloud\\\\render.set";
