@@ -262,6 +262,12 @@ namespace quarovia.Popup
                     return;
                 }
                 string screenshots;
+                if (!File.Exists(imgpath))
+                {
+                    CXMessageBox tip = new CXMessageBox(BoxType.Error, "方案图片不存在，请先选择图片！");
+                    tip.ShowDialog();
+                    return;
+                }
                 // FileShare.ReadWrite lets the screenshot be read while another handle still has
                 // it open for writing.
                 using (FileStream fs = new FileStream(imgpath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
