@@ -74,6 +74,14 @@ namespace quarovia.Popup
                 panelPostionZ.IsEnabled = true;
                 btnUpdate.IsEnabled = true;
                 panelZhuan.IsEnabled = true;
+                foreach (var item in obj_kgs.Children)
+                {
+                    if (item is StackPanel)
+                    {
+                        (item as StackPanel).IsEnabled = true;
+                    }
+                }
+                obj_xyz.IsEnabled = true;
                 var nodetype = GetLineHelper.GetLineVar(ProductInfo, "nodetype");
                 // Nodetypes 3 and 1 leave only the name/number section editable and disable the
                 // confirm button. Nodetype 1 then re-enables confirm for the room-type section.
