@@ -156,6 +156,7 @@ namespace quarovia.Popup
 
                     // Each entry overwrites the fields, so the last entry enumerated is the one
                     // shown.
+                    bool? defaultChecked = this.checkRember.IsChecked;
                     foreach (LoginUser item in users.Values)
                     {
                         this.textName.Text = item.LoginID;
@@ -165,6 +166,11 @@ namespace quarovia.Popup
                         {
                             this.textPassWord.Password = UnprotectPwd(item.Pwd);
                             this.checkRember.IsChecked = true;
+                        }
+                        else
+                        {
+                            this.textPassWord.Password = "";
+                            this.checkRember.IsChecked = defaultChecked;
                         }
                     }
                 }
