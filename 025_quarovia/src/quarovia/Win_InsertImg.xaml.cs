@@ -87,7 +87,8 @@ namespace quarovia
         /// <param name="e"></param>
         private void StackPanel_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            DragMove();
+            if (e.LeftButton == MouseButtonState.Pressed)
+                DragMove();
         }
 
         public delegate void GetInserImgBitMap(Bitmap bitmap);
@@ -123,9 +124,9 @@ namespace quarovia
                         BitmapFrame bitmapFrame = BitmapFrame.Create(bitmapSource);
                         encoder.Frames.Add(bitmapFrame);
                         encoder.Save(ms);
-                        // The Bitmap is built while ms is still open, which GDI+ needs for a
-                        // stream-backed bitmap.
-                        bit = new System.Drawing.Bitmap(ms);
+                        // The Bitmap gets its own copy of the stream, which stays open for as long
+                        // as the Bitmap, as GDI+ needs for a stream-backed bitmap.
+                        bit = new System.Drawing.Bitmap(new MemoryStream(ms.ToArray()));
                       
                         string tempdirectory = System.IO.Path.Combine(AppPtah, "BackImg2DCut");
                         Directory.CreateDirectory(tempdirectory);
