@@ -803,7 +803,8 @@ namespace quarovia
                     // Selecting the first child of the first node raises the tree's
                     // SelectedItemChanged, which loads that category's items.
                     model.TreeNodes[0].IsExpanded = true;
-                    model.TreeNodes[0].ChildList[0].IsSelected = true;
+                    if (model.TreeNodes[0].ChildList.Count > 0)
+                        model.TreeNodes[0].ChildList[0].IsSelected = true;
                 }
             }
             this.TreePartsBasePartsType1.Visibility = System.Windows.Visibility.Visible;
