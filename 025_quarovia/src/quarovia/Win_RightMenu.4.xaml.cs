@@ -274,13 +274,13 @@ namespace quarovia
                 // The tag path is walked from the top-level type down. This checks that the leaf
                 // still exists under the same parents before loading.
                 PartsType partsType = PublicPartsTypeListAfter.Find(m => m.id == strlist[2]);
-                if (partsType == null) { this.LoadHardDecorate2(partsType.id, true); return; }
+                if (partsType == null) { this.LoadHardDecorate2(strlist[2], true); return; }
 
                 PartsType partsType1 = partsType.ChildList.Find(m => m.id == strlist[1]);
-                if (partsType1 == null) { this.LoadHardDecorate2(partsType1.id, true); return; }
+                if (partsType1 == null) { this.LoadHardDecorate2(partsType.id, true); return; }
 
                 PartsType partsType2 = partsType1.ChildList.Find(m => m.id == strlist[0]);
-                if (partsType2 == null) { this.LoadHardDecorate2(partsType2.id, true); return; }
+                if (partsType2 == null) { this.LoadHardDecorate2(partsType1.id, true); return; }
 
                 this.LoadHardDecorate2(strlist[0], true);
             }
@@ -302,10 +302,10 @@ namespace quarovia
                 // The parent id is at index 1 and the child id at index 0, as written by
                 // Bind_Model_SmallPanel.
                 PartsType partsType1 = PublicPartsTypeListAfter.Find(m => m.id == strlist[1]);
-                if (partsType1 == null) { this.LoadHardDecorate2(partsType1.id, true); return; }
+                if (partsType1 == null) { this.LoadHardDecorate2(strlist[1], true); return; }
 
                 PartsType partsType2 = partsType1.ChildList.Find(m => m.id == strlist[0]);
-                if (partsType2 == null) { this.LoadHardDecorate2(partsType2.id, true); return; }
+                if (partsType2 == null) { this.LoadHardDecorate2(partsType1.id, true); return; }
 
                 this.LoadHardDecorate2(partsType2.id, true);
             }
