@@ -72,6 +72,10 @@ namespace quarovia
             // The server's PageCount and PageIndex replace the local ones. This keeps the previous
             // and next buttons within the range the server reports.
             PlanShareList list = DecorationServices.GetSharePlan(PageIndexSharePlan, 1);
+            if (list == null)
+            {
+                return;
+            }
             PageCountSharePlan = list.PageCount;
             PageIndexSharePlan = list.PageIndex;
             if (!Directory.Exists(WebSetting.exePath + "\\temp\\scenepic"))
@@ -416,6 +420,10 @@ namespace quarovia
                 UploadPageIndex = 1;
             }
             ModelProductList modelList = UploadModelServices.GetDataList(UploadPageIndex, AppSettingUser.SerialCode, partstype, 0);
+            if (modelList == null)
+            {
+                return;
+            }
             // The index from the server replaces the local one. This may differ from the page that
             // was asked for.
             UploadPageIndex = modelList.PageIndex;
@@ -495,6 +503,10 @@ namespace quarovia
             }
             // The last argument 1 selects pictures, where loadMyUpload passes 0.
             ModelProductList modelList = UploadModelServices.GetDataList(UploadPagePicIndex, AppSettingUser.SerialCode, partstype, 1);
+            if (modelList == null)
+            {
+                return;
+            }
             UploadPagePicIndex = modelList.PageIndex;
             textUploadCountPic.Text = modelList.TotalCount.ToString();
             //过滤一下加载的方案
@@ -662,7 +674,7 @@ namespace quarovia
             }
             Popup.CXMessageBox msgb_ = new Popup.CXMessageBox(Popup.BoxType.Ask, "即将删除，是否继续？");
             msgb_.ShowDialog();
-            if (msgb_.DialogResult == false)
+            if (msgb_.DialogResult != true)
             {
                 return;
             }
@@ -745,7 +757,14 @@ namespace quarovia
         /// <param name="e"></param>
         private void comUploadStatus_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            loadMyUpload(true);
+            if (radioMuUploadPic.IsChecked == true)
+            {
+                loadMyUploadPic(true);
+            }
+            else
+            {
+                loadMyUpload(true);
+            }
         }
         /// <summary>
         /// 刷新分类
