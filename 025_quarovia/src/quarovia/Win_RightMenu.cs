@@ -567,6 +567,8 @@ namespace quarovia
 
         #region 产品下载
 
+        private readonly object downCheckLock = new object();
+
         /// <summary>
         /// Queues the control for download when its local file is missing. Flag 2 items need a
         /// .jpg; all other items count as present if any of .c3d, .x or .3ds exists, checked in
@@ -665,16 +667,21 @@ namespace quarovia
         /// </summary>
         public void CallBackCheck(string str, DownClassShoucang item, int commd)
         {
-            item.success = true;
-            // The counts are taken without a lock, so two downloads finishing together can both
-            // see the full count and send the command twice, or can show the same progress text.
-            int allCount = downClasses.Count;
-            int allCountSuccess = downClasses.Where(m => m.success == true).ToList().Count;
-
-            textdowninfo.Dispatcher.Invoke(new Action(() =>
+            int allCount;
+            int allCountSuccess;
+            // The flag and the counts are taken under one lock, so only the last finished download
+            // sees the full count, and each progress text is distinct and shown in order.
+            lock (downCheckLock)
             {
-                textdowninfo.Text = allCountSuccess.ToString() + "/" + allCount.ToString();
-            }));
+                item.success = true;
+                allCount = downClasses.Count;
+                allCountSuccess = downClasses.Where(m => m.success == true).ToList().Count;
+
+                textdowninfo.Dispatcher.Invoke(new Action(() =>
+                {
+                    textdowninfo.Text = allCountSuccess.ToString() + "/" + allCount.ToString();
+                }));
+            }
 
             paneldowninfo.Dispatcher.Invoke(new Action(() =>
             {
@@ -790,7 +797,7 @@ namespace quarovia
             var tag = panelShouCangSYH.Tag as PlanInfo;
             CXMessageBox box = new CXMessageBox(BoxType.Ask, "确认删除方案 " + tag.Name + " 吗？");
             box.ShowDialog();
-            if (box.DialogResult == false)
+            if (box.DialogResult != true)
             {
                 return;
             }
@@ -827,7 +834,7 @@ namespace quarovia
         {
             CXMessageBox box = new CXMessageBox(BoxType.Ask, "确认删除选中饰品吗？");
             box.ShowDialog();
-            if (box.DialogResult == false)
+            if (box.DialogResult != true)
             {
                 return;
             }
