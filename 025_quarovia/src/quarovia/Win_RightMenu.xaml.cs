@@ -615,9 +615,9 @@ namespace quarovia
         popType.IsOpen = false;
         popTypePic.IsOpen = false;
 
-        // The start value is always +Width-10, even when docked left, where the hide step used
-        // -Width+10.
-        Set_AnimationFun(this.Width - 10, 0);
+        // The start value matches the hide step for the docking side: -Width+10 when docked left,
+        // +Width-10 otherwise.
+        Set_AnimationFun(App._MainStyle.Loc_Type == LocalType.左 ? -this.Width + 10 : this.Width - 10, 0);
         Show_AnimationFun();
       }
     }
