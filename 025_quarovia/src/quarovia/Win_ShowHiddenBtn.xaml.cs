@@ -103,8 +103,8 @@ namespace quarovia
             // IsShowHidden starts as true, so the first call returns false.
             IsShowHidden = !IsShowHidden;
 
-            gridHouseMap.Visibility = Visibility.Collapsed;
-            Opt_ShowHiddenClick.Visibility = Visibility.Collapsed;
+            gridHouseMap.Visibility = IsShowHidden ? Visibility.Visible : Visibility.Collapsed;
+            Opt_ShowHiddenClick.Visibility = IsShowHidden ? Visibility.Visible : Visibility.Collapsed;
             return IsShowHidden;
         }
 
