@@ -224,12 +224,12 @@ namespace quarovia
                     // The loop runs off the UI thread so Thread.Sleep does not freeze the window.
                     // Every read or write of a control therefore goes through its
                     // Dispatcher.Invoke.
+                    // Cleared before the thread starts, so a MouseUp that arrives early is kept.
+                    IsMouseUp = false;
                     var t = new Thread(() =>
                     {
-                        // Cleared inside the thread. A MouseUp that arrives before the thread
-                        // starts is therefore overwritten, and the loop keeps running until the
-                        // next MouseUp.
-                        IsMouseUp = false;
+                        try
+                        {
                         while (!IsMouseUp)
                         {
                             Thread.Sleep(200);
@@ -306,8 +306,8 @@ namespace quarovia
                                 if (btnName == "btnKadd" || btnName == "btnKRemove")
                                 {
                                     // If the stored original is "0", decimal division throws
-                                    // DivideByZeroException on the worker thread, outside the try
-                                    // around Start.
+                                    // DivideByZeroException on the worker thread; the try around
+                                    // the loop ends it.
                                     var bili = decimal.Parse(strWidth) / decimal.Parse(pwidthText);
                                     pheight.Dispatcher.Invoke(new Action(() =>
                                     {
@@ -363,6 +363,10 @@ namespace quarovia
                                 i = i * 2;
                                 clickCount = 1;
                             }
+                        }
+                        }
+                        catch (Exception)
+                        {
                         }
                     });
                     // IsBackground lets the process exit even if a loop is still waiting for
@@ -430,6 +434,7 @@ namespace quarovia
             var type = "";
             panelVis1.IsEnabled = true;
             panelVis2.IsEnabled = true;
+            panelZhuan.IsEnabled = true;
             var pWidth = GetLineHelper.GetLineVar(Info, "width");
             var pLength = GetLineHelper.GetLineVar(Info, "length");
             var pHeight = GetLineHelper.GetLineVar(Info, "height");
@@ -860,6 +865,8 @@ namespace quarovia
                     // gives ratio 7/6 and height ceil(388.5)=389.
                     if (checkStatus.IsChecked == true)
                     {
+                        try
+                        {
                         if (btn.Name == "pwidth")
                         {
                             var bili1 = decimal.Parse(pwidth.Text) / decimal.Parse(pwidthText);
@@ -877,6 +884,11 @@ namespace quarovia
                             var bili1 = decimal.Parse(pdepth.Text) / decimal.Parse(pdepthText);
                             pwidth.Text = Math.Ceiling(decimal.Parse(pwidthText) * bili1).ToString();
                             pheight.Text = Math.Ceiling(decimal.Parse(pheightText) * bili1).ToString();
+                        }
+                        }
+                        catch (Exception)
+                        {
+                            return;
                         }
                     }
 
