@@ -123,7 +123,11 @@ namespace ElteRel
             {
                 PointH startpt = textlen.startPt.Clone();
                 PointH endpt = textlen.endPt.Clone();
-                double newlen = Convert.ToDouble(textlen.showtxt.Text);
+                double newlen;
+                if (!double.TryParse(textlen.showtxt.Text, out newlen))
+                {
+                    return;
+                }
                 PointH calpt = CalTool.Get_PointMovePoint(endpt, startpt, newlen);
                 YYF_NewWallMove_AloneWall(startpt, calpt, m_CurWall);
                 m_scene.draw();
