@@ -101,7 +101,7 @@ namespace NorvaLin.Helper
             string result = "";
             if (File.Exists(filePath))
             {
-                using (FileStream fs = new FileStream(filePath, FileMode.Open))
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     MD5 md5 = new MD5CryptoServiceProvider();
                     byte[] fileMd5 = md5.ComputeHash(fs);
