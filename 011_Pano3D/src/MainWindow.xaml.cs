@@ -263,8 +263,8 @@ namespace Pano3D
 
                     System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image);
 
-                    // Receives the logo's original size, not its scaled size.
-                    ArrayList loca = GetLocation(location, image, waterImage.Width, waterImage.Height);
+                    // Receives the logo's scaled size.
+                    ArrayList loca = GetLocation(location, image, width1, width1 * waterImage.Height / waterImage.Width);
 
                     g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                     g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
@@ -333,7 +333,7 @@ namespace Pano3D
             else if (location == "T")
             {
                 //中上
-                l = img.Width / 2 - width * height / 2;
+                l = img.Width / 2 - width / 2;
 
                 list.Add(l);
                 list.Add(t);
@@ -342,7 +342,7 @@ namespace Pano3D
             }
             else if (location == "RT")
             {//右上
-                l = img.Width - width * height;
+                l = img.Width - width;
 
 
             }
@@ -354,13 +354,13 @@ namespace Pano3D
             }
             else if (location == "C")
             {//中
-                l = img.Width / 2 - width * height / 2;
+                l = img.Width / 2 - width / 2;
                 t = img.Height / 2;
 
             }
             else if (location == "RC")
             {//右中
-                l = img.Width - height;
+                l = img.Width - width;
                 t = img.Height / 2;
 
             }
@@ -371,12 +371,12 @@ namespace Pano3D
             }
             else if (location == "B")
             {//中下
-                l = img.Width / 2 - width * height / 2;
+                l = img.Width / 2 - width / 2;
                 t = img.Height - width - 5;
             }
             else
             {//右下
-                l = img.Width - width * height; ;
+                l = img.Width - width; ;
                 t = img.Height - width - 5;
 
 
@@ -629,7 +629,7 @@ namespace Pano3D
         {
             try
             {
-                using (FileStream file = new FileStream(fileName, System.IO.FileMode.Open))
+                using (FileStream file = new FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                 {
                     // The hash is computed over the whole stream from its start. The extra Close
                     // and Dispose calls are harmless repeats.
