@@ -122,7 +122,7 @@ namespace LorroTor
         {
             try
             {
-                using (FileStream file = new FileStream(fileName, System.IO.FileMode.Open))
+                using (FileStream file = new FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                 {
                     MD5 md5 = new MD5CryptoServiceProvider();
                     byte[] retVal = md5.ComputeHash(file);
