@@ -82,11 +82,8 @@ namespace BririVik
                     // parsing, which throws and leads to a null return.
                     System.Console.WriteLine(response.StatusCode);
                     string content = response.Content.ReadAsStringAsync().Result;
-                    // Removes the escaping around a double-encoded JSON string, as in
-                    // GetShareUser.
-                    content = content.Replace("\\", "");
-                    content = content.Substring(0, content.Length - 1);
-                    content = content.Substring(1);
+                    // Decodes the double-encoded JSON string.
+                    content = JsonConvert.DeserializeObject<string>(content);
                     return JsonConvert.DeserializeObject<FilterModel>(content);
                 }
             }
@@ -115,9 +112,7 @@ namespace BririVik
                     HttpResponseMessage response = hpte.Result;
                     System.Console.WriteLine(response.StatusCode);
                     string content = response.Content.ReadAsStringAsync().Result;
-                    content = content.Replace("\\", "");
-                    content = content.Substring(0, content.Length - 1);
-                    content = content.Substring(1);
+                    content = JsonConvert.DeserializeObject<string>(content);
                     return JsonConvert.DeserializeObject<FilterModel>(content);
                 }
             }
