@@ -982,10 +982,12 @@ namespace SelbeRio
         /// <param name="olddata"></param>
         public void New_ReadOldFile(List<OldBalconyDT> olddata)
         {
+            float savedtempwidth = m_tempwidth;
             foreach (OldBalconyDT item in olddata)
             {
                 CreateBalcony(item);
             }
+            m_tempwidth = savedtempwidth;
         }
 
         public void CreateBalcony(OldBalconyDT balcony)
