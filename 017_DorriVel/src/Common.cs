@@ -344,18 +344,18 @@ namespace DorriVel
             }
 
 
-            // newStart is always 0, so this rotation copies arrayLists unchanged. Note that it
-            // copies the raw input, not the formatted and reordered resultPoints.
+            // newStart is always 0, so this rotation copies the formatted and reordered
+            // resultPoints unchanged.
             List<Position> newPointss = new List<Position>();
             int newStart = 0;
 
-            for (int i = newStart; i < arrayLists.Count; i++)
+            for (int i = newStart; i < resultPoints.Count; i++)
             {
-                newPointss.Add(arrayLists[i]);
+                newPointss.Add(resultPoints[i]);
             }
             for (int i = 0; i < newStart; i++)
             {
-                newPointss.Add(arrayLists[i]);
+                newPointss.Add(resultPoints[i]);
             }
 
 
@@ -571,7 +571,7 @@ namespace DorriVel
             List<Position> newPointss = new List<Position>();
             int newStart = 0;
 
-            // Unlike the dictionary-of-doubles overload, this one rotates the formatted
+            // As in the dictionary-of-doubles overload, this one rotates the formatted
             // resultPoints, so coordinates are rounded to one decimal here.
             for (int i = newStart; i < resultPoints.Count; i++)
             {
@@ -2813,11 +2813,11 @@ namespace DorriVel
                                 //严格根据构造过的路径进行切割最后两段路径
                                 if (ptype == "板件下表面")
                                 {
-                                    cncfile.Add(NCSetModel.G0 + " Z-" + AppSettings.addDepth.ToString("0.0") + AppSettings.Sigle);
+                                    cncfile.Add(NCSetModel.G1 + " Z-" + AppSettings.addDepth.ToString("0.0") + " F" + AppSettings.LscutSpreed + AppSettings.Sigle);
                                 }
                                 else
                                 {
-                                    cncfile.Add(NCSetModel.G0 + " Z-" + (thick + AppSettings.addDepth).ToString("0.0") + AppSettings.Sigle);
+                                    cncfile.Add(NCSetModel.G1 + " Z-" + (thick + AppSettings.addDepth).ToString("0.0") + " F" + AppSettings.LscutSpreed + AppSettings.Sigle);
                                 }
 
                                 var curValue1 = AppSettings.NegativeX == "-" && next.X < 0 ? System.Math.Abs(next.X).ToString("0.0") : AppSettings.NegativeX + next.X.ToString("0.0");
