@@ -331,9 +331,19 @@ namespace quarovia.MainMenuInfo
                 };
                 // BeginInvoke runs the action on a thread-pool thread and returns at once. The
                 // callback runs after the action ends, including after its early returns, so
-                // ReSetShowContext follows every login outcome.
+                // ReSetShowContext follows every login outcome; an exception from the action is
+                // reported and ends the progress bar.
                 action.BeginInvoke(new AsyncCallback(delegate (IAsyncResult ar)
                 {
+                    try
+                    {
+                        action.EndInvoke(ar);
+                    }
+                    catch (Exception ex)
+                    {
+                        OnShowErrMessage?.Invoke(ex.Message);
+                        this.OwnerWindows.Panel_3D_OnProgressBar_Load3D_End(100, "上传失败");
+                    }
                     this.ReSetShowContext();
                 }), null);
 
