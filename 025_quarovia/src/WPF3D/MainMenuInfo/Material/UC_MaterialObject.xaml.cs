@@ -86,11 +86,11 @@ namespace WPF3D.MainMenuInfo.Material
                 strInfo += ",PingHuaDu=" + pInfo.PingHuaDu;
                 strInfo += ",AoTuDu=" + pInfo.AoTuDu;
                 strInfo += ",TouMingDu=" + strTou;
-                // PartsSpecs must be "W*H" with integers, e.g. "600*400" gives 600 by 400. Fewer
-                // than two parts or a non-integer throws.
+                // PartsSpecs must be "W*H" with integers, e.g. "600*400" gives 600 by 400. A
+                // missing part defaults to 200; a non-integer throws.
                 string[] arrs = pInfo.PartsSpecs.Split('*');
-                string strW = arrs[0];
-                string strH = arrs[1];
+                string strW = arrs.Length != 0 && arrs[0] != "" ? arrs[0] : "200";
+                string strH = arrs.Length > 1 ? arrs[1] : "200";
                 string filepath = BRIRIVIK.Helper.WebSetting.exePath + @"\product\maps\" + pInfo.PartsNumber + ".jpg";
                 // The tile must sit inside a Materials window, or the cast throws. Setting
                 // DialogResult needs that window shown with ShowDialog.
