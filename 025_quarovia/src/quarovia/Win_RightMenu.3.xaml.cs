@@ -343,9 +343,11 @@ namespace quarovia
             string ss = AppSettingUser.ClientName;
             this.TreePartsBasePartsTypePrivate.DataContext = modelPartBase.TreeNodes;
 
-            // Expects at least one root with at least one child. An empty type list throws here.
+            // Expects at least one root; its first child is selected when it has one. An empty type
+            // list throws here.
             modelPartBase.TreeNodes[0].IsExpanded = true;
-            modelPartBase.TreeNodes[0].ChildList[0].IsSelected = true;
+            if (modelPartBase.TreeNodes[0].ChildList.Count > 0)
+                modelPartBase.TreeNodes[0].ChildList[0].IsSelected = true;
         }
 
         /// <summary>
