@@ -491,12 +491,9 @@ namespace ScenseBase
             {
                 return;
             }
-            using (FileStream fs = new FileStream(strpath, FileMode.Open, FileAccess.Read))
-            {
-                // The Bitmap must not outlive the stream it was made from, according to GDI+
-                // rules. Here the stream is closed right after loading.
-                m_backmap = (Bitmap)(System.Drawing.Image.FromStream(fs));
-            }
+            // The Bitmap must not outlive the stream it was made from, according to GDI+ rules.
+            // It gets an in-memory copy of the file, so the file itself is not held open.
+            m_backmap = (Bitmap)(System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strpath))));
             backMapPath = strpath;
         }
         public Size N_GetSize()
