@@ -249,6 +249,10 @@ namespace SelbeRio
 
             newBALCONY.BalconyThickness = BalconyThickness;
             newBALCONY.objCNname = objCNname;
+            newBALCONY.m_kkheight = m_kkheight;
+            newBALCONY.N_Info = N_Info;
+            newBALCONY.N_Info_Message = new Dictionary<string, string>(N_Info_Message);
+            newBALCONY.N_OtherInfos = N_OtherInfos.ToDictionary(kv => kv.Key, kv => new Dictionary<string, string>(kv.Value));
             // lineToBalcony needs the wall set and the copied width/centre in place, so it runs
             // after all fields are copied.
             newBALCONY.lineToBalcony();
