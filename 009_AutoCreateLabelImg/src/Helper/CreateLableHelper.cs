@@ -98,9 +98,10 @@ namespace AutoCreateLabelImg.Helper
                     string colname = columnItem.Name;
                     string colvalue = "";
                     // A Path containing "Panel" wins over "Board", and "Board" wins over "Config".
-                    // A column matching none of them gets no row value, and "" is used for its
-                    // placeholder.
-                    if (columnItem.Path.Contains("Panel"))
+                    // A column matching none of them, or with no Path, gets no row value, and ""
+                    // is used for its placeholder.
+                    string path = columnItem.Path ?? "";
+                    if (path.Contains("Panel"))
                     {
                         System.Xml.XmlNode NodeAttr = NodeBoard.Attributes.GetNamedItem(columnItem.AttrName);
                         // colvalue stays "" for the image column, so an [ImagePath] placeholder is
@@ -156,13 +157,13 @@ namespace AutoCreateLabelImg.Helper
                             newdr[colname] = colvalue;
                         }
                     }
-                    else if (columnItem.Path.Contains("Board"))
+                    else if (path.Contains("Board"))
                     {
                         System.Xml.XmlNode NodeAttr = NodeBoard.ParentNode.Attributes.GetNamedItem(columnItem.AttrName);
                         colvalue = NodeAttr != null ? NodeAttr.Value : "";
                         newdr[colname] = colvalue;
                     }
-                    else if (columnItem.Path.Contains("Config"))
+                    else if (path.Contains("Config"))
                     {
                         System.Xml.XmlNode NodeAttr = NodeConfig.Attributes.GetNamedItem(columnItem.AttrName);
                         colvalue = NodeAttr != null ? NodeAttr.Value : "";
