@@ -561,8 +561,12 @@ namespace DorriVel.BLL
                     string scode = "";
                     // Each column's Path decides whether its value is read from the panel node,
                     // the board node or the Config root. Missing attributes become empty fields,
-                    // so the column count stays fixed.
-                    if (it.Path.Contains("Panel"))
+                    // so the column count stays fixed; a column with no Path gives an empty field.
+                    if (it.Path == null)
+                    {
+                        strItem += ",";
+                    }
+                    else if (it.Path.Contains("Panel"))
                     {
                         strItem += "," + XmlHelper.ReadAttribute(item, it.AttrName, "");
                         if (it.AttrName == "PiciCode")
