@@ -49,6 +49,12 @@ namespace BRIRIVIK.Tests
             Assert.Equal("转角沙发", Assert.Single(mine.DataList).Product.pname);
             Assert.True(UploadModelServices.Delete(AppSettingUser.SerialCode, saved.Data).Result);
             Assert.Empty(UploadModelServices.GetDataList(1, AppSettingUser.SerialCode, type.Data, 1).DataList);
+
+            // a name with quote marks lists as it was saved
+            product.pname = "\"L\"形转角沙发";
+            saved = JsonConvert.DeserializeObject<ResultClass<string>>(new BririVik.PartsProduct.PartsProductSoapClient().Update(product, "zenlenor"));
+            Assert.Equal(product.pname, Assert.Single(UploadModelServices.GetDataList(1, AppSettingUser.SerialCode, type.Data, 1).DataList).Product.pname);
+            Assert.True(UploadModelServices.Delete(AppSettingUser.SerialCode, saved.Data).Result);
         }
 
         [Fact]

@@ -157,6 +157,12 @@ namespace Edit_Widget.Tests
                 Assert.Equal(new[] { 1000.0, 800 }, path[2].Take(2));
                 Assert.Equal("0", msg["ClosePath"]);
             });
+            // points given as x,y only
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage_JiaoXian("n3", "command=PathEdit&Width=100&Depth=20&PathData=0,0;1000,0;1000,800&Closed=0");
+                Assert.Equal(new[] { 1000.0, 800 }, Points(Parse(w.CX_GetPointsMessage())["PathData"])[2].Take(2));
+            });
         }
 
         // size "600,400,18" stands (shown as is), "600,18,400" lies flat (shown mirrored and mirrored back on confirm)

@@ -10,10 +10,12 @@ namespace JallaNex.Tests
     {
         private const string WinRarKey = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\WinRAR.exe";
 
-        [Fact]
-        public void DesignExportedAsCxp_IsMovedIntoThePackage_AndUnpacksOnlyWithTheArchivePassword()
+        [Theory]
+        [InlineData("cxp-")]
+        [InlineData("cxp 导出-")]
+        public void DesignExportedAsCxp_IsMovedIntoThePackage_AndUnpacksOnlyWithTheArchivePassword(string folder)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "cxp-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), folder + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string design = Path.Combine(dir, "202612131500.cxf");
             string cxp = Path.Combine(dir, "方案.cxp");

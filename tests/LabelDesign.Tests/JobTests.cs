@@ -92,6 +92,11 @@ namespace LabelDesign.Tests
             Assert.Equal(2, codes.Count);
             Assert.Equal(File.ReadAllBytes(Path.Combine(images, "B001.bmp")), File.ReadAllBytes(Path.Combine(dest, codes[0] + ".bmp")));
             Assert.Equal(File.ReadAllBytes(Path.Combine(images, "B001.02.bmp")), File.ReadAllBytes(Path.Combine(dest, codes[1] + ".bmp")));
+
+            // one label image fewer than rows: the upload is reported as failed
+            File.Delete(Path.Combine(images, "B001.02.bmp"));
+            using (var preview = new fmReport(table.Copy(), folder.Form.DefaultLableTemplate))
+                Assert.False((bool)typeof(fmReport).GetMethod("UpLoadImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preview, new object[] { images, dest }));
         }
 
         [Fact]
@@ -130,6 +135,65 @@ namespace LabelDesign.Tests
                             }
                         }
                     }
+                }
+            }
+        }
+
+        [Fact]
+        public void SaveLabels_DrawsThePictureStoredInTheTemplate()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(folder.Work, "pictures")).FullName;
+            using (var picture = new Bitmap(40, 20))
+            using (var png = new MemoryStream())
+            {
+                Graphics.FromImage(picture).Clear(Color.Red);
+                picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                // the template's picture box (246,136 120x60) holds the picture itself, as the designer stores it
+                string template = Path.Combine(dir, "logo.frx");
+                File.WriteAllText(template, File.ReadAllText(folder.Form.DefaultLableTemplate).Replace("DataColumn=\"Table.ImagePath\"", "Image=\"" + Convert.ToBase64String(png.ToArray()) + "\""));
+                AutoCreateLabelImg.CreateLabelImg.CreateLabelimg(template, (DataTable)folder.Call("SelectPanelData", "1"), dir, folder.Form.OutPut);
+            }
+            using (var label = new Bitmap(Path.Combine(dir, "Lables", "B0010020001.bmp")))
+                Assert.Equal(Color.Red.ToArgb(), label.GetPixel(300, 160).ToArgb());
+        }
+
+        // a column added in the data template dialog without a Path stays empty in the report data
+        [Fact]
+        public void ReportData_ColumnWithoutPathIsLeftEmpty()
+        {
+            string config = Path.Combine(folder.Work, "Config", "ReportDataConfig.xml");
+            string text = File.ReadAllText(config);
+            File.WriteAllText(config, text.Replace("</DataTable>", "<DataColumn ID=\"20\" Name=\"Note\" Caption=\"备注\" DataType=\"文本\" /></DataTable>"));
+            try
+            {
+                var table = (DataTable)folder.Call("SelectPanelData", "1");
+                Assert.Equal(PNs("Config/Board/Panel").Count, table.Rows.Count);
+                Assert.All(table.Rows.Cast<DataRow>(), r => Assert.Equal("", r["Note"].ToString()));
+            }
+            finally
+            {
+                File.WriteAllText(config, text);
+            }
+        }
+
+        [Fact]
+        public void ExcelLists_ThousandsOfRows_AllFilled()
+        {
+            var datas = Enumerable.Range(1, 4100).Select(i => new Model.DataModel { PiciCode = "B001", SN = i, SapName = "白18颗粒板", ColorName = "白", BaseName = "颗粒板", Thick = "18", Count = 1, UserNames = new List<string> { "客户" + i } }).ToList();
+            string path = Path.Combine(folder.Work, "list.xls");
+            var exports = new List<Tuple<Action, int, string>>
+            {
+                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateMain(path, datas), 4100, "白18颗粒板"),
+                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateMain2(path, datas), 4100, "白18颗粒板"),
+                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateMain3(path, datas, "B001"), 4102, "白 颗粒板"),
+            };
+            foreach (var export in exports)
+            {
+                export.Item1();
+                using (var file = File.OpenRead(path))
+                {
+                    var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0);
+                    Assert.Equal(export.Item3, sheet.GetRow(export.Item2).GetCell(1)?.StringCellValue);
                 }
             }
         }

@@ -38,5 +38,31 @@ namespace LorroTor.Tests
             }
             Directory.Delete(data, true);
         }
+
+        [Fact]
+        public void Download_OverALongerLeftoverTempFile_SavesOnlyTheNewBytes()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "files-" + Guid.NewGuid().ToString("N"));
+            string pno = "G" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (Server server = Server.Start(Server.FreePort(), data))
+            {
+                File.WriteAllBytes(server.Store.FilePath("Models", pno + ".cxp"), new byte[] { 1, 2, 3, 4 });
+                string url = server.BaseUrl + "Files?path=Models/" + pno + ".cxp";
+                string save = SmartDownFile.Cache_Path + @"Package\" + pno + ".cxp";
+                // the temp file an interrupted download leaves, named as DownloadFile names it
+                string tempFolder = Path.GetDirectoryName(save) + "\\_TempFile";
+                Directory.CreateDirectory(tempFolder);
+                string temp = tempFolder + "\\" + Path.GetFileName(save);
+
+                File.WriteAllBytes(temp, new byte[] { 9, 9, 9, 9, 9, 9 });
+                Assert.True(SmartDownFile.DownloadFile(save, url));
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(save));
+
+                File.WriteAllBytes(temp, new byte[] { 9, 9, 9, 9, 9, 9 });
+                Assert.True(SmartDownFile.DownloadFile_Fast(save, url));
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(save));
+            }
+            Directory.Delete(data, true);
+        }
     }
 }

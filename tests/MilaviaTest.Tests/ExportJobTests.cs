@@ -70,6 +70,47 @@ namespace MilaviaTest.Tests
             }
         }
 
+        // a column added in the data template dialog without a Path
+        [Fact]
+        public void ExportWithLabels_ColumnWithoutPath_StillDrawsTheLabels()
+        {
+            string config = Path.Combine(folder.Work, "Config", "ReportDataConfig.xml");
+            string text = File.ReadAllText(config);
+            string labels = Path.Combine(folder.NcSave, "B001", "Lables");
+            if (Directory.Exists(labels))
+                Directory.Delete(labels, true);
+            File.WriteAllText(config, text.Replace("</DataTable>", "<DataColumn ID=\"20\" Name=\"Note\" DataType=\"文本\" /></DataTable>"));
+            folder.ResetBatch();
+            AppSettings.IsLable = "1";
+            try
+            {
+                folder.RunMain();
+            }
+            finally
+            {
+                AppSettings.IsLable = "0";
+                File.WriteAllText(config, text);
+            }
+            Assert.True(File.Exists(Path.Combine(labels, "D01A3.bmp")));
+        }
+
+        [Fact]
+        public void ExportOfABatchWithoutCode_KeepsTheChosenFolder()
+        {
+            folder.ResetBatch();
+            string batchFile = Path.Combine(folder.Work, "data", "AutoCut.xml");
+            var batch = new XmlDocument();
+            batch.Load(batchFile);
+            batch.DocumentElement.SetAttribute("PiciCode", "");
+            batch.Save(batchFile);
+            string mine = Path.Combine(folder.NcSave, "mine.txt");
+            File.WriteAllText(mine, "kept");
+
+            folder.RunMain();
+
+            Assert.Equal("kept", File.ReadAllText(mine));
+        }
+
         [Fact]
         public void ExportZipAndUpload_ServerHoldsTheZip()
         {
@@ -109,6 +150,50 @@ namespace MilaviaTest.Tests
 
             Assert.StartsWith("当前板件厚度为：25\n板材库配置缺少对应的板材和对应的刀具。", AppSettings.OptimizationResults);
             Assert.Empty(Directory.GetFiles(outDir, "*.nc"));
+        }
+
+        [Fact]
+        public void CutOuts_RoundOnesStartOnTheirPathAndABlindHoleStopsAtItsDepth()
+        {
+            string outDir = Path.Combine(folder.Work, "out", "CutOuts");
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            // in B1: a round cut-out (four corners rounded to half the side), a round pocket 5 deep, a 6 mm hole 5 deep
+            data.Board[1].Panel[0].HoleData = "2,0,18;100,150,50;100,250,50;200,250,50;200,150,50!2,0,5;300,150,30;300,210,30;360,210,30;360,150,30!1,0,5;450,200,3";
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+
+            CNCTranslate.CutXmlTranslateGCode(data, outDir, 20, settings, machine);
+
+            string program = File.ReadAllText(Path.Combine(outDir, "2白颗粒板18.nc"));
+            Assert.DoesNotContain("X0.0000 Y0.0000", program);
+            Assert.Contains("G0 X150.0000 Y153.0000", program);   // cut-out, 3 mm inside its circle
+            Assert.Contains("G0 X330.0000 Y153.0000", program);   // first ring of the pocket
+            Assert.Matches(@"G0 X450\.0000 Y200\.0000\s+G0 Z 1\.0000\s+G1 Z-5\.0000 ", program);
+        }
+
+        [Fact]
+        public void SmallRoundPanel_SecondPassFeedsDown()
+        {
+            string outDir = Path.Combine(folder.Work, "out", "SmallRound");
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            // a 90 mm disc: small panels are cut in two passes, the second from 10.8 down through the board
+            data.Board[1].Panel[1].Data = "716,55,45,761,55,1;761,100,45,761,55,1;806,55,45,761,55,1;761,10,45,761,55,1";
+            data.Board[1].Panel[1].Length = data.Board[1].Panel[1].Width = "90";
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+
+            CNCTranslate.CutXmlTranslateGCode(data, outDir, 20, settings, machine);
+
+            string program = File.ReadAllText(Path.Combine(outDir, "2白颗粒板18.nc"));
+            Assert.Contains("G1 Z-10.8", program);
+            Assert.Contains("G1 Z-18.2 F3000", program);
+            Assert.DoesNotContain("G0 Z-18.2", program);
         }
 
         [Theory]

@@ -19,6 +19,38 @@ namespace ScenseBase.Tests
             return h.Scene.getcurhouse().getObjList(classname).Cast<T>().ToList();
         }
 
+        //地台: 画到一半复制只结束画; 选中地台再开工具按 Esc, 按数字键什么也不做; 复制选中的地台带踢脚线和 3D 数据, 挪复制品不动原地台
+        [Fact]
+        public void PlatformCopiedWhileDrawingAndWhenSelected()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                PointH a = Objs<Ground>(h, "floor").Single().Points[0];
+                h.SendCommand("PlatformOperate", "CreatePlatform");
+                h.ClicksFrom(MouseButtons.None, a, 100, 100, 600, 100, 600, 500);
+                h.Scene.New_Copy();
+                Platform p = Objs<Platform>(h, "platform").Single();
+                Assert.Equal(3, p.Points.Count);
+                h.ClickAt(a.X + 500, a.Y + 200);
+                h.SendCommand("PlatformOperate", "CreatePlatform");
+                h.Scene.New_KeyDown("Escape", "27");
+                h.Scene.New_KeyDown("D5", "53");
+                Assert.Single(Objs<Platform>(h, "platform"));
+
+                p.Y_havefoot = 1;
+                p.ZsLine_height = 80;
+                p.Y_data3D = "<m/>";
+                h.ClickAt(a.X + 500, a.Y + 200);
+                h.Scene.New_Copy();
+                Platform copy = Objs<Platform>(h, "platform").Single(x => x != p);
+                Assert.Equal((1, 80f, "<m/>"), (copy.Y_havefoot, copy.ZsLine_height, copy.Y_data3D));
+                float x0 = p.Center.X;
+                copy.New_MoveBody(new PointH(1000, 0));
+                Assert.Equal(x0, p.Center.X);
+            }
+        }
+
         [Fact]
         public void CeilingsHolesLinesAndPlatformsAreDrawnInTheRoom()
         {
@@ -70,6 +102,29 @@ namespace ScenseBase.Tests
             }
         }
 
+        //选中画好的对象, 再开工具并按 Esc 退出, 这时按数字键什么也不做
+        [Fact]
+        public void DigitKeyAfterEscapeDoesNothing()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                PointH a = Objs<Ground>(h, "floor").Single().Points[0];
+                foreach (string[] tool in new[] { new[] { "SuspendedCeilingOperate", "SuspendedCeilingCreate", "suspendedceiling" },
+                    new[] { "DecorativeRibOperate", "DecorativeRibCreate", "decorativerib" } })
+                {
+                    h.SendCommand(tool[0], tool[1]);
+                    h.ClicksFrom(MouseButtons.Right, a, 300, 300, 1500, 300, 1500, 1500);
+                    h.ClickAt(a.X + 300, a.Y + 300);
+                    h.SendCommand(tool[0], tool[1]);
+                    h.Scene.New_KeyDown("Escape", "27");
+                    h.Scene.New_KeyDown("D5", "53");
+                    Assert.Single(h.Scene.getcurhouse().getObjList(tool[2]));
+                    h.ClickAt(a.X + 2500, a.Y + 3500);
+                }
+            }
+        }
+
         //洞口的第一点要落在吊顶里, 否则提示并不开洞
         [Fact]
         public void HoleOutsideEveryCeilingIsRefused()
@@ -82,6 +137,30 @@ namespace ScenseBase.Tests
                 h.SendCommand("CeilingHoleOperate", "FangHoldCreate");
                 h.ClicksFrom(MouseButtons.Right, a, 400, 150, 550, 150, 550, 300);
                 Assert.Empty(h.Scene.getcurhouse().getObjList("ceilinghole"));
+            }
+        }
+
+        //画洞口时复制: 先结束画的洞口, 不复制它; 复制出的洞口有自己的中心点, 带着三维数据
+        [Fact]
+        public void CopyWhileDrawingEndsTheHole_AndACopyKeepsItsOwnCentreAndData()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                PointH a = Objs<Ground>(h, "floor").Single().Points[0];
+                h.SendCommand("SuspendedCeilingOperate", "SuspendedCeilingCreate");
+                h.ClicksFrom(MouseButtons.Right, a, 100, 100, 600, 100, 600, 500);
+                h.SendCommand("CeilingHoleOperate", "FangHoldCreate");
+                h.ClicksFrom(MouseButtons.None, a, 400, 150, 550, 150, 550, 300);
+                h.Scene.New_Copy();
+                CeilingHole hole = Objs<CeilingHole>(h, "ceilinghole").Single();
+
+                hole.Y_data3D = "<data3D/>";
+                PointH centre = hole.Center.Clone();
+                CeilingHole copy = (CeilingHole)hole.clone();
+                copy.Move(new PointH(centre.X + 1000, centre.Y));
+                Assert.Equal((centre.X, centre.Y), (hole.Center.X, hole.Center.Y));
+                Assert.Equal("<data3D/>", copy.Y_data3D);
             }
         }
     }

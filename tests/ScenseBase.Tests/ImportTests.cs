@@ -100,6 +100,22 @@ namespace ScenseBase.Tests
             }
         }
 
+        //柜体布局里部件之间有注释的 XML 户型照样读出门
+        [Fact]
+        public void XmlPlanWithCommentsImports()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plan-3vj-comment.xml");
+            File.WriteAllText(path, "<Scheme>"
+                + "<CabinetLayout type=\"doorWindow\"><!-- 门 --><Part type=\"SingleDoor\"><Values CXMTVersion=\"零售\" PX=\"0\" PY=\"3000\" PZ=\"0\" D=\"240\" W=\"900\" H=\"2100\" RZ=\"0\" /></Part></CabinetLayout>"
+                + "<WallData StartX=\"-2000\" StartY=\"3000\" EndX=\"2000\" EndY=\"3000\" Thickness=\"240\" Height=\"2800\" />"
+                + "</Scheme>");
+            using (PlanHost h = new PlanHost())
+            {
+                Assert.True(h.Scene.New_Read_3VJFile(path, "零售"));
+                Assert.Single(h.Scene.getcurhouse().getObjList("door"));
+            }
+        }
+
         //部件的版本 (客户类型) 和软件的不同: 提示后不读, 场景不动
         [Fact]
         public void XmlPlanOfAnotherVersionIsRefused()

@@ -63,6 +63,30 @@ namespace ScenseBase.Tests
             }
         }
 
+        // a second chain from one corner of a room to another adds the room beside it; the built area is the outer box of both.
+        [Fact]
+        public void Walls_ChainBetweenCornersAddsRoomToBuiltArea()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.Scene.isMoveSence = false;
+                h.SendCommand("WallOperate", "createOutWall");
+                foreach (Point p in new[] { new Point(200, 150), new Point(400, 150), new Point(400, 300), new Point(200, 300), new Point(200, 150) })
+                    h.Click(p.X, p.Y);
+                h.Click(200, 150, MouseButtons.Right);
+                h.SendCommand("WallOperate", "createOutWall");
+                foreach (Point p in new[] { new Point(400, 150), new Point(550, 150), new Point(550, 300), new Point(400, 300) })
+                    h.Click(p.X, p.Y);
+                h.Click(400, 300, MouseButtons.Right);
+
+                Assert.Equal(2, h.Scene.getcurhouse().getRoomList().Count);
+                List<PointH> ends = AllWalls(h).SelectMany(w => new[] { w.getStartpoint(), w.getEndpoint() }).ToList();
+                float outer = (ends.Max(p => p.X) - ends.Min(p => p.X) + 240) * (ends.Max(p => p.Y) - ends.Min(p => p.Y) + 240) / 1e6f;
+                float user = 0;
+                Assert.Equal(outer, ((WallOperate)h.Scene.getOperateror("WallOperate")).CalAreaSize(ref user), 2);
+            }
+        }
+
         // a free-standing wall is one segment of type Alone_Wall and makes no room.
         [Fact]
         public void Walls_FreeStandingWall()
