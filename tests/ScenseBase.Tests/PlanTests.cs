@@ -60,20 +60,8 @@ namespace ScenseBase.Tests
                 Ground floor = Assert.Single(Floors(h));
                 Assert.True(floor.isRoomGround);
                 Assert.True(floor.areal > 0);
-            }
-        }
 
-        // a second chain from one corner of a room to another adds the room beside it; the built area is the outer box of both.
-        [Fact]
-        public void Walls_ChainBetweenCornersAddsRoomToBuiltArea()
-        {
-            using (PlanHost h = new PlanHost())
-            {
-                h.Scene.isMoveSence = false;
-                h.SendCommand("WallOperate", "createOutWall");
-                foreach (Point p in new[] { new Point(200, 150), new Point(400, 150), new Point(400, 300), new Point(200, 300), new Point(200, 150) })
-                    h.Click(p.X, p.Y);
-                h.Click(200, 150, MouseButtons.Right);
+                // a second chain from one corner of the room to another adds the room beside it; the built area is the outer box of both.
                 h.SendCommand("WallOperate", "createOutWall");
                 foreach (Point p in new[] { new Point(400, 150), new Point(550, 150), new Point(550, 300), new Point(400, 300) })
                     h.Click(p.X, p.Y);
