@@ -341,6 +341,14 @@ namespace ScenseBase
 
                     // Old thumbnails and labels are removed before rebuilding, so each call shows
                     // only the current selection.
+                    for (int k = panelModelimg.Controls.Count - 1; k >= 0; k--)
+                    {
+                        Control oldcontrol = panelModelimg.Controls[k];
+                        PictureBox oldpc = oldcontrol as PictureBox;
+                        if (oldpc != null && oldpc.Image != null) oldpc.Image.Dispose();
+                        oldcontrol.Dispose();
+                    }
+                    m_lastpicturebox = null;
                     panelModelimg.Controls.Clear();
                     PictureBox pc = new PictureBox();
                     pc.Width = 80; pc.Height = 60;
@@ -394,7 +402,7 @@ namespace ScenseBase
                         
                             // A part is shown only when it has both a preview image and a model
                             // file. Skipped rows do not advance num, so the grid has no gaps.
-                            if (!System.IO.File.Exists(modelpath)) continue;
+                            if (!System.IO.File.Exists(modelpath)) { image.Dispose(); continue; }
 
                             // pc_MouseDown reads these entries by position (0 file path, 1 spec, 2
                             // name, 4 id), not by key. Adding, removing or reordering entries here
@@ -566,7 +574,7 @@ namespace ScenseBase
 
         /// <summary>
         /// All four values must parse before the stored template is changed. The change is written
-        /// with set() and persisted with save().
+        /// with set() and persisted with save(). A template with no stored size gets a new entry.
         /// </summary>
         private void buttondoorset_Click(object sender, EventArgs e)
         {
@@ -577,6 +585,12 @@ namespace ScenseBase
             if (!cal.isfloat(textBoxGroundHeigth.Text)) return;
             systeminfo systeminfo = m_systemset.getscene().getsysteminfo();
             BuildStruoct build = systeminfo.getStructSize(treeViewdoor.SelectedNode.Text);
+            if (build == null)
+            {
+                build = new BuildStruoct();
+                build.m_name = treeViewdoor.SelectedNode.Text;
+                systeminfo.AddBuildStruoct(build);
+            }
             build.m_witdth = float.Parse(textBoxdoorwidth .Text);
             build.m_heigth = float.Parse(textBoxdoorthickness.Text);
             build.m_length = float.Parse(textBoxdoorheight.Text);
@@ -962,6 +976,7 @@ namespace ScenseBase
             if (!cal.isfloat(textBoxinwalllinewidth.Text)) return;
             if (!cal.isfloat(textBoxoutwallwidth.Text)) return;
             if (!cal.isfloat(textBoxoutwalllinewidth.Text)) return;
+            if (!cal.isfloat(textBoxlinewidth.Text)) return;
             systeminfo systeminfo = m_systemset.getscene().getsysteminfo();
             HouseStyle housestyle = systeminfo.getHoueStyle(treeViewstyle.SelectedNode.Text);
             housestyle.m_MouleBodyColr = panelbodycolor.BackColor;
@@ -1187,7 +1202,7 @@ namespace ScenseBase
             systeminfo.m_username = textBoxusername.Text;
             systeminfo.m_password = textBoxpassword.Text;
             // The scene size is stored as whole numbers.
-            systeminfo.ScenseSize = new Size(int.Parse(textBoxScenseSizewidth.Text), int.Parse(textBoxScenseSizeheight.Text));
+            systeminfo.ScenseSize = new Size((int)float.Parse(textBoxScenseSizewidth.Text), (int)float.Parse(textBoxScenseSizeheight.Text));
             systeminfo.scale = float.Parse(textBoxscale.Text);
             systeminfo.Grid.gridlinewith =float.Parse(textBoxgridlinewith.Text) ;
             systeminfo.Grid.GridUint = float.Parse(textBoxGridUint.Text);
