@@ -604,7 +604,7 @@ namespace TorriRen
 			BaseDraw baseDraw = new BaseDraw();
 			baseDraw.Linewith = this.Linewith;
 			baseDraw.LineColor = this.LineColor;
-			baseDraw.BodyRect = this.BodyRect;
+			baseDraw.BodyRect = this.m_bodyrect;
 			baseDraw.Center = this.Center.Clone();
 			baseDraw.m_scaleX = this.m_scaleX;
 			baseDraw.m_scaleY = this.m_scaleY;
@@ -786,7 +786,7 @@ namespace TorriRen
 		}
 		/// <summary>
 		/// The center is rotated around the given point and the body is moved there. The drawing
-		/// angle is set from the angle between the old and new center directions, with the sign
+		/// angle is turned by the angle between the old and new center directions, with the sign
 		/// copied from the input, because that angle measure gives no direction.
 		/// </summary>
 		public void angle(PointH center, float angle)
@@ -799,7 +799,7 @@ namespace TorriRen
 				f2 = -f2;
 			}
 			this.move(pointH);
-			this.angle(f2);
+			this.m_angle += f2 * 180f / 3.14159274f;
 		}
 		/// <summary>
 		/// The factors are multiplied into the current scale. setScale replaces it instead.
