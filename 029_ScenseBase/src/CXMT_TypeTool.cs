@@ -180,9 +180,9 @@ namespace ScenseBase
     public class FontType
     {
         public string m_fontname = "";
-        public int m_FontSize = 10;
+        public float m_FontSize = 10;
         /// <summary>
-        /// A null element returns false and keeps the defaults. A missing or non-integer "size"
+        /// A null element returns false and keeps the defaults. A missing or non-numeric "size"
         /// attribute throws.
         /// </summary>
         public bool load(XmlElement xml)
@@ -192,7 +192,7 @@ namespace ScenseBase
                 return false;
             }
             m_fontname = xml.GetAttribute("FONT");
-            m_FontSize = int.Parse(xml.GetAttribute("size"));
+            m_FontSize = float.Parse(xml.GetAttribute("size"));
             return true;
         }
 
@@ -221,8 +221,7 @@ namespace ScenseBase
         /// <summary>
         /// Writes values back into the loaded XML. Each of the five font child nodes must already
         /// exist, or SetAttribute throws NullReferenceException. Font sizes are written as floats,
-        /// but FontType.load reads them back with int.Parse, so a fractional size written here
-        /// fails on the next load.
+        /// and FontType.load reads them back as floats.
         /// </summary>
         public void set()
         {
