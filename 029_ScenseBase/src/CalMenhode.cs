@@ -99,7 +99,7 @@ namespace ScenseBase
             s = s / 3.1400000000 * 180;
             // Acos only gives 0–180°. A negative Y component moves the angle into the lower half,
             // 180–360°.
-            if (cosstart < -0.05)
+            if (cosstart < 0)
             {
                 s = 360 - s;
             }
@@ -110,7 +110,7 @@ namespace ScenseBase
             if (cosEnd <= -0.99999) cosEnd = -0.99999;
             e = Math.Acos(cosEnd);
             e = e / 3.1400000000 * 180;
-            if (cosend < -0.05)
+            if (cosend < 0)
             {
                 e = 360 - e;
             }
@@ -121,7 +121,7 @@ namespace ScenseBase
             if (cosMouse <= -0.99999) cosMouse = -0.99999;
             m = Math.Acos(cosMouse);
             m = m / 3.1400000000 * 180;
-            if (cosmouse < -0.05)
+            if (cosmouse < 0)
             {
                 m = 360 - m;
             }
