@@ -203,8 +203,8 @@ namespace ScenseBase
             // comparisons stay consistent.
             dCalRafStartzhong = dCalRafStartzhong / 3.14 * (180);//得到小于180度的余弦值
             // Acos only covers 0 to 180°, so a negative sine mirrors the angle to 180 to 360°. The
-            // -0.05 threshold keeps points that are almost on the axis in the upper half.
-            if (dSinStart < -0.05)
+            // angle of any point below the horizontal axis is mirrored.
+            if (dSinStart < 0)
             {
                 dCalRafStartzhong = 360 - dCalRafStartzhong;
             }
@@ -220,7 +220,7 @@ namespace ScenseBase
             }
             dCalRafEndzhong = Math.Acos(dCosEnd);
             dCalRafEndzhong = dCalRafEndzhong / 3.14 * (180);//得到小于180度的余弦值
-            if (dSinEnd < -0.05)
+            if (dSinEnd < 0)
             {
                 dCalRafEndzhong = 360 - dCalRafEndzhong;
             }
@@ -236,7 +236,7 @@ namespace ScenseBase
             }
             dCalRafNoPTzhong = Math.Acos(dCosNoPT);
             dCalRafNoPTzhong = dCalRafNoPTzhong / 3.14 * (180);//得到小于180度的余弦值
-            if (dSinNoPT < -0.05)
+            if (dSinNoPT < 0)
             {
                 dCalRafNoPTzhong = 360 - dCalRafNoPTzhong;
             }
@@ -357,7 +357,7 @@ namespace ScenseBase
                 ///////////////////////////////////////////////////////////////////////
                 cutStartAng = Math.Acos(dCalRafStartzhong_1);
                 cutStartAng = cutStartAng / 3.14 * (180);//得到小于180度的余弦值
-                if (dCalRafStartzhong_2 < -0.05)
+                if (dCalRafStartzhong_2 < 0)
                 {
                     cutStartAng = (360 - cutStartAng);
                 }
@@ -374,7 +374,7 @@ namespace ScenseBase
                 }
                 needPAng = Math.Acos(needPCos);
                 needPAng = needPAng / 3.14 * (180);//得到小于180度的余弦值
-                if (needPSin < -0.05)
+                if (needPSin < 0)
                 {
                     needPAng = 360 - needPAng;
                 }
@@ -391,7 +391,7 @@ namespace ScenseBase
                 }
                 cutEndAng = Math.Acos(dCalHuDuEndC);
                 cutEndAng = cutEndAng / 3.14 * (180);//得到小于180度的余弦值
-                if (dCalHuDuEndS < -0.05)
+                if (dCalHuDuEndS < 0)
                 {
                     cutEndAng = 360 - cutEndAng;
                 }
