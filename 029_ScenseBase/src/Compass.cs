@@ -104,8 +104,8 @@ namespace ScenseBase
             m_g.TranslateTransform(-Center.X, -Center.Y);
 
             //get New Size
-            float w = m_size.Width * fScale;
-            float h = m_size.Height * fScale;
+            float w = m_size.Width;
+            float h = m_size.Height;
             //image left-top point
             int x = (int)(Center.X - w / 2);
             int y = (int)(Center.Y - h / 2);
