@@ -94,7 +94,7 @@ namespace ScenseBase
             }
             if (m_extra != null)
             {
-                xmlbase.AppendChild(m_extra);
+                xmlbase.AppendChild(xmlbase.OwnerDocument.ImportNode(m_extra, true));
             }
         }
 
