@@ -385,7 +385,10 @@ namespace ScenseBase
                         float x = Convert.ToSingle(OptTP.N_RCenterPT.X - OptTP.N_Radius);
                         float y = Convert.ToSingle(OptTP.N_RCenterPT.Y - OptTP.N_Radius);
                         float d = Convert.ToSingle(OptTP.N_Radius * 2);
-                        optgraphicsPath1.AddArc(x, y, d, d, OptTP.N_StartAng, OptTP.N_EndAng);
+                        if (d > 0)
+                        {
+                            optgraphicsPath1.AddArc(x, y, d, d, OptTP.N_StartAng, OptTP.N_EndAng);
+                        }
                     }
                 }
                 return optgraphicsPath1;
