@@ -1525,7 +1525,7 @@ namespace ScenseBase
 
         public override float getNearverticalPoint(PointH inpoint, ref PointH nearPoint)
         {
-            float mindis = 0;
+            float mindis = -1;
             PointH retpt = new PointH();
             bool isfirst = true;
             foreach (var item in m_objs)
@@ -1538,7 +1538,7 @@ namespace ScenseBase
                 }
                 if (dis >= 0)
                 {
-                    if (mindis > dis)
+                    if (mindis < 0 || mindis > dis)
                     {
                         retpt = nearPoint;
                         mindis = dis;
