@@ -2202,8 +2202,8 @@ namespace ScenseBase
             if (m_water != null && isShowWaterMap)
             {
                 GraphicsState save = mapwindows.Save();
-                int center_x = 16 / sdd + workOutsyze.Width;
-                int center_y = 16 / sdd + workOutsyze.Height;
+                int center_x = 16 / sdd + workOutsyze.Width / 2;
+                int center_y = 16 / sdd + workOutsyze.Height / 2;
                 int inWidth = center_x - m_water.Width / 2;
                 int inheight = center_y - m_water.Height / 2;
 
@@ -2297,7 +2297,7 @@ namespace ScenseBase
                 // The "extra" element read at load is written back unchanged.
                 if (m_extra != null)
                 {
-                    root.AppendChild(m_extra);
+                    root.AppendChild(doc.ImportNode(m_extra, true));
                 }
 
                 doc.AppendChild(root);
@@ -4066,8 +4066,8 @@ namespace ScenseBase
                 float xx = ScreenXtoMM(m_WindowSize.Width);
                 float yy = ScreenYtoMM(m_WindowSize.Height);
                 New_MoveSencePos = new PointH(xx / 2, yy / 2);
-                // Divides by the image box's X and Y rather than its size, so a zero X or Y
-                // divides by zero.
+                // GetBackImgSize puts the image size in mm into X and Y (Width and Height hold
+                // its pixel size), so the fit divides by X and Y; a zero X or Y divides by zero.
                 float ss = (xx - 2000) / getHouseallRect.X;
                 float dd = (yy - 2000) / getHouseallRect.Y;
                 New_showscale = Math.Min(ss, dd);
@@ -4534,7 +4534,11 @@ namespace ScenseBase
                     XmlElement houseele = child;
                     String classname = houseele.GetAttribute("class");
                     BaseOperate lpack = getOperateror(getOpClassName(classname));
-                    // Unlike loadxml, an unknown class here throws at lpack.
+                    // As in loadxml, elements whose class has no registered operator are skipped.
+                    if (lpack == null)
+                    {
+                        continue;
+                    }
                     DrawObject nowinstance = (DrawObject)lpack.instanceobject();
                     if (nowinstance == null)
                     {
@@ -4670,7 +4674,7 @@ namespace ScenseBase
             objects.AppendChild(selfele);
             if (m_extra != null)
             {
-                root.AppendChild(m_extra);
+                root.AppendChild(doc.ImportNode(m_extra, true));
             }
             doc.AppendChild(root);
 
@@ -5111,6 +5115,8 @@ namespace ScenseBase
             {
                 // Each existing file overwrites the last, so the last match wins: webbase before
                 // project, .3ds before .x before .c3d.
+                // The project folder is the plan path without its extension.
+                projectpath = Path.GetDirectoryName(projectpath) + "\\" + Path.GetFileNameWithoutExtension(projectpath);
                 haveFile(projectpath + "\\" + c3d, ref getPath);
                 haveFile(projectpath + "\\" + x, ref getPath);
                 haveFile(projectpath + "\\" + ddd, ref getPath);
