@@ -17,9 +17,15 @@ namespace DataModel
            // working directory changes which file is read.
            string xmlPath = Environment.CurrentDirectory + @"\Config\NCMachineType.xml"; 
            XmlDocument doc = new XmlDocument();
-           // A missing or malformed file throws here, and the type initializer then fails for
-           // every later use of NCSetModel.
-           doc.Load(xmlPath); 
+           // A missing or malformed file leaves the defaults set above in place.
+           try
+           {
+               doc.Load(xmlPath); 
+           }
+           catch (Exception)
+           {
+               return;
+           }
            if (doc != null)
            {
                XmlNode G0NW = doc.SelectSingleNode("Config/UserSet/G0");
