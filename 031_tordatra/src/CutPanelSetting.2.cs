@@ -747,7 +747,7 @@ namespace tordatra
             {
                 // Saves in a fixed order: machine types, then settings, then base config. An
                 // exception partway leaves the earlier files written and the later ones not, and
-                // is only logged. The form closes either way, and the success message shows only
+                // is logged and shown. The form then stays open, and the success message shows only
                 // when all three save.
                 xmlDocMT.Save(machinePath);
                 xmlDoc.Save(path);
@@ -758,6 +758,8 @@ namespace tordatra
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(CutPanelSetting), ex);
+                MessageBox.Show("保存配置失败！\n" + ex.Message);
+                return;
             }
             Close();
         }
