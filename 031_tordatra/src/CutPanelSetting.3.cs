@@ -433,9 +433,9 @@ namespace tordatra
                 }
                 else
                 {
-                    // The existing node is expected to carry a Value attribute. A node created by
-                    // the checkbox handler has only Enable, so it has no Value here.
-                    xmlNode.Attributes.GetNamedItem("Value").Value = value;
+                    // A node created by the checkbox handler has only Enable, so Value is added
+                    // here when it is missing.
+                    XmlHelper.ModifyAttribute(xmlNode, "Value", value);
                 }
             }
             catch (Exception ex)
