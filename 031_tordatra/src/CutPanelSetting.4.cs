@@ -564,6 +564,12 @@ namespace tordatra
                 // The slot depth is taken from the dialog's combo box as text and is stored as it
                 // is, without number formatting.
                 string CutDepth = fc.ccbMinPanelCutDepth.Text;
+                float x;
+                if (!float.TryParse(Thick, out x) || !float.TryParse(Knife, out x) || !float.TryParse(SpaceBetween, out x))
+                {
+                    MessageBox.Show("板厚、刀具直径、间隙必须为数值！");
+                    return;
+                }
                 
 
 
@@ -583,8 +589,8 @@ namespace tordatra
                         XmlElement itemele = xmlDocMT.CreateElement("Var");
                         itemele.SetAttribute("ID", curNum.ToString());
                         // Thickness, knife diameter and gap are stored to one decimal place. For
-                        // example, "18" is stored as "18.0". Convert.ToSingle throws on
-                        // non-numeric text, and the text is not checked first here.
+                        // example, "18" is stored as "18.0". The text was checked as numeric
+                        // above, so Convert.ToSingle does not fail here.
                         itemele.SetAttribute("Value", Convert.ToSingle( Thick).ToString("0.0") );
                         itemele.SetAttribute("Knife", Convert.ToSingle(Knife).ToString("0.0"));
                         itemele.SetAttribute("SpaceBetween", Convert.ToSingle(SpaceBetween).ToString("0.0"));
@@ -669,6 +675,12 @@ namespace tordatra
 
                     if (fc.ShowDialog() == DialogResult.OK)
                     {
+                        float x;
+                        if (!float.TryParse(fc.txtThick.Text.Trim(), out x) || !float.TryParse(fc.txtCutDiam.Text.Trim(), out x) || !float.TryParse(fc.txtSpaceBetween.Text.Trim(), out x))
+                        {
+                            MessageBox.Show("板厚、刀具直径、间隙必须为数值！");
+                            return;
+                        }
                         XmlNode std = xmlDocMT.SelectSingleNode("Config/PanelThick/Var[@ID='" + ID + "']");
                         if (std != null)
                         {
