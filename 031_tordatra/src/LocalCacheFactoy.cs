@@ -88,6 +88,7 @@ namespace tordatra
                 sb.AppendFormat("{0}", path);
                 sb.AppendLine();
                 sb.AppendFormat("{0}", System.AppDomain.CurrentDomain.BaseDirectory);
+                throw;
             }
         }
         #endregion
