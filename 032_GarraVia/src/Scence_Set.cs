@@ -310,7 +310,10 @@ namespace GarraVia
                 }
                 else
                 {
-                    New_SaveFile(savepath, islincun);
+                    if (!New_SaveFile(savepath, islincun))
+                    {
+                        return false;
+                    }
                 }
                 panel_3D.IsOpen3D = false;
                 return true;
