@@ -287,10 +287,9 @@ namespace SelbeRio
                 // It must be set before lineToBalcony, which builds the span around it.
                 m_insertpoint = CalTool.GetClosePt(start, end, m_center,false);
                 lineToBalcony();
-                // lineToBalcony already calls init() for curved kinds. This second call runs it
-                // again on the updated pts, which means the outline-widening step is applied a
-                // second time.
-                if(m_objname=="弧形带窗阳台"|| m_objname == "弧形无窗阳台")
+                // lineToBalcony already calls init() for curved kinds unless it returned early at
+                // the wall start. Only in that case is init() called here.
+                if((m_objname=="弧形带窗阳台"|| m_objname == "弧形无窗阳台") && (float)(CalTool.GetLineLength(m_insertpoint, start)) <= 0.01f)
                 {
                     init();
                 }
@@ -620,7 +619,7 @@ namespace SelbeRio
                     path.AddArc(HQwallcenter.X - (middleR + wallwidth), HQwallcenter.Y - (middleR + wallwidth), (middleR + wallwidth) * 2, (middleR + wallwidth) * 2, HQstartangle2 + deltatest, -(deltaangle * 2 + deltatest * 2));
                     path.AddLine(HQstart2, HQstart1);
                     g.FillPath(msb, path);
-                    Pen HQStartPen = new Pen(new System.Drawing.SolidBrush(Color.Blue), linewidth*50);
+                    Pen HQStartPen = new Pen(wallcolor, linewidth*50);
                     g.DrawLine(HQStartPen, HQstart2, HQstart1);
                     g.DrawLine(HQStartPen, HQstart21, HQstart11);
                     g.DrawArc(MPen, HQwallcenter.X - middleR, HQwallcenter.Y - middleR, middleR * 2, middleR * 2, HQstartangle1, deltaangle * 2);
@@ -799,7 +798,7 @@ namespace SelbeRio
                 }
             }
             //外接矩形旋转
-            if (pts != null)
+            if (pts != null && pts != BalconyFourPts)
             {
                 for (int i = 0; i < pts.Count(); i++)
                 {
