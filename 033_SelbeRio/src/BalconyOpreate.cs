@@ -161,6 +161,7 @@ namespace SelbeRio
         {
             //根据不同的输入做不同的事情
             string balconyname = (string)sender;
+            m_tempwidth = 0;
             m_cur = NewBalcony(balconyname);
             m_state = BALCONY_CREATE_STATE.BALCONY_CREATE_DRAW;
         }
