@@ -107,12 +107,17 @@ namespace SelbeRio
                 maxKK();
                 m_balcony.init();
             }
-            // float.Parse throws on empty or non-numeric text, which leaves the later fields
-            // unassigned.
-            m_balcony.Balconywidth = float.Parse(this.textboxwidth.Text);
-            m_balcony.BalconyThickness = float.Parse(this.textBoxthickness.Text);
-            m_balcony.BalconyHeight = float.Parse(this.textBoxheight.Text);
-            m_balcony.BalconyKKheight = float.Parse(this.textBoxKKheight.Text);
+            // A field with empty or non-numeric text keeps its current value; the other fields are
+            // still assigned.
+            float value;
+            if (float.TryParse(this.textboxwidth.Text, out value))
+                m_balcony.Balconywidth = value;
+            if (float.TryParse(this.textBoxthickness.Text, out value))
+                m_balcony.BalconyThickness = value;
+            if (float.TryParse(this.textBoxheight.Text, out value))
+                m_balcony.BalconyHeight = value;
+            if (float.TryParse(this.textBoxKKheight.Text, out value))
+                m_balcony.BalconyKKheight = value;
         }
 
         private void numericUpDownleftdim_ValueChanged(object sender, EventArgs e)
