@@ -536,9 +536,8 @@ namespace EditWidget
             }
             MyAngle1 = Math.Acos(MyarTwo);
             MyAngle1 = MyAngle1 / 3.14 * 180;
-            // Acos only gives 0..180, so a negative sine moves the angle into 180..360. The -0.05
-            // margin keeps angles near 0° from flipping to about 360°.
-            if (MyarOne < (-0.05))
+            // Acos only gives 0..180, so a negative sine moves the angle into 180..360.
+            if (MyarOne < 0)
             {
                 MyAngle1 = 360 - MyAngle1;
 
@@ -556,7 +555,7 @@ namespace EditWidget
             }
             MyAngle2 = Math.Acos(MyarTwoTwo);
             MyAngle2  = MyAngle2 / 3.14 * 180;
-            if (MyarOneTwo < (-0.05))
+            if (MyarOneTwo < 0)
             {
                 MyAngle2 = 360 - MyAngle2;
 
@@ -575,7 +574,7 @@ namespace EditWidget
             MyAngle3 = Math.Acos(MyarTwoTree);
             
             MyAngle3 = MyAngle3 / 3.14 * 180;
-            if (MyarOneTree < (-0.05))
+            if (MyarOneTree < 0)
             {
                 MyAngle3 = 360 - MyAngle3;
 
@@ -854,7 +853,7 @@ namespace EditWidget
                 }
                 double MyAngle1 = Math.Acos(MyarTwo);
                 MyAngle1 = MyAngle1 / 3.14 * 180;
-                if (MyarOne < (-0.05))
+                if (MyarOne < 0)
                 {
                     MyAngle1 = 360 - MyAngle1;
 
@@ -872,7 +871,7 @@ namespace EditWidget
                 }
                 double MyAnglePoint = Math.Acos(MyarPointTwo);
                 MyAnglePoint = MyAnglePoint / 3.14 * 180;
-                if (MyarPointOne < (-0.05))
+                if (MyarPointOne < 0)
                 {
                     MyAnglePoint = 360 - MyAnglePoint;
 
@@ -889,7 +888,7 @@ namespace EditWidget
                 }
                 double MyAngle2 = Math.Acos(MyarTwoTwo);
                 MyAngle2 = MyAngle2 / 3.14 * 180;
-                if (MyarOneTwo < (-0.05))
+                if (MyarOneTwo < 0)
                 {
                     MyAngle2 = 360 - MyAngle2;
 
