@@ -186,6 +186,35 @@ namespace Edit_Widget.Tests
                 Assert.Equal("NodeID=n1&ClosePath=1&matdir=0", w.CX_GetPointsMessage());
             });
         }
+        static object Member(object o, string name)
+        {
+            FieldInfo f = o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            return f != null ? f.GetValue(o) : o.GetType().GetProperty(name).GetValue(o);
+        }
+
+        // The right edge leans 14 in 400, so the inner arc's tangent point on it lies at -2° seen from the
+        // arc's centre; the outer arc's first neighbour lies at -1° on its circle.
+        [Theory]
+        [InlineData("0,0,0,,,;600,0,0,,,;614,400,50,,,;0,400,0,,,")]
+        [InlineData("0,0,0,,,;599.95,194.76,0,,,;559.81,350,0,,,A;450,459.81,0,,,;0,459.81,0,,,")]
+        public void Board_ArcNearHorizontalAxis_EndsAtItsTangentPoints(string shape)
+        {
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage("n1", "classname=dbar&size=600,400,18&shape=" + shape + "&ObjID=0x10", "client", "1", Edit_CompType.ALL_MODE, "0x10");
+                object img = Field<System.Collections.IList>(w, "CXPictureImgs")[0];
+                object arc = ((System.Collections.IEnumerable)Member(img, "CXPoints")).Cast<object>().Single(p => Member(p, "PType").ToString().EndsWith("Scribe"));
+                object d = Member(arc, "PPDic");
+                var c = (System.Drawing.PointF)Member(d, "PCenter");
+                Func<string, double> at = n => { var p = (System.Drawing.PointF)Member(d, n); return Math.Atan2(p.Y - c.Y, p.X - c.X) * 180 / Math.PI; };
+                double start = (float)Member(d, "PCoorRageOne"), end = start + (float)Member(d, "PCoorRageTwo");
+                Func<double, double, double> gap = (a, b) => Math.Abs(((a - b) % 360 + 540) % 360 - 180);
+                double[] ends = { at("PContactOne"), at("PContactTwo") };
+                Assert.True(Math.Min(gap(start, ends[0]), gap(start, ends[1])) < 0.5, "arc starts at " + start + "°, tangent points at " + string.Join("°, ", ends) + "°");
+                Assert.True(Math.Min(gap(end, ends[0]), gap(end, ends[1])) < 0.5, "arc ends at " + end + "°, tangent points at " + string.Join("°, ", ends) + "°");
+            });
+        }
+
         [Fact]
         public void SquareHole_AddedThroughInputDialog_CentredOnBoard()
         {

@@ -80,6 +80,16 @@ namespace ScenseBase.Tests
                 });
                 balcony.onProperty();
                 Assert.Equal(2000, balcony.Balconywidth);
+                //宽度空着: 宽度不变, 进深照填
+                When<BalconyPropertyForm>(f =>
+                {
+                    Field<TextBox>(f, "textboxwidth").Text = "";
+                    Field<TextBox>(f, "textBoxthickness").Text = "1000";
+                    Field<Button>(f, "btnOK").PerformClick();
+                });
+                balcony.onProperty();
+                Assert.Equal(2000, balcony.Balconywidth);
+                Assert.Equal(1000, balcony.BalconyThickness);
 
                 //旋转角度
                 RoomRotationForm rr = new RoomRotationForm();

@@ -75,6 +75,46 @@ namespace ScenseBase.Tests
             }
         }
 
+        //拉长到房间宽的梁复制一份: 复制品的图元按原来的比例画
+        [Fact]
+        public void CopiedBeamKeepsTheScaleOfItsSymbol()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                PointH a = ((Ground)house.getObjList("floor").Single()).Points[0];
+                h.DropOBJ("梁", a.X + 1500, a.Y + 500);
+                Furniture beam = house.getObjList("model").Cast<Furniture>().Single();
+                Assert.NotEqual(1, beam.dwgimg.m_scaleX);
+                Furniture copy = (Furniture)beam.clone();
+                Assert.Equal((beam.dwgimg.m_scaleX, beam.dwgimg.m_scaleY), (copy.dwgimg.m_scaleX, copy.dwgimg.m_scaleY));
+            }
+        }
+
+        //户型转两次 90 度: 门和梁的图元都转了 180 度
+        [Fact]
+        public void TurningThePlanTwiceTurnsTheSymbolsTwice()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                Wall top = house.getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+                h.Drop("DoorOperate", "推拉门", mid.X, mid.Y + 300);
+                PointH a = ((Ground)house.getObjList("floor").Single()).Points[0];
+                h.DropOBJ("梁", a.X + 1500, a.Y + 500);
+                DOOR door = house.getObjList("door").Cast<DOOR>().Single();
+                Furniture beam = house.getObjList("model").Cast<Furniture>().Single();
+                float door0 = door.Door.getAngle();
+                h.Scene.HouseRate(90);
+                h.Scene.HouseRate(90);
+                Assert.Equal(System.Math.PI, door.Door.getAngle() - door0, 3);
+                Assert.Equal(beam.getangle(), beam.dwgimg.getAngle(), 3);
+            }
+        }
+
         //离墙 1000 以外放开的门不留下; 推拉门落下后朝向房间里
         [Fact]
         public void DoorsAwayFromWallsAreThrownAwayAndSlidingDoorsFaceTheRoom()

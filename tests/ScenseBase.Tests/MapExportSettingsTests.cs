@@ -104,6 +104,30 @@ namespace ScenseBase.Tests
             }
         }
 
+        //框图字体取了带小数的字号 (五号 10.5), 存进 systeminfo.xml 后再启动照样读出
+        [Fact]
+        public void FrameFontWithAFractionalSizeIsSavedAndReadBack()
+        {
+            string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "systeminfo.xml");
+            string saved = File.ReadAllText(xml);
+            try
+            {
+                using (PlanHost h = new PlanHost())
+                {
+                    systeminfo si = h.Scene.getsysteminfo();
+                    si.m_FrameStyle.m_TextRoomFont = new Font(si.m_FrameStyle.m_TextRoomFont.FontFamily, 10.5f, FontStyle.Bold);
+                    si.set();
+                    si.save();
+                }
+                using (PlanHost h = new PlanHost())
+                    Assert.Equal(10.5f, h.Scene.getsysteminfo().m_FrameStyle.m_TextRoomFont.Size);
+            }
+            finally
+            {
+                File.WriteAllText(xml, saved);
+            }
+        }
+
         static void When<T>(Action<T> act) where T : Form
         {
             Timer t = new Timer { Interval = 20 };
@@ -161,6 +185,94 @@ namespace ScenseBase.Tests
             DataRow part = new CXMTDBSQL.ConnAccess().Query("select * from TableParts_View").Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(("柜子", "衣柜", "yg01", "两门衣柜", "1200*600*2200"),
                 (part["PMTypeName"].ToString(), part["PSTypeName"].ToString(), part["PartsNumber"].ToString(), part["PartsName"].ToString(), part["PartsSpecs"].ToString()));
+        }
+
+        static T Box<T>(Form f, string name)
+        {
+            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        //系统设置窗口里点一个按钮, 记下抛出的异常, 然后关窗
+        static Exception SetAndPress(PlanHost h, Action<FormSystemSet> fill, string button)
+        {
+            Exception thrown = null;
+            When<FormSystemSet>(f =>
+            {
+                fill(f);
+                try { Call(f, button); }
+                catch (TargetInvocationException e) { thrown = e.InnerException; }
+                f.DialogResult = DialogResult.Cancel;
+            });
+            h.SendCommand("SystemSet", "");
+            return thrown;
+        }
+
+        //场景大小填小数: 按整数存下
+        [Fact]
+        public void DecimalSceneSizeIsSavedAsWholeNumbers()
+        {
+            CXMTDBSQL.ConnAccess.DBPath = Path.Combine(Path.GetTempPath(), "plan-catalog.db");
+            string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "systeminfo.xml");
+            string saved = File.ReadAllText(xml);
+            try
+            {
+                using (PlanHost h = new PlanHost())
+                {
+                    Exception e = SetAndPress(h, f =>
+                    {
+                        Box<TextBox>(f, "textBoxScenseSizewidth").Text = "1600.5";
+                        Box<TextBox>(f, "textBoxScenseSizeheight").Text = "1400";
+                        Box<TextBox>(f, "textBoxusername").Text = "user";
+                        Box<TextBox>(f, "textBoxpassword").Text = "pass";
+                    }, "buttonstandardsave_Click");
+                    Assert.Null(e);
+                    Assert.Equal(new Size(1600, 1400), h.Scene.getsysteminfo().ScenseSize);
+                }
+            }
+            finally
+            {
+                File.WriteAllText(xml, saved);
+            }
+        }
+
+        //门窗模板只有图片 (手工从 product\back 放回的), 填尺寸按设置: 尺寸存下
+        [Fact]
+        public void DoorTemplateWithoutSizeGetsTheSizeSet()
+        {
+            CXMTDBSQL.ConnAccess.DBPath = Path.Combine(Path.GetTempPath(), "plan-catalog.db");
+            string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "systeminfo.xml");
+            string jpg = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "product", "dwg", "库房门.jpg");
+            string saved = File.ReadAllText(xml), name = null;
+            File.WriteAllBytes(jpg, new byte[0]);
+            try
+            {
+                using (PlanHost h = new PlanHost())
+                {
+                    Exception e = SetAndPress(h, f =>
+                    {
+                        TreeView tree = Box<TreeView>(f, "treeViewdoor");
+                        //节点名取最后一个反斜杠之后 (Mono 下路径里是 '/', 名字带着 "dwg/")
+                        tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith("库房门"));
+                        name = tree.SelectedNode.Text;
+                        Box<TextBox>(f, "textBoxdoorwidth").Text = "800";
+                        Box<TextBox>(f, "textBoxdoorthickness").Text = "240";
+                        Box<TextBox>(f, "textBoxdoorheight").Text = "2000";
+                        Box<TextBox>(f, "textBoxGroundHeigth").Text = "0";
+                    }, "buttondoorset_Click");
+                    Assert.Null(e);
+                }
+                using (PlanHost h = new PlanHost())
+                {
+                    BuildStruoct build = h.Scene.getsysteminfo().getStructSize(name);
+                    Assert.NotNull(build);
+                    Assert.Equal((800f, 240f, 2000f), (build.m_witdth, build.m_heigth, build.m_length));
+                }
+            }
+            finally
+            {
+                File.Delete(jpg);
+                File.WriteAllText(xml, saved);
+            }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using ElteRel;
 using PrisaRel;
 using ScenseBase;
@@ -298,6 +299,70 @@ namespace ScenseBase.Tests
                 Assert.True(i >= 0);
                 Assert.True(among(pts[(i + n - 1) % n], ends) && among(pts[(i + 1) % n], ends));
                 Assert.True(floor.areal >= area);
+            }
+        }
+
+        // a plan whose file carries "extra" elements (on the plan and on the house) is opened and saved again:
+        // both are written back.
+        [Fact]
+        public void File_ExtraElementsAreKeptWhenAnOpenedPlanIsSaved()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(h.Scene.New_GetXMLString(false));
+                XmlElement planExtra = doc.CreateElement("extra");
+                planExtra.SetAttribute("of", "plan");
+                doc.DocumentElement.AppendChild(planExtra);
+                XmlElement houseExtra = doc.CreateElement("extra");
+                houseExtra.SetAttribute("of", "house");
+                doc.SelectSingleNode("/dxdeco/objects/*[@class='house']").AppendChild(houseExtra);
+
+                h.Scene.New_CreateObject();
+                Assert.True(h.Scene.New_LoadXMLString(doc.OuterXml));
+                XmlDocument saved = new XmlDocument();
+                saved.LoadXml(h.Scene.New_GetXMLString(false));
+                Assert.NotNull(saved.SelectSingleNode("/dxdeco/extra[@of='plan']"));
+                Assert.NotNull(saved.SelectSingleNode("/dxdeco/objects/*[@class='house']/extra[@of='house']"));
+            }
+        }
+
+        // an object whose class no tool knows is passed over when a plan is opened; the rest of the plan loads.
+        [Fact]
+        public void File_OpenSkipsObjectsOfUnknownClass()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(h.Scene.New_GetXMLString(false));
+                XmlElement unknown = doc.CreateElement("object");
+                unknown.SetAttribute("class", "gazebo");
+                unknown.SetAttribute("id", "900");
+                doc.SelectSingleNode("/dxdeco/objects").PrependChild(unknown);
+
+                h.Scene.New_CreateObject();
+                Assert.True(h.Scene.New_LoadXMLString(doc.OuterXml));
+                Assert.Equal(4, h.Scene.getWallList().Count);
+                Assert.Single(h.Scene.getcurhouse().getRoomList());
+            }
+        }
+
+        // with a plan open, a model kept in the plan's own folder (the plan path without its extension) is found.
+        [Fact]
+        public void File_ModelIsFoundInThePlanFolder()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "plan2d-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Path.Combine(dir, "方案"));
+                string model = Path.Combine(dir, "方案", "M100.c3d");
+                File.WriteAllText(model, "");
+                h.Scene.New_OpenFilePath = Path.Combine(dir, "方案.cxf");
+
+                Assert.Equal(model, h.Scene.New_SelectFile_ForModel("M100").Replace('\\', Path.DirectorySeparatorChar));
+                Directory.Delete(dir, true);
             }
         }
     }

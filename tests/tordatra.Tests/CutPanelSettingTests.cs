@@ -107,5 +107,45 @@ namespace tordatra.Tests
                 Assert.NotNull(archive.GetEntry("configg/data/config.ini"));
             }
         }
+
+        // a machine file without the milling node: the box is ticked first, then the diameter typed
+        [Fact]
+        public void MillingDiameterTypedAfterTheBoxIsTicked_IsSaved()
+        {
+            string dir = FormDriver.WorkFolder();
+            string machine = Path.Combine(dir, "Config", "NCMachineType.xml");
+            var doc = new XmlDocument();
+            doc.Load(machine);
+            XmlNode milling = doc.SelectSingleNode("Config/MillingCutter");
+            milling.ParentNode.RemoveChild(milling);
+            doc.Save(machine);
+            using (var driver = new FormDriver())
+            {
+                driver.Ok();
+                CutPanelSetting form = Open(dir);
+                Assert.Equal(new[] { "请输入调用铣刀最小孔直径！" }, driver.Messages);
+                FormDriver.Field<CheckBox>(form, "cbMillingCutter").Checked = true;
+                FormDriver.Field<TextBox>(form, "txtMillingCutter").Text = "8";
+                Run(driver.Ok(), () => FormDriver.Click(form, "btnSave"));
+            }
+            Assert.Equal("true", Attr(machine, "Config/MillingCutter", "Enable"));
+            Assert.Equal("8", Attr(machine, "Config/MillingCutter", "Value"));
+        }
+
+        // the settings folder is gone when 保存 is pressed: the user is told and the form stays open
+        [Fact]
+        public void SaveThatFails_IsReportedAndKeepsTheForm()
+        {
+            string dir = FormDriver.WorkFolder();
+            using (var driver = new FormDriver())
+            {
+                CutPanelSetting form = Open(dir);
+                Directory.Delete(Path.Combine(dir, "Config"), true);
+                Run(driver.Ok(), () => FormDriver.Click(form, "btnSave"));
+                Assert.StartsWith("保存配置失败！", driver.Messages[0]);
+                Assert.False(form.IsDisposed);
+                form.Close();
+            }
+        }
     }
 }
