@@ -15,7 +15,7 @@ namespace ScenseBase.Tests
     /// </summary>
     public class DialogTests
     {
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }

@@ -187,11 +187,6 @@ namespace ScenseBase.Tests
                 (part["PMTypeName"].ToString(), part["PSTypeName"].ToString(), part["PartsNumber"].ToString(), part["PartsName"].ToString(), part["PartsSpecs"].ToString()));
         }
 
-        static T Box<T>(Form f, string name)
-        {
-            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
         //系统设置窗口里点一个按钮, 记下抛出的异常, 然后关窗
         static Exception SetAndPress(PlanHost h, Action<FormSystemSet> fill, string button)
         {
@@ -220,10 +215,10 @@ namespace ScenseBase.Tests
                 {
                     Exception e = SetAndPress(h, f =>
                     {
-                        Box<TextBox>(f, "textBoxScenseSizewidth").Text = "1600.5";
-                        Box<TextBox>(f, "textBoxScenseSizeheight").Text = "1400";
-                        Box<TextBox>(f, "textBoxusername").Text = "user";
-                        Box<TextBox>(f, "textBoxpassword").Text = "pass";
+                        DialogTests.Field<TextBox>(f, "textBoxScenseSizewidth").Text = "1600.5";
+                        DialogTests.Field<TextBox>(f, "textBoxScenseSizeheight").Text = "1400";
+                        DialogTests.Field<TextBox>(f, "textBoxusername").Text = "user";
+                        DialogTests.Field<TextBox>(f, "textBoxpassword").Text = "pass";
                     }, "buttonstandardsave_Click");
                     Assert.Null(e);
                     Assert.Equal(new Size(1600, 1400), h.Scene.getsysteminfo().ScenseSize);
@@ -250,14 +245,14 @@ namespace ScenseBase.Tests
                 {
                     Exception e = SetAndPress(h, f =>
                     {
-                        TreeView tree = Box<TreeView>(f, "treeViewdoor");
+                        TreeView tree = DialogTests.Field<TreeView>(f, "treeViewdoor");
                         //节点名取最后一个反斜杠之后 (Mono 下路径里是 '/', 名字带着 "dwg/")
                         tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith("库房门"));
                         name = tree.SelectedNode.Text;
-                        Box<TextBox>(f, "textBoxdoorwidth").Text = "800";
-                        Box<TextBox>(f, "textBoxdoorthickness").Text = "240";
-                        Box<TextBox>(f, "textBoxdoorheight").Text = "2000";
-                        Box<TextBox>(f, "textBoxGroundHeigth").Text = "0";
+                        DialogTests.Field<TextBox>(f, "textBoxdoorwidth").Text = "800";
+                        DialogTests.Field<TextBox>(f, "textBoxdoorthickness").Text = "240";
+                        DialogTests.Field<TextBox>(f, "textBoxdoorheight").Text = "2000";
+                        DialogTests.Field<TextBox>(f, "textBoxGroundHeigth").Text = "0";
                     }, "buttondoorset_Click");
                     Assert.Null(e);
                 }
