@@ -18,7 +18,7 @@ namespace FastReport
     /// </summary>
     public class Report
     {
-        // 009 names each band image from these columns, so a table without them gets them empty.
+        // AutoCreateLabelImg names each band image from these columns, so a table without them gets them empty.
         private static readonly string[] BandColumns = { "PiciCode", "PanelThickness", "PanelLength", "PanelWidth", "PanelID", "ID", "PanelColorName", "PanelBaseName", "OrderCode", "SN" };
 
         private DataModel.ReportModel.Report template;

@@ -19,7 +19,7 @@ namespace BRIRIVIK.Tests
         private const string Standard = "\\standard\\db\\standard.mdb";
         // quarovia's output: the parts manager's exePath, beside the same PRODUCT.cdb as this output's
         private static readonly string Quarovia = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..",
-            "025_quarovia", "bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Name)) + "/";
+            "quarovia", "bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Name)) + "/";
 
         [Fact]
         public void StandardLibrary_TypeAndComposeAreSavedReadAndDeletedTogether()

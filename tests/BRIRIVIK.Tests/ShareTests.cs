@@ -9,7 +9,7 @@ using Xunit;
 
 namespace BRIRIVIK.Tests
 {
-    /// <summary>Sharing: the share registry and filters (ShareServices), a scheme shared through the 028 upload service.</summary>
+    /// <summary>Sharing: the share registry and filters (ShareServices), a scheme shared through the VelsaLix upload service.</summary>
     [Collection("cloud")]
     public class ShareTests
     {

@@ -1,4 +1,4 @@
-// WCF ICynenor_Data.ExcelInsertBatchOrderOptimize as LabelDesign (008) calls it: the batch's material use
+// WCF ICynenor_Data.ExcelInsertBatchOrderOptimize as LabelDesign calls it: the batch's material use
 // (DataTable 批次号, 花色, 基材, 张数, 原材料编码, 厚度) is inserted into the store, one record per row, each also
 // kept with the uploader from the username SOAP header; the rows of each call are written to
 // <data>/BatchOrderOptimize/<批次号>.xml. The reply is the number of rows inserted.

@@ -1,4 +1,4 @@
-// WCF operation ICynenor_Data.UpLoadFileForCutPlanConfig as tordatra (031) calls it: the zipped cutting
+// WCF operation ICynenor_Data.UpLoadFileForCutPlanConfig as tordatra calls it: the zipped cutting
 // configuration (Config, data, Report) in the streamed message contract UpFileStream, Value = 厂商 (company).
 // Stored as <data>/CutPlanConfig/<company>.zip, replacing the company's earlier upload.
 namespace CloudServer.Services

@@ -1,4 +1,4 @@
-// Scheme-share web service UploadFile.asmx (http://tempuri.org/), as the 028 VelsaLix proxies (UploadFileZenroro,
+// Scheme-share web service UploadFile.asmx (http://tempuri.org/), as the VelsaLix proxies (UploadFileZenroro,
 // UpLoadFileCynenor, ...ZenroroDP, ...ZenroroZZ, ...CeShi) and quarovia's SharingScenariosCynenor and SharingCabinetCynenor call it: the
 // scheme package in parts (Upload), the house record (Update -> table ModelHouse, answered with its ID),
 // its pictures (FileUpLoads -> <data>/SharePic/<ID>/, table SharePicture); a shared cabinet (FileUpLoads ModelId 1, no ID) brings its
