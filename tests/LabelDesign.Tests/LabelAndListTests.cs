@@ -15,11 +15,11 @@ using Xunit;
 namespace LabelDesign.Tests
 {
     [Collection("batch folder")]
-    public class JobTests
+    public class LabelAndListTests
     {
         readonly BatchFolder folder;
 
-        public JobTests(BatchFolder folder)
+        public LabelAndListTests(BatchFolder folder)
         {
             this.folder = folder;
         }

@@ -12,11 +12,11 @@ using Xunit;
 namespace MilaviaTest.Tests
 {
     [Collection("export folder")]
-    public class ExportJobTests
+    public class ExportTests
     {
         readonly ExportFolder folder;
 
-        public ExportJobTests(ExportFolder folder)
+        public ExportTests(ExportFolder folder)
         {
             this.folder = folder;
         }
