@@ -29,17 +29,17 @@ namespace TorriRen
 		/// </summary>
 		public static RectangleF tworectoOne(RectangleF inr1, RectangleF inr2)
 		{
-			float num = inr1.X;
+			float left = inr1.X;
 			float right = inr1.Right;
-			float num2 = inr1.Y;
+			float top = inr1.Y;
 			float bottom = inr1.Bottom;
-			if (num > inr2.Left)
+			if (left > inr2.Left)
 			{
-				num = inr2.X;
+				left = inr2.X;
 			}
-			if (num2 > inr2.Top)
+			if (top > inr2.Top)
 			{
-				num2 = inr2.Y;
+				top = inr2.Y;
 			}
 			if (right < inr2.Right)
 			{
@@ -49,7 +49,7 @@ namespace TorriRen
 			{
 				bottom = inr2.Bottom;
 			}
-			return new RectangleF(num, num2, right - num, bottom - num2);
+			return new RectangleF(left, top, right - left, bottom - top);
 		}
 		public virtual void getPointList(ref List<PointH> inpoints)
 		{
@@ -79,42 +79,42 @@ namespace TorriRen
 		/// </summary>
 		public static RectangleF check(List<PointH> inpoints)
 		{
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = 0f;
-			float num4 = 0f;
-			bool flag = true;
+			float minX = 0f;
+			float maxX = 0f;
+			float minY = 0f;
+			float maxY = 0f;
+			bool isFirst = true;
 			foreach (PointH point in inpoints)
 			{
-				if (flag)
+				if (isFirst)
 				{
-					num = point.X;
-					num2 = point.X;
-					num3 = point.Y;
-					num4 = point.Y;
-					flag = false;
+					minX = point.X;
+					maxX = point.X;
+					minY = point.Y;
+					maxY = point.Y;
+					isFirst = false;
 				}
 				else
 				{
-					if (num > point.X)
+					if (minX > point.X)
 					{
-						num = point.X;
+						minX = point.X;
 					}
-					if (num2 < point.X)
+					if (maxX < point.X)
 					{
-						num2 = point.X;
+						maxX = point.X;
 					}
-					if (num3 > point.Y)
+					if (minY > point.Y)
 					{
-						num3 = point.Y;
+						minY = point.Y;
 					}
-					if (num4 < point.Y)
+					if (maxY < point.Y)
 					{
-						num4 = point.Y;
+						maxY = point.Y;
 					}
 				}
 			}
-			return new RectangleF(num, num3, num2 - num, num4 - num3);
+			return new RectangleF(minX, minY, maxX - minX, maxY - minY);
 		}
 		public virtual void draw(Graphics g)
 		{
@@ -495,35 +495,35 @@ namespace TorriRen
 			Pen pen = new Pen(this.m_linecolor, (float)this.m_linewith);
 			// The radius here is the distance from the center to m_startPt, not m_r. m_startPt
 			// must already be set by getRect or move, or this line fails.
-			float num = (float)CalTool.GetLineLength(this.m_startPt, this.m_center);
-			float x = this.m_center.X - num;
-			float y = this.m_center.Y - num;
-			float width = 2f * num;
-			float height = 2f * num;
+			float radius = CalTool.GetLineLength(this.m_startPt, this.m_center);
+			float x = this.m_center.X - radius;
+			float y = this.m_center.Y - radius;
+			float width = 2f * radius;
+			float height = 2f * radius;
 			this.temprect = new RectangleF(x, y, width, height);
 			// Arc angles are stored in radians, but Graphics.DrawArc takes degrees with a sweep,
 			// not an end angle. For example, StartAngle 0 and EndAngle 1.5708 give a start of 0
 			// degrees and a sweep of about 90 degrees.
-			float num2 = this.m_startAngle * 180f / 3.14159274f;
-			float num3 = this.m_EndAngle * 180f / 3.14159274f;
-			g.DrawArc(pen, this.temprect, num2, num3 - num2);
+			float startDegrees = this.m_startAngle * 180f / 3.14159274f;
+			float endDegrees = this.m_EndAngle * 180f / 3.14159274f;
+			g.DrawArc(pen, this.temprect, startDegrees, endDegrees - startDegrees);
 		}
 		public override RectangleF getRect()
 		{
 			// The start and end points are worked out again from the center, the radius and the
 			// angles, and stored as m_startPt and m_endPt, so getRect must run before draw. The
 			// box spans only the two end points, so a bulge of the arc past them is not counted.
-			PointH pointH = new PointH(this.m_center.X + this.m_r * (float)Math.Cos((double)this.m_startAngle), this.m_center.Y + this.m_r * (float)Math.Sin((double)this.m_startAngle));
-			PointH pointH2 = new PointH(this.m_center.X + this.m_r * (float)Math.Cos((double)this.m_EndAngle), this.m_center.Y + this.m_r * (float)Math.Sin((double)this.m_EndAngle));
+			PointH pointH = new PointH(this.m_center.X + this.m_r * (float)Math.Cos(this.m_startAngle), this.m_center.Y + this.m_r * (float)Math.Sin(this.m_startAngle));
+			PointH pointH2 = new PointH(this.m_center.X + this.m_r * (float)Math.Cos(this.m_EndAngle), this.m_center.Y + this.m_r * (float)Math.Sin(this.m_EndAngle));
 			this.m_startPt = pointH;
 			this.m_endPt = pointH2;
-			float num = (pointH.X > pointH2.X) ? pointH2.X : pointH.X;
-			float num2 = (pointH.Y > pointH2.Y) ? pointH.Y : pointH2.Y;
-			float num3 = (float)Math.Abs(pointH.X - pointH2.X);
-			float num4 = (float)Math.Abs(pointH.Y - pointH2.Y);
+			float left = (pointH.X > pointH2.X) ? pointH2.X : pointH.X;
+			float bottom = (pointH.Y > pointH2.Y) ? pointH.Y : pointH2.Y;
+			float width = Math.Abs(pointH.X - pointH2.X);
+			float height = Math.Abs(pointH.Y - pointH2.Y);
 			// The rectangle's Y is the larger Y minus the height, which gives the smaller Y. For
 			// example, Y values of 3 and 7 give Y = 7 - 4 = 3.
-			return new RectangleF(num, num2 - num4, num3, num4);
+			return new RectangleF(left, bottom - height, width, height);
 		}
 		public override void getPointList(ref List<PointH> inpoints)
 		{
@@ -533,8 +533,8 @@ namespace TorriRen
 		{
 			// The end points are rebuilt from the angles before the translation, so any earlier
 			// change to m_startPt or m_endPt is dropped.
-			this.m_startPt = new PointH(this.m_center.X + this.m_r * (float)Math.Cos((double)this.m_startAngle), this.m_center.Y + this.m_r * (float)Math.Sin((double)this.m_startAngle));
-			this.m_endPt = new PointH(this.m_center.X + this.m_r * (float)Math.Cos((double)this.m_EndAngle), this.m_center.Y + this.m_r * (float)Math.Sin((double)this.m_EndAngle));
+			this.m_startPt = new PointH(this.m_center.X + this.m_r * (float)Math.Cos(this.m_startAngle), this.m_center.Y + this.m_r * (float)Math.Sin(this.m_startAngle));
+			this.m_endPt = new PointH(this.m_center.X + this.m_r * (float)Math.Cos(this.m_EndAngle), this.m_center.Y + this.m_r * (float)Math.Sin(this.m_EndAngle));
 			this.m_center = cal.Translate(cur, this.m_center);
 			this.m_startPt = cal.Translate(cur, this.m_startPt);
 			this.m_endPt = cal.Translate(cur, this.m_endPt);
@@ -711,14 +711,14 @@ namespace TorriRen
 		{
 			this.m_scaleX = W / this.m_bodyrect.Width;
 			this.m_scaleY = H / this.m_bodyrect.Height;
-			float num = center.X - this.m_center.X;
-			float num2 = center.Y - this.m_center.Y;
-			this.Center = new PointH(this.m_center.X + num, this.m_center.Y + num2);
+			float dx = center.X - this.m_center.X;
+			float dy = center.Y - this.m_center.Y;
+			this.Center = new PointH(this.m_center.X + dx, this.m_center.Y + dy);
 			foreach (DrawEntity current in this.m_objes)
 			{
-				current.move(new PointH(num, num2));
+				current.move(new PointH(dx, dy));
 			}
-			return new PointH(num, num2);
+			return new PointH(dx, dy);
 		}
 		public void getpoints()
 		{
@@ -766,15 +766,15 @@ namespace TorriRen
 		/// </summary>
 		public PointH VALLELIA_Move(PointH NetPT, PointH OlePT)
 		{
-			float num = NetPT.X - OlePT.X;
-			float num2 = NetPT.Y - OlePT.Y;
-			this.m_bodyrect.Location = new PointF(this.m_bodyrect.Location.X + num, this.m_bodyrect.Location.Y + num2);
-			this.Center = new PointH(this.m_center.X + num, this.m_center.Y + num2);
+			float dx = NetPT.X - OlePT.X;
+			float dy = NetPT.Y - OlePT.Y;
+			this.m_bodyrect.Location = new PointF(this.m_bodyrect.Location.X + dx, this.m_bodyrect.Location.Y + dy);
+			this.Center = new PointH(this.m_center.X + dx, this.m_center.Y + dy);
 			foreach (DrawEntity current in this.m_objes)
 			{
-				current.move(new PointH(num, num2));
+				current.move(new PointH(dx, dy));
 			}
-			return new PointH(num, num2);
+			return new PointH(dx, dy);
 		}
 		/// <summary>
 		/// m_angle is kept in degrees for RotateTransform. This method and setAngle take radians,
@@ -829,7 +829,7 @@ namespace TorriRen
 		/// </summary>
 		public void Scale(float fscale)
 		{
-			if ((double)fscale <= 0.0)
+			if (fscale <= 0.0)
 			{
 				return;
 			}
@@ -863,85 +863,85 @@ namespace TorriRen
 		/// </summary>
 		private void genCommand(string strcommand)
 		{
-			string[] array = strcommand.Split(new char[]
+			string[] fields = strcommand.Split(new char[]
 			{
 				';'
 			});
-			if (array == null)
+			if (fields == null)
 			{
 				return;
 			}
 			DrawEntity dwg = null;
-			float num = 10f;
-			if (array[0] == "pline")
+			float scale = 10f;
+			if (fields[0] == "pline")
 			{
 				pline pline = new pline();
 				// For pline, the second field is the close flag and every field after it is a
 				// vertex.
-				int num2 = int.Parse(array[1]);
-				pline.Close = num2;
-				for (int i = 2; i < array.Length; i++)
+				int close = int.Parse(fields[1]);
+				pline.Close = close;
+				for (int i = 2; i < fields.Length; i++)
 				{
-					string[] array2 = array[i].Split(new char[]
+					string[] point = fields[i].Split(new char[]
 					{
 						','
 					});
-					PointH item = new PointH(float.Parse(array2[0]) / num, float.Parse(array2[1]) / num);
+					PointH item = new PointH(float.Parse(point[0]) / scale, float.Parse(point[1]) / scale);
 					pline.addpoint(item);
 				}
 				dwg = pline;
 			}
 			else
 			{
-				if (array[0] == "line")
+				if (fields[0] == "line")
 				{
 					Line line = new Line();
-					string[] array2 = array[1].Split(new char[]
+					string[] startPoint = fields[1].Split(new char[]
 					{
 						','
 					});
-					string[] array3 = array[2].Split(new char[]
+					string[] endPoint = fields[2].Split(new char[]
 					{
 						','
 					});
-					PointH start = new PointH(float.Parse(array2[0]) / num, float.Parse(array2[1]) / num);
-					PointH end = new PointH(float.Parse(array3[0]) / num, float.Parse(array3[1]) / num);
+					PointH start = new PointH(float.Parse(startPoint[0]) / scale, float.Parse(startPoint[1]) / scale);
+					PointH end = new PointH(float.Parse(endPoint[0]) / scale, float.Parse(endPoint[1]) / scale);
 					line.Start = start;
 					line.End = end;
 					dwg = line;
 				}
 				else
 				{
-					if (array[0] == "circle")
+					if (fields[0] == "circle")
 					{
-						string[] array2 = array[1].Split(new char[]
+						string[] point = fields[1].Split(new char[]
 						{
 							','
 						});
-						PointH center = new PointH(float.Parse(array2[0]) / num, float.Parse(array2[1]) / num);
-						float num3 = float.Parse(array[2]) / num;
+						PointH center = new PointH(float.Parse(point[0]) / scale, float.Parse(point[1]) / scale);
+						float radius = float.Parse(fields[2]) / scale;
 						circle circle = new circle();
 						circle.Center = center;
-						circle.R = num3;
+						circle.R = radius;
 						dwg = circle;
 					}
 					else
 					{
-						if (array[0] == "arc")
+						if (fields[0] == "arc")
 						{
-							string[] array2 = array[1].Split(new char[]
+							string[] point = fields[1].Split(new char[]
 							{
 								','
 							});
-							PointH center2 = new PointH(float.Parse(array2[0]) / num, float.Parse(array2[1]) / num);
-							float num4 = float.Parse(array[2]) / num;
+							PointH center2 = new PointH(float.Parse(point[0]) / scale, float.Parse(point[1]) / scale);
+							float radius = float.Parse(fields[2]) / scale;
 							// Arc angles are read as radians and are not divided by the scale
 							// factor.
-							float startAngle = float.Parse(array[3]);
-							float endAngle = float.Parse(array[4]);
+							float startAngle = float.Parse(fields[3]);
+							float endAngle = float.Parse(fields[4]);
 							Arc arc = new Arc();
 							arc.Center = center2;
-							arc.R = num4;
+							arc.R = radius;
 							arc.StartAngle = startAngle;
 							arc.EndAngle = endAngle;
 							dwg = arc;
@@ -962,14 +962,14 @@ namespace TorriRen
 		/// </summary>
 		public void calRect()
 		{
-			bool flag = true;
+			bool isFirst = true;
 			foreach (DrawEntity current in this.m_objes)
 			{
 				RectangleF tempr = current.getRect();
-				if (flag)
+				if (isFirst)
 				{
 					this.m_bodyrect = tempr;
-					flag = false;
+					isFirst = false;
 				}
 				else
 				{
@@ -984,29 +984,28 @@ namespace TorriRen
 			string text = "";
 			// The data has a fixed 7000-byte buffer. Any bytes left unused decode to characters
 			// that end up in the last '|' field.
-			byte[] array = new byte[7000];
+			byte[] buffer = new byte[7000];
 			// A return value of 0 means the read failed, and nothing is loaded.
-			if (cal.get_dwgdata(strdwgpath, array) == 0L)
+			if (cal.get_dwgdata(strdwgpath, buffer) == 0L)
 			{
 				return false;
 			}
 			Encoding uTF = Encoding.UTF8;
-			text = uTF.GetString(array);
-			string[] array2 = text.Split(new char[]
+			text = uTF.GetString(buffer);
+			string[] commands = text.Split(new char[]
 			{
 				'|'
 			});
-			if (array2 == null || array2.Length == 0)
+			if (commands == null || commands.Length == 0)
 			{
 				return false;
 			}
-			string[] array3 = array2;
-			for (int i = 0; i < array3.Length; i++)
+			for (int i = 0; i < commands.Length; i++)
 			{
-				string text2 = array3[i];
-				if (text2 != "")
+				string command = commands[i];
+				if (command != "")
 				{
-					this.genCommand(text2);
+					this.genCommand(command);
 				}
 			}
 			// The center is the middle of the newly computed rectangle, which BodyRect and the
@@ -1041,7 +1040,7 @@ namespace TorriRen
 				foreach (XmlElement xmlElement2 in xmlNodeList)
 				{
 					DrawEntity dwg = null;
-					float num = 10f;
+					float scale = 10f;
 					string attribute = xmlElement2.GetAttribute("type");
 					if ("pline" == attribute)
 					{
@@ -1049,12 +1048,12 @@ namespace TorriRen
 						XmlNodeList xmlNodeList2 = xmlElement2.SelectNodes("vertex");
 						foreach (XmlElement xmlElement3 in xmlNodeList2)
 						{
-							string attribute2 = xmlElement3.GetAttribute("pos");
-							string[] array = attribute2.Split(new char[]
+							string pos = xmlElement3.GetAttribute("pos");
+							string[] array = pos.Split(new char[]
 							{
 								','
 							});
-							PointH item = new PointH(float.Parse(array[0]) / num, float.Parse(array[1]) / num);
+							PointH item = new PointH(float.Parse(array[0]) / scale, float.Parse(array[1]) / scale);
 							pline.addpoint(item);
 						}
 						dwg = pline;
@@ -1075,8 +1074,8 @@ namespace TorriRen
 							{
 								','
 							});
-							PointH start = new PointH(float.Parse(array[0]) / num, float.Parse(array[1]) / num);
-							PointH end = new PointH(float.Parse(array2[0]) / num, float.Parse(array2[1]) / num);
+							PointH start = new PointH(float.Parse(array[0]) / scale, float.Parse(array[1]) / scale);
+							PointH end = new PointH(float.Parse(array2[0]) / scale, float.Parse(array2[1]) / scale);
 							line.Start = start;
 							line.End = end;
 							dwg = line;
@@ -1089,11 +1088,11 @@ namespace TorriRen
 								{
 									','
 								});
-								PointH center = new PointH(float.Parse(array[0]) / num, float.Parse(array[1]) / num);
-								float num2 = float.Parse(xmlElement2.GetAttribute("radius")) / num;
+								PointH center = new PointH(float.Parse(array[0]) / scale, float.Parse(array[1]) / scale);
+								float radius = float.Parse(xmlElement2.GetAttribute("radius")) / scale;
 								circle circle = new circle();
 								circle.Center = center;
-								circle.R = num2;
+								circle.R = radius;
 								dwg = circle;
 							}
 							else
@@ -1104,13 +1103,13 @@ namespace TorriRen
 									{
 										','
 									});
-									PointH center2 = new PointH(float.Parse(array[0]) / num, float.Parse(array[1]) / num);
-									float num3 = float.Parse(xmlElement2.GetAttribute("radius")) / num;
+									PointH center2 = new PointH(float.Parse(array[0]) / scale, float.Parse(array[1]) / scale);
+									float radius = float.Parse(xmlElement2.GetAttribute("radius")) / scale;
 									float startAngle = float.Parse(xmlElement2.GetAttribute("startangle"));
 									float endAngle = float.Parse(xmlElement2.GetAttribute("endangle"));
 									Arc arc = new Arc();
 									arc.Center = center2;
-									arc.R = num3;
+									arc.R = radius;
 									arc.StartAngle = startAngle;
 									arc.EndAngle = endAngle;
 									dwg = arc;
@@ -1124,21 +1123,21 @@ namespace TorriRen
 					}
 				}
 			}
-			string attribute3 = (xmlElement != null) ? xmlElement.GetAttribute("width") : "";
-			string attribute4 = (xmlElement != null) ? xmlElement.GetAttribute("length") : "";
-			string attribute5 = (xmlElement != null) ? xmlElement.GetAttribute("height") : "";
+			string width = (xmlElement != null) ? xmlElement.GetAttribute("width") : "";
+			string length = (xmlElement != null) ? xmlElement.GetAttribute("length") : "";
+			string height = (xmlElement != null) ? xmlElement.GetAttribute("height") : "";
 			this.XML_WHL = "";
 			// XML_WHL is built as length*width*height. Each part is added only if the one before
 			// it exists, so a missing length leaves the whole string empty.
-			if (attribute4 != "")
+			if (length != "")
 			{
-				this.XML_WHL = this.XML_WHL + attribute4 + "*";
-				if (attribute3 != "")
+				this.XML_WHL = this.XML_WHL + length + "*";
+				if (width != "")
 				{
-					this.XML_WHL = this.XML_WHL + attribute3 + "*";
-					if (attribute5 != "")
+					this.XML_WHL = this.XML_WHL + width + "*";
+					if (height != "")
 					{
-						this.XML_WHL += attribute5;
+						this.XML_WHL += height;
 					}
 				}
 			}
