@@ -521,14 +521,13 @@ namespace ElteRel
                     try
                     {
                         //判断墙体区域
-                        GraphicsPath dfdsffd = new GraphicsPath();
+                        GraphicsPath region = new GraphicsPath();
                         PointF[] regionpoints = new PointF[4];
                         regionpoints[0] = m_start1;
                         regionpoints[1] = m_end1;
                         regionpoints[2] = this.m_end2;
                         regionpoints[3] = m_start2;
-                        dfdsffd.AddLines(regionpoints);
-                        GraphicsPath region = dfdsffd;
+                        region.AddLines(regionpoints);
                         // Region.IsVisible can miss points lying exactly on an edge, so both face
                         // lines are also tested with pointOnline.
                         if (region.IsVisible(p) || pointOnline(m_start1, m_end1, p) || pointOnline(m_start2, m_end2, p))
@@ -862,14 +861,14 @@ namespace ElteRel
             string xyyfd_value = ((XmlElement)xmlitems).GetAttribute(attribute);
             if (!string.IsNullOrWhiteSpace(xyyfd_value))
             {
-                string pypf = "item_" + (index + 1);
-                if (diction.Keys.Contains(pypf))
+                string itemKey = "item_" + (index + 1);
+                if (diction.Keys.Contains(itemKey))
                 {
-                    diction[pypf] = xyyfd_value;
+                    diction[itemKey] = xyyfd_value;
                 }
                 else
                 {
-                    diction.Add(pypf, xyyfd_value);
+                    diction.Add(itemKey, xyyfd_value);
                 }
             }
         }
@@ -1988,12 +1987,12 @@ namespace ElteRel
                 // Each corner is moved radially from the circle centre by radius - w or radius +
                 // w. With radius 1000 and width 240 the two faces lie at 880 and 1120 from the
                 // centre.
-                PointF theWWW1 = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_start, w1 - w);
-                PointF theWWW2 = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_start, w1 + w);
-                PointF theWWW3 = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_end, w1 - w);
-                PointF theWWW4 = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_end, w1 + w);
-                PointF theWWW5 = ScenseBase.CalTool.Get_PointMovePoint(theOPT, this.N_ArcPoint, w1 - w);
-                PointF theWWW6 = ScenseBase.CalTool.Get_PointMovePoint(theOPT, this.N_ArcPoint, w1 + w);
+                PointF startInner = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_start, w1 - w);
+                PointF startOuter = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_start, w1 + w);
+                PointF endInner = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_end, w1 - w);
+                PointF endOuter = ScenseBase.CalTool.Get_PointMovePoint(theOPT, m_end, w1 + w);
+                PointF arcInner = ScenseBase.CalTool.Get_PointMovePoint(theOPT, this.N_ArcPoint, w1 - w);
+                PointF arcOuter = ScenseBase.CalTool.Get_PointMovePoint(theOPT, this.N_ArcPoint, w1 + w);
                 ScenseBase.PointH TPT = ScenseBase.CalTool.Cal_LineCenterPoint(getStartpoint(), getEndpoint(), 100);
                 ScenseBase.PointH CenterPT2 = new PointH(N_Center.X + TPT.X, N_Center.Y - TPT.Y);
                 // Here a is the distance from the chord midpoint to the arc point, and b is the
@@ -2006,25 +2005,25 @@ namespace ElteRel
                 if (a >= b + 100)
                 {
                     //start2使用1计算  start1使用2计算
-                    this.m_start2 = new PointH(theWWW1.X, theWWW1.Y);
-                    this.m_start1 = new PointH(theWWW2.X, theWWW2.Y);
-                    this.m_end2 = new PointH(theWWW3.X, theWWW3.Y);
-                    this.m_end1 = new PointH(theWWW4.X, theWWW4.Y);
-                    this.N_ArcPoint_1.X = theWWW6.X;
-                    this.N_ArcPoint_1.Y = theWWW6.Y;
-                    this.N_ArcPoint_2.X = theWWW5.X;
-                    this.N_ArcPoint_2.Y = theWWW5.Y;
+                    this.m_start2 = new PointH(startInner.X, startInner.Y);
+                    this.m_start1 = new PointH(startOuter.X, startOuter.Y);
+                    this.m_end2 = new PointH(endInner.X, endInner.Y);
+                    this.m_end1 = new PointH(endOuter.X, endOuter.Y);
+                    this.N_ArcPoint_1.X = arcOuter.X;
+                    this.N_ArcPoint_1.Y = arcOuter.Y;
+                    this.N_ArcPoint_2.X = arcInner.X;
+                    this.N_ArcPoint_2.Y = arcInner.Y;
                 }
                 else
                 {
-                    this.m_start2 = new PointH(theWWW2.X, theWWW2.Y);
-                    this.m_start1 = new PointH(theWWW1.X, theWWW1.Y);
-                    this.m_end2 = new PointH(theWWW4.X, theWWW4.Y);
-                    this.m_end1 = new PointH(theWWW3.X, theWWW3.Y);
-                    this.N_ArcPoint_1.X = theWWW5.X;
-                    this.N_ArcPoint_1.Y = theWWW5.Y;
-                    this.N_ArcPoint_2.X = theWWW6.X;
-                    this.N_ArcPoint_2.Y = theWWW6.Y;
+                    this.m_start2 = new PointH(startOuter.X, startOuter.Y);
+                    this.m_start1 = new PointH(startInner.X, startInner.Y);
+                    this.m_end2 = new PointH(endOuter.X, endOuter.Y);
+                    this.m_end1 = new PointH(endInner.X, endInner.Y);
+                    this.N_ArcPoint_1.X = arcInner.X;
+                    this.N_ArcPoint_1.Y = arcInner.Y;
+                    this.N_ArcPoint_2.X = arcOuter.X;
+                    this.N_ArcPoint_2.Y = arcOuter.Y;
                 }
 
 
@@ -2716,15 +2715,15 @@ namespace ElteRel
                     // Positions are distances from the wall start centre (index 1). Segment i
                     // covers centres i+1 to i+4, and the loop records the segment holding each
                     // opening end.
-                    float startnum = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 1]);
-                    float num1 = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorlist[doorCount].startPt);
-                    float num2 = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorlist[doorCount].endPt);
-                    float endnum = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 4]);
-                    if (num1 >= startnum && num1 <= endnum)
+                    float startnum = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 1]);
+                    float startDist = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorlist[doorCount].startPt);
+                    float endDist = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorlist[doorCount].endPt);
+                    float endnum = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 4]);
+                    if (startDist >= startnum && startDist <= endnum)
                     {
                         startIndex = i;
                     }
-                    if (num2 >= startnum && num2 <= endnum)
+                    if (endDist >= startnum && endDist <= endnum)
                     {
                         endIndex = i;
                     }
@@ -2787,15 +2786,15 @@ namespace ElteRel
             {
                 for (int i = 0; i < m_doorpts.Count - 3; i = i + 3)
                 {
-                    float startnum = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 1]);
-                    float num1 = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_windowlist[windowCount].startPt.Clone());
-                    float num2 = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_windowlist[windowCount].endPt.Clone());
-                    float endnum = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 4]);
-                    if (num1 >= startnum && num1 <= endnum)
+                    float startnum = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 1]);
+                    float startDist = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_windowlist[windowCount].startPt.Clone());
+                    float endDist = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_windowlist[windowCount].endPt.Clone());
+                    float endnum = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 4]);
+                    if (startDist >= startnum && startDist <= endnum)
                     {
                         startIndex = i;
                     }
-                    if (num2 >= startnum && num2 <= endnum)
+                    if (endDist >= startnum && endDist <= endnum)
                     {
                         endIndex = i;
                     }
@@ -2855,15 +2854,15 @@ namespace ElteRel
             {
                 for (int i = 0; i < m_doorpts.Count - 3; i = i + 3)
                 {
-                    float startnum = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 1]);
-                    float num1 = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_balconylist[balconyCount].startPt);
-                    float num2 = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_balconylist[balconyCount].endPt);
-                    float endnum = (float)ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 4]);
-                    if (num1 >= startnum && num1 <= endnum)
+                    float startnum = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 1]);
+                    float startDist = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_balconylist[balconyCount].startPt);
+                    float endDist = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_balconylist[balconyCount].endPt);
+                    float endnum = ScenseBase.CalTool.GetLineLength(m_doorpts[1], m_doorpts[i + 4]);
+                    if (startDist >= startnum && startDist <= endnum)
                     {
                         startIndex = i;
                     }
-                    if (num2 >= startnum && num2 <= endnum)
+                    if (endDist >= startnum && endDist <= endnum)
                     {
                         endIndex = i;
                     }
@@ -2976,7 +2975,7 @@ namespace ElteRel
                 // flush with the face.
                 door.setWall(this);
                 door.lineToDoor();
-                float num = (float)(ScenseBase.CalTool.GetLineLength(new PointH(door.DoorFourPts[0].X, door.DoorFourPts[0].Y), new PointH(door.DoorFourPts[3].X, door.DoorFourPts[3].Y)));
+                float depth = (float)(ScenseBase.CalTool.GetLineLength(new PointH(door.DoorFourPts[0].X, door.DoorFourPts[0].Y), new PointH(door.DoorFourPts[3].X, door.DoorFourPts[3].Y)));
                 float length = (float)(ScenseBase.CalTool.GetLineLength(door.insertPt, door.Center));
                 // An opening whose insertion point equals its centre has no direction to move
                 // along. It is only re-placed where it is, which also avoids dividing by zero.
@@ -2988,14 +2987,14 @@ namespace ElteRel
                 }
                 // For example, with depth 240, wall width 200 and centre 100 from the insertion
                 // point, the point moves 20 along the line toward the centre.
-                PointH newinsertpt = new PointH(door.insertPt.X + (door.Center.X - door.insertPt.X) * (num / 2 - m_wallweigth / 2) / length, door.insertPt.Y + (door.Center.Y - door.insertPt.Y) * (num / 2 - m_wallweigth / 2) / length);
+                PointH newinsertpt = new PointH(door.insertPt.X + (door.Center.X - door.insertPt.X) * (depth / 2 - m_wallweigth / 2) / length, door.insertPt.Y + (door.Center.Y - door.insertPt.Y) * (depth / 2 - m_wallweigth / 2) / length);
                 door.Move(newinsertpt);
             }
             foreach (SymeVex.WINDOW window in m_windowlist)
             {
                 window.setWall(this);
                 window.lineToWindow();
-                float num = (float)(ScenseBase.CalTool.GetLineLength(new PointH(window.WindowFourPts[0].X, window.WindowFourPts[0].Y), new PointH(window.WindowFourPts[3].X, window.WindowFourPts[3].Y)));
+                float depth = (float)(ScenseBase.CalTool.GetLineLength(new PointH(window.WindowFourPts[0].X, window.WindowFourPts[0].Y), new PointH(window.WindowFourPts[3].X, window.WindowFourPts[3].Y)));
                 float length = (float)(ScenseBase.CalTool.GetLineLength(window.insertPt, window.Center));
                 if (length == 0)
                 {
@@ -3003,14 +3002,14 @@ namespace ElteRel
                     window.Move(oldinsertpt);
                     continue;
                 }
-                PointH newinsertpt = new PointH(window.insertPt.X + (window.Center.X - window.insertPt.X) * (num / 2 - m_wallweigth / 2) / length, window.insertPt.Y + (window.Center.Y - window.insertPt.Y) * (num / 2 - m_wallweigth / 2) / length);
+                PointH newinsertpt = new PointH(window.insertPt.X + (window.Center.X - window.insertPt.X) * (depth / 2 - m_wallweigth / 2) / length, window.insertPt.Y + (window.Center.Y - window.insertPt.Y) * (depth / 2 - m_wallweigth / 2) / length);
                 window.Move(newinsertpt);
             }
             foreach (SelbeRio.BALCONY balcony in m_balconylist)
             {
                 balcony.setWall(this);
                 balcony.lineToBalcony();
-                float num = (float)(ScenseBase.CalTool.GetLineLength(new PointH(balcony.BalconyFourPts[0].X, balcony.BalconyFourPts[0].Y), new PointH(balcony.BalconyFourPts[3].X, balcony.BalconyFourPts[3].Y)));
+                float depth = (float)(ScenseBase.CalTool.GetLineLength(new PointH(balcony.BalconyFourPts[0].X, balcony.BalconyFourPts[0].Y), new PointH(balcony.BalconyFourPts[3].X, balcony.BalconyFourPts[3].Y)));
                 float length = (float)(ScenseBase.CalTool.GetLineLength(balcony.insertPt, balcony.Center));
                 if (length == 0)
                 {
@@ -3018,7 +3017,7 @@ namespace ElteRel
                     balcony.Move(oldinsertpt);
                     continue;
                 }
-                PointH newinsertpt = new PointH(balcony.insertPt.X + (balcony.Center.X - balcony.insertPt.X) * (num / 2 - m_wallweigth / 2) / length, balcony.insertPt.Y + (balcony.Center.Y - balcony.insertPt.Y) * (num / 2 - m_wallweigth / 2) / length);
+                PointH newinsertpt = new PointH(balcony.insertPt.X + (balcony.Center.X - balcony.insertPt.X) * (depth / 2 - m_wallweigth / 2) / length, balcony.insertPt.Y + (balcony.Center.Y - balcony.insertPt.Y) * (depth / 2 - m_wallweigth / 2) / length);
                 balcony.Move(newinsertpt);
             }
             //把门窗的值添加到墙体点集合里
@@ -5179,7 +5178,7 @@ namespace ElteRel
             var list = info.Split(',').ToList();
             string PartsNumber = list.Where(c => c.Contains("PartsNumber")).FirstOrDefault();
             string urlpath = list.Where(c => c.Contains("PicPath")).FirstOrDefault();
-            string aa = "";
+            string picturePath = "";
 
             if (PartsNumber != null)
             {
@@ -5192,8 +5191,8 @@ namespace ElteRel
                 // for an empty path.
                 if (filePath3 != "")
                 {
-                    string aaa = filePath3.Substring(0, filePath3.LastIndexOf('.'));
-                    filePath3 = aaa + "\\" + PartsNumber + ".png";
+                    string folder = filePath3.Substring(0, filePath3.LastIndexOf('.'));
+                    filePath3 = folder + "\\" + PartsNumber + ".png";
                 }
                 var issmile = System.IO.File.Exists(filePath);
                 var issmile2 = System.IO.File.Exists(filePath2);
@@ -5203,15 +5202,15 @@ namespace ElteRel
                 // path is returned.
                 if (issmile)
                 {
-                    aa = filePath;
+                    picturePath = filePath;
                 }
                 else if (issmile2)
                 {
-                    aa = filePath2;
+                    picturePath = filePath2;
                 }
                 else if (issmile3)
                 {
-                    aa = filePath3;
+                    picturePath = filePath3;
                 }
                 else
                 {
@@ -5222,7 +5221,7 @@ namespace ElteRel
                     }
                 }
             }
-            return aa;
+            return picturePath;
         }
 
         #region 重新计算数据

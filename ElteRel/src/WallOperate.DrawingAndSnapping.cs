@@ -26,46 +26,44 @@ namespace ElteRel
 			// through the centre start and end points.
 			PointF[] pts1 = new PointF[] { (PointF)w1.getend1point(), (PointF)w1.getEndpoint(), (PointF)w1.getend2point(), (PointF)w1.getstart2point(), (PointF)w1.getStartpoint(), (PointF)w1.getstart1point() };
 			path1.AddLines(pts1);
-			GraphicsPath rg1 = path1;
-			bool b1 = true;
+			bool w2ClearOfW1 = true;
 			// crossPt is the shared end. Only the other wall's opposite end (its centre and both
 			// side corners) is tested, because the shared ends always touch.
 			if(w2.getStartpoint() == crossPt)
 			{
-				b1 = !(rg1.IsVisible((PointF)w2.getEndpoint()) || rg1.IsVisible((PointF)w2.getend2point()) || rg1.IsVisible((PointF)w2.getend1point()));
+				w2ClearOfW1 = !(path1.IsVisible((PointF)w2.getEndpoint()) || path1.IsVisible((PointF)w2.getend2point()) || path1.IsVisible((PointF)w2.getend1point()));
 			}
 			else
 			{
-				b1 = !(rg1.IsVisible((PointF)w2.getStartpoint()) || rg1.IsVisible((PointF)w2.getstart1point()) || rg1.IsVisible((PointF)w2.getstart2point()));
+				w2ClearOfW1 = !(path1.IsVisible((PointF)w2.getStartpoint()) || path1.IsVisible((PointF)w2.getstart1point()) || path1.IsVisible((PointF)w2.getstart2point()));
 			}
 
 			System.Drawing.Drawing2D.GraphicsPath path2 = new System.Drawing.Drawing2D.GraphicsPath();
 			PointF[] pts2 = new PointF[] { (PointF)w2.getend1point(), (PointF)w2.getEndpoint(), (PointF)w2.getend2point(), (PointF)w2.getstart2point(), (PointF)w2.getStartpoint(), (PointF)w2.getstart1point() };
 			path2.AddLines(pts2);
-			GraphicsPath rg2 = path2;
-			bool b2 = true;
+			bool w1ClearOfW2 = true;
 			if (w1.getStartpoint() == crossPt)
 			{
-				b2 = !(rg2.IsVisible((PointF)w1.getEndpoint()) || rg2.IsVisible((PointF)w1.getend2point()) || rg2.IsVisible((PointF)w1.getend1point()));
+				w1ClearOfW2 = !(path2.IsVisible((PointF)w1.getEndpoint()) || path2.IsVisible((PointF)w1.getend2point()) || path2.IsVisible((PointF)w1.getend1point()));
 			}
 			else
 			{
-				b2 = !(rg2.IsVisible((PointF)w1.getStartpoint()) || rg2.IsVisible((PointF)w1.getstart2point()) || rg2.IsVisible((PointF)w1.getstart1point()));
+				w1ClearOfW2 = !(path2.IsVisible((PointF)w1.getStartpoint()) || path2.IsVisible((PointF)w1.getstart2point()) || path2.IsVisible((PointF)w1.getstart1point()));
 			}
 
 			//两个墙面相交重叠
 
-			bool b3 = true;
+			bool farEndsApart = true;
 
 			//判断线段相交
 			double dis = ScenseBase.CalTool.GetLineLength(w1.GetOtherPoint(crossPt, true), w2.GetOtherPoint(crossPt, true));
 			// Both walls run from crossPt to the same far point, so they lie on top of each other.
 			if (dis == 0)
 			{
-				b3 = false;
+				farEndsApart = false;
 			}
 			
-			if (b1 && b2 && b3)
+			if (w2ClearOfW1 && w1ClearOfW2 && farEndsApart)
 			{
 				return true;
 			}

@@ -20,12 +20,12 @@ namespace ElteRel
         public void PointWallreCal(PointH pt)
         {
             List<Wall> ShareWall = new List<Wall>();
-            foreach (DrawObject obj2 in this.m_scene.getcurhouse().getWallList(true))
+            foreach (DrawObject obj in this.m_scene.getcurhouse().getWallList(true))
             {
-                Wall wall = (Wall)obj2;
+                Wall wall = (Wall)obj;
                 if ((wall.getStartpoint() == pt) || (wall.getEndpoint() == pt))
                 {
-                    ShareWall.Add((Wall)obj2);
+                    ShareWall.Add(wall);
                 }
             }
             if (ShareWall.Count != 0)
@@ -199,38 +199,38 @@ namespace ElteRel
                 // kept.
                 if (p2.Y >= yc)
                 {
-                    pf.Y = Convert.ToSingle((double)(yc + Math.Sqrt(d)));
+                    pf.Y = Convert.ToSingle(yc + Math.Sqrt(d));
                     return pf;
                 }
-                pf.Y = Convert.ToSingle((double)(yc - Math.Sqrt(d)));
+                pf.Y = Convert.ToSingle(yc - Math.Sqrt(d));
                 return pf;
             }
             // The line is written as y = g*x + c and put into the circle equation, giving m*x^2 -
-            // 2*num5*x + num6 = 0 with n = c - yc. Example: p1 = (0,3), p2 = (1,3), centre (0,0),
-            // r = 5 gives g = 0, n = 3, m = 1, num5 = 0, num6 = -16, d = 16, so x = +4 or -4 and y
+            // 2*p*x + q = 0 with n = c - yc. Example: p1 = (0,3), p2 = (1,3), centre (0,0),
+            // r = 5 gives g = 0, n = 3, m = 1, p = 0, q = -16, d = 16, so x = +4 or -4 and y
             // = 3.
             double g = (p2.Y - p1.Y) / (p2.X - p1.X);
             double n = (p1.Y - (g * p1.X)) - yc;
             double m = 1.0 + (g * g);
-            double num5 = xc - (g * n);
-            double num6 = ((xc * xc) + (n * n)) - (r * r);
-            d = (num5 * num5) - (m * num6);
+            double p = xc - (g * n);
+            double q = ((xc * xc) + (n * n)) - (r * r);
+            d = (p * p) - (m * q);
             if (d < 0)
             {
                 d = 0;
             }
-            double num2 = (num5 + Math.Sqrt(d)) / m;
-            double num3 = p1.Y + (g * (num2 - p1.X));
-            double num7 = (num5 - Math.Sqrt(d)) / m;
-            double num8 = p1.Y + (g * (num7 - p1.X));
-            double num = Math.Sqrt(((p2.X - num2) * (p2.X - num2)) + ((p2.Y - num3) * (p2.Y - num3)));
-            double num4 = Math.Sqrt(((p2.X - num7) * (p2.X - num7)) + ((p2.Y - num8) * (p2.Y - num8)));
+            double x1 = (p + Math.Sqrt(d)) / m;
+            double y1 = p1.Y + (g * (x1 - p1.X));
+            double x2 = (p - Math.Sqrt(d)) / m;
+            double y2 = p1.Y + (g * (x2 - p1.X));
+            double dist1 = Math.Sqrt(((p2.X - x1) * (p2.X - x1)) + ((p2.Y - y1) * (p2.Y - y1)));
+            double dist2 = Math.Sqrt(((p2.X - x2) * (p2.X - x2)) + ((p2.Y - y2) * (p2.Y - y2)));
             // Both roots are measured against p2, and the closer one wins.
-            if (num <= num4)
+            if (dist1 <= dist2)
             {
-                return new PointF(Convert.ToSingle(num2), Convert.ToSingle(num3));
+                return new PointF(Convert.ToSingle(x1), Convert.ToSingle(y1));
             }
-            return new PointF(Convert.ToSingle(num7), Convert.ToSingle(num8));
+            return new PointF(Convert.ToSingle(x2), Convert.ToSingle(y2));
         }
 
         /// <summary>
@@ -274,12 +274,12 @@ namespace ElteRel
             PointH pt12 = onewall1.getEndpoint();
             PointH pt21 = onewall2.getStartpoint();
             PointH pt22 = onewall2.getEndpoint();
-            PointH pt000 = new PointH();
+            PointH crossPt = new PointH();
 
             // The centre lines do not cross here. The thicker wall's end at the joint gets a side
             // flag set on the matching side, and equal widths leave both walls as they are. At
             // this point ptype holds onewall2's end type.
-            if (CalTool.Get2LineCrossPt(pt11, pt12, pt21, pt22, true, ref pt000) == false)
+            if (CalTool.Get2LineCrossPt(pt11, pt12, pt21, pt22, true, ref crossPt) == false)
             {
                 float wallline1 = onewall1.getwallweight();
                 float wallline2 = onewall2.getwallweight();
@@ -396,14 +396,14 @@ namespace ElteRel
                 {
                     radius = onewall1.N_ArcPoint_1.N_Radius;
                 }
-                float RRR = onewall1.N_ArcPoint.N_Radius;
-                if (radius > RRR)
+                float arcRadius = onewall1.N_ArcPoint.N_Radius;
+                if (radius > arcRadius)
                 {
-                    radius = RRR + onewall1.wallwidth / 2;
+                    radius = arcRadius + onewall1.wallwidth / 2;
                 }
                 else
                 {
-                    radius = RRR - onewall1.wallwidth / 2;
+                    radius = arcRadius - onewall1.wallwidth / 2;
                 }
                 // The point is written through end1pt1 and end1pt2, so both walls' corner points
                 // at the joint are moved to it.
@@ -429,14 +429,14 @@ namespace ElteRel
                 {
                     radius = onewall2.N_ArcPoint_2.N_Radius;
                 }
-                float RRR = onewall2.N_ArcPoint.N_Radius;
-                if (radius > RRR)
+                float arcRadius = onewall2.N_ArcPoint.N_Radius;
+                if (radius > arcRadius)
                 {
-                    radius = RRR + onewall2.wallwidth / 2;
+                    radius = arcRadius + onewall2.wallwidth / 2;
                 }
                 else
                 {
-                    radius = RRR - onewall2.wallwidth / 2;
+                    radius = arcRadius - onewall2.wallwidth / 2;
                 }
                 PointF ptf = this.getArcLinePt((PointF)end2pt1, (PointF)end1pt1, CenterPtX, CenterPtY, radius);
                 float ff;
@@ -616,23 +616,23 @@ namespace ElteRel
                     newwalls.Add(wall);
                 }
             }
-            foreach (Wall wall2 in newwalls)
+            foreach (Wall wall in newwalls)
             {
                 Application.DoEvents();
                 List<Wall> ShareBgingWall = new List<Wall>();
                 List<Wall> ShareEndWall = new List<Wall>();
-                this.FindShareWall(wall2, newwalls, ref ShareBgingWall, ref ShareEndWall);
+                this.FindShareWall(wall, newwalls, ref ShareBgingWall, ref ShareEndWall);
                 // CalState makes sure each wall's start and end are each recomputed only once per
                 // pass. All walls are reset to CAL_NO first, so the order of the checks matters.
-                if ((wall2.CalState != CALWALL_STATE.CAL_START) && (wall2.CalState != CALWALL_STATE.CAL_ALL))
+                if ((wall.CalState != CALWALL_STATE.CAL_START) && (wall.CalState != CALWALL_STATE.CAL_ALL))
                 {
-                    this.ReCalWallShare(wall2, wall2.getStartpoint(), ShareBgingWall);
-                    wall2.CalState = CALWALL_STATE.CAL_START;
+                    this.ReCalWallShare(wall, wall.getStartpoint(), ShareBgingWall);
+                    wall.CalState = CALWALL_STATE.CAL_START;
                 }
-                if ((wall2.CalState != CALWALL_STATE.CAL_END) && (wall2.CalState != CALWALL_STATE.CAL_ALL))
+                if ((wall.CalState != CALWALL_STATE.CAL_END) && (wall.CalState != CALWALL_STATE.CAL_ALL))
                 {
-                    this.ReCalWallShare(wall2, wall2.getEndpoint(), ShareEndWall);
-                    wall2.CalState = CALWALL_STATE.CAL_ALL;
+                    this.ReCalWallShare(wall, wall.getEndpoint(), ShareEndWall);
+                    wall.CalState = CALWALL_STATE.CAL_ALL;
                 }
             }
 
@@ -668,22 +668,22 @@ namespace ElteRel
                 wall.CalState = CALWALL_STATE.CAL_NO;
                 wall.New_Fill_Arc_Wall();
             }
-            foreach (Wall wall2 in walls)
+            foreach (Wall wall in walls)
             {
                 List<Wall> ShareBgingWall = new List<Wall>();
                 List<Wall> ShareEndWall = new List<Wall>();
-                this.FindShareWall(wall2, walls, ref ShareBgingWall, ref ShareEndWall);
-                if ((wall2.CalState != CALWALL_STATE.CAL_START) && (wall2.CalState != CALWALL_STATE.CAL_ALL))
+                this.FindShareWall(wall, walls, ref ShareBgingWall, ref ShareEndWall);
+                if ((wall.CalState != CALWALL_STATE.CAL_START) && (wall.CalState != CALWALL_STATE.CAL_ALL))
                 {
-                    this.ReCalWallShare(wall2, wall2.getStartpoint(), ShareBgingWall);
-                    wall2.CalState = CALWALL_STATE.CAL_START;
+                    this.ReCalWallShare(wall, wall.getStartpoint(), ShareBgingWall);
+                    wall.CalState = CALWALL_STATE.CAL_START;
                 }
-                if ((wall2.CalState != CALWALL_STATE.CAL_END) && (wall2.CalState != CALWALL_STATE.CAL_ALL))
+                if ((wall.CalState != CALWALL_STATE.CAL_END) && (wall.CalState != CALWALL_STATE.CAL_ALL))
                 {
-                    this.ReCalWallShare(wall2, wall2.getEndpoint(), ShareEndWall);
-                    wall2.CalState = CALWALL_STATE.CAL_ALL;
+                    this.ReCalWallShare(wall, wall.getEndpoint(), ShareEndWall);
+                    wall.CalState = CALWALL_STATE.CAL_ALL;
                 }
-                wall2.ReCalDoorWindowBalcony();
+                wall.ReCalDoorWindowBalcony();
             }
         }
 
@@ -711,22 +711,22 @@ namespace ElteRel
             {
                 return true;
             }
-            bool flag = true;
-            bool flag2 = true;
+            bool noOuterWall = true;
+            bool noInnerWall = true;
             foreach (Wall wall in walls)
             {
                 if (wall.getwallstyle().m_name == "外墙")
                 {
                     outwalls.Add(wall);
-                    flag = false;
+                    noOuterWall = false;
                 }
                 if (wall.getwallstyle().m_name == "内墙")
                 {
                     inwalls.Add(wall);
-                    flag2 = false;
+                    noInnerWall = false;
                 }
             }
-            if (!flag && !flag2)
+            if (!noOuterWall && !noInnerWall)
             {
                 return false;
             }
@@ -739,11 +739,11 @@ namespace ElteRel
         /// </summary>
         public float CalAreaSize(ref float userAreal)
         {
-            float num = 0f;
+            float builtArea = 0f;
             userAreal = 0.0f;
             foreach (House house in m_scene.getObjList("house"))
             {
-                num += CalAreaSize(house);
+                builtArea += CalAreaSize(house);
                 foreach (Ground ground in house.getObjList("floor"))
                 {
                     if (ground.isRoomGround)
@@ -752,7 +752,7 @@ namespace ElteRel
                     }
                 }
             }
-            return num;
+            return builtArea;
         }
 
         public float CalAreaSize(House curhouse)
@@ -764,9 +764,9 @@ namespace ElteRel
             }
             List<Wall> mWalls = new List<Wall>();
             Room testroom = new Room(this.m_scene, "房间");
-            foreach (DrawObject obj2 in curhouse.getWallList(true))
+            foreach (DrawObject obj in curhouse.getWallList(true))
             {
-                Wall item = (Wall)obj2;
+                Wall item = (Wall)obj;
                 // A wall bordering exactly one room, with neither side flag set, is taken as part
                 // of the outer boundary.
                 if (testroom.getRoomsByWall(item).Count == 1)

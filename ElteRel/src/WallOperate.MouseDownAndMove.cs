@@ -712,8 +712,8 @@ namespace ElteRel
                     Add_arraylist(m_CurWall);
                     Wall cutwall = (Wall)VALLELIA_Last_Hitinfo.m_hitobject;
                     PointH hitPT = new PointH();
-                    bool flag = CalTool.Get2LineCrossPt(cutwall.getStartpoint(), cutwall.getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref hitPT);
-                    if (flag)
+                    bool crosses = CalTool.Get2LineCrossPt(cutwall.getStartpoint(), cutwall.getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref hitPT);
+                    if (crosses)
                     {
                         m_CurWall.setstartPoint(hitPT);
                         // An intersection that falls exactly on one of the cut wall's end points
@@ -773,8 +773,8 @@ namespace ElteRel
                     if (tempcurhit.Count<=1)
                     {
                         PointH hitPT = new PointH();
-                        bool flag = CalTool.Get2LineCrossPt(tempcurhit[0].getStartpoint(), tempcurhit[0].getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref hitPT);
-                        if (flag)
+                        bool crosses = CalTool.Get2LineCrossPt(tempcurhit[0].getStartpoint(), tempcurhit[0].getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref hitPT);
+                        if (crosses)
                         {
                             // The end of the hit wall nearest the click is found from the snapped
                             // position, before YF_AddFirstPoint is cleared below.
@@ -866,10 +866,10 @@ namespace ElteRel
                 {//选中墙体  
                     Wall cutwall = (Wall)hitinfo1.m_hitobject;
                     PointH hitPT = new PointH();
-                    bool flag = CalTool.Get2LineCrossPt(cutwall.getStartpoint(), cutwall.getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref hitPT);
+                    bool crosses = CalTool.Get2LineCrossPt(cutwall.getStartpoint(), cutwall.getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref hitPT);
                     // When the lines do not intersect, no split happens, but the chain is still
                     // closed and recalculated.
-                    if (flag)
+                    if (crosses)
                     {
                         m_CurWall.setendPoint(hitPT);
                         Wall newcreatewall = breakWall(cutwall, hitPT);

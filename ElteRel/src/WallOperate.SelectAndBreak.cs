@@ -52,10 +52,10 @@ namespace ElteRel
 
             if (curwall.getStartpoint() == OldPT)
             {
-                double LenthGG = CalTool.GetLineLength(NewPT, curwall.getEndpoint());
+                double newLength = CalTool.GetLineLength(NewPT, curwall.getEndpoint());
                 // An end is moved only if the wall stays at least 300 units long. Otherwise the
                 // move is ignored, though dimensions and redraw still run.
-                if (LenthGG >= 300)
+                if (newLength >= 300)
                 {
                     curwall.setstartPoint(NewPT);
                     curwall.YYF_MoveObject(curwall.getEndpoint(), OldPT, NewPT);
@@ -66,8 +66,8 @@ namespace ElteRel
 
             if (curwall.getEndpoint() == OldPT)
             {
-                double LenthGG = CalTool.GetLineLength(NewPT, curwall.getStartpoint());
-                if (LenthGG >= 300)
+                double newLength = CalTool.GetLineLength(NewPT, curwall.getStartpoint());
+                if (newLength >= 300)
                 {
                     curwall.setendPoint(NewPT);
                     curwall.YYF_MoveObject(curwall.getStartpoint(), OldPT, NewPT);
@@ -589,15 +589,15 @@ namespace ElteRel
                                 PointH startpt1 = new PointH();
 
                                 // The start is set to the first crossing found between
-                                // neighbouring walls in the hit chain. If no pair crosses,
+                                // neighbouring walls in the hit chain. If no pair crossFound,
                                 // startpt1 keeps its default value from new PointH().
                                 for (int i = 0; i < m_lastwallarray.Count - 1; i++)
                                 {
-                                    bool NN = false;
-                                    NN = CalTool.Get2LineCrossPt(m_lastwallarray[i].getStartpoint(),
+                                    bool crossFound = false;
+                                    crossFound = CalTool.Get2LineCrossPt(m_lastwallarray[i].getStartpoint(),
                                            m_lastwallarray[i].getEndpoint(), m_lastwallarray[i + 1].getStartpoint(),
                                            m_lastwallarray[i + 1].getEndpoint(), true, ref startpt1);
-                                    if (NN)
+                                    if (crossFound)
                                     {
                                         break;
                                     }
@@ -605,22 +605,22 @@ namespace ElteRel
 
                                 m_CurWall.setstartPoint(startpt1);
 
-                                List<Wall> Haha = new List<Wall>();
+                                List<Wall> jointWalls = new List<Wall>();
 
                                 foreach (Wall w in m_lastwallarray)
                                 {
-                                    Haha.Add(w);
+                                    jointWalls.Add(w);
                                 }
 
                                 // When the overlap check returns false, the method exits with
                                 // state still WALL_CREATE_NEXT, so the wall is neither added nor
                                 // finished.
-                                bool SSSAAA = WallOverlappingWalls(m_CurWall, Haha);
-                                if (SSSAAA == false)
+                                bool noOverlap = WallOverlappingWalls(m_CurWall, jointWalls);
+                                if (noOverlap == false)
                                     return;
 
-                                Haha.Add(m_CurWall);
-                                calShareWall(startpt1, Haha);
+                                jointWalls.Add(m_CurWall);
+                                calShareWall(startpt1, jointWalls);
 
                                 m_CurWall.setLeftSide(false);
                             }
@@ -790,29 +790,29 @@ namespace ElteRel
 
                             for (int i = 0; i < m_lastwallarray.Count - 1; i++)
                             {
-                                bool wwww = false;
-                                wwww = CalTool.Get2LineCrossPt(m_lastwallarray[i].getStartpoint(),
+                                bool crossFound = false;
+                                crossFound = CalTool.Get2LineCrossPt(m_lastwallarray[i].getStartpoint(),
                                        m_lastwallarray[i].getEndpoint(), m_lastwallarray[i + 1].getStartpoint(),
                                        m_lastwallarray[i + 1].getEndpoint(), true, ref startpt1);
-                                if (wwww)
+                                if (crossFound)
                                 { break; }
                             }
 
                             m_CurWall.setstartPoint(startpt1);
 
-                            List<Wall> Haha = new List<Wall>();
+                            List<Wall> jointWalls = new List<Wall>();
 
                             foreach (Wall w in m_lastwallarray)
                             {
-                                Haha.Add(w);
+                                jointWalls.Add(w);
                             }
 
-                            bool SSSAAA=WallOverlappingWalls(m_CurWall, Haha);
-                            if (SSSAAA == false)
+                            bool noOverlap=WallOverlappingWalls(m_CurWall, jointWalls);
+                            if (noOverlap == false)
                                 return;
 
-                            Haha.Add(m_CurWall);
-                            calShareWall(startpt1, Haha);
+                            jointWalls.Add(m_CurWall);
+                            calShareWall(startpt1, jointWalls);
 
                             m_CurWall.setLeftSide(false);
                         }
@@ -853,28 +853,28 @@ namespace ElteRel
                         PointH startpt1 = new PointH();
                         for (int i = 0; i < m_lastwallarray.Count - 1; i++)
                         {
-                            bool wwww = false;
-                            wwww = CalTool.Get2LineCrossPt(m_lastwallarray[i].getStartpoint(),
+                            bool crossFound = false;
+                            crossFound = CalTool.Get2LineCrossPt(m_lastwallarray[i].getStartpoint(),
                                    m_lastwallarray[i].getEndpoint(), m_lastwallarray[i + 1].getStartpoint(),
                                    m_lastwallarray[i + 1].getEndpoint(), true, ref startpt1);
-                            if (wwww)
+                            if (crossFound)
                             { break; }
                         }
                         m_CurWall.setstartPoint(startpt1);
 
-                        List<Wall> Haha = new List<Wall>();
+                        List<Wall> jointWalls = new List<Wall>();
 
                         foreach (Wall w in m_lastwallarray)
                         {
-                            Haha.Add(w);
+                            jointWalls.Add(w);
                         }
 
-                        bool SSSAAA = WallOverlappingWalls(m_CurWall, Haha);
-                        if (SSSAAA == false)
+                        bool noOverlap = WallOverlappingWalls(m_CurWall, jointWalls);
+                        if (noOverlap == false)
                             return;
 
-                        Haha.Add(m_CurWall);
-                        calShareWall(startpt1, Haha);
+                        jointWalls.Add(m_CurWall);
+                        calShareWall(startpt1, jointWalls);
 
                         MouseClickState = 1;
                     }
@@ -934,9 +934,9 @@ namespace ElteRel
                 // fails and returns, the wall stays in the house without an end set.
                 addWall(m_CurWall);
                 m_arraylist.Add(m_CurWall);
-                bool flag = CalTool.Get2LineCrossPt(targetWall.getStartpoint(),
+                bool crosses = CalTool.Get2LineCrossPt(targetWall.getStartpoint(),
                            targetWall.getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref pt);
-                if (!flag)
+                if (!crosses)
                 {
                     return;
                 }
@@ -947,10 +947,10 @@ namespace ElteRel
                 }
                 // The target wall is split at the crossing, and the three walls meeting there are
                 // joined before the room check and a full recalculation.
-                Wall wall1 = newbreakwall(targetWall, pt);
-                addWall(wall1);
+                Wall secondHalf = newbreakwall(targetWall, pt);
+                addWall(secondHalf);
                 List<Wall> Walllist = new List<Wall>();
-                Walllist.Add(wall1);
+                Walllist.Add(secondHalf);
                 Walllist.Add(targetWall);
                 Walllist.Add(m_CurWall);
                 calShareWall(pt, Walllist);
@@ -1015,9 +1015,9 @@ namespace ElteRel
             pt2 = new PointH(w.getstart1point().X, w.getstart1point().Y);
             w.setend2point(pt2);
             w.setstart1point(pt1);
-            bool flag = w.getLeftSide();
+            bool leftSide = w.getLeftSide();
             w.setLeftSide(w.getRightSide());
-            w.setRightSide(flag);
+            w.setRightSide(leftSide);
             w.setlastpoint();
             w.setfirstpoint();
         }
