@@ -415,7 +415,7 @@ namespace ElteRel
             walls = new List<Wall>() { optwall };
             #endregion
 
-            #region 找到房间 比如门2.2    TB_Door22-Error1   进行补丁地面的识别
+            #region 找到房间  进行补丁地面的识别
             PointH start = optwall.getStartpoint();
             PointH end = optwall.getEndpoint();
             PointH _centerPt = CalTool.Get2PointCenter(start, end);
@@ -718,7 +718,7 @@ namespace ElteRel
             }            
         }
         /// <summary>
-        /// 按键移动墙 直接平移  不进行放大  2013-7-22 PTB_2-1
+        /// 按键移动墙 直接平移  不进行放大  2013-7-22
         /// </summary>
         public void KeyMoveWall(Wall curwall,PointH oldPT, PointH newPT)
         {
@@ -745,7 +745,7 @@ namespace ElteRel
         }
         #endregion
 
-        #region 在绘保存文件的时候计算面积数据  PTB_3  2013-7-21
+        #region 在绘保存文件的时候计算面积数据  2013-7-21
         public void New_ReCallAreals()
         {
             if (m_scene.getcurhouse() != null)
