@@ -1396,7 +1396,7 @@ namespace ElteRel
         /// <returns>成功标识</returns>
         public bool UpPoint(PointH old, PointH newpt, int index = -1)
         {
-            bool flag = false;
+            bool updated = false;
             if (index != -1)
             {
                 // Updates in place only if the point at index equals old, keeping X/Y and the
@@ -1405,14 +1405,14 @@ namespace ElteRel
                 {
                     m_points[index].X = newpt.X;
                     m_points[index].Y = newpt.Y;
-                    flag = true;
+                    updated = true;
                 }
             }
-            if (flag)
+            if (updated)
             {
                 Helper_DrawGraph.N_SetPointsIsArc(m_points);
             }
-            return flag;
+            return updated;
         }
         [Obsolete("", true)]
         public void YYF_SetTextLine(TextLine txtline, PointH startp, PointH endp)

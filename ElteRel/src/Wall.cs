@@ -5323,14 +5323,14 @@ namespace ElteRel
                 for (int i = 0; i < doorpts.Count - 3; i = i + 3)
                 {
                     float startnum = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], doorpts[i + 1]);
-                    float num1 = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].startPt);
-                    float num2 = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].endPt);
+                    float startDist = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].startPt);
+                    float endDist = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].endPt);
                     float endnum = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], doorpts[i + 4]);
-                    if (num1 >= startnum && num1 <= endnum)
+                    if (startDist >= startnum && startDist <= endnum)
                     {
                         startIndex = i;
                     }
-                    if (num2 >= startnum && num2 <= endnum)
+                    if (endDist >= startnum && endDist <= endnum)
                     {
                         endIndex = i;
                     }
