@@ -1210,7 +1210,7 @@ namespace ElteRel
         }
         private Graphics draw(Graphics g)
         {
-            float length = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
+            float length = ScenseBase.CalTool.GetLineLength(m_start, m_end);
             // A zero length or any NaN/Infinity corner means the geometry cannot be drawn. The
             // wall is then removed from the house and the dimension text is hidden.
             if (length == 0 || testPoint(this.m_start1) || testPoint(this.m_end1) || testPoint(this.m_end) || testPoint(this.m_end2) || testPoint(this.m_start2) || testPoint(this.m_start))
@@ -1764,7 +1764,7 @@ namespace ElteRel
             if (DW <= 0)
                 return;
 
-            m_walllength = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
+            m_walllength = ScenseBase.CalTool.GetLineLength(m_start, m_end);
             // This guard comes before the divisions below, which would give NaN or Infinity for a
             // zero-length wall.
             if (m_walllength <= 0)
@@ -1830,7 +1830,7 @@ namespace ElteRel
         public void FillWall(bool bStart)
         {
             m_wallangle = ScenseBase.CalTool.GetLineAngle(m_start, m_end) * 180 / (float)Math.PI;
-            m_walllength = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
+            m_walllength = ScenseBase.CalTool.GetLineLength(m_start, m_end);
             // A zero-length wall returns before the divisions, so its side points keep their
             // previous values.
             if (m_walllength <= 0)
@@ -1876,7 +1876,7 @@ namespace ElteRel
             this.YYF_CalWallMinLength();
             ScenseBase.PointH strat = this.YYF_InStart;
             ScenseBase.PointH end = this.YYF_InEnd;
-            float m_walllength = (float)CalTool.GetLineLength(strat, end);
+            float m_walllength = CalTool.GetLineLength(strat, end);
 
             float startt1x = -(end.Y - strat.Y) * m_wallweigth / (m_walllength) / 2;
             float startt1y = -(end.X - strat.X) * m_wallweigth / (m_walllength) / 2;
@@ -1891,7 +1891,7 @@ namespace ElteRel
         public void Fill_In_Wall()
         {
             m_wallangle = ScenseBase.CalTool.GetLineAngle(m_start1, m_end1) * 180 / (float)Math.PI;
-            m_walllength = (float)ScenseBase.CalTool.GetLineLength(m_start1, m_end1);
+            m_walllength = ScenseBase.CalTool.GetLineLength(m_start1, m_end1);
 
             // 起点和圆心点的极限值，求出两点的临时值             
             float startt1x = -(m_end1.Y - m_start1.Y) * m_wallweigth / (m_walllength) / 2;
@@ -1920,7 +1920,7 @@ namespace ElteRel
         public void Fill_Center_Wall()
         {
             m_wallangle = ScenseBase.CalTool.GetLineAngle(m_start, m_end) * 180 / (float)Math.PI;
-            m_walllength = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
+            m_walllength = ScenseBase.CalTool.GetLineLength(m_start, m_end);
 
             // 起点和圆心点的极限值，求出两点的临时值             
             float startt1x = -(m_end.Y - m_start.Y) * m_wallweigth / (m_walllength) / 2;
@@ -1965,7 +1965,7 @@ namespace ElteRel
         /// </summary>
         public void New_Fill_Arc_Wall()
         {
-            float thelen = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
+            float thelen = ScenseBase.CalTool.GetLineLength(m_start, m_end);
             m_walllength = thelen;
             if (N_WallType == PrisaRel.WallType.Arc_Wall)
             {
@@ -2078,7 +2078,7 @@ namespace ElteRel
         {
             #region 内测边线与起线点的关联
             m_wallangle = ScenseBase.CalTool.GetLineAngle(m_start, m_end) * 180 / (float)Math.PI;
-            m_walllength = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
+            m_walllength = ScenseBase.CalTool.GetLineLength(m_start, m_end);
 
             // 起点和圆心点的极限值，求出两点的临时值             
             float startt1x = -(m_end.Y - m_start.Y) * m_wallweigth / (m_walllength) / 2;
@@ -2602,7 +2602,7 @@ namespace ElteRel
         //获取墙体边长
         public float getwalllength()
         {
-            float thelen = (float)ScenseBase.CalTool.GetLineLength(m_start, m_end);
+            float thelen = ScenseBase.CalTool.GetLineLength(m_start, m_end);
             return thelen;
         }
         //设置墙体宽度
@@ -3175,12 +3175,12 @@ namespace ElteRel
             // 1000 from holdPt on a wall whose moved end is now 4000 away, and was 2000, is placed
             // 1000/4000 along the new line. If newPt equals holdPt this length is zero and the
             // division yields non-finite positions.
-            float length = (float)ScenseBase.CalTool.GetLineLength(holdPt, newPt);
+            float length = ScenseBase.CalTool.GetLineLength(holdPt, newPt);
             foreach (GARVILIO.DOOR door in w.m_doorlist)
             {
                 if (door.objCNname == "推拉门" || door.objCNname == "开口")
                 {
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(holdPt, door.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(holdPt, door.insertPt);
                     float angle = 0;
                     // The turn angle is measured from the fixed end toward the moving end. Its
                     // sign therefore depends on whether the fixed end is the wall start.
@@ -3199,7 +3199,7 @@ namespace ElteRel
                 }
                 else
                 {
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(holdPt, door.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(holdPt, door.insertPt);
                     float angle = 0;
                     if (w.getStartpoint() == holdPt)
                     {
@@ -3224,7 +3224,7 @@ namespace ElteRel
             {
                 if (window.objCNname == "普通推拉窗")
                 {
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(holdPt, window.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(holdPt, window.insertPt);
                     float angle = 0;
                     if (w.getStartpoint() == holdPt)
                     {
@@ -3245,7 +3245,7 @@ namespace ElteRel
                 }
                 else
                 {
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(holdPt, window.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(holdPt, window.insertPt);
                     float angle = 0;
                     if (w.getStartpoint() == holdPt)
                     {
@@ -3265,7 +3265,7 @@ namespace ElteRel
             }
             foreach (SelbeRio.BALCONY balcony in w.m_balconylist)
             {
-                float length1 = (float)ScenseBase.CalTool.GetLineLength(holdPt, balcony.insertPt);
+                float length1 = ScenseBase.CalTool.GetLineLength(holdPt, balcony.insertPt);
                 float angle = 0;
                 if (w.getStartpoint() == holdPt)
                 {
@@ -3293,7 +3293,7 @@ namespace ElteRel
         public void YYF_MoveObject(ScenseBase.PointH NotMovePT, ScenseBase.PointH startPT, ScenseBase.PointH NewStartPT)
         {
             //旧的值进行关系映射寻找三角函数值
-            float length = (float)ScenseBase.CalTool.GetLineLength(NotMovePT, NewStartPT);
+            float length = ScenseBase.CalTool.GetLineLength(NotMovePT, NewStartPT);
             //遍历墙体是的门构件进行操控
             foreach (GARVILIO.DOOR door in this.m_doorlist)
             {
@@ -3301,7 +3301,7 @@ namespace ElteRel
                 if (door.objCNname == "推拉门" || door.objCNname == "开口")
                 {
                     //构件求组成线段的长度
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(NotMovePT, door.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(NotMovePT, door.insertPt);
                     //声明线段夹角
                     float angle = 0;
                     if (getStartpoint() == NotMovePT)//以墙体起点做旋转点的逻辑
@@ -3337,7 +3337,7 @@ namespace ElteRel
                 }
                 else
                 {
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(NotMovePT, door.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(NotMovePT, door.insertPt);
                     float angle = 0;
                     if (getStartpoint() == NotMovePT)
                     {
@@ -3371,7 +3371,7 @@ namespace ElteRel
             {
                 if (window.objCNname == "普通推拉窗")
                 {
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(NotMovePT, window.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(NotMovePT, window.insertPt);
                     float angle = 0;
                     if (getStartpoint() == NotMovePT)
                     {
@@ -3400,7 +3400,7 @@ namespace ElteRel
                 }
                 else
                 {
-                    float length1 = (float)ScenseBase.CalTool.GetLineLength(NotMovePT, window.insertPt);
+                    float length1 = ScenseBase.CalTool.GetLineLength(NotMovePT, window.insertPt);
                     float angle = 0;
                     if (getStartpoint() == NotMovePT)
                     {
@@ -3431,7 +3431,7 @@ namespace ElteRel
             }
             foreach (SelbeRio.BALCONY balcony in this.m_balconylist)
             {
-                float length1 = (float)ScenseBase.CalTool.GetLineLength(NotMovePT, balcony.insertPt);
+                float length1 = ScenseBase.CalTool.GetLineLength(NotMovePT, balcony.insertPt);
                 float angle = 0;
                 if (getStartpoint() == NotMovePT)
                 {
@@ -3752,7 +3752,7 @@ namespace ElteRel
             {
                 // Walls that a move has shrunk to zero length are deleted and removed from every
                 // affected room before the rooms rebuild.
-                float wallLength = (float)ScenseBase.CalTool.GetLineLength(newWalls[i].getStartpoint(), newWalls[i].getEndpoint());
+                float wallLength = ScenseBase.CalTool.GetLineLength(newWalls[i].getStartpoint(), newWalls[i].getEndpoint());
                 if (wallLength == 0)
                 {
                     if (m_scene.getcurhouse().getWallList(true).Contains(newWalls[i]))
@@ -5322,10 +5322,10 @@ namespace ElteRel
             {
                 for (int i = 0; i < doorpts.Count - 3; i = i + 3)
                 {
-                    float startnum = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], doorpts[i + 1]);
-                    float startDist = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].startPt);
-                    float endDist = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].endPt);
-                    float endnum = (float)ScenseBase.CalTool.GetLineLength(doorpts[1], doorpts[i + 4]);
+                    float startnum = ScenseBase.CalTool.GetLineLength(doorpts[1], doorpts[i + 1]);
+                    float startDist = ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].startPt);
+                    float endDist = ScenseBase.CalTool.GetLineLength(doorpts[1], m_doorlist[doorCount].endPt);
+                    float endnum = ScenseBase.CalTool.GetLineLength(doorpts[1], doorpts[i + 4]);
                     if (startDist >= startnum && startDist <= endnum)
                     {
                         startIndex = i;

@@ -198,7 +198,7 @@ namespace ElteRel
 				return;
 			if (m_CurWall.getStartpoint() == null || m_CurWall.getEndpoint() == null)
 			    return;
-			float length = (float)CalTool.GetLineLength(m_CurWall.getStartpoint(), m_CurWall.getEndpoint());
+			float length = CalTool.GetLineLength(m_CurWall.getStartpoint(), m_CurWall.getEndpoint());
 			float angle = (float)(CalTool.GetLineAngle(m_CurWall.getStartpoint(), m_CurWall.getEndpoint()) * 180 / Math.PI);
             m_fromCreateWall.set(length, angle);
 		}
@@ -651,14 +651,14 @@ namespace ElteRel
                 // wall's value for the axis pass below.
                 catchWidth = w.getwallweight() * 1.5f;
                 distance = 0;
-                distance = (float)CalTool.GetLineLength(p1, cur);
+                distance = CalTool.GetLineLength(p1, cur);
 
                 if (distance <= catchWidth)
                 {
                     catchPoint = p1;
                 }
                 distance = 0;
-                distance = (float)CalTool.GetLineLength(p2, cur);
+                distance = CalTool.GetLineLength(p2, cur);
                 if (distance <= catchWidth)
                 {
                     catchPoint = p2;
@@ -993,13 +993,13 @@ namespace ElteRel
                 }
                 catchWidth = w.getwallweight() * 1.5f;
                 distance = 0;
-                distance = (float)CalTool.GetLineLength(p1, cur);
+                distance = CalTool.GetLineLength(p1, cur);
                 if (distance <= catchWidth)
                 {
                     catchPoint = p1;
                 }
                 distance = 0;
-                distance = (float)CalTool.GetLineLength(p2, cur);
+                distance = CalTool.GetLineLength(p2, cur);
                 if (distance <= catchWidth)
                 {
                     catchPoint = p2;

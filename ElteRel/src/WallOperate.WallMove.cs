@@ -682,7 +682,7 @@ namespace ElteRel
             List<Wall> AllWallList = m_scene.getWallList();
             for (int i = 0; i < AllWallList.Count; i++)
             {
-                float CurLength = (float)CalTool.GetLineLength(AllWallList[i].getStartpoint(), AllWallList[i].getEndpoint());
+                float CurLength = CalTool.GetLineLength(AllWallList[i].getStartpoint(), AllWallList[i].getEndpoint());
                 if (CurLength == 0)
                 {
                     if (m_scene.getcurhouse().getWallList(true).Contains(AllWallList[i]))

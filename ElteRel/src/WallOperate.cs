@@ -149,7 +149,7 @@ namespace ElteRel
             GARVILIO.DOOR door = myoperate.NewDoor("开口");
             // The opening width is the distance between the two chosen points, so this opening
             // fills the whole clear length of the wall.
-            door.Doorwidth = (float)ScenseBase.CalTool.GetLineLength(p2, p3);
+            door.Doorwidth = ScenseBase.CalTool.GetLineLength(p2, p3);
 
             //门大小改变
             door.scale(door.Doorwidth / door.Door.BodyRect.Width, door.DoorThickness / door.Door.BodyRect.Height);
@@ -251,7 +251,7 @@ namespace ElteRel
             }
 
             float angle = ScenseBase.CalTool.GetLineAngle(m_CurWall.getStartpoint(), m_CurWall.getEndpoint());
-            float wallength = (float)ScenseBase.CalTool.GetLineLength(p1, p2);
+            float wallength = ScenseBase.CalTool.GetLineLength(p1, p2);
 
             ScenseBase.PointH p = new ScenseBase.PointH((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2);
 

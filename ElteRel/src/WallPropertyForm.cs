@@ -196,7 +196,7 @@ namespace ElteRel
 
 			numwallwidth.Value=(decimal)m_wall.wallwidth;
 			//墙长
-			m_walllength=(float)CalTool.GetLineLength(m_wall.getStartpoint(),m_wall.getEndpoint());
+			m_walllength=CalTool.GetLineLength(m_wall.getStartpoint(),m_wall.getEndpoint());
 			m_startPt=new PointH(m_wall.getStartpoint().X,m_wall.getStartpoint().Y);
 			m_endPt=new PointH(m_wall.getEndpoint().X,m_wall.getEndpoint().Y);
 			textBoxwalllength.Text=string.Format("{0:F0}",m_walllength);
@@ -508,7 +508,7 @@ namespace ElteRel
 			// The old position is saved before movePt is overwritten, because calcal needs both
 			// the old and the new point.
 			PointH oldmovePoint = new PointH( movePt.X,movePt.Y);
-			float oldlength=(float)CalTool.GetLineLength(stardardPt, movePt);
+			float oldlength=CalTool.GetLineLength(stardardPt, movePt);
             // Below 0.01 there is no usable direction, and dividing by oldlength would blow up.
             // Nothing changes and the length box keeps its old text.
             if (oldlength <= 0.01) //小于等于0.01
