@@ -422,8 +422,8 @@ namespace ElteRel
             Room _roomInfo = new Room(m_scene, "房间");
             // If the wall's midpoint lies in an existing room, that room is split again with the
             // wall; every wall whose midpoint is inside the room is added to its candidates.
-            bool boo = m_scene.getcurhouse().VALLELIA_CalIsRoomIn(_centerPt, ref _roomInfo);
-            if (boo)
+            bool inRoom = m_scene.getcurhouse().VALLELIA_CalIsRoomIn(_centerPt, ref _roomInfo);
+            if (inRoom)
             {
                 List<PointH> _roomInstPt = _roomInfo.YYF_GetRoomIn_Point();//区间点集合
 
@@ -1110,8 +1110,8 @@ namespace ElteRel
             List<PointH> _RoomInInstPt_All = new List<PointH>();
             NewTextLine();
 
-            bool boo = m_scene.getcurhouse().New_TestPointInGround(_houseCenterPt, ref _RoomInInstPt_All);
-            if (boo)
+            bool inGround = m_scene.getcurhouse().New_TestPointInGround(_houseCenterPt, ref _RoomInInstPt_All);
+            if (inGround)
             {
                 // The first point is added again at the end so the outline closes and the last
                 // edge is measured too.
