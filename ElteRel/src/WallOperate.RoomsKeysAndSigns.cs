@@ -415,15 +415,15 @@ namespace ElteRel
             walls = new List<Wall>() { optwall };
             #endregion
 
-            #region 找到房间 比如门2.2    TB_Door22-Error1   进行补丁地面的识别
+            #region 找到房间  进行补丁地面的识别
             PointH start = optwall.getStartpoint();
             PointH end = optwall.getEndpoint();
             PointH _centerPt = CalTool.Get2PointCenter(start, end);
             Room _roomInfo = new Room(m_scene, "房间");
             // If the wall's midpoint lies in an existing room, that room is split again with the
             // wall; every wall whose midpoint is inside the room is added to its candidates.
-            bool boo = m_scene.getcurhouse().VALLELIA_CalIsRoomIn(_centerPt, ref _roomInfo);
-            if (boo)
+            bool inRoom = m_scene.getcurhouse().VALLELIA_CalIsRoomIn(_centerPt, ref _roomInfo);
+            if (inRoom)
             {
                 List<PointH> _roomInstPt = _roomInfo.YYF_GetRoomIn_Point();//区间点集合
 
@@ -718,7 +718,7 @@ namespace ElteRel
             }            
         }
         /// <summary>
-        /// 按键移动墙 直接平移  不进行放大  2013-7-22 PTB_2-1
+        /// 按键移动墙 直接平移  不进行放大  2013-7-22
         /// </summary>
         public void KeyMoveWall(Wall curwall,PointH oldPT, PointH newPT)
         {
@@ -745,7 +745,7 @@ namespace ElteRel
         }
         #endregion
 
-        #region 在绘保存文件的时候计算面积数据  PTB_3  2013-7-21
+        #region 在绘保存文件的时候计算面积数据  2013-7-21
         public void New_ReCallAreals()
         {
             if (m_scene.getcurhouse() != null)
@@ -1110,8 +1110,8 @@ namespace ElteRel
             List<PointH> _RoomInInstPt_All = new List<PointH>();
             NewTextLine();
 
-            bool boo = m_scene.getcurhouse().New_TestPointInGround(_houseCenterPt, ref _RoomInInstPt_All);
-            if (boo)
+            bool inGround = m_scene.getcurhouse().New_TestPointInGround(_houseCenterPt, ref _RoomInInstPt_All);
+            if (inGround)
             {
                 // The first point is added again at the end so the outline closes and the last
                 // edge is measured too.
