@@ -75,27 +75,27 @@ namespace AutoCreateLabelImg
                 List<PictureObject> picObjList = new List<PictureObject>();
                 picObjList = report.ReportPage.DataBand.PictureObject;
                 #region 文本赋值
-                foreach (var item2 in textObjList)
+                foreach (var textObject in textObjList)
                 {
                     // This counts the "Table" occurrences in the text, since each one is five
                     // characters long. For "[Table.A]：[Table.B]" the length drops by 10, which
                     // gives 2. Text with no placeholder gives 0 and is not drawn at all unless it
                     // is exactly the literal checked below.
-                    int num =( item2.Text.Length-item2.Text.Replace("Table","").Length)/5;
+                    int num =( textObject.Text.Length-textObject.Text.Replace("Table","").Length)/5;
                     // Only this exact literal is drawn as static text. Other text with no "Table"
                     // placeholder, or with more than three, is skipped.
-                    if (item2.Text == "包")
+                    if (textObject.Text == "包")
                     {
-                        Font = item2.Font.Split(',');
+                        Font = textObject.Font.Split(',');
                         // The font string is "name, size+unit". For "Arial, 9pt" the second part
                         // is " 9pt"; dropping the last two characters leaves " 9", and
                         // Convert.ToSingle accepts the leading space. A font string with no comma
                         // throws here.
                         fontsize = Font[1].Substring(0, Font[1].Length - 2).ToString();
-                        graphics.DrawString(item2.Text, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
+                        graphics.DrawString(textObject.Text, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
                         {
-                            X = item2.Left,
-                            Y = item2.Top
+                            X = textObject.Left,
+                            Y = textObject.Top
                         });
                     }
                     else
@@ -104,7 +104,7 @@ namespace AutoCreateLabelImg
                         {
                             string colid = "";
                             string value = "";
-                            strArray = item2.Text.Split('.');
+                            strArray = textObject.Text.Split('.');
                             // For "[Table.Width]", splitting on '.' gives "Width]", and cutting
                             // the last character gives the column name "Width". Any text after the
                             // closing bracket would stay in the name.
@@ -113,30 +113,30 @@ namespace AutoCreateLabelImg
                             // A bare placeholder "[Table.X]" is only 8 characters longer than the
                             // column name. More than 10 extra characters means a caption comes
                             // before it, and that caption is kept up to the full-width colon.
-                            if (item2.Text.Length - colname.Length > 10)
+                            if (textObject.Text.Length - colname.Length > 10)
                             {
                                 // This split uses the full-width colon '：', not ':', so a caption
                                 // with an ASCII colon keeps its whole text in strs[0].
-                                strs = item2.Text.Split('：');
-                                Font = item2.Font.Split(',');
+                                strs = textObject.Text.Split('：');
+                                Font = textObject.Font.Split(',');
                                 fontsize = Font[1].Substring(0, Font[1].Length - 2).ToString();
                                 value = strs[0]+"：" + table.Rows[i][colid].ToString();
                                 graphics.DrawString(value, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
                                 {
-                                    X = item2.Left,
-                                    Y = item2.Top
+                                    X = textObject.Left,
+                                    Y = textObject.Top
                                 });
                             }
                             else
                             {
-                                Font = item2.Font.Split(',');
+                                Font = textObject.Font.Split(',');
                                 fontsize = Font[1].Substring(0, Font[1].Length - 2).ToString();
-                                strArray = item2.Text.Split('.');
+                                strArray = textObject.Text.Split('.');
                                 value = table.Rows[i][colid].ToString();
                                 graphics.DrawString(value, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
                                 {
-                                    X = item2.Left,
-                                    Y = item2.Top
+                                    X = textObject.Left,
+                                    Y = textObject.Top
                                 });
                             }
                         }
@@ -151,24 +151,24 @@ namespace AutoCreateLabelImg
                             {
                                 string label = col.ColumnName;
                                 DataRow dr = table.Rows[i];
-                                if (item2.Text.Contains("[Table." + label + "]"))
+                                if (textObject.Text.Contains("[Table." + label + "]"))
                                 {
                                     a = a + 1;
                                     if (a == 1)
                                     {
                                         // The first match starts from the template text. Later
                                         // matches work on the partly filled value.
-                                        value = item2.Text.Replace("[Table."+col.ColumnName+"]", table.Rows[i][col.ColumnName].ToString());
+                                        value = textObject.Text.Replace("[Table."+col.ColumnName+"]", table.Rows[i][col.ColumnName].ToString());
                                     }
                                     else if (a == 2)
                                     {
                                         value = value.Replace("[Table." + col.ColumnName + "]", table.Rows[i][col.ColumnName].ToString());
-                                        Font = item2.Font.Split(',');
+                                        Font = textObject.Font.Split(',');
                                         fontsize = Font[1].Substring(0, Font[1].Length - 2).ToString();
                                         graphics.DrawString(value, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
                                         {
-                                            X = item2.Left,
-                                            Y = item2.Top
+                                            X = textObject.Left,
+                                            Y = textObject.Top
                                         });
                                         // Breaks after the second substitution so that later
                                         // matching columns do not draw the text again.
@@ -187,12 +187,12 @@ namespace AutoCreateLabelImg
                             {
                                 string colname = table.Columns[j].ColumnName;
                                 string colvalue = table.Rows[i][j].ToString();
-                                if (item2.Text.Contains("[Table." + colname + "]"))
+                                if (textObject.Text.Contains("[Table." + colname + "]"))
                                 {
                                     a = a + 1;
                                     if (a == 1)
                                     {
-                                        value = item2.Text.Replace("[Table." + colname + "]", colvalue);
+                                        value = textObject.Text.Replace("[Table." + colname + "]", colvalue);
                                     }
                                     else if (a == 2)
                                     {
@@ -201,12 +201,12 @@ namespace AutoCreateLabelImg
                                     else
                                     {
                                         value = value.Replace("[Table." + colname + "]", colvalue);
-                                        Font = item2.Font.Split(',');
+                                        Font = textObject.Font.Split(',');
                                         fontsize = Font[1].Substring(0, Font[1].Length - 2).ToString();
                                         graphics.DrawString(value, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
                                         {
-                                            X = item2.Left,
-                                            Y = item2.Top
+                                            X = textObject.Left,
+                                            Y = textObject.Top
                                         });
                                     }
                                 }                                    
@@ -305,37 +305,37 @@ namespace AutoCreateLabelImg
                 }
                 #endregion
                 #region BarcodeObject处理
-                foreach (var item3 in barcodeObjList)
+                foreach (var barcodeObject in barcodeObjList)
                 {
                     string Expr = "";
                     // A barcode with no Expression falls back to its DataColumn, and that value is
                     // written into the template object, so it stays for all later rows. A barcode
                     // with neither is skipped.
-                    if (item3.Expression == null)
+                    if (barcodeObject.Expression == null)
                     {
-                        if (item3.DataColumn == null)
+                        if (barcodeObject.DataColumn == null)
                         {
                             continue;
                         }
                         else
                         {
-                           item3.Expression = item3.DataColumn;
+                           barcodeObject.Expression = barcodeObject.DataColumn;
                         }
                     }
                     // This uses the same counting as the text placeholders: the number of "Table"
                     // occurrences in the expression.
-                    int num = (item3.Expression.Length - item3.Expression.Replace("Table", "").Length) / 5;
+                    int num = (barcodeObject.Expression.Length - barcodeObject.Expression.Replace("Table", "").Length) / 5;
                     // A single placeholder means the CncCode, CncCode1 and CncCode2 columns decide
                     // which QR codes are drawn, whatever that placeholder names.
                     if (num == 1)
                     {
-                        string value1 = table.Rows[i]["CncCode"].ToString();
-                        string value2 = table.Rows[i]["CncCode1"].ToString();
-                        string value3 = table.Rows[i]["CncCode2"].ToString();
+                        string cncCodeValue = table.Rows[i]["CncCode"].ToString();
+                        string cncCode1Value = table.Rows[i]["CncCode1"].ToString();
+                        string cncCode2Value = table.Rows[i]["CncCode2"].ToString();
                         // With only CncCode1 filled, the topmost barcode whose expression contains
                         // "CncCode1" gets it. Execution then goes on to the CncCode check below,
                         // so a filled CncCode draws a second code.
-                        if (value2 != "" && value3 == "")
+                        if (cncCode1Value != "" && cncCode2Value == "")
                         {
                             // The list is searched again for each barcode, so a template with
                             // several single-placeholder barcodes draws the same code once for
@@ -346,11 +346,11 @@ namespace AutoCreateLabelImg
                                 continue;
                             }
                             float left = List[0].Left; float top = List[0].Top; int width1 = Convert.ToInt32(List[0].Width); int height1 = Convert.ToInt32(List[0].Height);
-                            string text1 = table.Rows[i]["CncCode1"].ToString(); string basePath = AppDomain.CurrentDomain.BaseDirectory;
-                            Image image = QRCodeHelper.CreateQRCode(text1, "Byte", 16, 0, "M", basePath);
+                            string qrText = table.Rows[i]["CncCode1"].ToString(); string basePath = AppDomain.CurrentDomain.BaseDirectory;
+                            Image image = QRCodeHelper.CreateQRCode(qrText, "Byte", 16, 0, "M", basePath);
                             graphics.DrawImage(image, left, top, width1, height1);
                         }
-                        else if (value3 != "" && value2 == "")
+                        else if (cncCode2Value != "" && cncCode1Value == "")
                         {
                             List<BarcodeObject> List = barcodeObjList.Where(o => o.Expression != null && o.Expression.Contains("CncCode2")).OrderBy(o => Convert.ToSingle(o.Top)).ToList();
                             if (List.Count == 0)
@@ -358,34 +358,34 @@ namespace AutoCreateLabelImg
                                 continue;
                             }
                             float left = List[0].Left; float top = List[0].Top; int width1 = Convert.ToInt32(List[0].Width); int height1 = Convert.ToInt32(List[0].Height);
-                            string text1 = table.Rows[i]["CncCode2"].ToString(); string basePath = AppDomain.CurrentDomain.BaseDirectory;
-                            Image image = QRCodeHelper.CreateQRCode(text1, "Byte", 16, 0, "M", basePath);
+                            string qrText = table.Rows[i]["CncCode2"].ToString(); string basePath = AppDomain.CurrentDomain.BaseDirectory;
+                            Image image = QRCodeHelper.CreateQRCode(qrText, "Byte", 16, 0, "M", basePath);
                             graphics.DrawImage(image, left, top, width1, height1);
                         }
-                        else if (value3 != "" && value2 != "")
+                        else if (cncCode2Value != "" && cncCode1Value != "")
                         {
                             List<BarcodeObject> List = barcodeObjList.Where(o => o.Expression != null && o.Expression.Contains("CncCode")).OrderBy(o => o.Top).ToList();
                             for (int j = 0; j < List.Count; j++)
                             {
                                 float left = List[j].Left; float top = List[j].Top; int width1 = Convert.ToInt32(List[j].Width); int height1 = Convert.ToInt32(List[j].Height);
-                                string text1="";
+                                string qrText="";
                                 if (j == 0)
                                 {
-                                     text1 = table.Rows[i]["CncCode1"].ToString();
+                                     qrText = table.Rows[i]["CncCode1"].ToString();
                                 }
                                 else
                                 {
-                                     text1 = table.Rows[i]["CncCode2"].ToString();
+                                     qrText = table.Rows[i]["CncCode2"].ToString();
                                 }
                                 string basePath = AppDomain.CurrentDomain.BaseDirectory;
-                                Image image = QRCodeHelper.CreateQRCode(text1, "Byte", 16, 0, "M", basePath);
+                                Image image = QRCodeHelper.CreateQRCode(qrText, "Byte", 16, 0, "M", basePath);
                                 graphics.DrawImage(image, left, top, width1, height1);
                             }
                             // This leaves the whole barcode loop, so no barcode after this one is
                             // drawn for the row, including those with other expressions.
                             break;
                         }
-                        if (value1 != "")
+                        if (cncCodeValue != "")
                         {
                             // Contains("CncCode") also matches CncCode1 and CncCode2 expressions,
                             // so the topmost of all of them receives the plain CncCode value.
@@ -395,8 +395,8 @@ namespace AutoCreateLabelImg
                                 continue;
                             }
                             float left = List[0].Left; float top = List[0].Top; int width1 = Convert.ToInt32(List[0].Width); int height1 = Convert.ToInt32(List[0].Height);
-                            string text1 = table.Rows[i]["CncCode"].ToString(); string basePath = AppDomain.CurrentDomain.BaseDirectory;
-                            Image image = QRCodeHelper.CreateQRCode(text1, "Byte", 16, 0, "M", basePath);
+                            string qrText = table.Rows[i]["CncCode"].ToString(); string basePath = AppDomain.CurrentDomain.BaseDirectory;
+                            Image image = QRCodeHelper.CreateQRCode(qrText, "Byte", 16, 0, "M", basePath);
                             graphics.DrawImage(image, left, top, width1, height1);
                         } 
                     }
@@ -405,11 +405,11 @@ namespace AutoCreateLabelImg
                         // Only the [Table.CloudID] and [Table.ID] placeholders are filled here.
                         // Any other placeholder text goes into the QR code as it is, and both
                         // columns must exist in the table.
-                        Expr = item3.Expression.Replace("[Table.CloudID]", table.Rows[i]["CloudID"].ToString());
+                        Expr = barcodeObject.Expression.Replace("[Table.CloudID]", table.Rows[i]["CloudID"].ToString());
                         Expr = Expr.Replace("[Table.ID]", table.Rows[i]["ID"].ToString());
-                        float left = item3.Left; float top = item3.Top; int width1 = Convert.ToInt32(item3.Width); int height1 = Convert.ToInt32(item3.Height);
-                        string text1 = Expr; string basePath = AppDomain.CurrentDomain.BaseDirectory;
-                        Image image = QRCodeHelper.CreateQRCode(text1, "Byte", 16, 0, "M", basePath);
+                        float left = barcodeObject.Left; float top = barcodeObject.Top; int width1 = Convert.ToInt32(barcodeObject.Width); int height1 = Convert.ToInt32(barcodeObject.Height);
+                        string qrText = Expr; string basePath = AppDomain.CurrentDomain.BaseDirectory;
+                        Image image = QRCodeHelper.CreateQRCode(qrText, "Byte", 16, 0, "M", basePath);
                         graphics.DrawImage(image, left, top, width1, height1);
                     }
                     
@@ -507,18 +507,18 @@ namespace AutoCreateLabelImg
                         // equals the literal checked below. In that case no barcode is drawn for
                         // the row.
                         bool IsYl = true;
-                        foreach (var item2 in report.ReportPage.DataBand.TextObject)
+                        foreach (var textObject in report.ReportPage.DataBand.TextObject)
                         {
                             // NewText is reset from the template for each row. Without this reset,
                             // values substituted for the previous row would stay, and the
                             // placeholders would already be gone.
-                            item2.NewText = item2.Text;
+                            textObject.NewText = textObject.Text;
                         }
-                        foreach (var item3 in report.ReportPage.DataBand.BarcodeObject)
+                        foreach (var barcodeObject in report.ReportPage.DataBand.BarcodeObject)
                         {
-                            if (item3.Expression == null)
+                            if (barcodeObject.Expression == null)
                             {
-                                if (item3.DataColumn == null)
+                                if (barcodeObject.DataColumn == null)
                                 {
                                     continue;
                                 }
@@ -526,10 +526,10 @@ namespace AutoCreateLabelImg
                                 {
                                     // The DataColumn fallback is written back into Expression, so
                                     // from then on the template object keeps it for all rows.
-                                    item3.Expression = item3.DataColumn;
+                                    barcodeObject.Expression = barcodeObject.DataColumn;
                                 }
                             }
-                            item3.NewExpression = item3.Expression;
+                            barcodeObject.NewExpression = barcodeObject.Expression;
                         }
                         #region 配置文本赋值
                         foreach (var col in tableDataSource.Column)
@@ -580,26 +580,26 @@ namespace AutoCreateLabelImg
 
                         #endregion
                         #region 文本赋值
-                        foreach (var item2 in report.ReportPage.DataBand.TextObject)
+                        foreach (var textObject in report.ReportPage.DataBand.TextObject)
                         {
                           
-                            if (item2.Text == "[Date]")
+                            if (textObject.Text == "[Date]")
                             {
                                 // A text object whose template text is exactly "[Date]" shows the
                                 // current local time, formatted in the current culture.
-                                item2.NewText = DateTime.Now.ToString();
+                                textObject.NewText = DateTime.Now.ToString();
                             }
-                            Font = item2.Font.Split(',');
+                            Font = textObject.Font.Split(',');
                             fontsize = Font[1].Substring(0, Font[1].Length - 2);
                             // Drawing into the object's rectangle wraps and clips the text to its
                             // template box. The other two renderers draw from a point with no
                             // clipping.
-                            graphics.DrawString(item2.NewText, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new RectangleF
+                            graphics.DrawString(textObject.NewText, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new RectangleF
                             {
-                                X = item2.Left,
-                                Y = item2.Top,
-                                Width = item2.Width,
-                                Height = item2.Height
+                                X = textObject.Left,
+                                Y = textObject.Top,
+                                Width = textObject.Width,
+                                Height = textObject.Height
                             });
 
                         }
@@ -689,23 +689,23 @@ namespace AutoCreateLabelImg
                         if (IsYl)
                         {
                             #region BarcodeObject处理
-                            foreach (var item3 in report.ReportPage.DataBand.BarcodeObject)
+                            foreach (var barcodeObject in report.ReportPage.DataBand.BarcodeObject)
                             {
-                                if (item3.NewExpression == null)
+                                if (barcodeObject.NewExpression == null)
                                 {                                   
                                     continue;                                  
                                 }
-                                else if (item3.NewExpression != "")
+                                else if (barcodeObject.NewExpression != "")
                                 {
 
                                     try
                                     {
 
-                                        float left = item3.Left; float top = item3.Top; int width1 = Convert.ToInt32(item3.Width); int height1 = Convert.ToInt32(item3.Height);
+                                        float left = barcodeObject.Left; float top = barcodeObject.Top; int width1 = Convert.ToInt32(barcodeObject.Width); int height1 = Convert.ToInt32(barcodeObject.Height);
                                         // The barcode type strings must match the template values
                                         // exactly, including case and spaces. Other types are
                                         // ignored.
-                                        if (item3.Barcode == "Datamatrix")
+                                        if (barcodeObject.Barcode == "Datamatrix")
                                         {
                                             // QR options are reused for Data Matrix. Data Matrix
                                             // ignores the QR-specific settings, but Width, Height
@@ -716,7 +716,7 @@ namespace AutoCreateLabelImg
                                                 Height = height1,
                                                 Width = width1,
                                                 Margin = 1,
-                                                PureBarcode = item3.ShowText == "false"
+                                                PureBarcode = barcodeObject.ShowText == "false"
 
 
                                             };
@@ -725,10 +725,10 @@ namespace AutoCreateLabelImg
                                                 Format = BarcodeFormat.DATA_MATRIX,
                                                 Options = options
                                             };
-                                            Bitmap bitmap = writer.Write(item3.NewExpression);
+                                            Bitmap bitmap = writer.Write(barcodeObject.NewExpression);
                                             graphics.DrawImage(bitmap, left, top, width1, height1);
                                         }
-                                        else if (item3.Barcode == "Code128")
+                                        else if (barcodeObject.Barcode == "Code128")
                                         {
                                             // Code 128 needs content that it can encode.
                                             // Characters it cannot encode make Write throw, and
@@ -738,7 +738,7 @@ namespace AutoCreateLabelImg
                                             {
                                                 Height = height1,
                                                 Width = width1,
-                                                PureBarcode = item3.ShowText == "false"
+                                                PureBarcode = barcodeObject.ShowText == "false"
 
 
                                             };
@@ -747,10 +747,10 @@ namespace AutoCreateLabelImg
                                                 Options = options,
                                                 Format = BarcodeFormat.CODE_128
                                             };
-                                            Bitmap bitmap = writer.Write(item3.NewExpression);
+                                            Bitmap bitmap = writer.Write(barcodeObject.NewExpression);
                                             graphics.DrawImage(bitmap, left, top, width1, height1);
                                         }
-                                        else if (item3.Barcode == "QR Code")
+                                        else if (barcodeObject.Barcode == "QR Code")
                                         {
                                             QrCodeEncodingOptions options = new QrCodeEncodingOptions
                                             {
@@ -758,7 +758,7 @@ namespace AutoCreateLabelImg
                                                 Height = height1,
                                                 Width = width1,
                                                 Margin = 1,
-                                                PureBarcode = item3.ShowText == "false"
+                                                PureBarcode = barcodeObject.ShowText == "false"
 
 
                                             };
@@ -767,7 +767,7 @@ namespace AutoCreateLabelImg
                                                 Format = BarcodeFormat.QR_CODE,
                                                 Options = options
                                             };
-                                            Bitmap bitmap = writer.Write(item3.NewExpression);
+                                            Bitmap bitmap = writer.Write(barcodeObject.NewExpression);
                                             graphics.DrawImage(bitmap, left, top, width1, height1);
                                         }
                                     }
@@ -783,20 +783,20 @@ namespace AutoCreateLabelImg
                         #region 绘制形状对象       
                         // Shapes are drawn last, on top of text, pictures and barcodes, with
                         // 1-pixel black outlines. Any unknown shape name draws a rectangle.
-                        foreach (var item4 in report.ReportPage.DataBand.ShapeObject)
+                        foreach (var shapeObject in report.ReportPage.DataBand.ShapeObject)
                         {
-                            switch (item4.Shape)
+                            switch (shapeObject.Shape)
                             {
                                 case "Ellipse":
-                                    graphics.DrawEllipse(Pens.Black, item4.Left, item4.Top, item4.Width, item4.Height);
+                                    graphics.DrawEllipse(Pens.Black, shapeObject.Left, shapeObject.Top, shapeObject.Width, shapeObject.Height);
                                     break;
                                 case "Triangle":
                                     // The triangle has its apex at the top centre and its base
                                     // along the bottom edge. For Left 0, Top 0, Width 40, Height
                                     // 30 the points are (20,0), (0,30) and (40,30).
-                                    PointF point1 = new PointF(item4.Left + item4.Width / 2f, item4.Top);
-                                    PointF point2 = new PointF(item4.Left, item4.Top + item4.Height);
-                                    PointF point3 = new PointF(item4.Left + item4.Width, item4.Top + item4.Height);
+                                    PointF point1 = new PointF(shapeObject.Left + shapeObject.Width / 2f, shapeObject.Top);
+                                    PointF point2 = new PointF(shapeObject.Left, shapeObject.Top + shapeObject.Height);
+                                    PointF point3 = new PointF(shapeObject.Left + shapeObject.Width, shapeObject.Top + shapeObject.Height);
 
                                     // DrawLines does not close a figure, so the first point is
                                     // repeated to draw the last edge.
@@ -805,14 +805,14 @@ namespace AutoCreateLabelImg
                                 case "Diamond":
                                     // The diamond touches the midpoints of the four box edges:
                                     // top, left, bottom, right, and back to top.
-                                    PointF point4 = new PointF(item4.Left + item4.Width / 2f, item4.Top);
-                                    PointF point5 = new PointF(item4.Left, item4.Top + item4.Height / 2f);
-                                    PointF point6 = new PointF(item4.Left + item4.Width / 2f, item4.Top + item4.Height);
-                                    PointF point7 = new PointF(item4.Left + item4.Width, item4.Top + item4.Height / 2f);
+                                    PointF point4 = new PointF(shapeObject.Left + shapeObject.Width / 2f, shapeObject.Top);
+                                    PointF point5 = new PointF(shapeObject.Left, shapeObject.Top + shapeObject.Height / 2f);
+                                    PointF point6 = new PointF(shapeObject.Left + shapeObject.Width / 2f, shapeObject.Top + shapeObject.Height);
+                                    PointF point7 = new PointF(shapeObject.Left + shapeObject.Width, shapeObject.Top + shapeObject.Height / 2f);
                                     graphics.DrawLines(Pens.Black, new PointF[] { point4, point5, point6, point7, point4 });
                                     break;
                                 default:
-                                    graphics.DrawRectangle(Pens.Black, item4.Left, item4.Top, item4.Width, item4.Height);
+                                    graphics.DrawRectangle(Pens.Black, shapeObject.Left, shapeObject.Top, shapeObject.Width, shapeObject.Height);
                                     break;
 
                             }
@@ -1106,24 +1106,24 @@ namespace AutoCreateLabelImg
                     string fontsize = "";
 
                     bool IsYl = true;
-                    foreach (var item2 in report.ReportPage.DataBand.TextObject)
+                    foreach (var textObject in report.ReportPage.DataBand.TextObject)
                     {
-                        item2.NewText = item2.Text;
+                        textObject.NewText = textObject.Text;
                     }
-                    foreach (var item3 in report.ReportPage.DataBand.BarcodeObject)
+                    foreach (var barcodeObject in report.ReportPage.DataBand.BarcodeObject)
                     {
-                        if (item3.Expression == null)
+                        if (barcodeObject.Expression == null)
                         {
-                            if (item3.DataColumn == null)
+                            if (barcodeObject.DataColumn == null)
                             {
                                 continue;
                             }
                             else
                             {
-                                item3.Expression = item3.DataColumn;
+                                barcodeObject.Expression = barcodeObject.DataColumn;
                             }
                         }
-                        item3.NewExpression = item3.Expression;
+                        barcodeObject.NewExpression = barcodeObject.Expression;
                     }
                     #region 配置文本赋值
                     foreach (var col in tableDataSource.Column)
@@ -1160,19 +1160,19 @@ namespace AutoCreateLabelImg
 
                     #endregion
                     #region 文本赋值
-                    foreach (var item2 in report.ReportPage.DataBand.TextObject)
+                    foreach (var textObject in report.ReportPage.DataBand.TextObject)
                     {
 
-                        if (item2.Text == "[Date]")
+                        if (textObject.Text == "[Date]")
                         {
-                            item2.NewText = DateTime.Now.ToString();
+                            textObject.NewText = DateTime.Now.ToString();
                         }
-                        Font = item2.Font.Split(',');
+                        Font = textObject.Font.Split(',');
                         fontsize = Font[1].Substring(0, Font[1].Length - 2);
-                        graphics.DrawString(item2.NewText, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
+                        graphics.DrawString(textObject.NewText, new Font(Font[0], Convert.ToSingle(fontsize), FontStyle.Bold), Brushes.Black, new PointF
                         {
-                            X = item2.Left,
-                            Y = item2.Top
+                            X = textObject.Left,
+                            Y = textObject.Top
                         });
 
                     }
@@ -1258,20 +1258,20 @@ namespace AutoCreateLabelImg
                     if (IsYl)
                     {
                         #region BarcodeObject处理
-                        foreach (var item3 in report.ReportPage.DataBand.BarcodeObject)
+                        foreach (var barcodeObject in report.ReportPage.DataBand.BarcodeObject)
                         {
-                            if (item3.NewExpression == null)
+                            if (barcodeObject.NewExpression == null)
                             {
                                 continue;
                             }
-                            else if (item3.NewExpression != "")
+                            else if (barcodeObject.NewExpression != "")
                             {
 
                                 try
                                 {
 
-                                    float left = item3.Left; float top = item3.Top; int width3 = Convert.ToInt32(item3.Width); int height3 = Convert.ToInt32(item3.Height);
-                                    if (item3.Barcode == "Datamatrix")
+                                    float left = barcodeObject.Left; float top = barcodeObject.Top; int width3 = Convert.ToInt32(barcodeObject.Width); int height3 = Convert.ToInt32(barcodeObject.Height);
+                                    if (barcodeObject.Barcode == "Datamatrix")
                                     {
                                         // No ShowText setting is passed here, so ZXing's default
                                         // for human-readable text applies.
@@ -1289,10 +1289,10 @@ namespace AutoCreateLabelImg
                                             Format = BarcodeFormat.DATA_MATRIX,
                                             Options = options
                                         };
-                                        Bitmap bitmap = writer.Write(item3.NewExpression);
+                                        Bitmap bitmap = writer.Write(barcodeObject.NewExpression);
                                         graphics.DrawImage(bitmap, left, top, width3, height3);
                                     }
-                                    else if (item3.Barcode == "Code128")
+                                    else if (barcodeObject.Barcode == "Code128")
                                     {
                                         // Code 128 gets only a size, so whether text is shown
                                         // under the bars follows ZXing's default.
@@ -1308,10 +1308,10 @@ namespace AutoCreateLabelImg
                                             Options = options,
                                             Format = BarcodeFormat.CODE_128
                                         };
-                                        Bitmap bitmap = writer.Write(item3.NewExpression);
+                                        Bitmap bitmap = writer.Write(barcodeObject.NewExpression);
                                         graphics.DrawImage(bitmap, left, top, width3, height3);
                                     }
-                                    else if (item3.Barcode == "QR Code")
+                                    else if (barcodeObject.Barcode == "QR Code")
                                     {
                                         QrCodeEncodingOptions options = new QrCodeEncodingOptions
                                         {
@@ -1327,7 +1327,7 @@ namespace AutoCreateLabelImg
                                             Format = BarcodeFormat.QR_CODE,
                                             Options = options
                                         };
-                                        Bitmap bitmap = writer.Write(item3.NewExpression);
+                                        Bitmap bitmap = writer.Write(barcodeObject.NewExpression);
                                         graphics.DrawImage(bitmap, left, top, width3, height3);
                                     }
                                 }
@@ -1341,29 +1341,29 @@ namespace AutoCreateLabelImg
                         #endregion
                     }
                     #region 绘制形状对象       
-                    foreach (var item4 in report.ReportPage.DataBand.ShapeObject)
+                    foreach (var shapeObject in report.ReportPage.DataBand.ShapeObject)
                     {
-                        switch (item4.Shape)
+                        switch (shapeObject.Shape)
                         {
                             case "Ellipse":
-                                graphics.DrawEllipse(Pens.Black, item4.Left, item4.Top, item4.Width, item4.Height);
+                                graphics.DrawEllipse(Pens.Black, shapeObject.Left, shapeObject.Top, shapeObject.Width, shapeObject.Height);
                                 break;
                             case "Triangle":
-                                PointF point1 = new PointF(item4.Left + item4.Width / 2f, item4.Top);
-                                PointF point2 = new PointF(item4.Left, item4.Top + item4.Height);
-                                PointF point3 = new PointF(item4.Left + item4.Width, item4.Top + item4.Height);
+                                PointF point1 = new PointF(shapeObject.Left + shapeObject.Width / 2f, shapeObject.Top);
+                                PointF point2 = new PointF(shapeObject.Left, shapeObject.Top + shapeObject.Height);
+                                PointF point3 = new PointF(shapeObject.Left + shapeObject.Width, shapeObject.Top + shapeObject.Height);
 
                                 graphics.DrawLines(Pens.Black, new PointF[] { point1, point2, point3, point1 });
                                 break;
                             case "Diamond":
-                                PointF point4 = new PointF(item4.Left + item4.Width / 2f, item4.Top);
-                                PointF point5 = new PointF(item4.Left, item4.Top + item4.Height / 2f);
-                                PointF point6 = new PointF(item4.Left + item4.Width / 2f, item4.Top + item4.Height);
-                                PointF point7 = new PointF(item4.Left + item4.Width, item4.Top + item4.Height / 2f);
+                                PointF point4 = new PointF(shapeObject.Left + shapeObject.Width / 2f, shapeObject.Top);
+                                PointF point5 = new PointF(shapeObject.Left, shapeObject.Top + shapeObject.Height / 2f);
+                                PointF point6 = new PointF(shapeObject.Left + shapeObject.Width / 2f, shapeObject.Top + shapeObject.Height);
+                                PointF point7 = new PointF(shapeObject.Left + shapeObject.Width, shapeObject.Top + shapeObject.Height / 2f);
                                 graphics.DrawLines(Pens.Black, new PointF[] { point4, point5, point6, point7, point4 });
                                 break;
                             default:
-                                graphics.DrawRectangle(Pens.Black, item4.Left, item4.Top, item4.Width, item4.Height);
+                                graphics.DrawRectangle(Pens.Black, shapeObject.Left, shapeObject.Top, shapeObject.Width, shapeObject.Height);
                                 break;
 
                         }
