@@ -28,8 +28,7 @@ namespace AutoCreateLabelImg.Helper
             using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 System.IO.BinaryReader br = new System.IO.BinaryReader(fs);
-                Byte[] imgbyte = br.ReadBytes((int)fs.Length);
-                return imgbyte;
+                return br.ReadBytes((int)fs.Length);
             }
         }
     }
