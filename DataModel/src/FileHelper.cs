@@ -27,8 +27,7 @@ namespace DataModel
                 }
                 using (StreamReader tr = new System.IO.StreamReader(path))
                 {
-                    string Result = tr.ReadToEnd();
-                    return Result;
+                    return tr.ReadToEnd();
                 }
             }
             catch (Exception e)
