@@ -3237,9 +3237,7 @@ namespace DorriVel
         public static List<Position> DealWidthTwoOverlapping(List<Position> dataArray)
         {
             // This always returns an empty list, whatever the input.
-            List<Position> newCollincar = new List<Position>();
-
-            return newCollincar;
+            return new List<Position>();
         }
 
         /// <summary>

@@ -1392,8 +1392,7 @@ namespace DorriVel.Drawing
 
             Region region = new Region(graphicsPath);
 
-            bool isVisible = region.IsVisible((float)(pt.X) * 100, (float)(pt.Y) * 100);
-            return isVisible;
+            return region.IsVisible((float)(pt.X) * 100, (float)(pt.Y) * 100);
         }
 
         /// <summary>

@@ -1239,8 +1239,7 @@ namespace DorriVel.Drawing
             System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
             gp.AddPolygon(fp);
             Region rg = new Region(gp);
-            bool b = rg.IsVisible((float)pt.X * 100, (float)pt.Y * 100);
-            return b;
+            return rg.IsVisible((float)pt.X * 100, (float)pt.Y * 100);
         }
         /// <summary>
         /// Tests whether the midpoint of the chord between the two neighbours falls inside the
