@@ -24,8 +24,7 @@ namespace MilaviaTest
                     return "";
                 using (StreamReader sr = new StreamReader(path))
                 {
-                    string content = sr.ReadToEnd();
-                    return content;
+                    return sr.ReadToEnd();
                 }
             }
             catch (Exception ex)

@@ -733,10 +733,7 @@ namespace MilaviaTest
             {
                 nodes.Add(nd);
             }
-            var ss = (from a in nodes orderby Convert.ToDouble(a.Attributes.GetNamedItem("Y").Value) descending, Convert.ToDouble(a.Attributes.GetNamedItem("X").Value) descending select a).ToList();
-
-            var sss = ss;
-            return sss;
+            return (from a in nodes orderby Convert.ToDouble(a.Attributes.GetNamedItem("Y").Value) descending, Convert.ToDouble(a.Attributes.GetNamedItem("X").Value) descending select a).ToList();
         }
         /// <summary>
         /// Orders by original area, smallest first.
@@ -748,10 +745,7 @@ namespace MilaviaTest
             {
                 nodes.Add(nd);
             }
-            var ss = (from a in nodes orderby Convert.ToDouble(a.Attributes.GetNamedItem("Length0").Value) * Convert.ToDouble(a.Attributes.GetNamedItem("Width0").Value) select a).ToList();
-
-            var sss = ss;
-            return sss;
+            return (from a in nodes orderby Convert.ToDouble(a.Attributes.GetNamedItem("Length0").Value) * Convert.ToDouble(a.Attributes.GetNamedItem("Width0").Value) select a).ToList();
         }
 
         static bool QuietOut { get => _quietOut; set => _quietOut = value; }
