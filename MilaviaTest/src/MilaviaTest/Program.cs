@@ -226,10 +226,10 @@ namespace MilaviaTest
                         // is tried.
                         if (!File.Exists(exePath + "\\NcViewer.exe"))
                         {
-                            string path1 = ExistsExe("NcViewer.exe");
-                            if (path1 != "")
+                            string viewerPath = ExistsExe("NcViewer.exe");
+                            if (viewerPath != "")
                             {
-                                exePath = Path.GetDirectoryName(path1);
+                                exePath = Path.GetDirectoryName(viewerPath);
                             }
                         }
                         if (!ShellExecute(exePath + "\\NcViewer.exe", out errMess, ncPath, exePath))
@@ -251,8 +251,8 @@ namespace MilaviaTest
                                 string message;
                                 // The stream length is sent with the stream so the service knows
                                 // the upload size.
-                                bool flag = client.UpLoadFileForCutPlan(rarStream.Length, data.PiciCode, rarStream, out message);
-                                if (flag) MessageBox.Show("上传成功!", "提示", MessageBoxButtons.OK);
+                                bool uploaded = client.UpLoadFileForCutPlan(rarStream.Length, data.PiciCode, rarStream, out message);
+                                if (uploaded) MessageBox.Show("上传成功!", "提示", MessageBoxButtons.OK);
                                 else MessageBox.Show(message, "提示", MessageBoxButtons.OK);
                             }
                         }
@@ -301,21 +301,21 @@ namespace MilaviaTest
         public static bool ShellExecute(string exePath, out string ErrMess, string strParam = "",
           string strWorkingDirectory = "")
         {
-            bool bFlag = false;
+            bool started = false;
             ErrMess = "";
             if (File.Exists(exePath))
             {
                 Process process = new Process { StartInfo = { FileName = exePath, Arguments = strParam, UseShellExecute = true, WorkingDirectory = strWorkingDirectory } };
                 process.Start();
 
-                bFlag = true;
+                started = true;
             }
             else
             {
                 ErrMess = "未找到" + exePath;
-                bFlag = false;
+                started = false;
             }
-            return bFlag;
+            return started;
         }
 
         /// <summary>
@@ -513,7 +513,7 @@ namespace MilaviaTest
                 // numeric X and Y, or Length0 and Width0 when sorting by area, or Convert throws.
                 List<XmlNode> nds = PriorityMinPanel != null && PriorityMinPanel.Attributes.GetNamedItem("Value").Value == "1" ? XmlSortByarea(nd) : XmlSort(nd);
                 totalPanelsNum += nds.Count;
-                int num = 1;
+                int panelSN = 1;
                 foreach (XmlNode panel in nds)
                 {
                     // Only edge codes of 4 or more characters are split. Characters 0 to 3 go to
@@ -527,19 +527,19 @@ namespace MilaviaTest
                         XmlHelper.CreateAttribute(panel, "Edge4", pdgb.Value[3].ToString());
                     }
                     // SN restarts at 1 for each sheet. PN keeps counting across the whole batch.
-                    XmlHelper.CreateAttribute(panel, "SN", FormatNumber(num.ToString(), 4));
+                    XmlHelper.CreateAttribute(panel, "SN", FormatNumber(panelSN.ToString(), 4));
                     XmlHelper.CreateAttribute(panel, "PN", "P" + FormatNumber(PN.ToString(), 4));
-                    XmlNode attr1 = panel.Attributes.GetNamedItem("ID");
+                    XmlNode idAttr = panel.Attributes.GetNamedItem("ID");
                     // An ID like "A12(3)" becomes ID "A12" with WorkCount "3".
-                    if (attr1 != null && attr1.Value != null && attr1.Value.Contains("("))
+                    if (idAttr != null && idAttr.Value != null && idAttr.Value.Contains("("))
                     {
-                        string[] IDnum = attr1.Value.Split('(', ')');
+                        string[] IDnum = idAttr.Value.Split('(', ')');
                         string Countnum = IDnum[1];
                         XmlHelper.ModifyAttribute(panel, "ID", IDnum[0]);
                         XmlHelper.CreateAttribute(panel, "WorkCount", IDnum[1]);
                     }
                     JudgeWorkSeting(panel);
-                    num++;
+                    panelSN++;
                     PN++;
                     if (Value == "1")
                     {
@@ -632,14 +632,14 @@ namespace MilaviaTest
         private static XmlNode CreateDrill(XmlNode nd, double XA, double YA, string Face, double Diam,
           string Depth)
         {
-            XmlElement nd1 = XmlHelper.CreatElement(nd, "Drill");
-            XmlHelper.CreateAttribute(nd1, "Name", "八字孔");
-            XmlHelper.CreateAttribute(nd1, "XA", XA.ToString());
-            XmlHelper.CreateAttribute(nd1, "YA", YA.ToString());
-            XmlHelper.CreateAttribute(nd1, "Diam", Diam.ToString());
-            XmlHelper.CreateAttribute(nd1, "Face", Face);
-            XmlHelper.CreateAttribute(nd1, "Depth", Depth);
-            return nd1;
+            XmlElement drill = XmlHelper.CreatElement(nd, "Drill");
+            XmlHelper.CreateAttribute(drill, "Name", "八字孔");
+            XmlHelper.CreateAttribute(drill, "XA", XA.ToString());
+            XmlHelper.CreateAttribute(drill, "YA", YA.ToString());
+            XmlHelper.CreateAttribute(drill, "Diam", Diam.ToString());
+            XmlHelper.CreateAttribute(drill, "Face", Face);
+            XmlHelper.CreateAttribute(drill, "Depth", Depth);
+            return drill;
         }
 
         /// <summary>
