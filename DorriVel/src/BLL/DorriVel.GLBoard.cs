@@ -54,11 +54,11 @@ namespace DorriVel.BLL
 
             #region 最小板件参数
 
-            XmlNode node2 = xmldoc.SelectSingleNode("Config/MinPanel");
-            XmlNode node3 = xmldoc.SelectSingleNode("Config/MinPanel/CutDepth");
+            XmlNode minPanelNode = xmldoc.SelectSingleNode("Config/MinPanel");
+            XmlNode cutDepthNode = xmldoc.SelectSingleNode("Config/MinPanel/CutDepth");
             // MinPanel, its CutDepth child and the speed nodes below are read without null checks,
             // so a missing node throws instead of returning.
-            string ischeck = node2.Attributes.GetNamedItem("Checked").Value;
+            string ischeck = minPanelNode.Attributes.GetNamedItem("Checked").Value;
             string leng = "";
             string wid = "";
             string np = "";
@@ -67,9 +67,9 @@ namespace DorriVel.BLL
 
             if (ischeck == "true")
             {
-                leng = node2.Attributes.GetNamedItem("Length").Value;
-                wid = node2.Attributes.GetNamedItem("Width").Value;
-                np = node3.Attributes.GetNamedItem("Select").Value;
+                leng = minPanelNode.Attributes.GetNamedItem("Length").Value;
+                wid = minPanelNode.Attributes.GetNamedItem("Width").Value;
+                np = cutDepthNode.Attributes.GetNamedItem("Select").Value;
                 #region 算法1
 
                 ft = Common.MinPanelOneCutDepth(np, border.thickness);
@@ -151,12 +151,12 @@ namespace DorriVel.BLL
             string hm = "";
             double fd = 0;
 
-            XmlNode node5 = xmldoc.SelectSingleNode("Config/KnifeSet/Var[contains(@Type,'开料')]");
-            string bl = node5 != null ? node5.Attributes.GetNamedItem("Knife").Value : "";
-            string mb = node5 != null ? node5.Attributes.GetNamedItem("Diam").Value : "";
-            dy = node5 != null ? node5.Attributes.GetNamedItem("FrontCmd").Value : "";
-            fm = node5 != null ? node5.Attributes.GetNamedItem("BackCmd").Value : "";
-            hm = node5 != null ? node5.Attributes.GetNamedItem("EndCmd").Value : "";
+            XmlNode cutKnifeNode = xmldoc.SelectSingleNode("Config/KnifeSet/Var[contains(@Type,'开料')]");
+            string bl = cutKnifeNode != null ? cutKnifeNode.Attributes.GetNamedItem("Knife").Value : "";
+            string mb = cutKnifeNode != null ? cutKnifeNode.Attributes.GetNamedItem("Diam").Value : "";
+            dy = cutKnifeNode != null ? cutKnifeNode.Attributes.GetNamedItem("FrontCmd").Value : "";
+            fm = cutKnifeNode != null ? cutKnifeNode.Attributes.GetNamedItem("BackCmd").Value : "";
+            hm = cutKnifeNode != null ? cutKnifeNode.Attributes.GetNamedItem("EndCmd").Value : "";
             // A missing cutting knife, or an empty Knife attribute, ends generation before any
             // tool change is written.
             if (bl == "")

@@ -21,18 +21,18 @@ namespace DorriVel.BLL
         {
             // If either settings document is missing, no program is produced.
             if (xmldoc == null || xmlDocMT == null) return;
-            XmlNode vmn = xmlDocMT.SelectSingleNode("Config/Machine");
+            XmlNode machineNode = xmlDocMT.SelectSingleNode("Config/Machine");
             string MachineName = "";
             string MLength = "";
             string MWidth = "";
-            if (vmn != null)
+            if (machineNode != null)
             {
-                MachineName = vmn.Attributes.GetNamedItem("Select").Value;
-                XmlNode vmn1 = vmn.SelectSingleNode("Var");
-                if (vmn1 != null)
+                MachineName = machineNode.Attributes.GetNamedItem("Select").Value;
+                XmlNode machineSizeNode = machineNode.SelectSingleNode("Var");
+                if (machineSizeNode != null)
                 {
-                    MLength = vmn1.Attributes.GetNamedItem("Length").Value;
-                    MWidth = vmn1.Attributes.GetNamedItem("Width").Value;
+                    MLength = machineSizeNode.Attributes.GetNamedItem("Length").Value;
+                    MWidth = machineSizeNode.Attributes.GetNamedItem("Width").Value;
                 }
             }
             // Without the machine length and width, the method returns before anything is built or
@@ -41,10 +41,10 @@ namespace DorriVel.BLL
 
             double mlength = Convert.ToDouble(MLength);
             double mwidth = Convert.ToDouble(MWidth);
-            XmlNode vmn0 = xmldoc.SelectSingleNode("Config/MinPanel");
+            XmlNode minPanelNode = xmldoc.SelectSingleNode("Config/MinPanel");
             XmlNode vmn1_1 = xmldoc.SelectSingleNode("Config/MinPanel/CutDepth");
             // MinPanel is read without a null check, so the config must contain that node.
-            string MinIsOpen = vmn0.Attributes.GetNamedItem("Checked").Value;
+            string MinIsOpen = minPanelNode.Attributes.GetNamedItem("Checked").Value;
 
             string MinLength = "";
             string MinWidth = "";
@@ -56,8 +56,8 @@ namespace DorriVel.BLL
             // MinRadioD and MTdepth stay 0.
             if (MinIsOpen == "true")
             {
-                MinLength = vmn0.Attributes.GetNamedItem("Length").Value;
-                MinWidth = vmn0.Attributes.GetNamedItem("Width").Value;
+                MinLength = minPanelNode.Attributes.GetNamedItem("Length").Value;
+                MinWidth = minPanelNode.Attributes.GetNamedItem("Width").Value;
                 MinRadio = vmn1_1.Attributes.GetNamedItem("Select").Value;
                 // This is the depth of the first cut on a small panel, taken from the selected
                 // option and the board thickness.
@@ -159,8 +159,8 @@ namespace DorriVel.BLL
                                 {
                                     // The diameter is matched as text against the Diam attribute,
                                     // so "5" and "5.0" do not match.
-                                    XmlNode vmn2 = xmldoc.SelectSingleNode("Config/KnifeSet/Var[contains(@Type,'钻孔') and @Diam='" + drill.Diam + "']");
-                                    cloKinfe = vmn2 != null ? vmn2.Attributes.GetNamedItem("Knife").Value : "";
+                                    XmlNode knifeNode = xmldoc.SelectSingleNode("Config/KnifeSet/Var[contains(@Type,'钻孔') and @Diam='" + drill.Diam + "']");
+                                    cloKinfe = knifeNode != null ? knifeNode.Attributes.GetNamedItem("Knife").Value : "";
                                 }
                                 // A hole with no drilling tool of the same diameter in KnifeSet is
                                 // left out of the program.
@@ -211,9 +211,9 @@ namespace DorriVel.BLL
                                 string cloDiam = "0";
                                 if (queryDrill1.Count > 0)
                                 {
-                                    XmlNode vmn2 =  xmldoc.SelectSingleNode("Config/KnifeSet/Var[contains(@Type,'开槽')]");
-                                    cloKinfe =vmn2 !=null? vmn2.Attributes.GetNamedItem("Knife").Value:"";
-                                    cloDiam = vmn2 != null ? vmn2.Attributes.GetNamedItem("Diam").Value : "0";
+                                    XmlNode knifeNode =  xmldoc.SelectSingleNode("Config/KnifeSet/Var[contains(@Type,'开槽')]");
+                                    cloKinfe =knifeNode !=null? knifeNode.Attributes.GetNamedItem("Knife").Value:"";
+                                    cloDiam = knifeNode != null ? knifeNode.Attributes.GetNamedItem("Diam").Value : "0";
                                    
                                 }
                             // The groove header is written if either the knife name or the

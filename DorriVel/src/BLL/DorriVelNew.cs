@@ -349,8 +349,8 @@ namespace DorriVel.BLL
         /// </summary>
         public static void CutXmlTranslateKKUB481GCode(Config data, string CNCPath, double aq, XmlDocument xmldoc, XmlDocument xmlDocMT)
         {
-            string str1 = "O1\r\nM6 T5\r\nG0 G90 G54 X000 Y0.\r\nM3S24000\r\nG43 H5 Z50.\r\n";
-            string str2 = NCSetModel.G0 + " Z50.\r\nX0. Y0.\r\nM5\r\nM30\r\n";
+            string programStart = "O1\r\nM6 T5\r\nG0 G90 G54 X000 Y0.\r\nM3S24000\r\nG43 H5 Z50.\r\n";
+            string programEnd = NCSetModel.G0 + " Z50.\r\nX0. Y0.\r\nM5\r\nM30\r\n";
             string currentTool = "";
 
             // Lost panels must be set up from xmlDocMT before any board is written.
@@ -358,7 +358,7 @@ namespace DorriVel.BLL
 
             foreach (Board bd in data.Board)
             {
-                CreateKKUB481GCode(bd, str1, str2, currentTool, CNCPath, aq, xmldoc, xmlDocMT);
+                CreateKKUB481GCode(bd, programStart, programEnd, currentTool, CNCPath, aq, xmldoc, xmlDocMT);
             }
         }
     }

@@ -1079,8 +1079,8 @@ namespace DorriVel.Drawing
             List<Position> offsetPointArray = new List<Position>();
             Position P1, P2, P3;
             double k1, k2, c1, c2, s1, s2;
-            int num = ptarray.Count;
-            for (int i = 0; i < num; i++)
+            int count = ptarray.Count;
+            for (int i = 0; i < count; i++)
             {
                 Position pt = new Position();
                 pt.X = ptarray[i].X;
@@ -1094,7 +1094,7 @@ namespace DorriVel.Drawing
                 if (pt.R != 0) pt.R += dis;
                 offsetPointArray.Add(pt);
             }
-            for (int i = 0; i < num - 2; i++)
+            for (int i = 0; i < count - 2; i++)
             {
 
                 P1 = ptarray[i];
@@ -1136,9 +1136,9 @@ namespace DorriVel.Drawing
             // at least two points are needed, and the closed case needs three.
             if (closedi)
             {
-                //line(num - 1)
-                P1 = ptarray[num - 2];
-                P2 = ptarray[num - 1];
+                //line(count - 1)
+                P1 = ptarray[count - 2];
+                P2 = ptarray[count - 1];
                 P3 = ptarray[0];
                 k1 = P2.Y - P1.Y;
                 k2 = P3.Y - P2.Y;
@@ -1153,8 +1153,8 @@ namespace DorriVel.Drawing
                     Position p = new Position();
                     p.X = (c1 * F2 - c2 * F1) / (k1 * c2 - k2 * c1);
                     p.Y = (k2 * F1 - k1 * F2) / (k1 * c2 - k2 * c1);
-                    offsetPointArray[num - 1].X = p.X;
-                    offsetPointArray[num - 1].Y = p.Y;
+                    offsetPointArray[count - 1].X = p.X;
+                    offsetPointArray[count - 1].Y = p.Y;
                 }
                 else
                 {
@@ -1162,12 +1162,12 @@ namespace DorriVel.Drawing
                     Position p = new Position();
                     p.X = P2.X + dis * Math.Sin(angle);
                     p.Y = P2.Y - dis * Math.Cos(angle);
-                    offsetPointArray[num - 1].X = p.X;
-                    offsetPointArray[num - 1].Y = p.Y;
+                    offsetPointArray[count - 1].X = p.X;
+                    offsetPointArray[count - 1].Y = p.Y;
                 }
 
                 //line(1-1)
-                P1 = ptarray[num - 1];
+                P1 = ptarray[count - 1];
                 P2 = ptarray[0];
                 P3 = ptarray[1];
                 k1 = P2.Y - P1.Y;
@@ -1199,16 +1199,16 @@ namespace DorriVel.Drawing
             }
             else
             {
-                P1 = ptarray[num - 2];
-                P2 = ptarray[num - 1];
+                P1 = ptarray[count - 2];
+                P2 = ptarray[count - 1];
                 // The end edge's direction is reversed here compared with the start edge, so that
                 // both ends land on the same side as the interior offsets.
                 double angle = Math.Atan2(P1.Y - P2.Y, P1.X - P2.X);
                 Position p = new Position();
                 p.X = P2.X + dis * Math.Sin(angle);
                 p.Y = P2.Y - dis * Math.Cos(angle);
-                offsetPointArray[num - 1].X = p.X;
-                offsetPointArray[num - 1].Y = p.Y;
+                offsetPointArray[count - 1].X = p.X;
+                offsetPointArray[count - 1].Y = p.Y;
 
                 P1 = ptarray[1];
                 P2 = ptarray[0];
@@ -1335,8 +1335,8 @@ namespace DorriVel.Drawing
             List<Position> offsetPointArray = new List<Position>();
             Position P1, P2, P3;
             double k1, k2, c1, c2, s1, s2;
-            int num = ptarray.Count;
-            for (int i = 0; i < num; i++)
+            int count = ptarray.Count;
+            for (int i = 0; i < count; i++)
             {
                 Position pt = new Position();
                 pt.X = ptarray[i].X;
@@ -1354,7 +1354,7 @@ namespace DorriVel.Drawing
                 }
                 offsetPointArray.Add(pt);
             }
-            for (int i = 0; i < num - 2; i++)
+            for (int i = 0; i < count - 2; i++)
             {
 
                 P1 = ptarray[i];
@@ -1409,9 +1409,9 @@ namespace DorriVel.Drawing
             }
             if (closedi)
             {
-                //line(num - 1)
-                P1 = ptarray[num - 2];
-                P2 = ptarray[num - 1];
+                //line(count - 1)
+                P1 = ptarray[count - 2];
+                P2 = ptarray[count - 1];
                 P3 = ptarray[0];
                 k1 = P2.Y - P1.Y;
                 k2 = P3.Y - P2.Y;
@@ -1431,13 +1431,13 @@ namespace DorriVel.Drawing
                     p.CY = P2.CY;
                     p.CR = P2.CR;
                     p.ArcCW = P2.ArcCW;
-                    offsetPointArray[num - 1].X = p.X;
-                    offsetPointArray[num - 1].Y = p.Y;
-                    offsetPointArray[num - 1].A = p.A;
-                    offsetPointArray[num - 1].CX = p.CX;
-                    offsetPointArray[num - 1].CY = p.CY;
-                    offsetPointArray[num - 1].CR = p.CR;
-                    offsetPointArray[num - 1].ArcCW = p.ArcCW;
+                    offsetPointArray[count - 1].X = p.X;
+                    offsetPointArray[count - 1].Y = p.Y;
+                    offsetPointArray[count - 1].A = p.A;
+                    offsetPointArray[count - 1].CX = p.CX;
+                    offsetPointArray[count - 1].CY = p.CY;
+                    offsetPointArray[count - 1].CR = p.CR;
+                    offsetPointArray[count - 1].ArcCW = p.ArcCW;
                 }
                 else
                 {
@@ -1450,17 +1450,17 @@ namespace DorriVel.Drawing
                     p.CY = P2.CY;
                     p.CR = P2.CR;
                     p.ArcCW = P2.ArcCW;
-                    offsetPointArray[num - 1].X = p.X;
-                    offsetPointArray[num - 1].Y = p.Y;
-                    offsetPointArray[num - 1].A = p.A;
-                    offsetPointArray[num - 1].CX = p.CX;
-                    offsetPointArray[num - 1].CY = p.CY;
-                    offsetPointArray[num - 1].CR = p.CR;
-                    offsetPointArray[num - 1].ArcCW = p.ArcCW;
+                    offsetPointArray[count - 1].X = p.X;
+                    offsetPointArray[count - 1].Y = p.Y;
+                    offsetPointArray[count - 1].A = p.A;
+                    offsetPointArray[count - 1].CX = p.CX;
+                    offsetPointArray[count - 1].CY = p.CY;
+                    offsetPointArray[count - 1].CR = p.CR;
+                    offsetPointArray[count - 1].ArcCW = p.ArcCW;
                 }
 
                 //line(1-1)
-                P1 = ptarray[num - 1];
+                P1 = ptarray[count - 1];
                 P2 = ptarray[0];
                 P3 = ptarray[1];
                 k1 = P2.Y - P1.Y;
@@ -1514,8 +1514,8 @@ namespace DorriVel.Drawing
             }
             else
             {
-                P1 = ptarray[num - 2];
-                P2 = ptarray[num - 1];
+                P1 = ptarray[count - 2];
+                P2 = ptarray[count - 1];
                 double angle = Math.Atan2(P1.Y - P2.Y, P1.X - P2.X);
                 Position p = new Position();
                 p.X = P2.X + dis * Math.Sin(angle);
@@ -1525,13 +1525,13 @@ namespace DorriVel.Drawing
                 p.CY = P2.CY;
                 p.CR = P2.CR;
                 p.ArcCW = P2.ArcCW;
-                offsetPointArray[num - 1].X = p.X;
-                offsetPointArray[num - 1].Y = p.Y;
-                offsetPointArray[num - 1].A = p.A;
-                offsetPointArray[num - 1].CX = p.CX;
-                offsetPointArray[num - 1].CY = p.CY;
-                offsetPointArray[num - 1].CR = p.CR;
-                offsetPointArray[num - 1].ArcCW = p.ArcCW;
+                offsetPointArray[count - 1].X = p.X;
+                offsetPointArray[count - 1].Y = p.Y;
+                offsetPointArray[count - 1].A = p.A;
+                offsetPointArray[count - 1].CX = p.CX;
+                offsetPointArray[count - 1].CY = p.CY;
+                offsetPointArray[count - 1].CR = p.CR;
+                offsetPointArray[count - 1].ArcCW = p.ArcCW;
 
                 P1 = ptarray[1];
                 P2 = ptarray[0];
@@ -1557,7 +1557,7 @@ namespace DorriVel.Drawing
             // the same ray from the centre. The following point is moved onto the circle as well.
             // For vertical or horizontal incoming edges, one coordinate of the offset point is
             // kept and the other is solved on the offset circle.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 if (ptarray[i].R != 0)
                 {
@@ -1582,7 +1582,7 @@ namespace DorriVel.Drawing
                         offsetPointArray[i].CX = ptarray[i].CX; offsetPointArray[i].CY = ptarray[i].CY;
                         offsetPointArray[i].X = offsetPointArray[i].CX + offsetPointArray[i].R * Math.Cos(angle);
                         offsetPointArray[i].Y = offsetPointArray[i].CY + offsetPointArray[i].R * Math.Sin(angle);
-                        j = i < num - 1 ? i + 1 : 0;
+                        j = i < count - 1 ? i + 1 : 0;
                         angle = Math.Atan2(ptarray[j].Y - ptarray[i].CY, ptarray[j].X - ptarray[i].CX);
                         offsetPointArray[j].X = offsetPointArray[i].CX + offsetPointArray[i].R * Math.Cos(angle);
                         offsetPointArray[j].Y = offsetPointArray[i].CY + offsetPointArray[i].R * Math.Sin(angle);
@@ -1597,8 +1597,8 @@ namespace DorriVel.Drawing
             List<Position> offsetPointArray = new List<Position>();
             Position P1, P2, P3;
             double k1, k2, c1, c2, s1, s2;
-            int num = ptarray.Count;
-            for (int i = 0; i < num; i++)
+            int count = ptarray.Count;
+            for (int i = 0; i < count; i++)
             {
                 Position pt = new Position();
                 pt.X = ptarray[i].X;
@@ -1616,7 +1616,7 @@ namespace DorriVel.Drawing
                 }
                 offsetPointArray.Add(pt);
             }
-            for (int i = 0; i < num - 2; i++)
+            for (int i = 0; i < count - 2; i++)
             {
 
                 P1 = ptarray[i];
@@ -1670,9 +1670,9 @@ namespace DorriVel.Drawing
             }
             if (closedi)
             {
-                //line(num - 1)
-                P1 = ptarray[num - 2];
-                P2 = ptarray[num - 1];
+                //line(count - 1)
+                P1 = ptarray[count - 2];
+                P2 = ptarray[count - 1];
                 P3 = ptarray[0];
                 k1 = P2.Y - P1.Y;
                 k2 = P3.Y - P2.Y;
@@ -1692,13 +1692,13 @@ namespace DorriVel.Drawing
                     p.CY = P2.CY;
                     p.CR = P2.CR;
                     p.ArcCW = P2.ArcCW;
-                    offsetPointArray[num - 1].X = p.X;
-                    offsetPointArray[num - 1].Y = p.Y;
-                    offsetPointArray[num - 1].A = p.A;
-                    offsetPointArray[num - 1].CX = p.CX;
-                    offsetPointArray[num - 1].CY = p.CY;
-                    offsetPointArray[num - 1].CR = p.CR;
-                    offsetPointArray[num - 1].ArcCW = p.ArcCW;
+                    offsetPointArray[count - 1].X = p.X;
+                    offsetPointArray[count - 1].Y = p.Y;
+                    offsetPointArray[count - 1].A = p.A;
+                    offsetPointArray[count - 1].CX = p.CX;
+                    offsetPointArray[count - 1].CY = p.CY;
+                    offsetPointArray[count - 1].CR = p.CR;
+                    offsetPointArray[count - 1].ArcCW = p.ArcCW;
                 }
                 else
                 {
@@ -1711,17 +1711,17 @@ namespace DorriVel.Drawing
                     p.CY = P2.CY;
                     p.CR = P2.CR;
                     p.ArcCW = P2.ArcCW;
-                    offsetPointArray[num - 1].X = p.X;
-                    offsetPointArray[num - 1].Y = p.Y;
-                    offsetPointArray[num - 1].A = p.A;
-                    offsetPointArray[num - 1].CX = p.CX;
-                    offsetPointArray[num - 1].CY = p.CY;
-                    offsetPointArray[num - 1].CR = p.CR;
-                    offsetPointArray[num - 1].ArcCW = p.ArcCW;
+                    offsetPointArray[count - 1].X = p.X;
+                    offsetPointArray[count - 1].Y = p.Y;
+                    offsetPointArray[count - 1].A = p.A;
+                    offsetPointArray[count - 1].CX = p.CX;
+                    offsetPointArray[count - 1].CY = p.CY;
+                    offsetPointArray[count - 1].CR = p.CR;
+                    offsetPointArray[count - 1].ArcCW = p.ArcCW;
                 }
 
                 //line(1-1)
-                P1 = ptarray[num - 1];
+                P1 = ptarray[count - 1];
                 P2 = ptarray[0];
                 P3 = ptarray[1];
                 k1 = P2.Y - P1.Y;
@@ -1773,8 +1773,8 @@ namespace DorriVel.Drawing
             }
             else
             {
-                P1 = ptarray[num - 2];
-                P2 = ptarray[num - 1];
+                P1 = ptarray[count - 2];
+                P2 = ptarray[count - 1];
                 double angle = Math.Atan2(P1.Y - P2.Y, P1.X - P2.X);
                 Position p = new Position();
                 p.X = P2.X + dis * Math.Sin(angle);
@@ -1784,13 +1784,13 @@ namespace DorriVel.Drawing
                 p.CY = P2.CY;
                 p.CR = P2.CR;
                 p.ArcCW = P2.ArcCW;
-                offsetPointArray[num - 1].X = p.X;
-                offsetPointArray[num - 1].Y = p.Y;
-                offsetPointArray[num - 1].A = p.A;
-                offsetPointArray[num - 1].CX = p.CX;
-                offsetPointArray[num - 1].CY = p.CY;
-                offsetPointArray[num - 1].CR = p.CR;
-                offsetPointArray[num - 1].ArcCW = p.ArcCW;
+                offsetPointArray[count - 1].X = p.X;
+                offsetPointArray[count - 1].Y = p.Y;
+                offsetPointArray[count - 1].A = p.A;
+                offsetPointArray[count - 1].CX = p.CX;
+                offsetPointArray[count - 1].CY = p.CY;
+                offsetPointArray[count - 1].CR = p.CR;
+                offsetPointArray[count - 1].ArcCW = p.ArcCW;
 
                 P1 = ptarray[1];
                 P2 = ptarray[0];
@@ -1813,7 +1813,7 @@ namespace DorriVel.Drawing
             }
             // Same as offset_ptarray, except that every arc point is reseated by angle, with no
             // special case for vertical or horizontal edges.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 if (ptarray[i].R != 0)
                 {
@@ -1821,7 +1821,7 @@ namespace DorriVel.Drawing
                     offsetPointArray[i].CX = ptarray[i].CX; offsetPointArray[i].CY = ptarray[i].CY;
                     offsetPointArray[i].X = offsetPointArray[i].CX + offsetPointArray[i].R * Math.Cos(angle);
                     offsetPointArray[i].Y = offsetPointArray[i].CY + offsetPointArray[i].R * Math.Sin(angle);
-                    int j = i < num - 1 ? i + 1 : 0;
+                    int j = i < count - 1 ? i + 1 : 0;
                     angle = Math.Atan2(ptarray[j].Y - ptarray[i].CY, ptarray[j].X - ptarray[i].CX);
                     offsetPointArray[j].X = offsetPointArray[i].CX + offsetPointArray[i].R * Math.Cos(angle);
                     offsetPointArray[j].Y = offsetPointArray[i].CY + offsetPointArray[i].R * Math.Sin(angle);
