@@ -562,16 +562,16 @@ namespace AutoCreateLabelImg
                             // Objects are matched on the original Text, but the replacement is
                             // applied to NewText, so several placeholders in one text object are
                             // filled one column at a time.
-                            List<TextObject> list = report.ReportPage.DataBand.TextObject.Where(t => t.Text.Contains(a.colName)).ToList();
-                            foreach (var item in list)
+                            List<TextObject> matchedTexts = report.ReportPage.DataBand.TextObject.Where(t => t.Text.Contains(a.colName)).ToList();
+                            foreach (var item in matchedTexts)
                             {
                                 item.NewText = item.NewText.Replace(a.colName, value);
                             }
                             // Barcodes are matched on the unbracketed "Alias.Name" form, but only
                             // the bracketed "[Alias.Name]" form is replaced. An expression written
                             // without brackets matches here and still keeps its placeholder.
-                            List<BarcodeObject> list2 = report.ReportPage.DataBand.BarcodeObject.Where(o => (o.Expression != null && o.Expression.Contains(a.colName2)) || (o.DataColumn != null && o.DataColumn.Contains(a.colName2))).ToList();
-                            foreach (var item in list2)
+                            List<BarcodeObject> matchedBarcodes = report.ReportPage.DataBand.BarcodeObject.Where(o => (o.Expression != null && o.Expression.Contains(a.colName2)) || (o.DataColumn != null && o.DataColumn.Contains(a.colName2))).ToList();
+                            foreach (var item in matchedBarcodes)
                             {
                                 item.NewExpression = item.NewExpression.Replace(a.colName, value);
                             }
@@ -897,12 +897,12 @@ namespace AutoCreateLabelImg
                         }
                         else if (output == "2")
                         {
-                            string dir1 = Path.Combine(CNCPath, "AutoLabel");
-                            if (!Directory.Exists(dir1))
+                            string autoLabelDir = Path.Combine(CNCPath, "AutoLabel");
+                            if (!Directory.Exists(autoLabelDir))
                             {
-                                Directory.CreateDirectory(dir1);
+                                Directory.CreateDirectory(autoLabelDir);
                             }
-                            imagepath = dir1 + "\\" + panelid + "_" + panellength + "x" + panelwidth + "_" + SN + ".bmp";
+                            imagepath = autoLabelDir + "\\" + panelid + "_" + panellength + "x" + panelwidth + "_" + SN + ".bmp";
                             m_Bitmap.Save(Path.GetFullPath(imagepath), ImageFormat.Bmp);
                         }
                         else if (output == "3")
@@ -1145,13 +1145,13 @@ namespace AutoCreateLabelImg
                         {
                             IsYl = false;
                         }
-                        List<TextObject> list = report.ReportPage.DataBand.TextObject.Where(t => t.Text.Contains(a.colName)).ToList();
-                        foreach (var item in list)
+                        List<TextObject> matchedTexts = report.ReportPage.DataBand.TextObject.Where(t => t.Text.Contains(a.colName)).ToList();
+                        foreach (var item in matchedTexts)
                         {
                             item.NewText = item.NewText.Replace(a.colName, value);
                         }
-                        List<BarcodeObject> list2 = report.ReportPage.DataBand.BarcodeObject.Where(o => (o.Expression != null && o.Expression.Contains(a.colName2)) || (o.DataColumn != null && o.DataColumn.Contains(a.colName2))).ToList();
-                        foreach (var item in list2)
+                        List<BarcodeObject> matchedBarcodes = report.ReportPage.DataBand.BarcodeObject.Where(o => (o.Expression != null && o.Expression.Contains(a.colName2)) || (o.DataColumn != null && o.DataColumn.Contains(a.colName2))).ToList();
+                        foreach (var item in matchedBarcodes)
                         {
                             item.NewExpression = item.NewExpression.Replace(a.colName, value);
                         }
