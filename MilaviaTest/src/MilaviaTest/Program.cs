@@ -241,17 +241,17 @@ namespace MilaviaTest
                     {
                         // The zip is written inside the folder it compresses. zip() skips this
                         // file by its full path so it does not archive itself.
-                        string rarfile = CNCPath + "\\" + data.PiciCode + ".zip";
-                        CompressZip(CNCPath, rarfile);
-                        if (File.Exists(rarfile))
+                        string zipFile = CNCPath + "\\" + data.PiciCode + ".zip";
+                        CompressZip(CNCPath, zipFile);
+                        if (File.Exists(zipFile))
                         {
                             Cynenor_DataClient client = new Cynenor_DataClient();
-                            using (Stream rarStream = new FileStream(rarfile, FileMode.Open, FileAccess.Read))
+                            using (Stream zipStream = new FileStream(zipFile, FileMode.Open, FileAccess.Read))
                             {
                                 string message;
                                 // The stream length is sent with the stream so the service knows
                                 // the upload size.
-                                bool uploaded = client.UpLoadFileForCutPlan(rarStream.Length, data.PiciCode, rarStream, out message);
+                                bool uploaded = client.UpLoadFileForCutPlan(zipStream.Length, data.PiciCode, zipStream, out message);
                                 if (uploaded) MessageBox.Show("上传成功!", "提示", MessageBoxButtons.OK);
                                 else MessageBox.Show(message, "提示", MessageBoxButtons.OK);
                             }
