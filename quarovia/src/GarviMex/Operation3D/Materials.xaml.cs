@@ -835,14 +835,14 @@ namespace GarviMex.Operation3D
                 // at 18 both remove the color, while a link at 25 does not. BastMat fills
                 // online_dz_colormatthcik before the base list, so it is set whenever a base is
                 // selected.
-                var find1 = online_dz_colormatthcik.FindAll(x => x.BaseMatId == thisBase.Id && x.InClude == "1" && Convert.ToDouble(x.Thick) == 0);
+                var removedLinks = online_dz_colormatthcik.FindAll(x => x.BaseMatId == thisBase.Id && x.InClude == "1" && Convert.ToDouble(x.Thick) == 0);
                 if (double.TryParse(ThickNess, out double thickness))
                 {
                     var tempThick = online_dz_colormatthcik.FindAll(x => x.BaseMatId == thisBase.Id && x.InClude == "1" && Convert.ToDouble(x.Thick) == thickness);
                     //添加到集合中
-                    find1.AddRange(tempThick);
+                    removedLinks.AddRange(tempThick);
                 }
-                List<string> selectcolors = find1.Select(x => x.ColorId).ToList();
+                List<string> selectcolors = removedLinks.Select(x => x.ColorId).ToList();
                 tmpZColor = tmpZColor.FindAll(x => !selectcolors.Contains(x.Id));
             }
 

@@ -140,7 +140,7 @@ namespace GarviMex.Operation3D
             {
                 List<MainType> subTypeList = FiltType.children;
                 panelProductList.Children.Clear();
-                int i2 = 0;
+                int shownCount = 0;
                 foreach (var mt in subTypeList)
                 {
                     // HandleFilt is checked before HandleFiltList, because the list is only
@@ -163,14 +163,14 @@ namespace GarviMex.Operation3D
                     // The handler is attached and Tag set before IsChecked, because checking the
                     // first entry raises Checked at once and fills the image panel from its Tag.
                     rdo.Checked += new RoutedEventHandler(RadioButton_Checked);
-                    if (i2 == 0) rdo.IsChecked = true;
+                    if (shownCount == 0) rdo.IsChecked = true;
                     rdo.Padding = new Thickness(5, 6, 0, 0);
                     rdo.Width = 110;
                     rdo.Height = 25;
                     rdo.VerticalAlignment = VerticalAlignment.Top;
                     rdo.SnapsToDevicePixels = true;
                     panelProductList.Children.Add(rdo);
-                    i2++;
+                    shownCount++;
                 }
                 // The "replace all" and "no handle" controls are only offered for handles outside
                 // BigClass "2".
@@ -201,14 +201,14 @@ namespace GarviMex.Operation3D
                 BigClass = "0";
             }
             //获得类型信息
-            ResultClass<List<SourceFunctionType>> helper = RightMenuServices.GetMaterialTypeDataList(type);
-            if (helper == null || helper.Data == null || helper.Data.Count == 0)
+            ResultClass<List<SourceFunctionType>> functionTypes = RightMenuServices.GetMaterialTypeDataList(type);
+            if (functionTypes == null || functionTypes.Data == null || functionTypes.Data.Count == 0)
             {
                 StyleHelper.ShowMessageBox_Error("未找到相关类型信息");
                 return;
             }
-            ResultClass<List<SourceMaterialType>> helper2 = RightMenuServices.GetSourceMaterialTypeDataList(BigClass, helper.Data[0].Code);
-            if (helper2 == null || helper2.Data == null || helper2.Data.Count == 0)
+            ResultClass<List<SourceMaterialType>> materialTypes = RightMenuServices.GetSourceMaterialTypeDataList(BigClass, functionTypes.Data[0].Code);
+            if (materialTypes == null || materialTypes.Data == null || materialTypes.Data.Count == 0)
             {
                 StyleHelper.ShowMessageBox_Error("未找到相关类型信息");
                 return;
@@ -216,19 +216,19 @@ namespace GarviMex.Operation3D
             // Wallpaper and floor also list the tile categories, appended after their own.
             if (type == "壁纸" || type == "地板")
             {
-                ResultClass<List<SourceFunctionType>> helper3 = RightMenuServices.GetMaterialTypeDataList("瓷砖");
-                if (helper3 != null && helper3.Data != null && helper3.Data.Count != 0)
+                ResultClass<List<SourceFunctionType>> tileFunctionTypes = RightMenuServices.GetMaterialTypeDataList("瓷砖");
+                if (tileFunctionTypes != null && tileFunctionTypes.Data != null && tileFunctionTypes.Data.Count != 0)
                 {
-                    ResultClass<List<SourceMaterialType>> helper4 = RightMenuServices.GetSourceMaterialTypeDataList(BigClass, helper3.Data[0].Code);
-                    if (helper4 != null && helper4.Data != null)
+                    ResultClass<List<SourceMaterialType>> tileMaterialTypes = RightMenuServices.GetSourceMaterialTypeDataList(BigClass, tileFunctionTypes.Data[0].Code);
+                    if (tileMaterialTypes != null && tileMaterialTypes.Data != null)
                     {
-                        helper2.Data.AddRange(helper4.Data);
+                        materialTypes.Data.AddRange(tileMaterialTypes.Data);
                     }
                 }
             }
             if (type == "抽面" && !string.IsNullOrEmpty(this.SubType))
             {
-                foreach (var item in helper2.Data)
+                foreach (var item in materialTypes.Data)
                 {
                     List<SourceMaterialType> childrens = item.Children.FindAll(x => x.title.Contains(this.SubType));
                     item.Children = childrens;
@@ -236,29 +236,29 @@ namespace GarviMex.Operation3D
             }
             // Expanding the first node and selecting its first child goes through the two-way
             // bindings, so SelectedItemChanged loads that child's images once the tree is bound.
-            if (helper2.Data.Count > 0)
+            if (materialTypes.Data.Count > 0)
             {
-                helper2.Data[0].IsExpanded = true;
-                if (helper2.Data[0].Children.Count > 0)
+                materialTypes.Data[0].IsExpanded = true;
+                if (materialTypes.Data[0].Children.Count > 0)
                 {
-                    helper2.Data[0].Children[0].IsSelected = true;
+                    materialTypes.Data[0].Children[0].IsSelected = true;
                 }
             }
-            chapterTree.DataContext = helper2.Data;
+            chapterTree.DataContext = materialTypes.Data;
         }
 
         private void chapterTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             PanelTwo.Children.Clear();
             SourceMaterialType treeValue = chapterTree.SelectedItem as SourceMaterialType;
-            ResultClass<List<DZ_SourceMaterial>> helper = RightMenuServices.GetSourceMaterialDataList(treeValue.BigClass, treeValue.FuncTypeId, treeValue.Id);
-            if (helper == null || helper.Data == null || helper.Data.Count == 0)
+            ResultClass<List<DZ_SourceMaterial>> materials = RightMenuServices.GetSourceMaterialDataList(treeValue.BigClass, treeValue.FuncTypeId, treeValue.Id);
+            if (materials == null || materials.Data == null || materials.Data.Count == 0)
             {
                 return;
             }
             // Keeps only items whose TypeId matches the selected node exactly.
-            helper.Data = helper.Data.FindAll(x => x.TypeId == treeValue.Id);
-            foreach (var info in helper.Data)
+            materials.Data = materials.Data.FindAll(x => x.TypeId == treeValue.Id);
+            foreach (var info in materials.Data)
             {
                 // Only entries whose image path contains "JPG" in any case are shown.
                 if (!info.ImagePath.ToUpper().Contains("JPG"))
@@ -360,7 +360,7 @@ namespace GarviMex.Operation3D
                     {
                         continue;
                     }
-                    string file2 = Files[0];
+                    string xmlPath = Files[0];
                     try
                     {
                         StackPanel panelLaShou = new StackPanel()
@@ -378,7 +378,7 @@ namespace GarviMex.Operation3D
                         {
                             Source = bi,
                             Height = 100,
-                            Tag = file2
+                            Tag = xmlPath
                         };
                         inage.ToolTip = baseName;
                         inage.MouseDown += new MouseButtonEventHandler(Image_MouseDown);
@@ -540,8 +540,8 @@ namespace GarviMex.Operation3D
                 // Checked before ".xml", so a path containing both is treated as an archive.
                 if (SourceMaterial.DesignPath.Contains(".cxp"))
                 {
-                    string fileName1 = Path.GetFileName(SourceMaterial.DesignPath);
-                    string localFile = BRIRIVIK.Helper.WebSetting.exePath + "\\webproduct\\" + fileName1;
+                    string designFileName = Path.GetFileName(SourceMaterial.DesignPath);
+                    string localFile = BRIRIVIK.Helper.WebSetting.exePath + "\\webproduct\\" + designFileName;
                     // Downloads are cached by file name and reused on later picks.
                     if (!File.Exists(localFile))
                     {
@@ -560,15 +560,15 @@ namespace GarviMex.Operation3D
                         }
                         if (UnrarHelper.UnZipFile(localFile, extractDir, UnrarHelper.ArchivePassword))
                         {
-                            DirectoryInfo info1 = new DirectoryInfo(extractDir);
-                            if (!info1.GetFiles().Any(m => m.Name.Contains(".xml")))
+                            DirectoryInfo extractFolder = new DirectoryInfo(extractDir);
+                            if (!extractFolder.GetFiles().Any(m => m.Name.Contains(".xml")))
                             {
                                 System.Windows.Forms.MessageBox.Show("未找到xml文件");
                                 return;
                             }
                             // The first file in the extracted folder whose name contains ".xml" is
                             // taken.
-                            FileInfo FileName = info1.GetFiles().First(m => m.Name.Contains(".xml"));
+                            FileInfo FileName = extractFolder.GetFiles().First(m => m.Name.Contains(".xml"));
                             if (FileName != null)
                             {
                                 string xmlFileName = Path.GetFileNameWithoutExtension(FileName.FullName);
@@ -598,8 +598,8 @@ namespace GarviMex.Operation3D
                 }
                 else if (SourceMaterial.DesignPath.Contains(".xml"))
                 {
-                    string fileName1 = Path.GetFileName(SourceMaterial.DesignPath);
-                    string localFile = BRIRIVIK.Helper.WebSetting.exePath + "\\webproduct\\" + SourceMaterial.PathText + fileName1;
+                    string designFileName = Path.GetFileName(SourceMaterial.DesignPath);
+                    string localFile = BRIRIVIK.Helper.WebSetting.exePath + "\\webproduct\\" + SourceMaterial.PathText + designFileName;
                     // The target is checked before any download, so nothing is written outside the
                     // webproduct folder.
                     if (!IsUnderFolder(BRIRIVIK.Helper.WebSetting.exePath + "\\webproduct\\", localFile))
