@@ -289,7 +289,7 @@ namespace quarovia
             TextBlock textBlock = new TextBlock() { Text = model.FileName, HorizontalAlignment = HorizontalAlignment.Center, Margin = Margin3, FontSize = 12 };
             // The negative top margin lifts the open and delete bar over the thumbnail, and the
             // bar stays hidden until hover.
-            StackPanel stackPanel1 = new StackPanel()
+            StackPanel buttonBar = new StackPanel()
             {
                 Width = 160,
                 Orientation = Orientation.Horizontal,
@@ -323,10 +323,10 @@ namespace quarovia
             // Child order matters: the hover handlers take child index 2 as the button bar.
             stackPanel.Children.Add(image);
             stackPanel.Children.Add(textBlock);
-            stackPanel.Children.Add(stackPanel1);
+            stackPanel.Children.Add(buttonBar);
 
-            stackPanel1.Children.Add(btnOpen);
-            stackPanel1.Children.Add(btnDel);
+            buttonBar.Children.Add(btnOpen);
+            buttonBar.Children.Add(btnDel);
 
             return border;
         }
@@ -338,8 +338,8 @@ namespace quarovia
             if (!IsBaoCun)
             {
                 StackPanel stackPanel = (StackPanel)sender;
-                StackPanel stackPanel1 = (StackPanel)VisualTreeHelper.GetChild(stackPanel, 2);
-                stackPanel1.Visibility = Visibility.Hidden;
+                StackPanel buttonBar = (StackPanel)VisualTreeHelper.GetChild(stackPanel, 2);
+                buttonBar.Visibility = Visibility.Hidden;
             }
         }
 
@@ -348,8 +348,8 @@ namespace quarovia
             if (!IsBaoCun)
             {
                 StackPanel stackPanel = (StackPanel)sender;
-                StackPanel stackPanel1 = (StackPanel)VisualTreeHelper.GetChild(stackPanel, 2);
-                stackPanel1.Visibility = Visibility.Visible;
+                StackPanel buttonBar = (StackPanel)VisualTreeHelper.GetChild(stackPanel, 2);
+                buttonBar.Visibility = Visibility.Visible;
             }
         }
 

@@ -544,8 +544,8 @@ namespace quarovia.ChildForm
                     // "...\sects\oak.v2.jpg" gives "oak". This label is also used to build the
                     // matching .xml path on click, so names containing dots will not find their
                     // xml.
-                    String[] sect1 = path.Substring(path.LastIndexOf("\\") + 1).Split(new char[] { '.' });
-                    String sect = sect1[0];
+                    String[] nameParts = path.Substring(path.LastIndexOf("\\") + 1).Split(new char[] { '.' });
+                    String sect = nameParts[0];
                     textBlock.Text = sect;
 
                     bor.Child = stp;
@@ -574,8 +574,8 @@ namespace quarovia.ChildForm
                     img.Width = 90;
                     TextBlock textBlock = new TextBlock();
                     textBlock.TextAlignment = TextAlignment.Center;
-                    String[] sect1 = path.Substring(path.LastIndexOf("\\") + 1).Split(new char[] { '.' });
-                    String sect = sect1[0];
+                    String[] nameParts = path.Substring(path.LastIndexOf("\\") + 1).Split(new char[] { '.' });
+                    String sect = nameParts[0];
                     textBlock.Text = sect;
 
                     bor.Child = stp;
@@ -607,8 +607,8 @@ namespace quarovia.ChildForm
                     textBlock.TextAlignment = TextAlignment.Center;
                     if (!String.IsNullOrWhiteSpace(path))
                     {
-                        String[] sect1 = path.Substring(path.LastIndexOf("\\") + 1).Split(new char[] { '.' });
-                        String sect = sect1[0];
+                        String[] nameParts = path.Substring(path.LastIndexOf("\\") + 1).Split(new char[] { '.' });
+                        String sect = nameParts[0];
                         textBlock.Text = sect;
 
                         bor.Child = stp;
@@ -831,9 +831,9 @@ namespace quarovia.ChildForm
         /// </summary>
         public void Zeng_Jian(Button btn,ref float data,bool isadd)
         {
-            DependencyObject outgrid = VisualTreeHelper.GetParent(btn);
-            DependencyObject outgrid2 = VisualTreeHelper.GetParent(outgrid);
-            TextBox  txt = (TextBox)VisualTreeHelper.GetChild(outgrid2, 1);
+            DependencyObject buttonPanel = VisualTreeHelper.GetParent(btn);
+            DependencyObject rowPanel = VisualTreeHelper.GetParent(buttonPanel);
+            TextBox  txt = (TextBox)VisualTreeHelper.GetChild(rowPanel, 1);
             if (isadd)
             {
                 // For example, data 12.5 with isadd becomes 13.5, and the box shows "13.5". The

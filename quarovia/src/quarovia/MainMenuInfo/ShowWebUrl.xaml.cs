@@ -256,19 +256,19 @@ namespace quarovia.MainMenuInfo {
 		/// <summary>
 		/// 转换下载格式，并进行文件整合
 		/// </summary>
-		/// <param name="data0"></param>
+		/// <param name="cfdText"></param>
 		/// <param name="CurrentFilePath"></param>
 		/// <returns></returns>
-		string ReDataGuiXml(string data0, string CurrentFilePath) {
+		string ReDataGuiXml(string cfdText, string CurrentFilePath) {
 			try {
 				string strData = "";
-				string[] arrFile = data0.Split('!');
+				string[] arrFile = cfdText.Split('!');
 				for (int i = 0; i < arrFile.Count(); i++) {
-					string str0 = arrFile[i];
+					string entry = arrFile[i];
 					//如果是地面，解析地面材料图片
-					if (str0.Contains("地面")) {
+					if (entry.Contains("地面")) {
 						string strFilePath = CurrentFilePath.Replace(".cfd", "");
-						string strNumber = GetLineHelper.GetLineVar(GetLineHelper.GetLineVar(str0, "info1").Replace(",", "&"), "PartsNumber");
+						string strNumber = GetLineHelper.GetLineVar(GetLineHelper.GetLineVar(entry, "info1").Replace(",", "&"), "PartsNumber");
                         if (strNumber != "" && IsPlainFileName(strNumber))
                         {
                             string strImgPath = strFilePath + "\\" + strNumber + ".jpg";
@@ -286,18 +286,18 @@ namespace quarovia.MainMenuInfo {
                         }
 					}
 
-					string strGui = GetLineHelper.GetLineVar(str0, "XmlFile");
+					string strGui = GetLineHelper.GetLineVar(entry, "XmlFile");
 					if (strGui == "") {
-						strGui = GetLineHelper.GetLineVar(str0, "XmlFile" + (i - 1).ToString());
+						strGui = GetLineHelper.GetLineVar(entry, "XmlFile" + (i - 1).ToString());
 					}
 					if (strGui != "" && CurrentFilePath != "") {
 
-						string str1 = SearchGuiXml(strGui, CurrentFilePath);
-						if (str1 != "") {
-							str0 = str0.Replace(strGui, str1);
+						string guiXmlPath = SearchGuiXml(strGui, CurrentFilePath);
+						if (guiXmlPath != "") {
+							entry = entry.Replace(strGui, guiXmlPath);
 						}
 					}
-					strData += str0 + "!";
+					strData += entry + "!";
 
 					string strInfo = GetLineHelper.GetLineVar(arrFile[i], "info" + (i - 1).ToString());
 					if (strInfo == "") {
@@ -603,18 +603,18 @@ namespace quarovia.MainMenuInfo {
 								IsDownFile = false;
 								return;
 							}
-							DirectoryInfo dir1 = new DirectoryInfo(DownloadDir + "\\" + strFileNameWithout + "\\");
-							FileInfo[] files1 = dir1.GetFiles("*.cfd");
-							if (files1.Count() > 0) {
+							DirectoryInfo extractDir = new DirectoryInfo(DownloadDir + "\\" + strFileNameWithout + "\\");
+							FileInfo[] cfdFiles = extractDir.GetFiles("*.cfd");
+							if (cfdFiles.Count() > 0) {
 								TempType = 0;
-								string str1 = files1[0].FullName;
-								if (str1 != strCfdFileTemp) {
-									File.Move(str1, strCfdFileTemp);
+								string cfdFile = cfdFiles[0].FullName;
+								if (cfdFile != strCfdFileTemp) {
+									File.Move(cfdFile, strCfdFileTemp);
 								}
-								string str11 = DownloadDir + "\\" + strFileNameWithout + "\\" + Path.GetFileNameWithoutExtension(str1);
-								string str22 = DownloadDir + "\\" + strFileNameWithout + "\\" + strFileNameWithout;
-								if (Directory.Exists(str11) && !Directory.Exists(str22))
-									Directory.Move(str11, str22);
+								string unpackedFolder = DownloadDir + "\\" + strFileNameWithout + "\\" + Path.GetFileNameWithoutExtension(cfdFile);
+								string renamedFolder = DownloadDir + "\\" + strFileNameWithout + "\\" + strFileNameWithout;
+								if (Directory.Exists(unpackedFolder) && !Directory.Exists(renamedFolder))
+									Directory.Move(unpackedFolder, renamedFolder);
 
 								string cfdContext = File.ReadAllText(strCfdFileTemp, Encoding.Default);
 								//读取temp压缩包内的文件信息内容转换处理后，写入cfd文件
@@ -634,7 +634,7 @@ namespace quarovia.MainMenuInfo {
 								}
 
 							}
-							FileInfo[] filescxf = dir1.GetFiles("*.cxf");
+							FileInfo[] filescxf = extractDir.GetFiles("*.cxf");
 							if (filescxf.Count() > 0) {
 								TempType = 1;
 								CfdPathUrl = filescxf[0].FullName;

@@ -80,17 +80,17 @@ namespace quarovia.MainMenuInfo
         public static string GetControl_TagData<T>(object sender, string propName = "Tag") where T : class
         {
             // Returns "" when the property is missing or null. T is not used.
-            string mod1Val = "";
-            PropertyInfo property1 = sender.GetType().GetProperty(propName);
-            if (property1 != null)
+            string result = "";
+            PropertyInfo property = sender.GetType().GetProperty(propName);
+            if (property != null)
             {
-                object val1 = property1.GetValue(sender);
-                if (val1 != null)
+                object value = property.GetValue(sender);
+                if (value != null)
                 {
-                    mod1Val = val1.ToString();
+                    result = value.ToString();
                 }
             }
-            return mod1Val;
+            return result;
         }
 
 
@@ -111,19 +111,19 @@ namespace quarovia.MainMenuInfo
         /// </summary>
         public static T GetControl_DataContext<T>(this object sender, string propName = "DataContext") where T : class, new()
         {
-            T mod1 = null;
-            PropertyInfo property1 = sender.GetType().GetProperty(propName);
-            if (property1 != null)
+            T result = null;
+            PropertyInfo property = sender.GetType().GetProperty(propName);
+            if (property != null)
             {
-                object val1 = property1.GetValue(sender);
-                if (val1 != null)
+                object value = property.GetValue(sender);
+                if (value != null)
                 {
                     // A direct cast, so a value of another type throws InvalidCastException
                     // instead of returning null. A missing property or a null value gives null.
-                    mod1 = (T)val1;
+                    result = (T)value;
                 }
             }
-            return mod1;
+            return result;
         }
 
         public static List<T> GetItemSource_ToClass<T>(System.Collections.IEnumerable itms) where T : class, new()
@@ -149,33 +149,33 @@ namespace quarovia.MainMenuInfo
         {
             // Returns default(T) when the property is missing or null, so a real zero can't be
             // told apart from an absent value.
-            T mod1 = new T();
-            PropertyInfo property1 = sender.GetType().GetProperty(propName);
-            if (property1 != null)
+            T result = new T();
+            PropertyInfo property = sender.GetType().GetProperty(propName);
+            if (property != null)
             {
-                object val1 = property1.GetValue(sender);
-                if (val1 != null)
+                object value = property.GetValue(sender);
+                if (value != null)
                 {
-                    mod1 = (T)val1;
+                    result = (T)value;
                 }
             }
-            return mod1;
+            return result;
         }
 
         public static string GetControl_DataContext_Val(object sender, string propName = "DataContext")
         {
-            string mod1 = "";
-            PropertyInfo property1 = sender.GetType().GetProperty(propName);
-            if (property1 != null)
+            string result = "";
+            PropertyInfo property = sender.GetType().GetProperty(propName);
+            if (property != null)
             {
-                object val1 = property1.GetValue(sender);
-                if (val1 != null)
+                object value = property.GetValue(sender);
+                if (value != null)
                 {
                     // A direct cast to string, so a non-string DataContext throws.
-                    mod1 = (string)val1;
+                    result = (string)value;
                 }
             }
-            return mod1;
+            return result;
         }
         /// <summary>
         /// 获取radiobutton单选列表选中内容
@@ -875,23 +875,23 @@ namespace quarovia.MainMenuInfo
         /// <returns></returns>
         public static DoubleAnimation Bind_Animation(double from,double to,double time,Action finish=null)
         {
-            DoubleAnimation da1 = new DoubleAnimation();
-            da1.From = from;
-            da1.To =to;
-            da1.Duration = new Duration(TimeSpan.FromSeconds(time));
+            DoubleAnimation animation = new DoubleAnimation();
+            animation.From = from;
+            animation.To =to;
+            animation.Duration = new Duration(TimeSpan.FromSeconds(time));
             BackEase be = new BackEase();
             // A small overshoot of 0.1 gives a light spring at both ends. finish runs once the
             // animation completes.
             be.Amplitude = 0.1;
             be.EasingMode = EasingMode.EaseInOut;
-            da1.EasingFunction = be;
-            da1.Completed += (sender,e) => {
+            animation.EasingFunction = be;
+            animation.Completed += (sender,e) => {
                 if(finish!=null)
                 {
                     finish();
                 }
             };
-            return da1;
+            return animation;
         }
     }
 }

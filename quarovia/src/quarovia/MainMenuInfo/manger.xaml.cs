@@ -911,12 +911,12 @@ namespace quarovia.MainMenuInfo
             int count = NewPartsBaseHelper.SelectTablePartsByPartsNumber_Count(PartsNumber);
             if (count <= 0)
             {
-                string imagePath2 = exePath + @"product\xjpg\" + PartsNumber + ".jpg";
-                string imagePath3 = exePath + @"product\jpg\" + PartsNumber + ".jpg";
-                string imagePath4 = exePath + @"product\maps\" + PartsNumber + ".jpg";
-                StyleHelper.Delete_Image(imagePath2);
-                StyleHelper.Delete_Image(imagePath3);
-                StyleHelper.Delete_Image(imagePath4);
+                string xjpgPath = exePath + @"product\xjpg\" + PartsNumber + ".jpg";
+                string jpgPath = exePath + @"product\jpg\" + PartsNumber + ".jpg";
+                string mapsPath = exePath + @"product\maps\" + PartsNumber + ".jpg";
+                StyleHelper.Delete_Image(xjpgPath);
+                StyleHelper.Delete_Image(jpgPath);
+                StyleHelper.Delete_Image(mapsPath);
             }
             return ret;
         }
@@ -1238,20 +1238,20 @@ namespace quarovia.MainMenuInfo
             // The first existing file wins, in the order xjpg, jpg, maps. If none exists, the
             // passed-in path is returned unchanged: the placeholder image for list thumbnails, or
             // an empty string for the detail image.
-            string imagePath3 = exePath + @"\product\xjpg\" + PartsNumber + ".jpg";
-            string imagePath4 = exePath + @"\product\jpg\" + PartsNumber + ".jpg";
-            string imagePath5 = exePath + @"\product\maps\" + PartsNumber + ".jpg";
-            if (File.Exists(imagePath3))
+            string xjpgPath = exePath + @"\product\xjpg\" + PartsNumber + ".jpg";
+            string jpgPath = exePath + @"\product\jpg\" + PartsNumber + ".jpg";
+            string mapsPath = exePath + @"\product\maps\" + PartsNumber + ".jpg";
+            if (File.Exists(xjpgPath))
             {
-                imgPath = imagePath3;
+                imgPath = xjpgPath;
             }
-            else if (File.Exists(imagePath4))
+            else if (File.Exists(jpgPath))
             {
-                imgPath = imagePath4;
+                imgPath = jpgPath;
             }
-            else if (File.Exists(imagePath5))
+            else if (File.Exists(mapsPath))
             {
-                imgPath = imagePath5;
+                imgPath = mapsPath;
             }
             return imgPath;
         }

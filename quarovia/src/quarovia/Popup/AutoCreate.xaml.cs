@@ -51,20 +51,20 @@ namespace quarovia.Popup
             try
             {
                 imgpath = appPath + @"temp\scenephoto.jpg";
-                BitmapImage bi2 = new BitmapImage();
+                BitmapImage screenshot = new BitmapImage();
                 // Loading from an in-memory copy with OnLoad releases the file at once, so the
                 // screenshot can be rewritten while the dialog is open. Freeze makes the image
                 // usable from other threads.
                 using (MemoryStream ms = new System.IO.MemoryStream(File.ReadAllBytes(imgpath)))
                 {
-                    bi2 = new BitmapImage();
-                    bi2.BeginInit();
-                    bi2.CacheOption = BitmapCacheOption.OnLoad;
-                    bi2.StreamSource = ms;
-                    bi2.EndInit();
-                    bi2.Freeze();
+                    screenshot = new BitmapImage();
+                    screenshot.BeginInit();
+                    screenshot.CacheOption = BitmapCacheOption.OnLoad;
+                    screenshot.StreamSource = ms;
+                    screenshot.EndInit();
+                    screenshot.Freeze();
                 }
-                img1.Source = bi2;
+                img1.Source = screenshot;
             }
             catch { }
             // An empty strResult, or a trailing '!', still yields a record whose fields are all
