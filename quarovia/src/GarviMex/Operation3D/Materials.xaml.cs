@@ -921,13 +921,13 @@ namespace GarviMex.Operation3D
                         {
                             long totalDownloadedByte = 0;
                             byte[] by = new byte[1024];
-                            int osize = st.Read(by, 0, (int)by.Length);
+                            int osize = st.Read(by, 0, by.Length);
                             while (osize > 0)
                             {
                                 totalDownloadedByte = osize + totalDownloadedByte;
                                 System.Windows.Forms.Application.DoEvents();
                                 so.Write(by, 0, osize);
-                                osize = st.Read(by, 0, (int)by.Length);
+                                osize = st.Read(by, 0, by.Length);
                                 float percent = (float)totalDownloadedByte / (float)totalBytes;
                             }
                         }
