@@ -782,12 +782,12 @@ namespace quarovia.MainMenuInfo {
 				try {
 					long totalDownloadedByte = 0;
 					byte[] by = new byte[1024];
-					int osize = st0.Read(by, 0, (int)by.Length);
+					int osize = st0.Read(by, 0, by.Length);
 					while (osize > 0) {
 						System.Windows.Forms.Application.DoEvents();
-						totalDownloadedByte = (int)osize + totalDownloadedByte;
+						totalDownloadedByte = osize + totalDownloadedByte;
 						st1.Write(by, 0, osize);
-						osize = st0.Read(by, 0, (int)by.Length);
+						osize = st0.Read(by, 0, by.Length);
 						if (progressBar1 != null) {
 							Action progresAct = () =>
 							{

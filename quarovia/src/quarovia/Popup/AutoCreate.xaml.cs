@@ -369,7 +369,7 @@ namespace quarovia.Popup
         {
             // Owner has to be a MainWindow. MouseLeave uses the mainWindow reference set here.
             this.mainWindow = (MainWindow)this.Owner;
-            this.mainWindow.win_ornamentpic.Show((bool)true, imgpath, this.Left, this.Top, 1);
+            this.mainWindow.win_ornamentpic.Show(true, imgpath, this.Left, this.Top, 1);
         }
         /// <summary>
         ///   图片悬浮显示方案图
@@ -378,7 +378,7 @@ namespace quarovia.Popup
         /// <param name="e"></param>
         private void Button_MouseLeave(object sender, MouseEventArgs e)
         {
-            this.mainWindow.win_ornamentpic.Show((bool)false, "", this.Left, this.Top, 0);
+            this.mainWindow.win_ornamentpic.Show(false, "", this.Left, this.Top, 0);
         }
         /// <summary>
         /// 设计名称上的按钮
