@@ -51,20 +51,20 @@ namespace quarovia.Popup
             try
             {
                 imgpath = appPath + @"temp\scenephoto.jpg";
-                BitmapImage bi2 = new BitmapImage();
+                BitmapImage screenshot = new BitmapImage();
                 // Loading from an in-memory copy with OnLoad releases the file at once, so the
                 // screenshot can be rewritten while the dialog is open. Freeze makes the image
                 // usable from other threads.
                 using (MemoryStream ms = new System.IO.MemoryStream(File.ReadAllBytes(imgpath)))
                 {
-                    bi2 = new BitmapImage();
-                    bi2.BeginInit();
-                    bi2.CacheOption = BitmapCacheOption.OnLoad;
-                    bi2.StreamSource = ms;
-                    bi2.EndInit();
-                    bi2.Freeze();
+                    screenshot = new BitmapImage();
+                    screenshot.BeginInit();
+                    screenshot.CacheOption = BitmapCacheOption.OnLoad;
+                    screenshot.StreamSource = ms;
+                    screenshot.EndInit();
+                    screenshot.Freeze();
                 }
-                img1.Source = bi2;
+                img1.Source = screenshot;
             }
             catch { }
             // An empty strResult, or a trailing '!', still yields a record whose fields are all
@@ -369,7 +369,7 @@ namespace quarovia.Popup
         {
             // Owner has to be a MainWindow. MouseLeave uses the mainWindow reference set here.
             this.mainWindow = (MainWindow)this.Owner;
-            this.mainWindow.win_ornamentpic.Show((bool)true, imgpath, this.Left, this.Top, 1);
+            this.mainWindow.win_ornamentpic.Show(true, imgpath, this.Left, this.Top, 1);
         }
         /// <summary>
         ///   图片悬浮显示方案图
@@ -378,7 +378,7 @@ namespace quarovia.Popup
         /// <param name="e"></param>
         private void Button_MouseLeave(object sender, MouseEventArgs e)
         {
-            this.mainWindow.win_ornamentpic.Show((bool)false, "", this.Left, this.Top, 0);
+            this.mainWindow.win_ornamentpic.Show(false, "", this.Left, this.Top, 0);
         }
         /// <summary>
         /// 设计名称上的按钮
