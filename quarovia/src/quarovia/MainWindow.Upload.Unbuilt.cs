@@ -1,4 +1,4 @@
-﻿// MainWindow.12 methods of another program's window (3D viewport upload, cloud-render submit by scene message):
+﻿// MainWindow methods of another program's window (3D viewport upload, cloud-render submit by scene message):
 // they use types that exist nowhere in this repository (metViewport3D1, SettingHelper, ArraySerialize, Translation,
 // ZipAndxml_Util, Connect3DAnd2D, EmotionalEventArgs, JsonHelper), so this file is left out of the build (README).
 using System;
