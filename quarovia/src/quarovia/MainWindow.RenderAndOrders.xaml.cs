@@ -124,21 +124,21 @@ namespace quarovia
                     MainMenuInfo.StyleHelper.SetShowHidden(win_rightmenu.radioMenChuang, win_rightmenu.radioMenChuang1, Visibility.Visible);
                 }
             }
-            string text = BRIRIVIK.Helper.WebSetting.exePath.ToString() + "\\webbase.ini";
-            string text2 = "WebPartsBase";
-            string[] array = JallaNex.Helper.IniHelper.ReadKeys(text2, text).ToArray();
-            foreach (string text3 in array)
+            string iniPath = BRIRIVIK.Helper.WebSetting.exePath.ToString() + "\\webbase.ini";
+            string section = "WebPartsBase";
+            string[] keys = JallaNex.Helper.IniHelper.ReadKeys(section, iniPath).ToArray();
+            foreach (string key in keys)
             {
-                string value = JallaNex.Helper.IniHelper.ReadIniData(text, text2, text3, "");
-                if (text3 == "UrlPartsBaseType")
+                string value = JallaNex.Helper.IniHelper.ReadIniData(iniPath, section, key, "");
+                if (key == "UrlPartsBaseType")
                 {
                     BRIRIVIK.Helper.WebSetting.UrlPartsBaseType = value;
                 }
-                else if (text3 == "UrlPartsBaseDownLoad")
+                else if (key == "UrlPartsBaseDownLoad")
                 {
                     BRIRIVIK.Helper.WebSetting.UrlPartsBaseDownLoad = value;
                 }
-                else if (text3 == "UrlPartsBase")
+                else if (key == "UrlPartsBase")
                 {
                     BRIRIVIK.Helper.WebSetting.UrlPartsBase = value;
                 }
@@ -152,66 +152,66 @@ namespace quarovia
                 return;
             }
             CheckIsLoad();
-            string text = Directory.GetCurrentDirectory() + "\\cloud3d\\tempxml";
-            if (!Directory.Exists(text))
+            string tempXmlDir = Directory.GetCurrentDirectory() + "\\cloud3d\\tempxml";
+            if (!Directory.Exists(tempXmlDir))
             {
-                Directory.CreateDirectory(text);
+                Directory.CreateDirectory(tempXmlDir);
             }
-            string text2 = text + "\\unit.xml";
-            string text3 = text + "\\group.xml";
-            WPF3D.Helper.FileHelper.DeleteDir(text, false);
-            Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_SaveSelectedObjToModel, text2);
-            if (!File.Exists(text2) && !File.Exists(text3))
+            string unitXml = tempXmlDir + "\\unit.xml";
+            string groupXml = tempXmlDir + "\\group.xml";
+            WPF3D.Helper.FileHelper.DeleteDir(tempXmlDir, false);
+            Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_SaveSelectedObjToModel, unitXml);
+            if (!File.Exists(unitXml) && !File.Exists(groupXml))
             {
                 Popup.CXMessageBox cXMessageBox = new Popup.CXMessageBox(Popup.BoxType.Warrning, "文件没有找到");
                 cXMessageBox.ShowDialog();
                 return;
             }
             string type = "unit";
-            if (File.Exists(text3))
+            if (File.Exists(groupXml))
             {
                 type = "group";
             }
-            string text4 = Directory.GetCurrentDirectory() + "\\cloud3d\\cloud.zip";
-            JallaNex.Helper.ZipHelper.ZipFiles(text, text4);
-            if (!File.Exists(text4))
+            string zipPath = Directory.GetCurrentDirectory() + "\\cloud3d\\cloud.zip";
+            JallaNex.Helper.ZipHelper.ZipFiles(tempXmlDir, zipPath);
+            if (!File.Exists(zipPath))
             {
                 Popup.CXMessageBox cXMessageBox2 = new Popup.CXMessageBox(Popup.BoxType.Warrning, "文件压缩失败");
                 cXMessageBox2.ShowDialog();
                 return;
             }
-            FileStream fileStream = new FileStream(text4, FileMode.Open);
-            byte[] array = new byte[fileStream.Length];
-            fileStream.Read(array, 0, array.Length);
+            FileStream fileStream = new FileStream(zipPath, FileMode.Open);
+            byte[] zipBytes = new byte[fileStream.Length];
+            fileStream.Read(zipBytes, 0, zipBytes.Length);
             fileStream.Dispose();
             fileStream.Close();
-            string fileHash = WPF3D.Helper.FileHelper.GetMD5HashFromFile(text4);
+            string fileHash = WPF3D.Helper.FileHelper.GetMD5HashFromFile(zipPath);
             string serialCode = JallaNex.AppSettingUser.SerialCode;
             BririVik.RenderServices.GetPanoServer(JallaNex.AppSettingUser.SerialCode);
-            object obj = null;
+            object result = null;
             string cloudDesignUrl = System.Configuration.ConfigurationManager.AppSettings["Web3DCloudDesign"] ?? "http://203.0.113.10/webserver/Web3DCloudDesign.asmx";
             if (type == "unit")
             {
-                obj = JallaNex.Helper.WebHelper.AssemblyGetUrl(cloudDesignUrl, "UpLoadUnitUpdate", array, serialCode, fileHash, 1, "555", "测试单元柜", "55");
+                result = JallaNex.Helper.WebHelper.AssemblyGetUrl(cloudDesignUrl, "UpLoadUnitUpdate", zipBytes, serialCode, fileHash, 1, "555", "测试单元柜", "55");
             }
             else if (type == "group")
             {
-                obj = JallaNex.Helper.WebHelper.AssemblyGetUrl(cloudDesignUrl, "UpLoadUnitUpdate", array, serialCode, fileHash, 1, "", "测试组合柜", "");
+                result = JallaNex.Helper.WebHelper.AssemblyGetUrl(cloudDesignUrl, "UpLoadUnitUpdate", zipBytes, serialCode, fileHash, 1, "", "测试组合柜", "");
             }
-            if (obj != null)
+            if (result != null)
             {
-                string text5 = obj.ToString();
-                if (text5.Contains("http") && Uri.TryCreate(text5, UriKind.Absolute, out Uri resultUri) && (resultUri.Scheme == Uri.UriSchemeHttp || resultUri.Scheme == Uri.UriSchemeHttps))
+                string reply = result.ToString();
+                if (reply.Contains("http") && Uri.TryCreate(reply, UriKind.Absolute, out Uri resultUri) && (resultUri.Scheme == Uri.UriSchemeHttp || resultUri.Scheme == Uri.UriSchemeHttps))
                 {
                     if (JallaNex.AppSettingUser.ProductLibrary == 1)
                     {
-                        text5 = text5 + "&Token=" + BRIRIVIK.Helper.WebSetting.LoginResultData.Token;
+                        reply = reply + "&Token=" + BRIRIVIK.Helper.WebSetting.LoginResultData.Token;
                     }
-                    Process.Start(text5);
+                    Process.Start(reply);
                 }
                 else
                 {
-                    MainMenuInfo.StyleHelper.ShowMessageBox_Error("上传失败" + text5);
+                    MainMenuInfo.StyleHelper.ShowMessageBox_Error("上传失败" + reply);
                 }
             }
             else
@@ -239,36 +239,36 @@ namespace quarovia
 
         public void ShowXuanRan()
         {
-            string text = Path.GetFileNameWithoutExtension(Obj_HouseName.Text);
-            string text2 = (!(text == "新建方案")) ? text : "未命名";
-            text2 += "-";
+            string houseName = Path.GetFileNameWithoutExtension(Obj_HouseName.Text);
+            string fileName = (!(houseName == "新建方案")) ? houseName : "未命名";
+            fileName += "-";
             StringBuilder stringBuilder = new StringBuilder(100);
             Panel_3D.SendCommand_Ref(JallaNex.EnumClass.CommandSetting.CYNENOR_Print_PrintImage, stringBuilder);
-            string value = "1";
-            int num = 1200;
-            int num2 = 800;
-            int num3 = 90;
+            string lightType = "1";
+            int camZpos = 1200;
+            int camClip = 800;
+            int camFov = 90;
             if (!string.IsNullOrEmpty(stringBuilder.ToString()))
             {
-                string text3 = stringBuilder.ToString();
-                if (text3.Split('&').Length > 1)
+                string printInfo = stringBuilder.ToString();
+                if (printInfo.Split('&').Length > 1)
                 {
-                    value = JallaNex.Helper.GetLineHelper.GetLineVar(text3, "LightType");
-                    if (JallaNex.Helper.GetLineHelper.GetLineVar(text3, "CamZpos", out int value2))
+                    lightType = JallaNex.Helper.GetLineHelper.GetLineVar(printInfo, "LightType");
+                    if (JallaNex.Helper.GetLineHelper.GetLineVar(printInfo, "CamZpos", out int zpos))
                     {
-                        num = value2;
+                        camZpos = zpos;
                     }
-                    if (JallaNex.Helper.GetLineHelper.GetLineVar(text3, "CamClip", out int value3))
+                    if (JallaNex.Helper.GetLineHelper.GetLineVar(printInfo, "CamClip", out int clip))
                     {
-                        num2 = value3;
+                        camClip = clip;
                     }
-                    if (JallaNex.Helper.GetLineHelper.GetLineVar(text3, "CamFov", out int value4))
+                    if (JallaNex.Helper.GetLineHelper.GetLineVar(printInfo, "CamFov", out int fov))
                     {
-                        num3 = value4;
+                        camFov = fov;
                     }
-                    text3 = JallaNex.Helper.GetLineHelper.GetLineVar(text3, "RoomType");
+                    printInfo = JallaNex.Helper.GetLineHelper.GetLineVar(printInfo, "RoomType");
                 }
-                text2 += text3;
+                fileName += printInfo;
             }
             if (JallaNex.AppSettingUser.ClientName == "ZENRORO")
             {
@@ -280,10 +280,10 @@ namespace quarovia
                     zenroroRenderSetting.Closing += Setting_Closing;
                     zenroroRenderSetting.OnShowErrMessage += ZenroroRenderSetting_OnShowErrMessage;
                 }
-                zenroroRenderSetting.LightType = Convert.ToDouble(value);
-                zenroroRenderSetting.fileName = text2;
+                zenroroRenderSetting.LightType = Convert.ToDouble(lightType);
+                zenroroRenderSetting.fileName = fileName;
                 zenroroRenderSetting.ShowHiddenThis(true);
-                zenroroRenderSetting.SetXJData(num, num2, num3);
+                zenroroRenderSetting.SetXJData(camZpos, camClip, camFov);
             }
             else
             {
@@ -294,11 +294,11 @@ namespace quarovia
                     settingCx.OnThisClose += Setting_OnThisClose;
                     settingCx.Owner = this;
                 }
-                settingCx.LightType = Convert.ToDouble(value);
-                settingCx.fileName = text2;
+                settingCx.LightType = Convert.ToDouble(lightType);
+                settingCx.fileName = fileName;
                 settingCx.checkOutWall.IsChecked = checkqiangmian.IsChecked;
                 settingCx.ShowHiddenThis(true);
-                settingCx.SetXJData(num, num2, num3);
+                settingCx.SetXJData(camZpos, camClip, camFov);
             }
         }
 
@@ -446,35 +446,35 @@ namespace quarovia
             {
                 return;
             }
-            string text = BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\allgroup.xml";
-            if (File.Exists(text))
+            string allGroupXml = BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\allgroup.xml";
+            if (File.Exists(allGroupXml))
             {
-                File.Delete(text);
+                File.Delete(allGroupXml);
             }
             if (!Directory.Exists(BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\"))
             {
                 Directory.CreateDirectory(BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\");
             }
-            Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_ExportAllGroupXml, "XmlFile=" + text + "&ShowLink=0&SalesName=");
-            if (!File.Exists(text))
+            Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_ExportAllGroupXml, "XmlFile=" + allGroupXml + "&ShowLink=0&SalesName=");
+            if (!File.Exists(allGroupXml))
             {
                 return;
             }
-            MainMenuInfo.StyleHelper.XML_UpBomXMLData(text);
+            MainMenuInfo.StyleHelper.XML_UpBomXMLData(allGroupXml);
             string cmdFile = BRIRIVIK.Helper.WebSetting.exePath + "\\report.exe";
             Directory.SetCurrentDirectory(BRIRIVIK.Helper.WebSetting.exePath);
             if (JallaNex.AppSettingUser.ProductLibrary == 1)
             {
                 if (BRIRIVIK.Helper.WebSetting.LoginResultData.Sign == "galdevel2020")
                 {
-                    string text2 = MainMenuInfo.StyleHelper.ReadData_QuaroviaIni("QuotationCoefficient");
-                    if (string.IsNullOrEmpty(text2))
+                    string coefficient = MainMenuInfo.StyleHelper.ReadData_QuaroviaIni("QuotationCoefficient");
+                    if (string.IsNullOrEmpty(coefficient))
                     {
-                        text2 = "1";
+                        coefficient = "1";
                     }
-                    string text3 = BRIRIVIK.Helper.WebSetting.exePath + "\\report\\report.exe";
-                    string strParam = BRIRIVIK.Helper.WebSetting.LoginResultData.Token + " " + BRIRIVIK.Helper.WebSetting.LoginResultData.Sign + " " + type.ToString() + " " + text2;
-                    ShellExecute(text3, strParam, exePath + "report");
+                    string reportExe = BRIRIVIK.Helper.WebSetting.exePath + "\\report\\report.exe";
+                    string strParam = BRIRIVIK.Helper.WebSetting.LoginResultData.Token + " " + BRIRIVIK.Helper.WebSetting.LoginResultData.Sign + " " + type.ToString() + " " + coefficient;
+                    ShellExecute(reportExe, strParam, exePath + "report");
                 }
                 else
                 {
@@ -502,19 +502,19 @@ namespace quarovia
                 Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_SwitchOrderMode, "1");
                 ModeSwitch = false;
             }
-            string text = BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\allgroup.xml";
-            if (File.Exists(text))
+            string allGroupXml = BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\allgroup.xml";
+            if (File.Exists(allGroupXml))
             {
-                File.Delete(text);
+                File.Delete(allGroupXml);
             }
             if (!Directory.Exists(BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\"))
             {
                 Directory.CreateDirectory(BRIRIVIK.Helper.WebSetting.exePath + "\\tempxml\\");
             }
-            Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_ExportAllGroupXml, "XmlFile=" + text + "&ShowLink=0&SalesName=&OnlySel=1");
-            if (File.Exists(text))
+            Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_ExportAllGroupXml, "XmlFile=" + allGroupXml + "&ShowLink=0&SalesName=&OnlySel=1");
+            if (File.Exists(allGroupXml))
             {
-                MainMenuInfo.StyleHelper.XML_UpBomXMLData(text);
+                MainMenuInfo.StyleHelper.XML_UpBomXMLData(allGroupXml);
                 Directory.SetCurrentDirectory(BRIRIVIK.Helper.WebSetting.exePath);
                 string cmdFile = BRIRIVIK.Helper.WebSetting.exePath + "\\report.exe";
                 Directory.SetCurrentDirectory(BRIRIVIK.Helper.WebSetting.exePath);
@@ -522,9 +522,9 @@ namespace quarovia
                 {
                     if (BRIRIVIK.Helper.WebSetting.LoginResultData.Sign == "galdevel2020")
                     {
-                        string text2 = BRIRIVIK.Helper.WebSetting.exePath + "\\report\\report.exe";
+                        string reportExe = BRIRIVIK.Helper.WebSetting.exePath + "\\report\\report.exe";
                         string strParam = BRIRIVIK.Helper.WebSetting.LoginResultData.Token + " " + BRIRIVIK.Helper.WebSetting.LoginResultData.Sign;
-                        ShellExecute(text2, strParam, BRIRIVIK.Helper.WebSetting.exePath + "\\report");
+                        ShellExecute(reportExe, strParam, BRIRIVIK.Helper.WebSetting.exePath + "\\report");
                     }
                     else
                     {
@@ -616,17 +616,17 @@ namespace quarovia
             if (!NotHaveEnterShowError())
             {
                 CutToXiaDanModel();
-                string text = BRIRIVIK.Helper.WebSetting.exePath + "\\cnc\\crm\\bom.xml";
-                string text2 = BRIRIVIK.Helper.WebSetting.exePath + "\\cnc\\crm\\";
-                Directory.CreateDirectory(text2);
-                WPF3D.Helper.FileHelper.DeleteDir(text2, true);
+                string bomXml = BRIRIVIK.Helper.WebSetting.exePath + "\\cnc\\crm\\bom.xml";
+                string crmDir = BRIRIVIK.Helper.WebSetting.exePath + "\\cnc\\crm\\";
+                Directory.CreateDirectory(crmDir);
+                WPF3D.Helper.FileHelper.DeleteDir(crmDir, true);
                 if (type == "生成订单")
                 {
                     Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_CreateOrderBom, "");
                 }
                 else if (type == "现有数据下单")
                 {
-                    string data = "XmlFile=" + text;
+                    string data = "XmlFile=" + bomXml;
                     data += "&SaveCx3d=1";
                     data += "&ResetLink=0";
                     Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_CreateOrderBom, data);
@@ -637,18 +637,18 @@ namespace quarovia
                 }
                 else if (type == "选择下单")
                 {
-                    Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_CreateOrderBom, "XmlFile=" + text + "&SaveCx3d=1&OnlySel=1");
+                    Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_CreateOrderBom, "XmlFile=" + bomXml + "&SaveCx3d=1&OnlySel=1");
                 }
                 else if (type == "现有数据选择下单")
                 {
-                    string data = "XmlFile=" + text + "&SaveCx3d=1&OnlySel=1&ResetLink=0";
+                    string data = "XmlFile=" + bomXml + "&SaveCx3d=1&OnlySel=1&ResetLink=0";
                     Panel_3D.SendCommand_Str(JallaNex.EnumClass.CommandSetting.CYNENOR_CreateOrderBom, data);
                 }
-                if (File.Exists(text))
+                if (File.Exists(bomXml))
                 {
                     SaveDesignXML();
                     XmlDocument xmlDocument = new XmlDocument();
-                    xmlDocument.Load(text);
+                    xmlDocument.Load(bomXml);
                     XmlElement xmlElement = (XmlElement)xmlDocument.SelectSingleNode("SceneBOM");
                     xmlElement.SetAttribute("UpdateNumber", JallaNex.Helper.RegistryHelper.RegistryGetByName("PUPDATE"));
                     xmlElement.SetAttribute("SaleShop", JallaNex.Helper.RegistryHelper.RegistryGetByName("strSaleShop"));
@@ -657,8 +657,8 @@ namespace quarovia
                     {
                         xmlElement.SetAttribute("ClientName", "zenroro2020");
                     }
-                    xmlDocument.Save(text);
-                    MainMenuInfo.StyleHelper.XML_UpBomXMLData(text);
+                    xmlDocument.Save(bomXml);
+                    MainMenuInfo.StyleHelper.XML_UpBomXMLData(bomXml);
                     string cmdFile = BRIRIVIK.Helper.WebSetting.exePath + "\\CNC\\order.exe";
                     Directory.SetCurrentDirectory(BRIRIVIK.Helper.WebSetting.exePath + "\\CNC");
                     if (JallaNex.AppSettingUser.ProductLibrary == 1)
@@ -666,8 +666,8 @@ namespace quarovia
                         string strParam = "primaryKey=" + BRIRIVIK.Helper.WebSetting.LoginResultData.CloudFacId + "&userKey=" + BRIRIVIK.Helper.WebSetting.LoginResultData.Id + "&token=" + BRIRIVIK.Helper.WebSetting.LoginResultData.Token;
                         if (BRIRIVIK.Helper.WebSetting.LoginResultData.Sign == "galdevel2020")
                         {
-                            string text3 = BRIRIVIK.Helper.WebSetting.exePath + "\\CNC\\order\\order.exe";
-                            ShellExecute(text3, strParam, BRIRIVIK.Helper.WebSetting.exePath + "\\CNC\\order");
+                            string orderExe = BRIRIVIK.Helper.WebSetting.exePath + "\\CNC\\order\\order.exe";
+                            ShellExecute(orderExe, strParam, BRIRIVIK.Helper.WebSetting.exePath + "\\CNC\\order");
                         }
                         else
                         {
@@ -726,16 +726,16 @@ namespace quarovia
 
         public void SaveDesignXML()
         {
-            string text = exePath + "CNC//crm//design.xml";
-            if (!File.Exists(text))
+            string designXml = exePath + "CNC//crm//design.xml";
+            if (!File.Exists(designXml))
             {
-                string[] array = JallaNex.AppSettingUser.Get_RegistrySoftPath().Split('\\');
-                string text2 = array[array.Length - 1];
+                string[] pathParts = JallaNex.AppSettingUser.Get_RegistrySoftPath().Split('\\');
+                string manufacturer = pathParts[pathParts.Length - 1];
                 XmlDocument xmlDocument = new XmlDocument();
                 XmlElement xmlElement = xmlDocument.CreateElement("Config");
-                xmlElement.SetAttribute("Manufacturer", text2);
+                xmlElement.SetAttribute("Manufacturer", manufacturer);
                 xmlDocument.AppendChild(xmlElement);
-                xmlDocument.Save(text);
+                xmlDocument.Save(designXml);
             }
         }
     }

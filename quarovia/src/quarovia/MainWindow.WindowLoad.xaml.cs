@@ -649,10 +649,10 @@ namespace quarovia
                                 if (cx.DialogResult != true) return;
                         }
                         #endregion
-                        int num=_this._server.OpenCFDF_From_String(str, web.CfdPathUrl);
+                        int openResult=_this._server.OpenCFDF_From_String(str, web.CfdPathUrl);
                         _this.SetStyleIs2DOr3D(false, false);
                         // A zero result from opening marks the 2D panel as not visible.
-                        if (num == 0)
+                        if (openResult == 0)
                         {
                             visPanel2d = false;
                         }

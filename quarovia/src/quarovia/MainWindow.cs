@@ -642,8 +642,8 @@ namespace quarovia
             }
             else if (strCommand == "SaveCloudFinish")
             {
-                var data_dp = new dp();
-                data_dp.xv = this;
+                var upload = new CloudRenderUpload();
+                upload.window = this;
                 Panel_3D_OnProgressBar_Load3D_Next(40, "处理渲染文件中");
                 string filepath1 = WebSetting.exePath + "\\\\cloud\\\\tempcloud.cx3d";
                 if (!File.Exists(filepath1))
@@ -657,10 +657,10 @@ namespace quarovia
                 string filepath = tempdir + "\\tempcloud\\tempcloud.cx3d";
                 string lastfiledir = tempdir + "\\LastFile";
                 Directory.CreateDirectory(lastfiledir);
-                data_dp.lastfilePath = lastfiledir + "\\tempcloud.cx3d";
+                upload.lastfilePath = lastfiledir + "\\tempcloud.cx3d";
                 // Resubmissions are blocked only for high-resolution jobs, with widths from 1900
                 // to 3000, and only when an earlier file exists and settingCx is loaded.
-                if (File.Exists(data_dp.lastfilePath) && settingCx != null && mJobInfo.ImageWidth >= 1900 && mJobInfo.ImageWidth <= 3000)
+                if (File.Exists(upload.lastfilePath) && settingCx != null && mJobInfo.ImageWidth >= 1900 && mJobInfo.ImageWidth <= 3000)
                 {
                     // 计算文件的 MD5 值
                     var newmd5 = SmartCache.GetMD5HashFromFile(filepath1);
@@ -683,7 +683,7 @@ namespace quarovia
                 }
                 // The last-file copy is updated before packaging, so the MD5 check on the next run
                 // compares against this submission even if the upload later fails.
-                File.Copy(filepath1, data_dp.lastfilePath, true);
+                File.Copy(filepath1, upload.lastfilePath, true);
                 Directory.CreateDirectory(Path.GetDirectoryName(filepath));
                 File.Copy(filepath1, filepath, true);
                 string unzipfilepath = WebSetting.exePath + "\\\\cloud\\\\tempcloud";
@@ -724,7 +724,7 @@ namespace quarovia
                 Panel_3D_OnProgressBar_Load3D_Next(50, "上传渲染文件中");
 
                 /*** 执行异步上传操作 */
-                new Action<BririVik.RenderServices.Job>(data_dp.xw).BeginInvoke(mJobInfo, new AsyncCallback(km), null);
+                new Action<BririVik.RenderServices.Job>(upload.Upload).BeginInvoke(mJobInfo, new AsyncCallback(CloudRenderUpload_Completed), null);
 
             }
             else if (strCommand == "SetWinSelState")

@@ -590,12 +590,12 @@ namespace quarovia
                 {
                     // For this client only children of this one named root are listed. If it is
                     // missing the menu stays empty.
-                    var array = list.Find(m => m.tname == "好莱客材质");
-                    if (array == null)
+                    var materialRoot = list.Find(m => m.tname == "好莱客材质");
+                    if (materialRoot == null)
                     {
                         return;
                     }
-                    foreach (var item in array.ChildList)
+                    foreach (var item in materialRoot.ChildList)
                     {
                         // Only child types whose name contains "花色" become menu entries.
                         if (item.tname.Contains("花色"))

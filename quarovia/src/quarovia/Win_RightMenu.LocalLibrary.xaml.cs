@@ -87,18 +87,18 @@ namespace quarovia
             panelRuanZhuangm.Visibility = Visibility.Collapsed;
             panelRuanZhuangLocal.Visibility = Visibility.Collapsed;
             panelRuanZhuangPrivate.Visibility = Visibility.Collapsed;
-            RadioButton obj = sender as RadioButton;
+            RadioButton radio = sender as RadioButton;
             // The radio button name selects which right-hand panel is shown; any other name leaves
             // all four panels collapsed.
-            if (obj.Name == "radioPartsBaseMenuWeb")
+            if (radio.Name == "radioPartsBaseMenuWeb")
             {
                 New_Set_RightShowFunction("radioPartsBaseMenuWeb");
             }
-            else if (obj.Name == "radioPartsBaseMenuLocal")
+            else if (radio.Name == "radioPartsBaseMenuLocal")
             {
                 New_Set_RightShowFunction("radioPartsBaseMenuLocal");
             }
-            else if (obj.Name == "radioPartsBaseMenuPrivate")
+            else if (radio.Name == "radioPartsBaseMenuPrivate")
             {
                 New_Set_RightShowFunction("radioPartsBaseMenuPrivate");
             }

@@ -562,8 +562,8 @@ namespace quarovia
         private void textUploadTypeName_GotFocus(object sender, RoutedEventArgs e)
         {
             ViewModelTblType tblType = new ViewModelTblType(UploadModelServices.GetUserPartsType());
-            TextBox text = sender as TextBox;
-            if (text.Name == "textUploadTypeNamePic")
+            TextBox textBox = sender as TextBox;
+            if (textBox.Name == "textUploadTypeNamePic")
             {
                 popTypePic.IsOpen = true;
                 TreePartsBasePartsTypePic.Visibility = Visibility.Visible;
@@ -571,7 +571,7 @@ namespace quarovia
                 // types.
                 TreePartsBasePartsTypePic.DataContext = tblType.TreeNodes.Where(m => m.flag == 2);
             }
-            else if (text.Name == "textUploadTypeName")
+            else if (textBox.Name == "textUploadTypeName")
             {
                 popType.IsOpen = true;
                 TreePartsBasePartsType1.DataContext = tblType.TreeNodes.Where(m => m.flag == 0);
