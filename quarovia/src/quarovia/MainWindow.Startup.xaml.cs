@@ -93,7 +93,6 @@ namespace quarovia
                     var list = RightMenuServices.GetDownDataList();
                     if (list != null && list.Count > 0)
                     {
-                        var resultlist = list;
                         // Find returns the first match only, so any later entries with the same
                         // TypeText are ignored.
                         var modelbom = list.Find(x => x.TypeText == "BomSet");
@@ -102,13 +101,13 @@ namespace quarovia
                             AppSettingUser.BomSetString = modelbom.DomContent;
                         }
 
-                        var AIFilter = resultlist.Find(x => x.TypeText == "免审规则");
+                        var AIFilter = list.Find(x => x.TypeText == "免审规则");
                         if (AIFilter != null)  //存在在线免审
                         {
                             AppSettingUser.AiCheckRule = AIFilter.DomContent;
                         }
 
-                        var peij = resultlist.Find(x => x.TypeText == "配件选项");
+                        var peij = list.Find(x => x.TypeText == "配件选项");
                         if (peij != null)
                         {
                             AppSettingUser.Online_PeiJian = peij.DomContent;
@@ -119,7 +118,7 @@ namespace quarovia
                         SmartDownload downLoad = new SmartDownload();
 
                         //同步线性文件
-                        var line = resultlist.FindAll(x => x.TypeText == "线性文件");
+                        var line = list.FindAll(x => x.TypeText == "线性文件");
                         if (line != null)
                         {
                             // The folder is created first so the download has somewhere to write
@@ -133,7 +132,7 @@ namespace quarovia
                             DownLoadFile(downLoad, path, line);
                         }
                         //同步边框组合
-                        var kuangzuhe = resultlist.FindAll(x => x.TypeText == "边框组合" || x.TypeText == "门扇排列");
+                        var kuangzuhe = list.FindAll(x => x.TypeText == "边框组合" || x.TypeText == "门扇排列");
                         if (kuangzuhe != null)
                         {
                             string path = exePath + @"\定制产品\柜门\";
@@ -146,7 +145,7 @@ namespace quarovia
                         }
 
                         //拉手库
-                        var lashou = resultlist.FindAll(x => x.TypeText == "拉手位置");
+                        var lashou = list.FindAll(x => x.TypeText == "拉手位置");
                         if (kuangzuhe != null)
                         {
                             string path = exePath + @"\定制产品\拉手\";
@@ -159,7 +158,7 @@ namespace quarovia
                         }
 
                         //现有配置
-                        var InterVars = resultlist.FindAll(x => x.TypeText == "InterVars" || x.TypeText == "imcs" || x.TypeText == "配件选项" || x.TypeText == "产品分类");
+                        var InterVars = list.FindAll(x => x.TypeText == "InterVars" || x.TypeText == "imcs" || x.TypeText == "配件选项" || x.TypeText == "产品分类");
                         if (InterVars != null)
                         {
                             string path = exePath + @"\定制产品\";

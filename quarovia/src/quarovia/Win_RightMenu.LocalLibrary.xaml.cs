@@ -144,8 +144,7 @@ namespace quarovia
             string enumName = box.Tag.ToString();
             // The Tag text must match a member name of BigClass exactly, otherwise Enum.Parse
             // throws.
-            int bigClass = Convert.ToInt32(Enum.Parse(typeof(BririVik.WebEnum.BigClass), enumName));
-            return bigClass;
+            return Convert.ToInt32(Enum.Parse(typeof(BririVik.WebEnum.BigClass), enumName));
         }
 
 
