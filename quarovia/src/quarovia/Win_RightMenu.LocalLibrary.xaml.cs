@@ -138,9 +138,9 @@ namespace quarovia
         private int GetNowBigClass()
         {
             ComboBoxItem box = comLocalBigClass.SelectedItem as ComboBoxItem;
-            // With no selection or no Tag the category falls back to 9.
+            // With no selection or no Tag the category falls back to 成品家具.
             if (box == null || box.Tag == null)
-                return 9;
+                return (int)BririVik.WebEnum.BigClass.成品家具;
             string enumName = box.Tag.ToString();
             // The Tag text must match a member name of BigClass exactly, otherwise Enum.Parse
             // throws.
