@@ -87,18 +87,18 @@ namespace quarovia
             panelRuanZhuangm.Visibility = Visibility.Collapsed;
             panelRuanZhuangLocal.Visibility = Visibility.Collapsed;
             panelRuanZhuangPrivate.Visibility = Visibility.Collapsed;
-            RadioButton obj = sender as RadioButton;
+            RadioButton radio = sender as RadioButton;
             // The radio button name selects which right-hand panel is shown; any other name leaves
             // all four panels collapsed.
-            if (obj.Name == "radioPartsBaseMenuWeb")
+            if (radio.Name == "radioPartsBaseMenuWeb")
             {
                 New_Set_RightShowFunction("radioPartsBaseMenuWeb");
             }
-            else if (obj.Name == "radioPartsBaseMenuLocal")
+            else if (radio.Name == "radioPartsBaseMenuLocal")
             {
                 New_Set_RightShowFunction("radioPartsBaseMenuLocal");
             }
-            else if (obj.Name == "radioPartsBaseMenuPrivate")
+            else if (radio.Name == "radioPartsBaseMenuPrivate")
             {
                 New_Set_RightShowFunction("radioPartsBaseMenuPrivate");
             }
@@ -138,14 +138,13 @@ namespace quarovia
         private int GetNowBigClass()
         {
             ComboBoxItem box = comLocalBigClass.SelectedItem as ComboBoxItem;
-            // With no selection or no Tag the category falls back to 9.
+            // With no selection or no Tag the category falls back to 成品家具.
             if (box == null || box.Tag == null)
-                return 9;
+                return (int)BririVik.WebEnum.BigClass.成品家具;
             string enumName = box.Tag.ToString();
             // The Tag text must match a member name of BigClass exactly, otherwise Enum.Parse
             // throws.
-            int bigClass = Convert.ToInt32(Enum.Parse(typeof(BririVik.WebEnum.BigClass), enumName));
-            return bigClass;
+            return Convert.ToInt32(Enum.Parse(typeof(BririVik.WebEnum.BigClass), enumName));
         }
 
 
