@@ -53,7 +53,7 @@ namespace BRIRIVIK.Tests
             string sn = AppSettingUser.SerialCode;
             // AutoCreate: the screenshot goes up first, then the plan is created and its products added
             string image = new BririVik.PartsProduct.PartsProductSoapClient().UpPlanImg("", new byte[] { 0xFF, 0xD8, 1, 2, 3 });
-            // the plan lists join the download root in front of the plan's picture (Win_RightMenu.4)
+            // the plan lists join the download root in front of the plan's picture (Win_RightMenu.SmartDecorate)
             Assert.Equal(new byte[] { 0xFF, 0xD8, 1, 2, 3 }, new System.Net.WebClient().DownloadData(BRIRIVIK.Helper.WebSetting.UrlPartsBaseDownLoad + image));
             ResultInfo plan = DecorationServices.CreateOrEditPlan(sn, "", "客厅方案", image, 1, "三人沙发加吸顶灯");
             Assert.Equal("true", plan.Result);

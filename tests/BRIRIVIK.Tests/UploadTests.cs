@@ -60,7 +60,7 @@ namespace BRIRIVIK.Tests
         [Fact]
         public void LibraryAndUploadedModels_DownloadUnderTheDownloadRoot_WithTheirMd5AndThumbnails()
         {
-            // Win_RightMenu.4 (the library) and .5 (我的上传): the download root joined with the record's package and picture,
+            // Win_RightMenu.SmartDecorate (the library) and .ShareAndUploads (我的上传): the download root joined with the record's package and picture,
             // the picture's /jpg/ turned into the thumbnail's /xjpg/, fetched as the cache's download loop does
             LorroTor.SmartDownFile.Cache_Path = Path.Combine(cloud.DataFolder, "_Cache") + "\\";
             Action<ModelProducts> download = item =>
