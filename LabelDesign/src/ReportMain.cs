@@ -160,17 +160,17 @@ namespace LabelDesign
 		/// </summary>
 		private void InitLableTemplate()
 		{
-			string text = Environment.CurrentDirectory + "\\Config\\ReportConfig.xml";
-			if (File.Exists(text))
+			string reportConfigPath = Environment.CurrentDirectory + "\\Config\\ReportConfig.xml";
+			if (File.Exists(reportConfigPath))
 			{
 				XmlDocument xmlDocument = new XmlDocument();
-				xmlDocument.Load(text);
-				XmlNode xmlNode = xmlDocument.SelectSingleNode("Config");
-				XmlNode namedItem = (xmlNode != null) ? xmlNode.Attributes.GetNamedItem("Name") : null;
-				string value = (namedItem != null) ? namedItem.Value : "";
-				if (value != "")
+				xmlDocument.Load(reportConfigPath);
+				XmlNode configNode = xmlDocument.SelectSingleNode("Config");
+				XmlNode nameAttribute = (configNode != null) ? configNode.Attributes.GetNamedItem("Name") : null;
+				string templateName = (nameAttribute != null) ? nameAttribute.Value : "";
+				if (templateName != "")
 				{
-					this.DefaultLableTemplate = Environment.CurrentDirectory + "\\Report\\" + value;
+					this.DefaultLableTemplate = Environment.CurrentDirectory + "\\Report\\" + templateName;
 				}
 				else
 				{
@@ -193,21 +193,21 @@ namespace LabelDesign
 			this.xmlBase = new XmlDocument();
 			this.xmldoc = new XmlDocument();
 			this.AutoCuts = new XmlDocument();
-			string text = Environment.CurrentDirectory + "\\Config\\BaseConfig.xml";
-			string text2 = Environment.CurrentDirectory + "\\Config\\NCMachineType.xml";
-			if (File.Exists(text))
+			string baseConfigPath = Environment.CurrentDirectory + "\\Config\\BaseConfig.xml";
+			string machineTypePath = Environment.CurrentDirectory + "\\Config\\NCMachineType.xml";
+			if (File.Exists(baseConfigPath))
 			{
-				this.xmlBase.Load(text);
+				this.xmlBase.Load(baseConfigPath);
 			}
-			if (File.Exists(text2))
+			if (File.Exists(machineTypePath))
 			{
-				this.xmldoc.Load(text2);
+				this.xmldoc.Load(machineTypePath);
 			}
 			if (this.xmlBase != null && this.xmlBase.InnerXml != "")
 			{
-				XmlNode xmlNode = this.xmlBase.SelectSingleNode("Config/LocalPath/Var[@ID='1']");
-				XmlNode namedItem = (xmlNode != null) ? xmlNode.Attributes.GetNamedItem("Value") : null;
-				this.DefaultSourcePath = (namedItem != null) ? namedItem.Value : "";
+				XmlNode localPathNode = this.xmlBase.SelectSingleNode("Config/LocalPath/Var[@ID='1']");
+				XmlNode localPathValue = (localPathNode != null) ? localPathNode.Attributes.GetNamedItem("Value") : null;
+				this.DefaultSourcePath = (localPathValue != null) ? localPathValue.Value : "";
 				this.tsb_Path.Text = this.DefaultSourcePath;
 			}
 			// OutPut and CloudUrl become "" when NCMachineType.xml or its nodes are missing. A
@@ -218,17 +218,17 @@ namespace LabelDesign
 			XmlNode cloudUrlNode = this.xmldoc.SelectSingleNode("Config/UserSet/CloudUrl");
 			XmlNode cloudUrlValue = (cloudUrlNode != null) ? cloudUrlNode.Attributes.GetNamedItem("Value") : null;
 			this.CloudUrl = (cloudUrlValue != null) ? cloudUrlValue.Value : "";
-			string text3 = Environment.CurrentDirectory + "\\data\\AutoCut.xml";
+			string autoCutPath = Environment.CurrentDirectory + "\\data\\AutoCut.xml";
 			// Without AutoCut.xml there is nothing to list, so the form closes right after its
 			// message.
-			if (!File.Exists(text3))
+			if (!File.Exists(autoCutPath))
 			{
 				MessageBox.Show("请检查标签信息数据是否生成！");
 				base.Close();
 				return;
 			}
 			ReportMain.DealWidthData();
-			this.AutoCuts.Load(text3);
+			this.AutoCuts.Load(autoCutPath);
 			this.CurrentData = this.DealWidthData(this.AutoCuts);
 			this.dgv.DataSource = this.CurrentData;
 			// Every row starts checked, so this fills OutPutPanels with every panel that has a
@@ -243,48 +243,48 @@ namespace LabelDesign
 		/// </summary>
 		private static void DeaWidthLables()
 		{
-			string text = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
-			if (!File.Exists(text))
+			string autoCutPath = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
+			if (!File.Exists(autoCutPath))
 			{
 				return;
 			}
 			XmlDocument xmlDocument = new XmlDocument();
-			xmlDocument.Load(text);
-			XmlNode xmlNode = xmlDocument.SelectSingleNode("Config");
-			XmlNodeList xmlNodeList = xmlDocument.SelectNodes("Config/Board");
-			XmlHelper.CreateAttribute(xmlNode, "BoardCount", xmlNodeList.Count.ToString());
-			XmlNodeList xmlNodeList2 = xmlDocument.SelectNodes("Config/Board/Panel");
-			XmlHelper.CreateAttribute(xmlNode, "PanelCount", xmlNodeList2.Count.ToString());
-			int num = 1;
-			foreach (XmlNode xmlNode2 in xmlNodeList)
+			xmlDocument.Load(autoCutPath);
+			XmlNode configNode = xmlDocument.SelectSingleNode("Config");
+			XmlNodeList boards = xmlDocument.SelectNodes("Config/Board");
+			XmlHelper.CreateAttribute(configNode, "BoardCount", boards.Count.ToString());
+			XmlNodeList allPanels = xmlDocument.SelectNodes("Config/Board/Panel");
+			XmlHelper.CreateAttribute(configNode, "PanelCount", allPanels.Count.ToString());
+			int panelNumber = 1;
+			foreach (XmlNode board in boards)
 			{
-				XmlNodeList xmlNodeList3 = xmlNode2.SelectNodes("Panel");
-				int num2 = 1;
-				foreach (XmlNode xmlNode3 in xmlNodeList3)
+				XmlNodeList panels = board.SelectNodes("Panel");
+				int boardPanelNumber = 1;
+				foreach (XmlNode panel in panels)
 				{
-					XmlNode xmlNode4 = xmlNode3.SelectSingleNode("SN");
-					if (xmlNode4 == null)
+					XmlNode snNode = panel.SelectSingleNode("SN");
+					if (snNode == null)
 					{
-						XmlHelper.CreateAttribute(xmlNode3, "SN", ReportMain.FormatNumber(num2.ToString(), 4));
+						XmlHelper.CreateAttribute(panel, "SN", ReportMain.FormatNumber(boardPanelNumber.ToString(), 4));
 					}
 					else
 					{
-						XmlHelper.ModifyAttribute(xmlNode3, "SN", ReportMain.FormatNumber(num2.ToString(), 4));
+						XmlHelper.ModifyAttribute(panel, "SN", ReportMain.FormatNumber(boardPanelNumber.ToString(), 4));
 					}
-					XmlNode xmlNode5 = xmlNode3.SelectSingleNode("PN");
-					if (xmlNode5 == null)
+					XmlNode pnNode = panel.SelectSingleNode("PN");
+					if (pnNode == null)
 					{
-						XmlHelper.CreateAttribute(xmlNode3, "PN", "P" + ReportMain.FormatNumber(num.ToString(), 4));
+						XmlHelper.CreateAttribute(panel, "PN", "P" + ReportMain.FormatNumber(panelNumber.ToString(), 4));
 					}
 					else
 					{
-						XmlHelper.ModifyAttribute(xmlNode3, "PN", "P" + ReportMain.FormatNumber(num.ToString(), 4));
+						XmlHelper.ModifyAttribute(panel, "PN", "P" + ReportMain.FormatNumber(panelNumber.ToString(), 4));
 					}
-					num2++;
-					num++;
+					boardPanelNumber++;
+					panelNumber++;
 				}
 			}
-			xmlDocument.Save(text);
+			xmlDocument.Save(autoCutPath);
 		}
 
 		/// <summary>
@@ -293,126 +293,124 @@ namespace LabelDesign
 		/// </summary>
 		private static void DealWidthData()
 		{
-			string text = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
-			if (!File.Exists(text))
+			string autoCutPath = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
+			if (!File.Exists(autoCutPath))
 			{
 				return;
 			}
 			XmlDocument xmlDocument = new XmlDocument();
-			xmlDocument.Load(text);
-			XmlNode xmlNode = xmlDocument.SelectSingleNode("Config");
-			XmlNode namedItem = xmlNode.Attributes.GetNamedItem("IsDealWidth");
-			if (namedItem != null && namedItem.Value == "1")
+			xmlDocument.Load(autoCutPath);
+			XmlNode configNode = xmlDocument.SelectSingleNode("Config");
+			XmlNode isDealWidth = configNode.Attributes.GetNamedItem("IsDealWidth");
+			if (isDealWidth != null && isDealWidth.Value == "1")
 			{
 				return;
 			}
-			XmlHelper.CreateAttribute(xmlNode, "IsDealWidth", "1");
-			int num = 1;
+			XmlHelper.CreateAttribute(configNode, "IsDealWidth", "1");
+			int panelNumber = 1;
 			// This count covers every child node of Config, not only Board elements.
-			XmlHelper.CreateAttribute(xmlNode, "BoardCount", xmlNode.ChildNodes.Count.ToString());
-			int num2 = 0;
-			foreach (object obj in xmlNode.ChildNodes)
+			XmlHelper.CreateAttribute(configNode, "BoardCount", configNode.ChildNodes.Count.ToString());
+			int panelCount = 0;
+			foreach (XmlNode board in configNode.ChildNodes)
 			{
-				XmlNode xmlNode2 = (XmlNode)obj;
 				// Each LostBoard rectangle becomes a Panel named 余料, so leftovers get labels and
 				// rows like real parts. In the LostBoard data, width runs along Y and length runs
 				// along X.
-				XmlNodeList xmlNodeList = xmlNode2.SelectNodes("LostPanels/LostBoard");
-				foreach (object obj2 in xmlNodeList)
+				XmlNodeList lostBoards = board.SelectNodes("LostPanels/LostBoard");
+				foreach (XmlNode lostBoard in lostBoards)
 				{
-					XmlNode xmlNode3 = (XmlNode)obj2;
-					string value = xmlNode3.Attributes.GetNamedItem("width").Value;
-					string value2 = xmlNode3.Attributes.GetNamedItem("length").Value;
-					string value3 = xmlNode3.Attributes.GetNamedItem("X").Value;
-					string value4 = xmlNode3.Attributes.GetNamedItem("Y").Value;
-					XmlElement xmlElement = XmlHelper.CreatElement(xmlNode2, "Panel");
-					string text2 = "";
+					string width = lostBoard.Attributes.GetNamedItem("width").Value;
+					string length = lostBoard.Attributes.GetNamedItem("length").Value;
+					string x = lostBoard.Attributes.GetNamedItem("X").Value;
+					string y = lostBoard.Attributes.GetNamedItem("Y").Value;
+					XmlElement leftover = XmlHelper.CreatElement(board, "Panel");
+					string outline = "";
 					// Data is the outline as four corners "x,y,0.0,;" in the order (X,Y),
 					// (X,Y+width), (X+length,Y+width), (X+length,Y). For example, X=100, Y=200,
 					// length=300, width=50 gives
 					// "100,200,0.0,;100,250.0,0.0,;400.0,250.0,0.0,;400.0,200,0.0,".
-					text2 = string.Concat(new string[]
+					outline = string.Concat(new string[]
 					{
-						value3,
+						x,
 						",",
-						value4,
+						y,
 						",0.0,;",
-						value3,
+						x,
 						",",
-						(Convert.ToSingle(value4) + Convert.ToSingle(value)).ToString("0.0"),
+						(Convert.ToSingle(y) + Convert.ToSingle(width)).ToString("0.0"),
 						",0.0,;",
-						(Convert.ToSingle(value3) + Convert.ToSingle(value2)).ToString("0.0"),
+						(Convert.ToSingle(x) + Convert.ToSingle(length)).ToString("0.0"),
 						",",
-						(Convert.ToSingle(value4) + Convert.ToSingle(value)).ToString("0.0"),
+						(Convert.ToSingle(y) + Convert.ToSingle(width)).ToString("0.0"),
 						",0.0,;",
-						(Convert.ToSingle(value3) + Convert.ToSingle(value2)).ToString("0.0"),
+						(Convert.ToSingle(x) + Convert.ToSingle(length)).ToString("0.0"),
 						",",
-						value4,
+						y,
 						",0.0,"
 					});
-					XmlHelper.CreateAttribute(xmlElement, "Name", "余料");
-					XmlHelper.CreateAttribute(xmlElement, "Data", text2);
-					XmlHelper.CreateAttribute(xmlElement, "Length", value2);
-					XmlHelper.CreateAttribute(xmlElement, "Width", value);
-					XmlHelper.CreateAttribute(xmlElement, "Length0", value2);
-					XmlHelper.CreateAttribute(xmlElement, "Width0", value);
-					XmlHelper.CreateAttribute(xmlElement, "X", value3);
-					XmlHelper.CreateAttribute(xmlElement, "Y", value4);
+					XmlHelper.CreateAttribute(leftover, "Name", "余料");
+					XmlHelper.CreateAttribute(leftover, "Data", outline);
+					XmlHelper.CreateAttribute(leftover, "Length", length);
+					XmlHelper.CreateAttribute(leftover, "Width", width);
+					XmlHelper.CreateAttribute(leftover, "Length0", length);
+					XmlHelper.CreateAttribute(leftover, "Width0", width);
+					XmlHelper.CreateAttribute(leftover, "X", x);
+					XmlHelper.CreateAttribute(leftover, "Y", y);
 					// The label sits at the rectangle's centre. With the numbers above,
 					// LabelXpos=250.0 and LabelYpos=225.0.
-					string value5 = (Convert.ToSingle(value3) + Convert.ToSingle(value2) / 2f).ToString("0.0");
-					string value6 = (Convert.ToSingle(value4) + Convert.ToSingle(value) / 2f).ToString("0.0");
-					XmlHelper.CreateAttribute(xmlElement, "LabelXpos", value5);
-					XmlHelper.CreateAttribute(xmlElement, "LabelYpos", value6);
-					xmlNode2.AppendChild(xmlElement);
+					string labelX = (Convert.ToSingle(x) + Convert.ToSingle(length) / 2f).ToString("0.0");
+					string labelY = (Convert.ToSingle(y) + Convert.ToSingle(width) / 2f).ToString("0.0");
+					XmlHelper.CreateAttribute(leftover, "LabelXpos", labelX);
+					XmlHelper.CreateAttribute(leftover, "LabelYpos", labelY);
+					board.AppendChild(leftover);
 				}
 				// The leftovers are panels now; LostPanels itself has no X and Y to sort by.
-				XmlNode lostPanels = xmlNode2.SelectSingleNode("LostPanels");
+				XmlNode lostPanels = board.SelectSingleNode("LostPanels");
 				if (lostPanels != null)
 				{
-					xmlNode2.RemoveChild(lostPanels);
+					board.RemoveChild(lostPanels);
 				}
 				// XmlSort sorts the leftovers together with the existing parts, so they receive SN
 				// and PN in the same sequence. The sort takes every child of the board, which
 				// means each child needs numeric X and Y attributes.
-				List<XmlNode> list = ReportMain.XmlSort(xmlNode2);
-				num2 += list.Count;
-				int num3 = 1;
-				foreach (XmlNode xmlNode4 in list)
+				List<XmlNode> sortedChildren = ReportMain.XmlSort(board);
+				panelCount += sortedChildren.Count;
+				int boardPanelNumber = 1;
+				foreach (XmlNode panel in sortedChildren)
 				{
-					XmlNode namedItem2 = xmlNode4.Attributes.GetNamedItem("PanelEdge");
+					XmlNode panelEdge = panel.Attributes.GetNamedItem("PanelEdge");
 					// PanelEdge is split into one character per edge. Only the first four
 					// characters are used, and only when the string is longer than three
 					// characters.
-					if (namedItem2 != null && namedItem2.Value != null && namedItem2.Value.Length > 3)
+					if (panelEdge != null && panelEdge.Value != null && panelEdge.Value.Length > 3)
 					{
-						XmlHelper.CreateAttribute(xmlNode4, "Edge1", namedItem2.Value[0].ToString());
-						XmlHelper.CreateAttribute(xmlNode4, "Edge2", namedItem2.Value[1].ToString());
-						XmlHelper.CreateAttribute(xmlNode4, "Edge3", namedItem2.Value[2].ToString());
-						XmlHelper.CreateAttribute(xmlNode4, "Edge4", namedItem2.Value[3].ToString());
+						XmlHelper.CreateAttribute(panel, "Edge1", panelEdge.Value[0].ToString());
+						XmlHelper.CreateAttribute(panel, "Edge2", panelEdge.Value[1].ToString());
+						XmlHelper.CreateAttribute(panel, "Edge3", panelEdge.Value[2].ToString());
+						XmlHelper.CreateAttribute(panel, "Edge4", panelEdge.Value[3].ToString());
 					}
-					XmlHelper.CreateAttribute(xmlNode4, "SN", ReportMain.FormatNumber(num3.ToString(), 4));
-					XmlHelper.CreateAttribute(xmlNode4, "PN", "P" + ReportMain.FormatNumber(num.ToString(), 4));
-					XmlNode namedItem3 = xmlNode4.Attributes.GetNamedItem("ID");
+					XmlHelper.CreateAttribute(panel, "SN", ReportMain.FormatNumber(boardPanelNumber.ToString(), 4));
+					XmlHelper.CreateAttribute(panel, "PN", "P" + ReportMain.FormatNumber(panelNumber.ToString(), 4));
+					XmlNode idAttribute = panel.Attributes.GetNamedItem("ID");
 					// An ID such as "A12(3)" is split into ID "A12" and WorkCount "3".
-					if (namedItem3 != null && namedItem3.Value != null && namedItem3.Value.Contains("("))
+					if (idAttribute != null && idAttribute.Value != null && idAttribute.Value.Contains("("))
 					{
-						string[] array = namedItem3.Value.Split(new char[]
+						string[] idParts = idAttribute.Value.Split(new char[]
 						{
 							'(',
 							')'
 						});
-						XmlHelper.ModifyAttribute(xmlNode4, "ID", array[0]);
-						XmlHelper.CreateAttribute(xmlNode4, "WorkCount", array[1]);
+						XmlHelper.ModifyAttribute(panel, "ID", idParts[0]);
+						XmlHelper.CreateAttribute(panel, "WorkCount", idParts[1]);
 					}
-					ReportMain.JudgeWorkSeting(xmlNode4);
-					num3++;
-					num++;
+					ReportMain.JudgeWorkSeting(panel);
+					boardPanelNumber++;
+					panelNumber++;
 				}
 			}
-			XmlHelper.CreateAttribute(xmlNode, "PanelCount", num2.ToString());
-			XmlHelper.CreateAttribute(xmlNode, "C_DateTime", DateTime.Now.ToString("MM月dd日HH时mm分"));
-			xmlDocument.Save(text);
+			XmlHelper.CreateAttribute(configNode, "PanelCount", panelCount.ToString());
+			XmlHelper.CreateAttribute(configNode, "C_DateTime", DateTime.Now.ToString("MM月dd日HH时mm分"));
+			xmlDocument.Save(autoCutPath);
 		}
 
 		/// <summary>
@@ -424,29 +422,29 @@ namespace LabelDesign
 		{
 			try
 			{
-				string text = "";
-				XmlNodeList xmlNodeList = node.SelectNodes("Drill[contains(@Name,'孔')]");
-				text += ((xmlNodeList.Count > 0) ? "打孔/" : "");
+				string memo = "";
+				XmlNodeList holes = node.SelectNodes("Drill[contains(@Name,'孔')]");
+				memo += ((holes.Count > 0) ? "打孔/" : "");
 				// Slots without ShapeType count as 开槽, and those with ShapeType=1 count as 开拉手槽,
 				// so a slot is never counted in both.
-				XmlNodeList xmlNodeList2 = node.SelectNodes("Drill[contains(@Name,'槽') and not(@ShapeType)]");
-				text += ((xmlNodeList2.Count > 0) ? "开槽/" : "");
-				XmlNode namedItem = node.Attributes.GetNamedItem("PanelType");
-				string text2 = (namedItem != null) ? namedItem.Value : "";
-				if (text2 != null)
+				XmlNodeList slots = node.SelectNodes("Drill[contains(@Name,'槽') and not(@ShapeType)]");
+				memo += ((slots.Count > 0) ? "开槽/" : "");
+				XmlNode panelTypeAttribute = node.Attributes.GetNamedItem("PanelType");
+				string panelType = (panelTypeAttribute != null) ? panelTypeAttribute.Value : "";
+				if (panelType != null)
 				{
-					text += ((text2 == "异形板") ? "做型/" : "");
+					memo += ((panelType == "异形板") ? "做型/" : "");
 				}
-				XmlNodeList xmlNodeList3 = node.SelectNodes("Drill[contains(@Name,'槽') and @ShapeType=1]");
-				text += ((xmlNodeList3.Count > 0) ? "开拉手槽/" : "");
-				if (text.Length > 0)
+				XmlNodeList handleSlots = node.SelectNodes("Drill[contains(@Name,'槽') and @ShapeType=1]");
+				memo += ((handleSlots.Count > 0) ? "开拉手槽/" : "");
+				if (memo.Length > 0)
 				{
-					text = text.Substring(0, text.Length - 1);
+					memo = memo.Substring(0, memo.Length - 1);
 				}
-				XmlNode namedItem2 = node.Attributes.GetNamedItem("C_Memo");
-				if (namedItem2 == null)
+				XmlNode memoAttribute = node.Attributes.GetNamedItem("C_Memo");
+				if (memoAttribute == null)
 				{
-					XmlHelper.CreateAttribute(node, "C_Memo", text);
+					XmlHelper.CreateAttribute(node, "C_Memo", memo);
 				}
 			}
 			catch (Exception ex)
@@ -461,12 +459,12 @@ namespace LabelDesign
 		/// </summary>
 		private static List<XmlNode> XmlSort(XmlNode node)
 		{
-			List<XmlNode> list = new List<XmlNode>();
-			foreach (XmlNode xmlNode in node.ChildNodes)
+			List<XmlNode> children = new List<XmlNode>();
+			foreach (XmlNode child in node.ChildNodes)
 			{
-				list.Add(xmlNode);
+				children.Add(child);
 			}
-			return (from a in (from a in list
+			return (from a in (from a in children
 			orderby Convert.ToDouble(a.Attributes.GetNamedItem("Y").Value) descending
 			select a).ThenByDescending((XmlNode a) => Convert.ToDouble(a.Attributes.GetNamedItem("X").Value))
 			select a).ToList<XmlNode>();
@@ -481,33 +479,33 @@ namespace LabelDesign
 		/// </summary>
 		public static string FormatNumber(string value, int num)
 		{
-			int num2 = int.Parse(value);
-			double num3 = Math.Pow(10.0, (double)num);
-			if ((double)num2 > num3 - 1.0)
+			int number = int.Parse(value);
+			double max = Math.Pow(10.0, num);
+			if (number > max - 1.0)
 			{
-				return "1" + num2.ToString();
+				return "1" + number.ToString();
 			}
 			if (num <= value.Length)
 			{
 				return value;
 			}
 			string result = value;
-			switch (num - num2.ToString().Length)
+			switch (num - number.ToString().Length)
 			{
 			case 1:
-				result = "0" + num2.ToString();
+				result = "0" + number.ToString();
 				break;
 			case 2:
-				result = "00" + num2.ToString();
+				result = "00" + number.ToString();
 				break;
 			case 3:
-				result = "000" + num2.ToString();
+				result = "000" + number.ToString();
 				break;
 			case 4:
-				result = "0000" + num2.ToString();
+				result = "0000" + number.ToString();
 				break;
 			case 5:
-				result = "00000" + num2.ToString();
+				result = "00000" + number.ToString();
 				break;
 			}
 			return result;
@@ -521,11 +519,11 @@ namespace LabelDesign
 		private DataTable DealWidthData(XmlDocument autocuts)
 		{
 			DataTable dataTable = new DataTable("Table");
-			string text = Environment.CurrentDirectory + "\\Config\\ReportDataConfig.xml";
+			string reportDataConfigPath = Environment.CurrentDirectory + "\\Config\\ReportDataConfig.xml";
 			DataModel.Template.DataTable dataColumns = new DataModel.Template.DataTable();
-			if (File.Exists(text))
+			if (File.Exists(reportDataConfigPath))
 			{
-				dataColumns = LocalCacheFactoy.FromFile<DataModel.Template.DataTable>(text);
+				dataColumns = LocalCacheFactoy.FromFile<DataModel.Template.DataTable>(reportDataConfigPath);
 			}
 			dataTable.Columns.Add(new DataColumn
 			{
@@ -535,78 +533,76 @@ namespace LabelDesign
 			});
 			foreach (DataModel.Template.DataColumn dataColumn in dataColumns.DataColumn)
 			{
-				DataColumn dataColumn2 = new DataColumn();
-				dataColumn2.ColumnName = ((dataColumn.Caption != null && dataColumn.Caption != "") ? dataColumn.Caption : dataColumn.Name);
-				dataColumn2.Caption = dataColumn.Caption;
-				dataTable.Columns.Add(dataColumn2);
+				DataColumn gridColumn = new DataColumn();
+				gridColumn.ColumnName = ((dataColumn.Caption != null && dataColumn.Caption != "") ? dataColumn.Caption : dataColumn.Name);
+				gridColumn.Caption = dataColumn.Caption;
+				dataTable.Columns.Add(gridColumn);
 			}
 			dataTable.Columns.Add(new DataColumn
 			{
 				ColumnName = "云发布",
 				Caption = "云发布"
 			});
-			XmlNode xmlNode = autocuts.SelectSingleNode("Config");
-			XmlNodeList xmlNodeList = autocuts.SelectNodes("Config/Board");
-			List<XmlNode> list = new List<XmlNode>();
-			foreach (object obj in xmlNodeList)
+			XmlNode configNode = autocuts.SelectSingleNode("Config");
+			XmlNodeList boards = autocuts.SelectNodes("Config/Board");
+			List<XmlNode> panels = new List<XmlNode>();
+			foreach (XmlNode board in boards)
 			{
-				XmlNode xmlNode2 = (XmlNode)obj;
-				XmlNodeList xmlNodeList2 = xmlNode2.SelectNodes("Panel");
-				List<XmlNode> list2 = new List<XmlNode>();
-				foreach (object obj2 in xmlNodeList2)
+				XmlNodeList boardPanelNodes = board.SelectNodes("Panel");
+				List<XmlNode> boardPanels = new List<XmlNode>();
+				foreach (XmlNode panelNode in boardPanelNodes)
 				{
-					XmlNode xmlNode3 = (XmlNode)obj2;
-					list2.Add(xmlNode3);
+					boardPanels.Add(panelNode);
 				}
 				// Panels are ordered by numeric SN within each board, and the boards keep document
 				// order. Every Panel must already carry SN, which the static DealWidthData
 				// provides.
-				List<XmlNode> list3 = (from a in list2
+				List<XmlNode> sortedPanels = (from a in boardPanels
 				orderby Convert.ToDouble(a.Attributes.GetNamedItem("SN").Value)
 				select a).ToList<XmlNode>();
-				list.AddRange(list3);
+				panels.AddRange(sortedPanels);
 			}
-			foreach (XmlNode xmlNode4 in list)
+			foreach (XmlNode panel in panels)
 			{
 				string cloudUrl = this.CloudUrl;
 				DataRow dataRow = dataTable.NewRow();
 				dataRow["选择"] = true;
-				foreach (DataModel.Template.DataColumn dataColumn3 in dataColumns.DataColumn)
+				foreach (DataModel.Template.DataColumn column in dataColumns.DataColumn)
 				{
-					string key = (dataColumn3.Caption != null && dataColumn3.Caption != "") ? dataColumn3.Caption : dataColumn3.Name;
-					string text2 = "";
-					if (dataColumn3.Path == null)
+					string key = (column.Caption != null && column.Caption != "") ? column.Caption : column.Name;
+					string cellValue = "";
+					if (column.Path == null)
 					{
 						dataRow[key] = "";
 					}
 					else
 					{
-						if (dataColumn3.Path.Contains("Panel"))
+						if (column.Path.Contains("Panel"))
 						{
-							XmlNode namedItem = xmlNode4.Attributes.GetNamedItem(dataColumn3.AttrName);
-							text2 = ((namedItem != null) ? namedItem.Value : null);
-							dataRow[key] = (text2 ?? "");
+							XmlNode panelAttribute = panel.Attributes.GetNamedItem(column.AttrName);
+							cellValue = ((panelAttribute != null) ? panelAttribute.Value : null);
+							dataRow[key] = (cellValue ?? "");
 						}
-						else if (dataColumn3.Path.Contains("Board"))
+						else if (column.Path.Contains("Board"))
 						{
-							XmlNode namedItem2 = xmlNode4.ParentNode.Attributes.GetNamedItem(dataColumn3.AttrName);
-							text2 = ((namedItem2 != null) ? namedItem2.Value : null);
-							dataRow[key] = (text2 ?? "");
+							XmlNode boardAttribute = panel.ParentNode.Attributes.GetNamedItem(column.AttrName);
+							cellValue = ((boardAttribute != null) ? boardAttribute.Value : null);
+							dataRow[key] = (cellValue ?? "");
 						}
-						else if (dataColumn3.Path.Contains("Config"))
+						else if (column.Path.Contains("Config"))
 						{
-							XmlNode namedItem3 = xmlNode.Attributes.GetNamedItem(dataColumn3.AttrName);
-							text2 = ((namedItem3 != null) ? namedItem3.Value : null);
-							dataRow[key] = (text2 ?? "");
+							XmlNode configAttribute = configNode.Attributes.GetNamedItem(column.AttrName);
+							cellValue = ((configAttribute != null) ? configAttribute.Value : null);
+							dataRow[key] = (cellValue ?? "");
 						}
 						// CloudUrl placeholders are written as [Name] using the config Name, not
 						// the Caption. Each placeholder is filled from the same panel's value. Any
 						// 余料 value blanks the whole URL, so leftovers get no cloud link.
-						if (cloudUrl != "" && cloudUrl.Contains("[" + dataColumn3.Name + "]"))
+						if (cloudUrl != "" && cloudUrl.Contains("[" + column.Name + "]"))
 						{
-							cloudUrl = cloudUrl.Replace("[" + dataColumn3.Name + "]", text2 ?? "");
+							cloudUrl = cloudUrl.Replace("[" + column.Name + "]", cellValue ?? "");
 						}
-						if (text2 == "余料")
+						if (cellValue == "余料")
 						{
 							cloudUrl = "";
 						}
@@ -619,11 +615,10 @@ namespace LabelDesign
 			// but trims to "".
 			this.cbBorads.Items.Clear();
 			this.cbBorads.Items.Add(" ");
-			foreach (object obj3 in xmlNodeList)
+			foreach (XmlNode board in boards)
 			{
-				XmlNode xmlNode5 = (XmlNode)obj3;
-				string value = xmlNode5.Attributes.GetNamedItem("ID").Value;
-				this.cbBorads.Items.Add(value);
+				string boardId = board.Attributes.GetNamedItem("ID").Value;
+				this.cbBorads.Items.Add(boardId);
 			}
 			return dataTable;
 		}
@@ -636,162 +631,159 @@ namespace LabelDesign
 		private DataTable SelectPanelData(string type)
 		{
 			DataTable dataTable = new DataTable("Table");
-			string text = Environment.CurrentDirectory + "\\Config\\ReportDataConfig.xml";
+			string reportDataConfigPath = Environment.CurrentDirectory + "\\Config\\ReportDataConfig.xml";
 			DataModel.Template.DataTable dataColumns = new DataModel.Template.DataTable();
-			if (File.Exists(text))
+			if (File.Exists(reportDataConfigPath))
 			{
-				dataColumns = LocalCacheFactoy.FromFile<DataModel.Template.DataTable>(text);
+				dataColumns = LocalCacheFactoy.FromFile<DataModel.Template.DataTable>(reportDataConfigPath);
 			}
 			foreach (DataModel.Template.DataColumn dataColumn in dataColumns.DataColumn)
 			{
-				DataColumn dataColumn2 = new DataColumn();
-				dataColumn2.ColumnName = dataColumn.Name;
+				DataColumn tableColumn = new DataColumn();
+				tableColumn.ColumnName = dataColumn.Name;
 				string dataType = dataColumn.DataType;
 				if (dataType == "图片")
 				{
-					dataColumn2.DataType = typeof(byte[]);
+					tableColumn.DataType = typeof(byte[]);
 				}
-				dataTable.Columns.Add(dataColumn2);
+				dataTable.Columns.Add(tableColumn);
 			}
 			dataTable.Columns.Add(new DataColumn
 			{
 				ColumnName = "S_CloudUrl"
 			});
-			XmlNode xmlNode = this.AutoCuts.SelectSingleNode("Config");
-			XmlNodeList xmlNodeList = this.AutoCuts.SelectNodes("Config/Board");
-			List<XmlNode> list = new List<XmlNode>();
-			foreach (object obj in xmlNodeList)
+			XmlNode configNode = this.AutoCuts.SelectSingleNode("Config");
+			XmlNodeList boards = this.AutoCuts.SelectNodes("Config/Board");
+			List<XmlNode> panels = new List<XmlNode>();
+			foreach (XmlNode board in boards)
 			{
-				XmlNode xmlNode2 = (XmlNode)obj;
-				XmlNodeList xmlNodeList2 = xmlNode2.SelectNodes("Panel");
-				List<XmlNode> list2 = new List<XmlNode>();
-				foreach (object obj2 in xmlNodeList2)
+				XmlNodeList boardPanelNodes = board.SelectNodes("Panel");
+				List<XmlNode> boardPanels = new List<XmlNode>();
+				foreach (XmlNode panelNode in boardPanelNodes)
 				{
-					XmlNode xmlNode3 = (XmlNode)obj2;
-					list2.Add(xmlNode3);
+					boardPanels.Add(panelNode);
 				}
-				List<XmlNode> list3 = (from a in list2
+				List<XmlNode> sortedPanels = (from a in boardPanels
 				orderby Convert.ToDouble(a.Attributes.GetNamedItem("SN").Value)
 				select a).ToList<XmlNode>();
-				list.AddRange(list3);
+				panels.AddRange(sortedPanels);
 			}
-			foreach (object obj3 in list)
+			foreach (XmlNode panel in panels)
 			{
-				XmlNode xmlNode4 = (XmlNode)obj3;
-				XmlNode namedItem = xmlNode4.Attributes.GetNamedItem("PN");
-				string text2 = (namedItem != null) ? namedItem.Value : "";
-				if (!(text2 != "") || !(type == "0") || this.OutPutPanels.ContainsKey(text2))
+				XmlNode pnAttribute = panel.Attributes.GetNamedItem("PN");
+				string pn = (pnAttribute != null) ? pnAttribute.Value : "";
+				if (!(pn != "") || !(type == "0") || this.OutPutPanels.ContainsKey(pn))
 				{
 					string cloudUrl = this.CloudUrl;
 					DataRow dataRow = dataTable.NewRow();
-					foreach (DataModel.Template.DataColumn dataColumn3 in dataColumns.DataColumn)
+					foreach (DataModel.Template.DataColumn column in dataColumns.DataColumn)
 					{
-						string columnName = dataColumn3.Name;
-						string text3 = "";
+						string columnName = column.Name;
+						string cellValue = "";
 						// As in the grid builder, an entry with no Path leaves its cell empty.
-						if (dataColumn3.Path == null)
+						if (column.Path == null)
 						{
 							dataRow[columnName] = DBNull.Value;
 						}
-						else if (dataColumn3.Path.Contains("Panel"))
+						else if (column.Path.Contains("Panel"))
 						{
-							XmlNode namedItem2 = xmlNode4.Attributes.GetNamedItem(dataColumn3.AttrName);
+							XmlNode panelAttribute = panel.Attributes.GetNamedItem(column.AttrName);
 							// Image columns load data\layout\<CncCode>_<PanelIndex>.png, or
 							// <CncCode>.png when PanelIndex is blank. The value is null when
 							// CncCode is blank and an empty array when the file is missing.
 							// Coordinate "2" in NCMachineType.xml is passed on to SaveImage, and
 							// any other value or a missing node passes "".
-							if (dataColumn3.Name == "ImagePath" && dataColumn3.DataType == "图片")
+							if (column.Name == "ImagePath" && column.DataType == "图片")
 							{
-								XmlNode namedItem3 = xmlNode4.Attributes.GetNamedItem("CncCode");
-								string text4 = (namedItem3 != null && namedItem3.Value != null) ? namedItem3.Value : "";
-								XmlNode namedItem4 = xmlNode4.Attributes.GetNamedItem("PanelIndex");
-								string text5 = (namedItem4 != null && namedItem4.Value != null) ? namedItem4.Value : "";
-								byte[] value = null;
-								if (text4 != "")
+								XmlNode cncCodeAttribute = panel.Attributes.GetNamedItem("CncCode");
+								string cncCode = (cncCodeAttribute != null && cncCodeAttribute.Value != null) ? cncCodeAttribute.Value : "";
+								XmlNode panelIndexAttribute = panel.Attributes.GetNamedItem("PanelIndex");
+								string panelIndex = (panelIndexAttribute != null && panelIndexAttribute.Value != null) ? panelIndexAttribute.Value : "";
+								byte[] image = null;
+								if (cncCode != "")
 								{
-									string text6 = string.Concat(new string[]
+									string imagePath = string.Concat(new string[]
 									{
 										Environment.CurrentDirectory,
 										"\\data\\layout\\",
-										text4,
+										cncCode,
 										"_",
-										text5,
+										panelIndex,
 										".png"
 									});
-									if (text5 == "")
+									if (panelIndex == "")
 									{
-										text6 = Environment.CurrentDirectory + "\\data\\layout\\" + text4 + ".png";
+										imagePath = Environment.CurrentDirectory + "\\data\\layout\\" + cncCode + ".png";
 									}
-									if (File.Exists(text6))
+									if (File.Exists(imagePath))
 									{
 										if (this.xmldoc != null)
 										{
-											XmlNode xmlNode5 = this.xmldoc.SelectSingleNode("Config/UserSet/Coordinate");
-											XmlNode coordinateValue = (xmlNode5 != null) ? xmlNode5.Attributes.GetNamedItem("Value") : null;
-											string text7 = (coordinateValue != null) ? coordinateValue.Value : "1";
-											if (text7 == "2")
+											XmlNode coordinateNode = this.xmldoc.SelectSingleNode("Config/UserSet/Coordinate");
+											XmlNode coordinateValue = (coordinateNode != null) ? coordinateNode.Attributes.GetNamedItem("Value") : null;
+											string coordinate = (coordinateValue != null) ? coordinateValue.Value : "1";
+											if (coordinate == "2")
 											{
-												value = ImageHelper.SaveImage(text6, "2");
+												image = ImageHelper.SaveImage(imagePath, "2");
 											}
 											else
 											{
-												value = ImageHelper.SaveImage(text6, "");
+												image = ImageHelper.SaveImage(imagePath, "");
 											}
 										}
 										else
 										{
-											value = ImageHelper.SaveImage(text6, "");
+											image = ImageHelper.SaveImage(imagePath, "");
 										}
 									}
 									else
 									{
-										value = new byte[0];
+										image = new byte[0];
 									}
 								}
-								dataRow[columnName] = value;
+								dataRow[columnName] = image;
 							}
 							else
 							{
-								text3 = ((namedItem2 != null) ? namedItem2.Value : null) ?? "";
+								cellValue = ((panelAttribute != null) ? panelAttribute.Value : null) ?? "";
 								// A column name ending in "-N", where N is one digit, keeps only
 								// the last N characters of OrderCode. For example, "订单号-4" with
 								// "ABC12345" gives "2345". A shorter value is kept whole.
-								if (dataColumn3.AttrName == "OrderCode" && columnName.IndexOf("-") == columnName.Length - 2)
+								if (column.AttrName == "OrderCode" && columnName.IndexOf("-") == columnName.Length - 2)
 								{
-									int num = 0;
-									if (int.TryParse(columnName[columnName.Length - 1].ToString(), out num) && text3.Length > num)
+									int keepLength = 0;
+									if (int.TryParse(columnName[columnName.Length - 1].ToString(), out keepLength) && cellValue.Length > keepLength)
 									{
-										dataRow[columnName] = text3.Substring(text3.Length - num);
+										dataRow[columnName] = cellValue.Substring(cellValue.Length - keepLength);
 									}
 									else
 									{
-										dataRow[columnName] = text3;
+										dataRow[columnName] = cellValue;
 									}
 								}
 								else
 								{
-									dataRow[columnName] = text3;
+									dataRow[columnName] = cellValue;
 								}
 							}
 						}
-						else if (dataColumn3.Path.Contains("Board"))
+						else if (column.Path.Contains("Board"))
 						{
-							XmlNode namedItem5 = xmlNode4.ParentNode.Attributes.GetNamedItem(dataColumn3.AttrName);
-							text3 = ((namedItem5 != null) ? namedItem5.Value : "");
-							dataRow[columnName] = text3;
+							XmlNode boardAttribute = panel.ParentNode.Attributes.GetNamedItem(column.AttrName);
+							cellValue = ((boardAttribute != null) ? boardAttribute.Value : "");
+							dataRow[columnName] = cellValue;
 						}
-						else if (dataColumn3.Path.Contains("Config"))
+						else if (column.Path.Contains("Config"))
 						{
-							XmlNode namedItem6 = xmlNode.Attributes.GetNamedItem(dataColumn3.AttrName);
-							text3 = ((namedItem6 != null) ? namedItem6.Value : "");
-							dataRow[columnName] = text3;
+							XmlNode configAttribute = configNode.Attributes.GetNamedItem(column.AttrName);
+							cellValue = ((configAttribute != null) ? configAttribute.Value : "");
+							dataRow[columnName] = cellValue;
 						}
 						if (cloudUrl != "" && cloudUrl.Contains("[" + columnName + "]"))
 						{
-							cloudUrl = cloudUrl.Replace("[" + columnName + "]", text3);
+							cloudUrl = cloudUrl.Replace("[" + columnName + "]", cellValue);
 						}
-						if (text3 == "余料")
+						if (cellValue == "余料")
 						{
 							cloudUrl = "";
 						}
@@ -859,11 +851,11 @@ namespace LabelDesign
 			this.OutPutPanels.Clear();
 			foreach (DataGridViewRow dataGridViewRow in this.dgv.Rows)
 			{
-				object value = dataGridViewRow.Cells["选择"].Value;
+				object selected = dataGridViewRow.Cells["选择"].Value;
 				if (bid != "")
 				{
-					object value2 = dataGridViewRow.Cells["大板ID"].Value;
-					if (value2 != null && value2.ToString() != bid)
+					object boardId = dataGridViewRow.Cells["大板ID"].Value;
+					if (boardId != null && boardId.ToString() != bid)
 					{
 						dataGridViewRow.Cells["选择"].Value = false;
 						continue;
@@ -871,10 +863,10 @@ namespace LabelDesign
 					dataGridViewRow.Cells["选择"].Value = true;
 					this.dgv.Refresh();
 				}
-				if (value.ToString() == "True")
+				if (selected.ToString() == "True")
 				{
-					object value3 = dataGridViewRow.Cells["工件序号"].Value;
-					this.OutPutPanels.Add(value3.ToString(), "");
+					object panelNumber = dataGridViewRow.Cells["工件序号"].Value;
+					this.OutPutPanels.Add(panelNumber.ToString(), "");
 				}
 			}
 		}
@@ -959,18 +951,18 @@ namespace LabelDesign
 		/// </summary>
 		private void tsb_UpLoad_Click(object sender, EventArgs e)
 		{
-			string text = this.tsb_Path.Text.Trim();
-			if (Directory.Exists(text))
+			string sourceDir = this.tsb_Path.Text.Trim();
+			if (Directory.Exists(sourceDir))
 			{
-				XmlNode xmlNode = this.xmlBase.SelectSingleNode("Config/NetPath/Var[@ID='1']");
-				XmlNode namedItem = (xmlNode != null) ? xmlNode.Attributes.GetNamedItem("Value") : null;
-				string text2 = (namedItem != null) ? namedItem.Value : "";
-				object value = this.dgv.Rows[0].Cells["优化批次号"].Value;
-				string str = value.ToString();
-				text2 = text2 + "\\" + str + "\\南兴NCG2512L";
-				if (Directory.Exists(text2))
+				XmlNode netPathNode = this.xmlBase.SelectSingleNode("Config/NetPath/Var[@ID='1']");
+				XmlNode netPathValue = (netPathNode != null) ? netPathNode.Attributes.GetNamedItem("Value") : null;
+				string destDir = (netPathValue != null) ? netPathValue.Value : "";
+				object batchCell = this.dgv.Rows[0].Cells["优化批次号"].Value;
+				string batchNumber = batchCell.ToString();
+				destDir = destDir + "\\" + batchNumber + "\\南兴NCG2512L";
+				if (Directory.Exists(destDir))
 				{
-					if (this.UpLoadImage(text, text2))
+					if (this.UpLoadImage(sourceDir, destDir))
 					{
 						MessageBox.Show("上传成功！");
 					}
@@ -980,9 +972,9 @@ namespace LabelDesign
 					}
 					return;
 				}
-				DirectoryInfo directoryInfo = new DirectoryInfo(text2);
+				DirectoryInfo directoryInfo = new DirectoryInfo(destDir);
 				directoryInfo.Create();
-				if (this.UpLoadImage(text, text2))
+				if (this.UpLoadImage(sourceDir, destDir))
 				{
 					MessageBox.Show("上传成功！");
 				}
@@ -1095,17 +1087,16 @@ namespace LabelDesign
 		{
 			if (this.cbBorads.Text != "" && this.CurrentData != null && this.CurrentData.Rows.Count > 0)
 			{
-				foreach (object obj in this.CurrentData.Rows)
+				foreach (DataRow dataRow in this.CurrentData.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
 					if (this.cbBorads.Text.Trim() == "")
 					{
 						dataRow.SetField("选择", true);
 					}
 					else
 					{
-						string text = dataRow.Field<string>("大板ID");
-						if (this.cbBorads.Text.Trim() == text)
+						string boardId = dataRow.Field<string>("大板ID");
+						if (this.cbBorads.Text.Trim() == boardId)
 						{
 							dataRow.SetField("选择", true);
 						}
@@ -1128,12 +1119,12 @@ namespace LabelDesign
 		/// </summary>
 		private void tsm_PreviewLists_Click(object sender, EventArgs e)
 		{
-			string text = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
-			if (!File.Exists(text))
+			string autoCutPath = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
+			if (!File.Exists(autoCutPath))
 			{
 				return;
 			}
-			Config config = LocalCacheFactoy.FromFile<Config>(text);
+			Config config = LocalCacheFactoy.FromFile<Config>(autoCutPath);
 			DataTable dataTable = new DataTable("Table");
 			dataTable.Columns.Add(new DataColumn
 			{
@@ -1176,30 +1167,29 @@ namespace LabelDesign
 			{
 				ColumnName = "PiciCode"
 			});
-			List<string> list = (from a in config.Board
+			List<string> boardNames = (from a in config.Board
 			orderby Convert.ToSingle(a.thickness)
 			select a.Name).Distinct<string>().ToList<string>();
-			int num = 1;
-			foreach (string text2 in list)
+			int rowNumber = 1;
+			foreach (string boardName in boardNames)
 			{
-				string str = text2;
-				List<Board> list2 = (from b in config.Board
-				where b.Name == str
+				List<Board> sameNameBoards = (from b in config.Board
+				where b.Name == boardName
 				orderby Convert.ToSingle(b.thickness)
 				select b).ToList<Board>();
 				DataRow dataRow = dataTable.NewRow();
-				dataRow["ID"] = num.ToString();
-				dataRow["Name"] = str;
-				dataRow["Count"] = list2.Count;
-				dataRow["ColorName"] = list2[0].colorname;
-				dataRow["BaseName"] = list2[0].basename;
-				dataRow["Length"] = list2[0].length;
-				dataRow["Width"] = list2[0].width;
-				dataRow["Thickness"] = list2[0].thickness;
+				dataRow["ID"] = rowNumber.ToString();
+				dataRow["Name"] = boardName;
+				dataRow["Count"] = sameNameBoards.Count;
+				dataRow["ColorName"] = sameNameBoards[0].colorname;
+				dataRow["BaseName"] = sameNameBoards[0].basename;
+				dataRow["Length"] = sameNameBoards[0].length;
+				dataRow["Width"] = sameNameBoards[0].width;
+				dataRow["Thickness"] = sameNameBoards[0].thickness;
 				dataRow["Rate"] = "100";
 				dataRow["PiciCode"] = config.PiciCode;
 				dataTable.Rows.Add(dataRow);
-				num++;
+				rowNumber++;
 			}
 			fmReportLists fmReportLists = new fmReportLists(dataTable);
 			fmReportLists.ShowDialog();
@@ -1227,17 +1217,17 @@ namespace LabelDesign
 
 		private void tsm_ExportOptimizationLists_Click(object sender, EventArgs e)
 		{
-			XmlNode xmlNode = this.AutoCuts.SelectSingleNode("Config");
-			string value = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(xmlNode, "PiciCode");
+			XmlNode configNode = this.AutoCuts.SelectSingleNode("Config");
+			string piciCode = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(configNode, "PiciCode");
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			saveFileDialog.Filter = "优化清单（*.xls）|*.xls";
 			saveFileDialog.RestoreDirectory = true;
-			saveFileDialog.FileName = (value ?? "优化清单.xls");
+			saveFileDialog.FileName = (piciCode ?? "优化清单.xls");
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = saveFileDialog.FileName;
-				List<Model.DataModel> list = this.OptDatas();
-				ExcelHelper.CreateMain(fileName, list);
+				List<Model.DataModel> datas = this.OptDatas();
+				ExcelHelper.CreateMain(fileName, datas);
 			}
 		}
 
@@ -1247,35 +1237,35 @@ namespace LabelDesign
 		/// </summary>
 		private List<Model.DataModel> OptDatas()
 		{
-			XmlNode xmlNode = this.AutoCuts.SelectSingleNode("Config");
-			string value = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(xmlNode, "PiciCode");
-			XmlNodeList xmlNodeList = this.AutoCuts.SelectNodes("Config/Board");
-			List<Model.DataModel> list = new List<Model.DataModel>();
-			foreach (XmlNode xmlNode2 in xmlNodeList)
+			XmlNode configNode = this.AutoCuts.SelectSingleNode("Config");
+			string piciCode = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(configNode, "PiciCode");
+			XmlNodeList boards = this.AutoCuts.SelectNodes("Config/Board");
+			List<Model.DataModel> datas = new List<Model.DataModel>();
+			foreach (XmlNode board in boards)
 			{
-				XmlNode xmlNode3 = xmlNode2.SelectSingleNode("Panel");
-				string text = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(xmlNode3, "SapName");
-				string text2 = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(xmlNode3, "SapCode");
-				string text3 = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(xmlNode2, "thickness");
-				List<Model.DataModel> list2 = (from a in list
-				where a.SapCode == text2
+				XmlNode firstPanel = board.SelectSingleNode("Panel");
+				string sapName = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(firstPanel, "SapName");
+				string sapCode = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(firstPanel, "SapCode");
+				string thickness = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(board, "thickness");
+				List<Model.DataModel> sameCode = (from a in datas
+				where a.SapCode == sapCode
 				select a).ToList<Model.DataModel>();
-				if (list2.Count == 1)
+				if (sameCode.Count == 1)
 				{
-					list2[0].Count += 1;
+					sameCode[0].Count += 1;
 				}
 				else
 				{
 					Model.DataModel dataModel = new Model.DataModel();
-					dataModel.PiciCode = value;
-					dataModel.SapCode = text2;
-					dataModel.SapName = text;
-					dataModel.Thick = text3;
+					dataModel.PiciCode = piciCode;
+					dataModel.SapCode = sapCode;
+					dataModel.SapName = sapName;
+					dataModel.Thick = thickness;
 					dataModel.Count = 1;
-					list.Add(dataModel);
+					datas.Add(dataModel);
 				}
 			}
-			return list;
+			return datas;
 		}
 
 		/// <summary>
@@ -1319,15 +1309,15 @@ namespace LabelDesign
 				{
 					using (new OperationContextScope(cynenor_DataClient.InnerChannel))
 					{
-						MessageHeader header = MessageHeader.CreateHeader("username", Appsetting.WcfUrl, Appsetting.WcfUserName);
-						OperationContext.Current.OutgoingMessageHeaders.Add(header);
-						MessageHeader header2 = MessageHeader.CreateHeader("pwd", Appsetting.WcfUrl, Appsetting.WcfPwd);
-						OperationContext.Current.OutgoingMessageHeaders.Add(header2);
+						MessageHeader userNameHeader = MessageHeader.CreateHeader("username", Appsetting.WcfUrl, Appsetting.WcfUserName);
+						OperationContext.Current.OutgoingMessageHeaders.Add(userNameHeader);
+						MessageHeader pwdHeader = MessageHeader.CreateHeader("pwd", Appsetting.WcfUrl, Appsetting.WcfPwd);
+						OperationContext.Current.OutgoingMessageHeaders.Add(pwdHeader);
 						DataTable dataTable = this.TransData();
 						if (dataTable.Rows.Count > 0)
 						{
-							int num = cynenor_DataClient.ExcelInsertBatchOrderOptimize(dataTable);
-							if (num > 0)
+							int result = cynenor_DataClient.ExcelInsertBatchOrderOptimize(dataTable);
+							if (result > 0)
 							{
 								MessageBox.Show("优化后的数据导入MES成功!请到MES系统优化用料查询。\n如有变动请删除MES系统中的优化用料。再重新导入。");
 							}
@@ -1350,12 +1340,12 @@ namespace LabelDesign
 		/// </summary>
 		private void tsm_PriviewOptimizationList_Click(object sender, EventArgs e)
 		{
-			string text = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
-			if (!File.Exists(text))
+			string autoCutPath = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
+			if (!File.Exists(autoCutPath))
 			{
 				return;
 			}
-			Config config = LocalCacheFactoy.FromFile<Config>(text);
+			Config config = LocalCacheFactoy.FromFile<Config>(autoCutPath);
 			DataTable dataTable = new DataTable("Table");
 			dataTable.Columns.Add(new DataColumn
 			{
@@ -1398,45 +1388,45 @@ namespace LabelDesign
 			{
 				ColumnName = "Rate"
 			});
-			List<string> list = (from a in config.Board
+			List<string> keys = (from a in config.Board
 			orderby Convert.ToSingle(a.thickness)
 			select a.Name + a.length + a.width).Distinct<string>().ToList<string>();
-			int num = 1;
-			foreach (string nameId in list)
+			int rowNumber = 1;
+			foreach (string nameId in keys)
 			{
-				List<Board> list2 = (from b in config.Board
+				List<Board> boards = (from b in config.Board
 				where nameId == b.Name + b.length + b.width
 				orderby Convert.ToSingle(b.thickness)
 				select b).ToList<Board>();
-				double num2 = 0.0;
-				double num3 = 0.0;
-				foreach (Board board in list2)
+				double panelArea = 0.0;
+				double boardArea = 0.0;
+				foreach (Board board in boards)
 				{
 					foreach (DataModel.CutModel.Panel panel in board.Panel)
 					{
 						if (panel.Data != null && !(panel.Data == ""))
 						{
-							string text2 = (panel.ShapeData != null && !(panel.ShapeData == "")) ? panel.ShapeData : panel.Data;
-							List<Position> originalPoint = Arc.GetOriginalPoint(text2);
-							double num4 = Arc.Get_Pline_Area(originalPoint);
-							num2 += Math.Abs(num4);
+							string outline = (panel.ShapeData != null && !(panel.ShapeData == "")) ? panel.ShapeData : panel.Data;
+							List<Position> originalPoint = Arc.GetOriginalPoint(outline);
+							double area = Arc.Get_Pline_Area(originalPoint);
+							panelArea += Math.Abs(area);
 						}
 					}
-					num3 += Convert.ToDouble(board.length) * Convert.ToDouble(board.width);
+					boardArea += Convert.ToDouble(board.length) * Convert.ToDouble(board.width);
 				}
 				DataRow dataRow = dataTable.NewRow();
-				dataRow["ID"] = num.ToString();
+				dataRow["ID"] = rowNumber.ToString();
 				dataRow["Name"] = nameId;
-				dataRow["Count"] = list2.Count;
-				dataRow["ColorName"] = list2[0].colorname;
-				dataRow["BaseName"] = list2[0].basename;
-				dataRow["Length"] = list2[0].length;
-				dataRow["Width"] = list2[0].width;
-				dataRow["Thickness"] = list2[0].thickness;
-				dataRow["CutArea"] = (num2 / 1000.0 / 1000.0).ToString("0.000");
-				dataRow["Rate"] = (num2 / num3).ToString("0.000");
+				dataRow["Count"] = boards.Count;
+				dataRow["ColorName"] = boards[0].colorname;
+				dataRow["BaseName"] = boards[0].basename;
+				dataRow["Length"] = boards[0].length;
+				dataRow["Width"] = boards[0].width;
+				dataRow["Thickness"] = boards[0].thickness;
+				dataRow["CutArea"] = (panelArea / 1000.0 / 1000.0).ToString("0.000");
+				dataRow["Rate"] = (panelArea / boardArea).ToString("0.000");
 				dataTable.Rows.Add(dataRow);
-				num++;
+				rowNumber++;
 			}
 			fmOptimizationLists fmOptimizationLists = new fmOptimizationLists(dataTable);
 			fmOptimizationLists.ShowDialog();
@@ -1445,12 +1435,12 @@ namespace LabelDesign
 		private void tsm_ExportOpList_Click(object sender, EventArgs e)
 		{
 			List<Model.DataModel> datas = this.GetDatas();
-			XmlNode xmlNode = this.AutoCuts.SelectSingleNode("Config");
-			string value = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(xmlNode, "PiciCode");
+			XmlNode configNode = this.AutoCuts.SelectSingleNode("Config");
+			string piciCode = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(configNode, "PiciCode");
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			saveFileDialog.Filter = "优化清单（*.xls）|*.xls";
 			saveFileDialog.RestoreDirectory = true;
-			saveFileDialog.FileName = (value ?? "优化清单.xls");
+			saveFileDialog.FileName = (piciCode ?? "优化清单.xls");
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = saveFileDialog.FileName;
@@ -1461,16 +1451,16 @@ namespace LabelDesign
 		private void toolStripMenuItem1_Click(object sender, EventArgs e)
 		{
 			List<Model.DataModel> datas = this.GetDatas();
-			XmlNode xmlNode = this.AutoCuts.SelectSingleNode("Config");
-			string value = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(xmlNode, "PiciCode");
+			XmlNode configNode = this.AutoCuts.SelectSingleNode("Config");
+			string piciCode = AutoCreateLabelImg.Helper.XmlHelper.ReadAttribute(configNode, "PiciCode");
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			saveFileDialog.Filter = "优化清单（*.xls）|*.xls";
 			saveFileDialog.RestoreDirectory = true;
-			saveFileDialog.FileName = (value ?? "优化清单.xls");
+			saveFileDialog.FileName = (piciCode ?? "优化清单.xls");
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = saveFileDialog.FileName;
-				ExcelHelper.CreateMain3(fileName, datas, value);
+				ExcelHelper.CreateMain3(fileName, datas, piciCode);
 			}
 		}
 
@@ -1481,57 +1471,56 @@ namespace LabelDesign
 		/// </summary>
 		private List<Model.DataModel> GetDatas()
 		{
-			List<Model.DataModel> list = new List<Model.DataModel>();
-			string text = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
-			if (!File.Exists(text))
+			List<Model.DataModel> datas = new List<Model.DataModel>();
+			string autoCutPath = Environment.CurrentDirectory + "\\\\data\\\\AutoCut.xml";
+			if (!File.Exists(autoCutPath))
 			{
 				return null;
 			}
-			Config config = LocalCacheFactoy.FromFile<Config>(text);
-			List<string> list2 = (from a in config.Board
+			Config config = LocalCacheFactoy.FromFile<Config>(autoCutPath);
+			List<string> keys = (from a in config.Board
 			orderby Convert.ToSingle(a.thickness)
 			select a.Name + a.length + a.width + a.thickness).Distinct<string>().ToList<string>();
-			int num = 1;
-			foreach (string text2 in list2)
+			int sn = 1;
+			foreach (string key in keys)
 			{
-				string key = text2;
-				List<Board> list3 = (from b in config.Board
+				List<Board> boards = (from b in config.Board
 				where key == b.Name + b.length + b.width + b.thickness
 				select b).ToList<Board>();
-				double num2 = 0.0;
-				double num3 = 0.0;
-				List<string> list4 = new List<string>();
-				foreach (Board board in list3)
+				double panelArea = 0.0;
+				double boardArea = 0.0;
+				List<string> userNames = new List<string>();
+				foreach (Board board in boards)
 				{
 					foreach (DataModel.CutModel.Panel panel in board.Panel)
 					{
-						list4.Add(panel.UserName);
+						userNames.Add(panel.UserName);
 						if (panel.Data != null && !(panel.Data == ""))
 						{
-							string text3 = (panel.ShapeData != null && !(panel.ShapeData == "")) ? panel.ShapeData : panel.Data;
-							List<Position> originalPoint = Arc.GetOriginalPoint(text3);
-							double num4 = Arc.Get_Pline_Area(originalPoint);
-							num2 += Math.Abs(num4);
+							string outline = (panel.ShapeData != null && !(panel.ShapeData == "")) ? panel.ShapeData : panel.Data;
+							List<Position> originalPoint = Arc.GetOriginalPoint(outline);
+							double area = Arc.Get_Pline_Area(originalPoint);
+							panelArea += Math.Abs(area);
 						}
 					}
-					num3 += Convert.ToDouble(board.length) * Convert.ToDouble(board.width);
+					boardArea += Convert.ToDouble(board.length) * Convert.ToDouble(board.width);
 				}
 				Model.DataModel dataModel = new Model.DataModel();
-				dataModel.SN = num;
-				dataModel.SapName = list3[0].colorname + list3[0].basename + list3[0].thickness;
-				dataModel.Count = list3.Count;
-				dataModel.ColorName = list3[0].colorname;
-				dataModel.BaseName = list3[0].basename;
-				dataModel.length = list3[0].length;
-				dataModel.width = list3[0].width;
-				dataModel.Thick = list3[0].thickness;
-				dataModel.CutArea = (num2 / 1000.0 / 1000.0).ToString("0.000");
-				dataModel.Rate = (num2 / num3).ToString("0.000");
-				dataModel.UserNames = list4.Distinct<string>().ToList<string>();
-				list.Add(dataModel);
-				num++;
+				dataModel.SN = sn;
+				dataModel.SapName = boards[0].colorname + boards[0].basename + boards[0].thickness;
+				dataModel.Count = boards.Count;
+				dataModel.ColorName = boards[0].colorname;
+				dataModel.BaseName = boards[0].basename;
+				dataModel.length = boards[0].length;
+				dataModel.width = boards[0].width;
+				dataModel.Thick = boards[0].thickness;
+				dataModel.CutArea = (panelArea / 1000.0 / 1000.0).ToString("0.000");
+				dataModel.Rate = (panelArea / boardArea).ToString("0.000");
+				dataModel.UserNames = userNames.Distinct<string>().ToList<string>();
+				datas.Add(dataModel);
+				sn++;
 			}
-			return list;
+			return datas;
 		}
 
 		protected override void Dispose(bool disposing)
