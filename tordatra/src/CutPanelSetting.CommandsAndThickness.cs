@@ -573,19 +573,19 @@ namespace tordatra
                 
 
 
-                XmlNode std0 = xmlDocMT.SelectSingleNode("Config/PanelThick");
+                XmlNode panelThickNode = xmlDocMT.SelectSingleNode("Config/PanelThick");
                 // Nothing is added when the PanelThick section is missing. Unlike the skip rules,
                 // this section is not created here.
-                if (std0 != null)
+                if (panelThickNode != null)
                 {
-                    XmlNodeList starr = std0.SelectNodes("Var");
+                    XmlNodeList starr = panelThickNode.SelectNodes("Var");
                     // The ID follows the count + 1 rule, which initPanelThickData keeps valid by
                     // renumbering after deletes.
                     int curNum = starr.Count + 1;
-                    XmlNode stdnow = std0.SelectSingleNode("Var[@ID='" + curNum + "']");
+                    XmlNode stdnow = panelThickNode.SelectSingleNode("Var[@ID='" + curNum + "']");
                     if (stdnow == null)
                     {
-                        XmlElement XMLchd1 = (XmlElement)std0;
+                        XmlElement XMLchd1 = (XmlElement)panelThickNode;
                         XmlElement itemele = xmlDocMT.CreateElement("Var");
                         itemele.SetAttribute("ID", curNum.ToString());
                         // Thickness, knife diameter and gap are stored to one decimal place. For
@@ -727,10 +727,10 @@ namespace tordatra
                     string curNum = row.Cells[0].Value != null ? row.Cells[0].Value.ToString() : "";
 
                     XmlNode stdnow = xmlDocMT.SelectSingleNode("Config/PanelThick/Var[@ID='" + curNum + "']");
-                    XmlNode std0 = xmlDocMT.SelectSingleNode("Config/PanelThick");
+                    XmlNode panelThickNode = xmlDocMT.SelectSingleNode("Config/PanelThick");
                     // After a removal, initPanelThickData renumbers the remaining rows and
                     // rebuilds the grid.
-                    std0.RemoveChild(stdnow);
+                    panelThickNode.RemoveChild(stdnow);
 
                     initPanelThickData();
                 }
@@ -844,9 +844,9 @@ namespace tordatra
                 MessageBox.Show("是否自动打印标签！");
                 return;
             }
-            XmlNode std2 = std.SelectSingleNode("Lable");
+            XmlNode lableNode = std.SelectSingleNode("Lable");
             XmlElement XML1;
-            if (std2 == null)
+            if (lableNode == null)
             {
                  XML1 = xmlDocMT.CreateElement("Lable");
                 std.AppendChild(XML1);
@@ -859,7 +859,7 @@ namespace tordatra
             }
             else
             {
-                 XML1 = (XmlElement)std2;
+                 XML1 = (XmlElement)lableNode;
 
                  // SetAttribute overwrites existing values, so repeated toggles keep a single
                  // Lable node with one IsLable value.

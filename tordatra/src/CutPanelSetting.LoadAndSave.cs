@@ -62,11 +62,11 @@ namespace tordatra
 
                 //-------------------打印标签、优先级--------------------
                 //显示或隐藏打印标签  lable
-                XmlNode node1 = xmlDocMT.SelectSingleNode("Config/UserSet/Lable");
+                XmlNode nodeLable = xmlDocMT.SelectSingleNode("Config/UserSet/Lable");
                 // A missing Lable node leaves the checkbox unchanged rather than forcing it off.
-                if (node1 != null)
+                if (nodeLable != null)
                 {
-                    string isLable = XmlHelper.ReadAttribute(node1, "IsLable", "");
+                    string isLable = XmlHelper.ReadAttribute(nodeLable, "IsLable", "");
                     cbIsLable.Checked = isLable == "1";
                 }
                 //换刀  ToolChange Value
@@ -293,10 +293,10 @@ namespace tordatra
                 }
                 #endregion
                 //NC文件指令设置--支持用户自定义NC指令--G00   G01指令  txtMoveCutTool2016/9/21 增加G02,G03 设置
-                XmlNode node2 = xmlDocMT.SelectSingleNode("Config/UserSet/G0");//NC文件指令G0
-                txtMoveCutTool.Text = XmlHelper.ReadAttribute(node2, "Value", "");
-                XmlNode node3 = xmlDocMT.SelectSingleNode("Config/UserSet/G1");//NC文件坐标                                                         
-                txtCudCmd.Text = XmlHelper.ReadAttribute(node3, "Value", "");
+                XmlNode nodeG0 = xmlDocMT.SelectSingleNode("Config/UserSet/G0");//NC文件指令G0
+                txtMoveCutTool.Text = XmlHelper.ReadAttribute(nodeG0, "Value", "");
+                XmlNode nodeG1 = xmlDocMT.SelectSingleNode("Config/UserSet/G1");//NC文件坐标                                                         
+                txtCudCmd.Text = XmlHelper.ReadAttribute(nodeG1, "Value", "");
                 XmlNode nodeG2 = xmlDocMT.SelectSingleNode("Config/UserSet/G2");//G2指令输出格式
                 txtG2.Text = XmlHelper.ReadAttribute(nodeG2, "Value", "");
                 XmlNode nodeG3 = xmlDocMT.SelectSingleNode("Config/UserSet/G3");//G3指令输出格式

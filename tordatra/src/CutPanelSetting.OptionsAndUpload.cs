@@ -763,21 +763,21 @@ namespace tordatra
                 string applicationBase= AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                 // The staging folder sits beside the program and is deleted after zipping; any
                 // folder already named this way is merged into and then removed too.
-                string dir2 = applicationBase + "\\"+ "configg";
-                if (!Directory.Exists(dir2))
+                string stagingDir = applicationBase + "\\"+ "configg";
+                if (!Directory.Exists(stagingDir))
                 {
-                    Directory.CreateDirectory(dir2);
+                    Directory.CreateDirectory(stagingDir);
                 }
-                CopyFolder(applicationBase + "\\" + "Config", dir2 + "\\" + "Config");
-                CopyFolder(applicationBase + "\\" + "data", dir2 + "\\" + "data");
-                CopyFolder(applicationBase + "\\" + "Report", dir2 + "\\" + "Report");
+                CopyFolder(applicationBase + "\\" + "Config", stagingDir + "\\" + "Config");
+                CopyFolder(applicationBase + "\\" + "data", stagingDir + "\\" + "data");
+                CopyFolder(applicationBase + "\\" + "Report", stagingDir + "\\" + "Report");
                 // A leftover archive from an earlier run is removed first so File.Create starts
                 // from an empty file.
-                if (File.Exists(dir2+".zip"))File.Delete(dir2 + ".zip");
-               CompressZip(dir2, dir2+".zip");
+                if (File.Exists(stagingDir+".zip"))File.Delete(stagingDir + ".zip");
+               CompressZip(stagingDir, stagingDir+".zip");
                 // The staging copy is deleted before the manufacturer check, so an empty
                 // manufacturer still leaves the zip on disk but uploads nothing.
-                Directory.Delete(dir2,true);
+                Directory.Delete(stagingDir,true);
                 // The manufacturer name decides where the server files the upload; blank input
                 // stops here with a prompt.
                 string customer = textCS.Text.Trim();
@@ -786,17 +786,17 @@ namespace tordatra
                     MessageBox.Show("请填写厂商!");
                     return;
                 }
-                VelbeNex.ServiceReference1.Cynenor_DataClient ddc = new VelbeNex.ServiceReference1.Cynenor_DataClient();
+                VelbeNex.ServiceReference1.Cynenor_DataClient dataClient = new VelbeNex.ServiceReference1.Cynenor_DataClient();
                 // The stream is opened read-only and disposed when the block ends, after the
                 // service call has returned.
-                using (System.IO.Stream detaBytes = new FileStream(dir2 + ".zip", FileMode.Open, FileAccess.Read))//using结束自动释放
+                using (System.IO.Stream zipStream = new FileStream(stagingDir + ".zip", FileMode.Open, FileAccess.Read))//using结束自动释放
                 {
 
                     string resultmsg = "";
 
                     // The stream length is passed ahead of the stream itself; on failure resultmsg
                     // carries the server's text, which is shown as is.
-                    bool IsSucceed = ddc.UpLoadFileForCutPlanConfig( detaBytes.Length,customer, detaBytes, out resultmsg);
+                    bool IsSucceed = dataClient.UpLoadFileForCutPlanConfig( zipStream.Length,customer, zipStream, out resultmsg);
                     
                     if (IsSucceed)
                         MessageBox.Show("上传成功!", "提示", MessageBoxButtons.OK);

@@ -208,16 +208,16 @@ namespace tordatra
                     return;
                 }
                 XmlNode root= this.xmlDoc.SelectSingleNode("Config/NCSetting/StandSize");
-                XmlNode root2 = this.xmlDoc.SelectSingleNode("Config/NCSetting");
+                XmlNode ncSettingNode = this.xmlDoc.SelectSingleNode("Config/NCSetting");
                 
                 // The StandSize section is created on first use. This requires Config/NCSetting to
                 // exist, because the cast and the AppendChild work on that node.
                 if (root == null)
                 {
-                    System.Xml.XmlElement ele = (System.Xml.XmlElement)root2;
+                    System.Xml.XmlElement ele = (System.Xml.XmlElement)ncSettingNode;
                     XmlElement eleNew = xmlDoc.CreateElement("StandSize");
                     ele.AppendChild(eleNew);
-                    root = root2.SelectSingleNode("StandSize");
+                    root = ncSettingNode.SelectSingleNode("StandSize");
                
                 }
                 // The duplicate check is numeric in the same way as the edit check. Lengths and
@@ -435,9 +435,9 @@ namespace tordatra
                 {
                     // The first entry creates the PZQZ section under Config/NCSetting, which must
                     // already exist.
-                    XmlNode root2 = this.xmlDoc.SelectSingleNode("Config/NCSetting");
+                    XmlNode ncSettingNode = this.xmlDoc.SelectSingleNode("Config/NCSetting");
                  
-                    System.Xml.XmlElement ele = (System.Xml.XmlElement)root2;
+                    System.Xml.XmlElement ele = (System.Xml.XmlElement)ncSettingNode;
                     XmlElement eleNew1 = xmlDoc.CreateElement("PZQZ");
                     ele.AppendChild(eleNew1);
                     XmlElement eleNew = xmlDoc.CreateElement("Var");
@@ -590,9 +590,9 @@ namespace tordatra
                 else
                 {
                     // Creating the section requires Config/NCSetting to exist.
-                    XmlNode root2 = this.xmlDoc.SelectSingleNode("Config/NCSetting");
+                    XmlNode ncSettingNode = this.xmlDoc.SelectSingleNode("Config/NCSetting");
 
-                    System.Xml.XmlElement ele = (System.Xml.XmlElement)root2;
+                    System.Xml.XmlElement ele = (System.Xml.XmlElement)ncSettingNode;
                     XmlElement eleNew1 = xmlDoc.CreateElement("PZHZ");
                     ele.AppendChild(eleNew1);
                     XmlElement eleNew = xmlDoc.CreateElement("Var");
@@ -739,9 +739,9 @@ namespace tordatra
                 else
                 {
                     // Creating the section requires Config/NCSetting to exist.
-                    XmlNode root2 = this.xmlDoc.SelectSingleNode("Config/NCSetting");
+                    XmlNode ncSettingNode = this.xmlDoc.SelectSingleNode("Config/NCSetting");
 
-                    System.Xml.XmlElement ele = (System.Xml.XmlElement)root2;
+                    System.Xml.XmlElement ele = (System.Xml.XmlElement)ncSettingNode;
                     XmlElement eleNew1 = xmlDoc.CreateElement("XDQZ");
                     ele.AppendChild(eleNew1);
                     XmlElement eleNew = xmlDoc.CreateElement("Var");
