@@ -1227,7 +1227,7 @@ namespace LabelDesign
 			{
 				string fileName = saveFileDialog.FileName;
 				List<Model.DataModel> datas = this.OptDatas();
-				ExcelHelper.CreateMain(fileName, datas);
+				ExcelHelper.CreateMaterialList(fileName, datas);
 			}
 		}
 
@@ -1444,7 +1444,7 @@ namespace LabelDesign
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = saveFileDialog.FileName;
-				ExcelHelper.CreateMain2(fileName, datas);
+				ExcelHelper.CreateUsageReport(fileName, datas);
 			}
 		}
 
@@ -1460,7 +1460,7 @@ namespace LabelDesign
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = saveFileDialog.FileName;
-				ExcelHelper.CreateMain3(fileName, datas, piciCode);
+				ExcelHelper.CreatePickList(fileName, datas, piciCode);
 			}
 		}
 

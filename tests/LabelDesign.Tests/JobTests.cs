@@ -183,9 +183,9 @@ namespace LabelDesign.Tests
             string path = Path.Combine(folder.Work, "list.xls");
             var exports = new List<Tuple<Action, int, string>>
             {
-                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateMain(path, datas), 4100, "白18颗粒板"),
-                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateMain2(path, datas), 4100, "白18颗粒板"),
-                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateMain3(path, datas, "B001"), 4102, "白 颗粒板"),
+                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateMaterialList(path, datas), 4100, "白18颗粒板"),
+                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreateUsageReport(path, datas), 4100, "白18颗粒板"),
+                Tuple.Create<Action, int, string>(() => Helper.ExcelHelper.CreatePickList(path, datas, "B001"), 4102, "白 颗粒板"),
             };
             foreach (var export in exports)
             {

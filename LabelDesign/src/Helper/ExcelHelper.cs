@@ -19,7 +19,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="path"></param>
         /// <param name="datas"></param>
-        public static void CreateMain(string path, List<Model.DataModel> datas)
+        public static void CreateMaterialList(string path, List<Model.DataModel> datas)
         {
             // HSSFWorkbook writes the legacy .xls format, which holds at most 65536 rows per
             // sheet. A longer list makes CreateRow throw, and that exception is only logged.
@@ -35,7 +35,7 @@ namespace LabelDesign.Helper
                 // row in row 1.
                 var rowIndex = sheet.LastRowNum;
                 var headRow = sheet.CreateRow(rowIndex);
-                createDataTableHeadRow(headRow);
+                createMaterialHeadRow(headRow);
 
                 foreach (var model in datas)
                 {
@@ -43,7 +43,7 @@ namespace LabelDesign.Helper
                     // order of datas.
                     var lastRowIndex = sheet.LastRowNum + 1;
                     var row = sheet.CreateRow(lastRowIndex);
-                    createDataTableRow(row, model);
+                    createMaterialRow(row, model);
                 }
                 //将内容写入到文件中
                 file = new FileStream(path, FileMode.Create);
@@ -75,7 +75,7 @@ namespace LabelDesign.Helper
         /// 创建表头
         /// </summary>
         /// <param name="row"></param>
-        private static void createDataTableHeadRow(IRow row)
+        private static void createMaterialHeadRow(IRow row)
         {
             try
             {
@@ -99,7 +99,7 @@ namespace LabelDesign.Helper
                 cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.WrapText = true;//自动换行
 
-                // The column order here must match the cell order in createDataTableRow.
+                // The column order here must match the cell order in createMaterialRow.
                 var cell = row.CreateCell(0); cell.CellStyle = cellStyle; cell.SetCellValue("批次号");
                 var cell2 = row.CreateCell(1); cell2.CellStyle = cellStyle; cell2.SetCellValue("花色");
                 var cell3 = row.CreateCell(2); cell3.CellStyle = cellStyle; cell3.SetCellValue("基材");
@@ -120,7 +120,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="row"></param>
         /// <param name="model"></param>
-        private static void createDataTableRow(IRow row, Model.DataModel model)
+        private static void createMaterialRow(IRow row, Model.DataModel model)
         {
             try
             {
@@ -158,7 +158,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="path"></param>
         /// <param name="datas"></param>
-        public static void CreateMain2(string path, List<Model.DataModel> datas)
+        public static void CreateUsageReport(string path, List<Model.DataModel> datas)
         {
             IWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("优化清单");
@@ -168,16 +168,16 @@ namespace LabelDesign.Helper
             FileStream file = null;
             try
             {
-                // As in CreateMain, the header lands in row 0 and the data rows start at row 1.
+                // As in CreateMaterialList, the header lands in row 0 and the data rows start at row 1.
                 var rowIndex = sheet.LastRowNum;
                 var headRow = sheet.CreateRow(rowIndex);
-                createDataTableHeadRow2(headRow);
+                createUsageHeadRow(headRow);
 
                 foreach (var model in datas)
                 {
                     var lastRowIndex = sheet.LastRowNum + 1;
                     var row = sheet.CreateRow(lastRowIndex);
-                    createDataTableRow2(row, model);
+                    createUsageRow(row, model);
                 }
                 //将内容写入到文件中
                 file = new FileStream(path, FileMode.Create);
@@ -204,7 +204,7 @@ namespace LabelDesign.Helper
         /// 创建表头
         /// </summary>
         /// <param name="row"></param>
-        private static void createDataTableHeadRow2(IRow row)
+        private static void createUsageHeadRow(IRow row)
         {
             try
             {
@@ -230,7 +230,7 @@ namespace LabelDesign.Helper
                 cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.WrapText = true;//自动换行
 
-                // The column order here must match the cell order in createDataTableRow2.
+                // The column order here must match the cell order in createUsageRow.
                 var cell = row.CreateCell(0); cell.CellStyle = cellStyle; cell.SetCellValue("序号");
                 var cell2 = row.CreateCell(1); cell2.CellStyle = cellStyle; cell2.SetCellValue("板材名称");
                 var cell3 = row.CreateCell(2); cell3.CellStyle = cellStyle; cell3.SetCellValue("数量");
@@ -252,7 +252,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="row"></param>
         /// <param name="model"></param>
-        private static void createDataTableRow2(IRow row, Model.DataModel model)
+        private static void createUsageRow(IRow row, Model.DataModel model)
         {
             try
             {
@@ -268,7 +268,7 @@ namespace LabelDesign.Helper
                 cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.WrapText = true;//自动换行
 
-                // The cell order follows the header in createDataTableHeadRow2. Rate and CutArea
+                // The cell order follows the header in createUsageHeadRow. Rate and CutArea
                 // are written as the model holds them, without formatting.
                 var cell = row.CreateCell(0); cell.CellStyle = cellStyle; cell.SetCellValue(model.SN);
                 var cell2 = row.CreateCell(1); cell2.CellStyle = cellStyle; cell2.SetCellValue(model.SapName);
@@ -292,7 +292,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="path"></param>
         /// <param name="datas"></param>
-        public static void CreateMain3(string path, List<Model.DataModel> datas, string picicode)
+        public static void CreatePickList(string path, List<Model.DataModel> datas, string picicode)
         {
             IWorkbook book = new HSSFWorkbook();
             FileStream file = null;
@@ -304,7 +304,7 @@ namespace LabelDesign.Helper
                 sheet.DefaultRowHeight = 30;
                 //创建Excel标题和表头
 
-                createDataTableHeadRow3(sheet, picicode);
+                createPickListHead(sheet, picicode);
 
                 //获取该批次下的所有客户名称以及客户板材汇总
                 List<string> names = new List<string>();
@@ -332,7 +332,7 @@ namespace LabelDesign.Helper
                 for (rowIndex = 0; rowIndex < bigsize; rowIndex++)
                 {
                     var row = sheet.CreateRow(rowIndex + 3);
-                    createDataTableRow3(row, rowIndex + 1, rowIndex < sizem ? datas[rowIndex] : null, rowIndex < sizen ? names[rowIndex] : null);
+                    createPickListRow(row, rowIndex + 1, rowIndex < sizem ? datas[rowIndex] : null, rowIndex < sizen ? names[rowIndex] : null);
                 }
                 //接下来写合计
                 rowIndex += 3;
@@ -374,7 +374,7 @@ namespace LabelDesign.Helper
         /// 创建表头
         /// </summary>
         /// <param name="row"></param>
-        private static void createDataTableHeadRow3(ISheet sheet, string picicode)
+        private static void createPickListHead(ISheet sheet, string picicode)
         {
             try
             {
@@ -420,7 +420,7 @@ namespace LabelDesign.Helper
         /// </summary>
         /// <param name="row"></param>
         /// <param name="model"></param>
-        private static void createDataTableRow3(IRow row, int index, Model.DataModel model,string username)
+        private static void createPickListRow(IRow row, int index, Model.DataModel model,string username)
         {
             try
             {
