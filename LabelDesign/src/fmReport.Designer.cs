@@ -124,7 +124,7 @@ namespace LabelDesign
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "标签预览";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fmReport_FormClosed);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.fmReport_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

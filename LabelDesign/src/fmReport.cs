@@ -33,7 +33,7 @@ namespace LabelDesign
             CurData = table;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void fmReport_Load(object sender, EventArgs e)
         {
             xmlBase = new XmlDocument();
             string ConfigPath = Environment.CurrentDirectory + "\\Config\\BaseConfig.xml";
@@ -110,7 +110,6 @@ namespace LabelDesign
 
         private void previewControl1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            bool jj = false;
         }
 
         private void previewControl1_RightToLeftChanged(object sender, EventArgs e)
@@ -126,8 +125,8 @@ namespace LabelDesign
             if (System.IO.Directory.Exists(source) && CurData != null)
             {
                 XmlNode node_path = xmlBase.SelectSingleNode("Config/NetPath/Var[@ID='2']");
-                XmlNode node_LocalPath = node_path != null ? node_path.Attributes.GetNamedItem("Value") : null;
-                string NetPath = node_LocalPath != null ? node_LocalPath.Value : "";
+                XmlNode node_NetPath = node_path != null ? node_path.Attributes.GetNamedItem("Value") : null;
+                string NetPath = node_NetPath != null ? node_NetPath.Value : "";
                 string PiciCode = "";
                 if (CurData.Rows.Count > 0)
                 {
@@ -140,8 +139,8 @@ namespace LabelDesign
                 NetPath = NetPath + "\\" + PiciCode + "\\Lables";
                 if (System.IO.File.Exists(NetPath))
                 {
-                    bool jj = UpLoadImage(source, NetPath);
-                    if (jj)
+                    bool uploaded = UpLoadImage(source, NetPath);
+                    if (uploaded)
                     {
                         MessageBox.Show("上传成功！");
                     }
@@ -152,11 +151,11 @@ namespace LabelDesign
                 }
                 else
                 {
-                    System.IO.DirectoryInfo one = new System.IO.DirectoryInfo(NetPath);
+                    System.IO.DirectoryInfo netFolder = new System.IO.DirectoryInfo(NetPath);
                     // Create does nothing if the directory already exists.
-                    one.Create();
-                    bool jj = UpLoadImage(source, NetPath);
-                    if (jj)
+                    netFolder.Create();
+                    bool uploaded = UpLoadImage(source, NetPath);
+                    if (uploaded)
                     {
                         MessageBox.Show("上传成功！");
                     }
