@@ -256,15 +256,15 @@ namespace ScenseBase
         {
             m_FrameStyle = xml;
             FontType ft =gettype(xml, "m_TextLineFont");
-            m_TextLineFont = new Font(ft.m_fontname, (float)(ft.m_FontSize));
+            m_TextLineFont = new Font(ft.m_fontname, ft.m_FontSize);
             ft =gettype(xml, "m_TextRoomFont");
-            m_TextRoomFont = new Font(ft.m_fontname, (float)(ft.m_FontSize), FontStyle.Bold);
+            m_TextRoomFont = new Font(ft.m_fontname, ft.m_FontSize, FontStyle.Bold);
             ft =gettype(xml, "m_TextRoomareaFont");
-            m_TextRoomareaFont = new Font(ft.m_fontname, (float) ft.m_FontSize);
+            m_TextRoomareaFont = new Font(ft.m_fontname, ft.m_FontSize);
             ft = gettype(xml, "m_TextAreaFont");
-            m_TextAreaFont = new Font(ft.m_fontname, (float)ft.m_FontSize, FontStyle.Bold);
+            m_TextAreaFont = new Font(ft.m_fontname, ft.m_FontSize, FontStyle.Bold);
             ft =gettype(xml, "m_TexthousesFont");
-            m_TexthousesFont = new Font(ft.m_fontname, (float)ft.m_FontSize);
+            m_TexthousesFont = new Font(ft.m_fontname, ft.m_FontSize);
             m_Linehouseswidth =float.Parse(xml.GetAttribute("m_Linehouseswidth"));
             m_OutLinehouseswidth =float.Parse(xml.GetAttribute("m_OutLinehouseswidth"));
             return true;

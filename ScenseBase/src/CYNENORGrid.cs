@@ -158,8 +158,8 @@ namespace ScenseBase
                 {
                     return;
                 }
-                int iw = (int)(m_scene.ScreenXtoMM((int)(m_backmap.Width)) * backMapScale);
-                int ih = (int)(m_scene.ScreenYtoMM((int)(m_backmap.Height)) * backMapScale);
+                int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * backMapScale);
+                int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
                 //求出图片中心点
                 float fCenterx = m_scene.ScenseMMSize.Width/2;
                 float fCentery = m_scene.ScenseMMSize.Height/2;
@@ -184,8 +184,8 @@ namespace ScenseBase
         /// <returns></returns>
         public RectangleF GetBackImgSize()
         {
-            int iw = (int)(m_scene.ScreenXtoMM((int)(m_backmap.Width)) * backMapScale);
-            int ih = (int)(m_scene.ScreenYtoMM((int)(m_backmap.Height)) * backMapScale);
+            int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * backMapScale);
+            int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
             return new RectangleF()
             {
                 Width = m_backmap.Width,
@@ -207,8 +207,8 @@ namespace ScenseBase
                 {
                     return;
                 }
-                int iw = (int)(m_scene.ScreenXtoMM((int)(m_backmap.Width)) * 1);
-                int ih = (int)(m_scene.ScreenYtoMM((int)(m_backmap.Height)) * 1);
+                int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * 1);
+                int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * 1);
                 //求出图片中心点
                 float fCenterx = m_scene.ScenseMMSize.Width/2;
                 float fCentery = m_scene.ScenseMMSize.Height/2;
@@ -416,8 +416,8 @@ namespace ScenseBase
                 return;//如果是空就不绘制
             }
 
-            int iw = (int)(m_scene.ScreenXtoMM((int)(m_backmap.Width)) * backMapScale);
-            int ih = (int)(m_scene.ScreenYtoMM((int)(m_backmap.Height)) * backMapScale);
+            int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * backMapScale);
+            int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
             //求出图片中心点
             float fCenterx = m_scene.ScenseMMSize.Width / 2;
             float fCentery = m_scene.ScenseMMSize.Height / 2;
@@ -447,8 +447,8 @@ namespace ScenseBase
                 return;
             }
 
-            int iw = (int)(m_scene.ScreenXtoMM((int)(m_backmap.Width)) * backMapScale);
-            int ih = (int)(m_scene.ScreenYtoMM((int)(m_backmap.Height)) * backMapScale);
+            int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * backMapScale);
+            int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
             //求出图片中心点
             float fCenterx = m_scene.ScenseMMSize.Width / 2;
             float fCentery = m_scene.ScenseMMSize.Height / 2;

@@ -60,7 +60,7 @@ namespace ScenseBase
             m_map = (Bitmap)(System.Drawing.Image.FromFile(strpath));
             // The pixel size is converted to millimetres once, at load time, so scene scale
             // changes made later do not resize the compass.
-            m_size = new Size((int)(m_scene.ScreenXtoMM((int)(m_map.Width))), (int)(m_scene.ScreenYtoMM((int)(m_map.Height))));
+            m_size = new Size((int)(m_scene.ScreenXtoMM(m_map.Width)), (int)(m_scene.ScreenYtoMM(m_map.Height)));
         }
         public override void Move(PointH p)
         {

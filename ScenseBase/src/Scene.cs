@@ -1960,7 +1960,7 @@ namespace ScenseBase
                         {
                             continue;
                         }
-                        DrawObject nowinstance = (DrawObject)lpack.instanceobject();
+                        DrawObject nowinstance = lpack.instanceobject();
                         if (classname == "house")
                         {
                             // The last house loaded becomes the current house.
@@ -4408,7 +4408,7 @@ namespace ScenseBase
                     BaseOperate lpack = getOperateror(getOpClassName(classname));
                     if (lpack != null)
                     {
-                        DrawObject nowinstance = (DrawObject)lpack.instanceobject();
+                        DrawObject nowinstance = lpack.instanceobject();
                         bool tag = nowinstance.loadfromxml(houseele);
                     }
                 }
@@ -4539,7 +4539,7 @@ namespace ScenseBase
                     {
                         continue;
                     }
-                    DrawObject nowinstance = (DrawObject)lpack.instanceobject();
+                    DrawObject nowinstance = lpack.instanceobject();
                     if (nowinstance == null)
                     {
                         continue;
