@@ -213,11 +213,11 @@ namespace DormeRel
         {
             get
             {
-                return (float)Y_thickness;
+                return Y_thickness;
             }
             set
             {
-                Y_thickness = (float)value;
+                Y_thickness = value;
             }
         }
 
@@ -329,7 +329,7 @@ namespace DormeRel
             }
             set
             {
-                Y_elev = (float)value;
+                Y_elev = value;
             }
         }
 
