@@ -79,7 +79,7 @@ namespace NordeRio
 
                 // Searches the whole object element, not only ComposeGroup, so Material nodes
                 // nested anywhere below count.
-                XmlElement xe2 = (XmlElement)Module as XmlElement;
+                XmlElement xe2 = (XmlElement)Module;
                 XmlNodeList Materiallist = xe2.GetElementsByTagName("Material");//获取贴图节点
                 foreach (XmlNode item in Materiallist)
                 {
@@ -111,7 +111,7 @@ namespace NordeRio
                     }
                 }
 
-                XmlNode node = Module as XmlNode;
+                XmlNode node = Module;
                 // Walks every descendant of the object. Any "UrlPath" or "urlpath" attribute found
                 // anywhere becomes a download.
                 XmlNodeList nodes = node.ChildNodes;//遍历添加模型所有节点
