@@ -602,7 +602,7 @@ namespace SolbeNex
                     if (get != null)
                     {
                         hitinfo.m_hitstate = HIT_STATE.HIT_KEY;
-                        hitinfo.m_hitobject = (DrawObject)this;
+                        hitinfo.m_hitobject = this;
                         hitinfo.m_hitpoint = get;
                         return hitinfo;
                     }
@@ -616,7 +616,7 @@ namespace SolbeNex
                                 if (region.IsVisible(p))
                                 {
                                     hitinfo.m_hitstate = HIT_STATE.HIT_RECT;
-                                    hitinfo.m_hitobject = (DrawObject)this;
+                                    hitinfo.m_hitobject = this;
                                     hitinfo.m_hitpoint = p;
                                     return hitinfo;
                                 }
@@ -637,7 +637,7 @@ namespace SolbeNex
                 if (region.IsVisible(p))
                 {
                     hitinfo.m_hitstate = HIT_STATE.HIT_RECT;
-                    hitinfo.m_hitobject = (DrawObject)this;
+                    hitinfo.m_hitobject = this;
                     hitinfo.m_hitpoint = p;
                 }
             }
