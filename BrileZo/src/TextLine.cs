@@ -520,7 +520,7 @@ namespace BrileZo
         public void DimSetting()
         {
             m_rotation = (float)ScenseBase.CalTool.GetLineAngle(m_dimstart1Pt, m_dimend1Pt) * 180 / (float)Math.PI;
-            m_distance = (float)ScenseBase.CalTool.GetLineLength(m_dimstart1Pt, m_dimend1Pt);
+            m_distance = ScenseBase.CalTool.GetLineLength(m_dimstart1Pt, m_dimend1Pt);
 
             // closept is the foot of the position point on the measured line. linePt2 is the end
             // point shifted by that same offset, so the dimension line stays parallel to the
@@ -628,7 +628,7 @@ namespace BrileZo
             if (startPt == null || endPt == null) return;
 
             m_rotation = (float)ScenseBase.CalTool.GetLineAngle(startPt, endPt) * 180 / (float)Math.PI;
-            m_distance = (float)ScenseBase.CalTool.GetLineLength(startPt, endPt);
+            m_distance = ScenseBase.CalTool.GetLineLength(startPt, endPt);
             // Measured lengths under 0.01 are ignored, which avoids division by a near-zero
             // length.
             if (m_distance < 0.01) return;
@@ -650,7 +650,7 @@ namespace BrileZo
             // This repeats the DimSetting geometry and also copies the label into the in-place
             // text box.
             m_rotation = (float)ScenseBase.CalTool.GetLineAngle(m_dimstart1Pt, m_dimend1Pt) * 180 / (float)Math.PI;
-            m_distance = (float)ScenseBase.CalTool.GetLineLength(m_dimstart1Pt, m_dimend1Pt);
+            m_distance = ScenseBase.CalTool.GetLineLength(m_dimstart1Pt, m_dimend1Pt);
 
             PointH closept = ScenseBase.CalTool.GetClosePt(m_dimstart1Pt, m_dimend1Pt, m_positionPt, true);
             PointH temppt = new PointH();
