@@ -712,8 +712,8 @@ namespace SymeVex
             {
                 // The selection circles match the 120-unit hit radius used in isHit, and the arrow
                 // points 300 units along the angle minus 90 degrees.
-                g.DrawEllipse(PageScaleHelper.ScalePen(g, new Pen(Color.FromArgb(27, 122, 252), 120)), new RectangleF((float)m_start.X - 60, (float)m_start.Y - 60, 120, 120));
-                g.DrawEllipse(PageScaleHelper.ScalePen(g, new Pen(Color.FromArgb(27, 122, 252), 120)), new RectangleF((float)m_end.X - 60, (float)m_end.Y - 60, 120, 120));
+                g.DrawEllipse(PageScaleHelper.ScalePen(g, new Pen(Color.FromArgb(27, 122, 252), 120)), new RectangleF(m_start.X - 60, m_start.Y - 60, 120, 120));
+                g.DrawEllipse(PageScaleHelper.ScalePen(g, new Pen(Color.FromArgb(27, 122, 252), 120)), new RectangleF(m_end.X - 60, m_end.Y - 60, 120, 120));
                 PointH tem = CalTool.New_CalPoint_ByAngAndLenth(this.Center, 300, (float)(this.WindowAngle - Math.PI / 2));
                 Pen pen = PageScaleHelper.ScalePen(g, new Pen(Color.FromArgb(27, 122, 252), 100));
                 pen.EndCap = LineCap.ArrowAnchor;
