@@ -903,12 +903,12 @@ namespace SelbeRio
             systeminfo sysinfo = m_scene.getsysteminfo();
             BuildStruoct bscot = sysinfo.getStructSize(balconyname);
             balc.Balconywidth = bscot.m_witdth;
-            balc.BalconyThickness = (float)bscot.m_heigth;
+            balc.BalconyThickness = bscot.m_heigth;
             balc.BalconyHeight = bscot.m_length;
             balc.BalconyKKheight = bscot.m_length;
             balc.objCNname = balconyname;
             // The scale factors turn the XML body size into the table width and thickness.
-            balc.scale(bscot.m_witdth / balc.Balcony.BodyRect.Width, (float)bscot.m_heigth / balc.Balcony.BodyRect.Height);
+            balc.scale(bscot.m_witdth / balc.Balcony.BodyRect.Width, bscot.m_heigth / balc.Balcony.BodyRect.Height);
             if (balconyname == "阳台")
             {
                 balc.BalconyType = BALCONY_TYPE.COMMON_BALCONY;
