@@ -35,8 +35,7 @@ namespace ScenseBase
         /// <returns></returns>
         public virtual DrawObject instanceobject()
         {
-            DrawObject obj = null;
-            return obj;
+            return null;
         }
         public virtual void ActCommand(string strcommand)
         {

@@ -159,14 +159,12 @@ namespace ScenseBase
 
         public virtual XmlNode savetoxml(XmlDocument outdoc)
         {
-            XmlNode node = null;
-            return node;
+            return null;
         }
 
         public virtual string getxml()
         {
-            string strxml = "";
-            return strxml;
+            return "";
         }
 
         public virtual Hitinfo isHit(PointH p, float w, bool bAddSelect)

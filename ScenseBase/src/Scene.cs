@@ -691,8 +691,7 @@ namespace ScenseBase
             string newclassname = outclassname.ToLower();
             if (newclassname == "house")
             {
-                string temptressclassname = "HouseOperate";
-                return temptressclassname;
+                return "HouseOperate";
             }
             else
             {
@@ -3550,8 +3549,7 @@ namespace ScenseBase
             // Mutates pos, then converts mm to pixels.
             pos.X = pos.X * New_showscale + New_MoveSencePos.X;
             pos.Y = pos.Y * New_showscale + New_MoveSencePos.Y;
-            var ret = MMtoScreen(pos);
-            return ret;
+            return MMtoScreen(pos);
         }
         public float SceneXtoScreen(float x)
         {
@@ -4950,8 +4948,7 @@ namespace ScenseBase
 
             //场景大小
             RectangleF sceneselect = cal.getRect(showlists);
-            RectangleF ret = sceneselect;
-            return ret;
+            return sceneselect;
         }
         /// <summary>
         /// 读取旧格式数据cxd
