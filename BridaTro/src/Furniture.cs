@@ -641,8 +641,7 @@ namespace BridaTro
 
         public override float getNearverticalPoint(PointH inpoint, ref PointH nearPoint)
         {
-            float _dis = 0;
-            return _dis;
+            return 0;
         }
 
 

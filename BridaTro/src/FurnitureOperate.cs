@@ -908,8 +908,7 @@ namespace BridaTro
 
         private int getIndexValue(PointH cur)
         {
-            int indexVal = hitpoint(cur, 100);
-            return indexVal;
+            return hitpoint(cur, 100);
         }
 
         /// <summary>
