@@ -646,8 +646,7 @@ namespace SymeVex
 
 		public override float getNearverticalPoint(PointH inpoint, ref PointH nearPoint)
 		{
-			float t=0;
-			return t;
+			return 0;
 		}
 
         public override void onProperty()
