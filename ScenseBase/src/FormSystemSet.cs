@@ -536,11 +536,11 @@ namespace ScenseBase
                 TreeNode node = new TreeNode();
                 // The name is the text between the last backslash and the last dot. For example,
                 // "...\dwg\单开门.jpg" gives "单开门".
-                int temp1 = filelist[i].LastIndexOf("\\");
-                int temp2 = filelist[i].LastIndexOf(".");
-                string s1 = filelist[i].Substring(temp1 + 1, temp2 - temp1-1);
-                node.Name = s1;
-                node.Text = s1;
+                int slashIndex = filelist[i].LastIndexOf("\\");
+                int dotIndex = filelist[i].LastIndexOf(".");
+                string name = filelist[i].Substring(slashIndex + 1, dotIndex - slashIndex-1);
+                node.Name = name;
+                node.Text = name;
                 treeViewdoor.Nodes.Add(node);
             }
             // The handler is attached after the nodes are added, so loading the list does not

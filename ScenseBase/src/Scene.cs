@@ -1533,16 +1533,16 @@ namespace ScenseBase
                 New_Small_Grap.Clear(Color.FromArgb(179, 179, 179));
                 if (getcurhouse() != null)
                 {
-                    RectangleF wall1 = getcurhouse().m_allwallRect;
-                    if (wall1.Width != 0 && wall1.Height != 0)
+                    RectangleF wallRect = getcurhouse().m_allwallRect;
+                    if (wallRect.Width != 0 && wallRect.Height != 0)
                     {
                         int w = (int)ScreenXtoMM(New_Samll_Bitmap.Width);
                         int h = (int)ScreenYtoMM(New_Samll_Bitmap.Height);
                         // The house box is fitted with 1000 mm of margin (500 per side). The
                         // smaller axis ratio is used so the whole box fits, and the base page
                         // scale 0.0125 is multiplied by it.
-                        float a_w = wall1.Width + 1000f;
-                        float a_h = wall1.Height + 1000f;
+                        float a_w = wallRect.Width + 1000f;
+                        float a_h = wallRect.Height + 1000f;
                         float m_x = w / a_w;
                         float m_y = h / a_h;
                         float m_x1 = 0, m_y1 = 0;
@@ -1560,8 +1560,8 @@ namespace ScenseBase
                         }
                         // The origin offset centres the house in the panel. It is kept in
                         // N_SmallMap_PinYiPT so clicks can be mapped back by New_GetSmallMapPt.
-                        float x = wall1.X - (m_x1 - a_w) / 2 - 500;
-                        float y = wall1.Y - (m_y1 - a_h) / 2 - 500;
+                        float x = wallRect.X - (m_x1 - a_w) / 2 - 500;
+                        float y = wallRect.Y - (m_y1 - a_h) / 2 - 500;
                         N_SmallMap_PinYiPT = new PointH(x, y);
                         New_Small_Grap.TranslateTransform(-x, -y);
                     }
@@ -1585,20 +1585,20 @@ namespace ScenseBase
                     // The clipping triangle is drawn only for clip distances above 100 mm.
                     if (N_SmallMap_ClipDis > 100)
                     {
-                        double tt1 = Convert.ToDouble(N_SmallMap_3DAngle / 2) * Math.PI / 180;
-                        float tt2 = N_SmallMap_3DTargetPT.X - N_SmallMap_3DCameraPT.X;
-                        float tt3 = N_SmallMap_3DTargetPT.Y - N_SmallMap_3DCameraPT.Y;
-                        double tt4 = Math.Atan2(tt3, tt2);
+                        double halfAngle = Convert.ToDouble(N_SmallMap_3DAngle / 2) * Math.PI / 180;
+                        float dx = N_SmallMap_3DTargetPT.X - N_SmallMap_3DCameraPT.X;
+                        float dy = N_SmallMap_3DTargetPT.Y - N_SmallMap_3DCameraPT.Y;
+                        double viewAngle = Math.Atan2(dy, dx);
                         // Dividing by cos(half angle) makes the triangle edges end on a plane at
                         // the clip distance. With a 90° view and a clip of 1000, each edge is
                         // about 1414 mm long.
-                        float ttX = Convert.ToSingle(((double)N_SmallMap_ClipDis) / Math.Cos(tt1));
-                        float ttX2 = Convert.ToSingle(ttX * Math.Cos(tt4 - tt1));
-                        float ttY2 = Convert.ToSingle(ttX * Math.Sin(tt4 - tt1));
-                        PointF pt1 = new PointF(N_SmallMap_3DCameraPT.X + ttX2, N_SmallMap_3DCameraPT.Y + ttY2);
-                        float ttX3 = Convert.ToSingle(ttX * Math.Cos(tt4 + tt1));
-                        float ttY3 = Convert.ToSingle(ttX * Math.Sin(tt4 + tt1));
-                        PointF pt2 = new PointF(N_SmallMap_3DCameraPT.X + ttX3, N_SmallMap_3DCameraPT.Y + ttY3);
+                        float edgeLength = Convert.ToSingle(((double)N_SmallMap_ClipDis) / Math.Cos(halfAngle));
+                        float dx1 = Convert.ToSingle(edgeLength * Math.Cos(viewAngle - halfAngle));
+                        float dy1 = Convert.ToSingle(edgeLength * Math.Sin(viewAngle - halfAngle));
+                        PointF pt1 = new PointF(N_SmallMap_3DCameraPT.X + dx1, N_SmallMap_3DCameraPT.Y + dy1);
+                        float dx2 = Convert.ToSingle(edgeLength * Math.Cos(viewAngle + halfAngle));
+                        float dy2 = Convert.ToSingle(edgeLength * Math.Sin(viewAngle + halfAngle));
+                        PointF pt2 = new PointF(N_SmallMap_3DCameraPT.X + dx2, N_SmallMap_3DCameraPT.Y + dy2);
                         GraphicsPath ss = new GraphicsPath();
                         ss.AddLine(pt1, pt2);
                         ss.AddLine(pt2, N_SmallMap_3DCameraPT);
@@ -4332,8 +4332,8 @@ namespace ScenseBase
                     if (showtitle && New_TestHaveWallOrGround())
                     {
                         m_SkbHeight = N_Paramets.N_SkbHeight;
-                        var tag2 = MessageBox.Show("是否修改已绘制墙体所有踢脚线高度？", "提示", MessageBoxButtons.YesNo);
-                        if (tag2 == DialogResult.Yes)
+                        var answer = MessageBox.Show("是否修改已绘制墙体所有踢脚线高度？", "提示", MessageBoxButtons.YesNo);
+                        if (answer == DialogResult.Yes)
                         {
                             this.m_curhouse.Y_ReSetAllWall_Skb_Height();
                         }
@@ -4859,9 +4859,9 @@ namespace ScenseBase
         /// </summary>
         public void New_SaveHouseImg(string strmappath)
         {
-            string p1 = Path.GetDirectoryName(strmappath);
-            string f1 = Path.GetFileNameWithoutExtension(strmappath) + ".jpg";
-            strmappath = p1 + "\\" + f1;
+            string folder = Path.GetDirectoryName(strmappath);
+            string fileName = Path.GetFileNameWithoutExtension(strmappath) + ".jpg";
+            strmappath = folder + "\\" + fileName;
             if (m_Compass != null)
             {
                 m_Compass.unSelected();
@@ -5040,57 +5040,57 @@ namespace ScenseBase
         /// <param name="Info"></param>
         public string New_DownLoadNotFile_ForTieTu(string Info)
         {
-            string t1 = "";
+            string filePath = "";
             if (!string.IsNullOrWhiteSpace(Info))
             {
                 // Info is a comma list of key=value items; the value is the text after the first
                 // '='.
                 List<string> infoList = Info.Split(',').ToList();
-                string d1 = infoList.Where(c => c.Contains("PartsNumber")).FirstOrDefault();
-                string t2 = infoList.Where(c => c.Contains("PicPath")).FirstOrDefault();
-                string t3 = infoList.Where(c => c.Contains("UrlPath")).FirstOrDefault();
-                if (d1 != null && t2 != null)
+                string partsNumber = infoList.Where(c => c.Contains("PartsNumber")).FirstOrDefault();
+                string picUrl = infoList.Where(c => c.Contains("PicPath")).FirstOrDefault();
+                string urlPath = infoList.Where(c => c.Contains("UrlPath")).FirstOrDefault();
+                if (partsNumber != null && picUrl != null)
                 {
-                    d1 = d1.Split('=')[1];
-                    t1 = New_SelectFile_ForTieTu(d1);
-                    if (string.IsNullOrWhiteSpace(t1))
+                    partsNumber = partsNumber.Split('=')[1];
+                    filePath = New_SelectFile_ForTieTu(partsNumber);
+                    if (string.IsNullOrWhiteSpace(filePath))
                     {
-                        t2 = t2.Split('=')[1];
+                        picUrl = picUrl.Split('=')[1];
                         string urlregstr = @"((http|ftp|https)://)(([a-zA-Z0-9\._-]+\.[a-zA-Z]{2,6})|([0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}))(:[0-9]{1,4})*(/[a-zA-Z0-9\&%_\./-~-]*)?";
-                        if (Regex.IsMatch(t2, urlregstr))
+                        if (Regex.IsMatch(picUrl, urlregstr))
                         {
-                            N_Paramets.SetDownFilePath("贴图", t2, d1);
+                            N_Paramets.SetDownFilePath("贴图", picUrl, partsNumber);
                         }
                     }
                 }
             }
-            return t1;
+            return filePath;
         }
         public string New_DownLoadNotFile_Cxp(string Info)
         {
-            string t1 = "";
+            string filePath = "";
             if (!string.IsNullOrWhiteSpace(Info))
             {
                 List<string> infoList = Info.Split(',').ToList();
-                string d1 = infoList.Where(c => c.Contains("PartsNumber")).FirstOrDefault();
-                string t2 = infoList.Where(c => c.Contains("UrlPath")).FirstOrDefault();
-                if (d1 != null && t2 != null)
+                string partsNumber = infoList.Where(c => c.Contains("PartsNumber")).FirstOrDefault();
+                string modelUrl = infoList.Where(c => c.Contains("UrlPath")).FirstOrDefault();
+                if (partsNumber != null && modelUrl != null)
                 {
-                    d1 = d1.Split('=')[1];
-                    t1 = New_SelectFile_ForModel(d1);
-                    if (string.IsNullOrWhiteSpace(t1))
+                    partsNumber = partsNumber.Split('=')[1];
+                    filePath = New_SelectFile_ForModel(partsNumber);
+                    if (string.IsNullOrWhiteSpace(filePath))
                     {
-                        t2 = t2.Split('=')[1];
+                        modelUrl = modelUrl.Split('=')[1];
                         string urlregstr = @"((http|ftp|https)://)(([a-zA-Z0-9\._-]+\.[a-zA-Z]{2,6})|([0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}))(:[0-9]{1,4})*(/[a-zA-Z0-9\&%_\./-~-]*)?";
-                        if (Regex.IsMatch(t2, urlregstr))
+                        if (Regex.IsMatch(modelUrl, urlregstr))
                         {
-                            N_Paramets.SetDownFilePath("模型", t2, d1);
+                            N_Paramets.SetDownFilePath("模型", modelUrl, partsNumber);
 
                         }
                     }
                 }
             }
-            return t1;
+            return filePath;
         }
         /// <summary>
         /// 查找 CXP 模型
@@ -5484,26 +5484,26 @@ namespace ScenseBase
                 }
                 else if (tp == "模型")
                 {
-                    var v1 = info.Split('&');
-                    string v2 = v1.ToList().Find(x => x.Contains("info"));
-                    if (string.IsNullOrWhiteSpace(v2))
+                    var infoParts = info.Split('&');
+                    string infoPart = infoParts.ToList().Find(x => x.Contains("info"));
+                    if (string.IsNullOrWhiteSpace(infoPart))
                     {
                         return;
                     }
                     // The text after the first '=' of the "info" part is used.
-                    int v3 = v2.IndexOf('=') + 1;
-                    string v4 = v2.Substring(v3);
+                    int valueStart = infoPart.IndexOf('=') + 1;
+                    string infoValue = infoPart.Substring(valueStart);
 
-                    var v5 = v4.Split(',');
-                    string t1 = "";
-                    XMLHelper.Get_SplicString(v5, "PSTypeName", '=',ref t1);
+                    var infoFields = infoValue.Split(',');
+                    string typeName = "";
+                    XMLHelper.Get_SplicString(infoFields, "PSTypeName", '=',ref typeName);
                     // "门" selects the door operator and "窗" the window operator; everything else
                     // is furniture.
-                    if (t1.Contains("门"))
+                    if (typeName.Contains("门"))
                     {
                         this.setcuroperate("DoorOperate");
                     }
-                    else if (t1.Contains("窗"))
+                    else if (typeName.Contains("窗"))
                     {
                         this.setcuroperate("windowoperate");
                     }
@@ -5511,7 +5511,7 @@ namespace ScenseBase
                     {
                         this.setcuroperate("FurnitureOperate");
                     }
-                    m_curOperate.New_DropObject(v4);
+                    m_curOperate.New_DropObject(infoValue);
                 }
             }
         }
