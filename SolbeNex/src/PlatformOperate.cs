@@ -665,12 +665,12 @@ namespace SolbeNex
 
                         List<PointH> tempgrand = new List<PointH>();
 
-                        bool is2 = false;
+                        bool inRoom = false;
                         // Quick creation copies the outline of the room under the click; a click
                         // outside any room creates nothing but still ends the mode.
-                        is2 = m_scene.getcurhouse().New_TestPointInGround(pt, ref tempgrand);
+                        inRoom = m_scene.getcurhouse().New_TestPointInGround(pt, ref tempgrand);
 
-                        if (is2)
+                        if (inRoom)
                         {
                             foreach (PointH p in tempgrand)
                             {
@@ -1061,9 +1061,9 @@ namespace SolbeNex
             // The walls come from the room that contains the platform's center. When the center
             // lies in no room, no dimension is built and the text lines from NewTextLine stay
             // hidden.
-            bool is2 = m_scene.getcurhouse().New_TestPointInGround(center, ref roompts);
+            bool inRoom = m_scene.getcurhouse().New_TestPointInGround(center, ref roompts);
 
-            if (is2)
+            if (inRoom)
             {
                 // Repeats the first room corner so GetMinLength can walk every wall as consecutive
                 // point pairs.
@@ -1208,9 +1208,9 @@ namespace SolbeNex
         {
             // A probe point outside the room outline produces no dimension; minlen then stays 0
             // and New_AddText hides that text line.
-            bool is2 = CalTool.TestPointInGraph(roompts, needcalpt);
+            bool inRoom = CalTool.TestPointInGraph(roompts, needcalpt);
 
-            if (!is2)
+            if (!inRoom)
             {
                 return;
             }

@@ -442,8 +442,8 @@ namespace SolbeNex
                 {
                     Dictionary<String, String> dic2 = XMLHelper.New_GetOtherData(item, "");
                     XMLHelper.New_GetOtherDatas(this.N_OtherInfos, "base_object_class_zsline", dic2);
-                    string v2 = XMLHelper.New_GetDictionaryData(dic2, "Info");
-                    this.m_scene.New_DownLoadNotFile_ForTieTu(v2);
+                    string lineInfo = XMLHelper.New_GetDictionaryData(dic2, "Info");
+                    this.m_scene.New_DownLoadNotFile_ForTieTu(lineInfo);
 
                     // If a ZsLine element exists, its Exists value overrides the hasfoot attribute
                     // read earlier from the platform element.
