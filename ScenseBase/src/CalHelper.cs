@@ -99,7 +99,7 @@ namespace ScenseBase
         {
 
             // The computed degree value is not used by the return.
-            float hudu = CalHelper.GetLineAngle(startPt, endPT) * 180 / 3.1415927f;
+            float hudu = CalHelper.GetLineAngle(startPt, endPT) * 180 / Scene.PI;
             float dis = CalHelper.GetLineLength(startPt, endPT);
             // The offset has magnitude length, taken along the negated direction, and its
             // components are returned swapped as (subY, subX). Coincident points make dis 0 and
