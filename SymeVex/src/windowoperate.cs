@@ -436,7 +436,7 @@ namespace SymeVex
                 //WINDOW的move函数会刷新WindowMove值所以这里设置判断是否凹窗
 
                 PointH p = CalTool.GetClosePt(start, end, offset, true);
-                if (CalTool.GetLineAngle(p, offset) >= 0 && CalTool.GetLineAngle(p, offset) < 3.1415927f)
+                if (CalTool.GetLineAngle(p, offset) >= 0 && CalTool.GetLineAngle(p, offset) < Scene.PI)
                 {
                     m_cur.WindowMove = 0;
                 }
@@ -465,7 +465,7 @@ namespace SymeVex
                         }
                         else//删除门的时候两边的情况不同，进行角度补偿;;
                         {
-                            m_cur.setAngle(3.1415927f - angle);
+                            m_cur.setAngle(Scene.PI - angle);
                         }
                     }
                     else
@@ -481,7 +481,7 @@ namespace SymeVex
                     }
                     else//删除门的时候两边的情况不同，进行角度补偿;;
                     {
-                        m_cur.setAngle(3.1415927f - angle);
+                        m_cur.setAngle(Scene.PI - angle);
                     }
                 }
                 //创建尺寸;
@@ -1278,7 +1278,7 @@ namespace SymeVex
                 optObj.setWall(OpeWall);
                 optObj.Move(offset);
                 PointH p = CalTool.GetClosePt(start, end, offset, true);
-                if (CalTool.GetLineAngle(p, offset) >= 0 && CalTool.GetLineAngle(p, offset) < 3.1415927f)
+                if (CalTool.GetLineAngle(p, offset) >= 0 && CalTool.GetLineAngle(p, offset) < Scene.PI)
                 {
                     optObj.WindowMove = 0;
                 }
@@ -1292,7 +1292,7 @@ namespace SymeVex
                 }
                 else
                 {
-                    optObj.setAngle(3.1415927f - angle);
+                    optObj.setAngle(Scene.PI - angle);
                 }
                 m_flag = 1;
                 optObj.lineToWindow();
