@@ -1337,9 +1337,8 @@ namespace BridaTro
             VALLELIA_SetSize(width, height, outpoint2);
         }
         /// <summary>
-        /// The local names are swapped. "height" carries the footprint Width and is passed first to
-        /// VALLELIA_SetSize. Points 0 and 4 lie on the Width axis, so IsWorH set to true changes
-        /// Width.
+        /// Points 0 and 4 lie on the Width axis, so IsWorH set to true changes Width, and false
+        /// changes Height.
         /// </summary>
         private void VALLELIA_UpFourPoint_Center(PointH NewPoint, PointH startPT, PointH endPt, bool IsWorH)
         {
@@ -1347,23 +1346,23 @@ namespace BridaTro
             float _cside = cPT.X - endPt.X;
             float _cside2 = cPT.Y - endPt.Y;
             PointH outpoint2 = new PointH((cPT.X + startPT.X) / 2, (cPT.Y + startPT.Y) / 2);
-            int height = (int)getsize().Width;
-            int width = (int)getsize().Height;
+            int width = (int)getsize().Width;
+            int height = (int)getsize().Height;
             if (IsWorH)
-            {
-                height = (int)CalTool.GetLineLength(startPT, cPT);
-            }
-            else
             {
                 width = (int)CalTool.GetLineLength(startPT, cPT);
             }
+            else
+            {
+                height = (int)CalTool.GetLineLength(startPT, cPT);
+            }
             // A size of 100 or less on either side cancels the drag, and the previous size
             // remains.
-            if (height <= keyPointRange || width <= keyPointRange)
+            if (width <= keyPointRange || height <= keyPointRange)
             {
                 return;
             }
-            VALLELIA_SetSize(height, width, outpoint2);
+            VALLELIA_SetSize(width, height, outpoint2);
         }
         public PointH VALLELIA_GetForuVerticesByIndex(int index)
         {
