@@ -282,8 +282,8 @@ namespace ScenseBase
             {
                 // Joined with '*' in length, width, height order, which is the order pc_MouseDown
                 // splits back into the three boxes.
-                string ssss = textBoxmodelchang.Text + "*" + textBoxmodelkuan.Text + "*" + textBoxmodelgao.Text;
-                CXMTDBSQL.ImageCom.modifyModel(int.Parse(m_selectmodelId), textBoxFileName.Text, textBoxmodelname.Text, ssss);
+                string sizeText = textBoxmodelchang.Text + "*" + textBoxmodelkuan.Text + "*" + textBoxmodelgao.Text;
+                CXMTDBSQL.ImageCom.modifyModel(int.Parse(m_selectmodelId), textBoxFileName.Text, textBoxmodelname.Text, sizeText);
                 showPictures();
             }
             catch

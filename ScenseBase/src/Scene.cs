@@ -3992,9 +3992,9 @@ namespace ScenseBase
                 if (autoCreate == 1)
                 {
                     float one_dis = MMXtoScreen(dis);
-                    float xx = m_testbackmapLength / one_dis;
+                    float scale = m_testbackmapLength / one_dis;
                     RectangleF imgLoc = m_grid.GetBackImgSize();
-                    bool tag = new ReadOldFile().Read_AutoHouse(this, BackHouseFilePath, xx, imgLoc.Location);
+                    bool tag = new ReadOldFile().Read_AutoHouse(this, BackHouseFilePath, scale, imgLoc.Location);
                     if (tag)
                     {
                         YYF_MoveAllToCenter();
@@ -4042,16 +4042,16 @@ namespace ScenseBase
             RectangleF getHouseallRect = N_GetAllObject_Rectang();
             if (getHouseallRect.Width > 0 && getHouseallRect.Height > 0)
             {
-                float xx = ScreenXtoMM(m_WindowSize.Width);
-                float yy = ScreenYtoMM(m_WindowSize.Height);
-                PointH screenCenter = new PointH(xx / 2, yy / 2);
+                float widthMM = ScreenXtoMM(m_WindowSize.Width);
+                float heightMM = ScreenYtoMM(m_WindowSize.Height);
+                PointH screenCenter = new PointH(widthMM / 2, heightMM / 2);
                 PointH testCenter = new PointH(getHouseallRect.X + getHouseallRect.Width / 2, getHouseallRect.Y + getHouseallRect.Height / 2);
                 New_MoveSencePos.X = screenCenter.X - testCenter.X;
                 New_MoveSencePos.Y = screenCenter.Y - testCenter.Y;
                 // Fits the plan with 5000 mm of margin; the zoom is the smaller axis ratio.
-                float ss = (xx - 5000) / getHouseallRect.Width;
-                float dd = (yy - 5000) / getHouseallRect.Height;
-                New_showscale = Math.Min(ss, dd);
+                float scaleX = (widthMM - 5000) / getHouseallRect.Width;
+                float scaleY = (heightMM - 5000) / getHouseallRect.Height;
+                New_showscale = Math.Min(scaleX, scaleY);
                 draw();
             }
         }
@@ -4061,14 +4061,14 @@ namespace ScenseBase
             RectangleF getHouseallRect = m_grid.GetBackImgSize();
             if (getHouseallRect.Width > 0 && getHouseallRect.Height > 0)
             {
-                float xx = ScreenXtoMM(m_WindowSize.Width);
-                float yy = ScreenYtoMM(m_WindowSize.Height);
-                New_MoveSencePos = new PointH(xx / 2, yy / 2);
+                float widthMM = ScreenXtoMM(m_WindowSize.Width);
+                float heightMM = ScreenYtoMM(m_WindowSize.Height);
+                New_MoveSencePos = new PointH(widthMM / 2, heightMM / 2);
                 // GetBackImgSize puts the image size in mm into X and Y (Width and Height hold
                 // its pixel size), so the fit divides by X and Y; a zero X or Y divides by zero.
-                float ss = (xx - 2000) / getHouseallRect.X;
-                float dd = (yy - 2000) / getHouseallRect.Y;
-                New_showscale = Math.Min(ss, dd);
+                float scaleX = (widthMM - 2000) / getHouseallRect.X;
+                float scaleY = (heightMM - 2000) / getHouseallRect.Y;
+                New_showscale = Math.Min(scaleX, scaleY);
             }
         }
         /// <summary>
@@ -4182,11 +4182,11 @@ namespace ScenseBase
         public void Set_SmallMap_3DCameraPT(PointH centerpt, PointH targetpt, float angle, float clipdis)
         {
             // The target is stored 3000 mm along the view direction, matching the pie radius.
-            PointH vvv = CalTool.Get_PointMovePoint(centerpt, targetpt, 3000);
+            PointH target = CalTool.Get_PointMovePoint(centerpt, targetpt, 3000);
             N_SmallMap_ClipDis = clipdis;
             N_SmallMap_3DIsShowCamer = true;
             N_SmallMap_3DCameraPT = centerpt;
-            N_SmallMap_3DTargetPT = vvv;
+            N_SmallMap_3DTargetPT = target;
             N_SmallMap_3DAngle = angle;
             Draw_SmallMap();
         }
@@ -5631,11 +5631,11 @@ namespace ScenseBase
                         tempp1 = CalTool.Cal_ChuiZhi_Center_Point(p1, p2, 300);
                         tempp2 = CalTool.Cal_ChuiZhi_Center_Point(p2, p1, 300);
                     }
-                    bool ds = this.getcurhouse().New_TestPointInGround(tempp1);
-                    bool dd = this.getcurhouse().New_TestPointInGround(tempp2);
+                    bool inGround1 = this.getcurhouse().New_TestPointInGround(tempp1);
+                    bool inGround2 = this.getcurhouse().New_TestPointInGround(tempp2);
                     // Walls with ground on both sides are split. Other walls are saved as one
                     // clone tagged with the source id.
-                    if (ds && dd)
+                    if (inGround1 && inGround2)
                     {
                         List<ElteRel.Wall> fl = item.N_SplicThisWall();
                         foreach (ElteRel.Wall t in fl)
