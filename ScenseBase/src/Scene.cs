@@ -1273,7 +1273,7 @@ namespace ScenseBase
                     m_g.ScaleTransform(New_showscale, New_showscale);
                     // Background grid, grid/back image, then objects. Everything drawn after
                     // indraw lies on top of the plan.
-                    New_DrawMapLine3(m_g);
+                    New_DrawGridLines(m_g);
                     m_grid.draw();
 
                     indraw();
@@ -1494,7 +1494,7 @@ namespace ScenseBase
             return ret;
         }
 
-        private void New_DrawMapLine3(Graphics g)
+        private void New_DrawGridLines(Graphics g)
         {
 
             // The view extent in mm times zoom, on a 500 mm grid. For example, wid 60000 draws
