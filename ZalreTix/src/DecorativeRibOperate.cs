@@ -76,10 +76,10 @@ namespace ZalreTix
             else if (strcommand.ToLower().Contains("readoldfile"))
             {
                 // Only old ceiling records with Type -1 are read in as trim outlines.
-                List<OldSuspendedCeilingDT> Newtemap = m_scene.YYF_OldObjData.SuspendedCeiling.FindAll(x => x.Type == -1);
-                if (Newtemap.Count > 0)
+                List<OldSuspendedCeilingDT> ribData = m_scene.YYF_OldObjData.SuspendedCeiling.FindAll(x => x.Type == -1);
+                if (ribData.Count > 0)
                 {
-                    New_ReadOldFile(Newtemap);
+                    New_ReadOldFile(ribData);
                 }
             }
 
