@@ -442,8 +442,8 @@ namespace SolbeNex
                 {
                     Dictionary<String, String> dic2 = XMLHelper.New_GetOtherData(item, "");
                     XMLHelper.New_GetOtherDatas(this.N_OtherInfos, "base_object_class_zsline", dic2);
-                    string v2 = XMLHelper.New_GetDictionaryData(dic2, "Info");
-                    this.m_scene.New_DownLoadNotFile_ForTieTu(v2);
+                    string lineInfo = XMLHelper.New_GetDictionaryData(dic2, "Info");
+                    this.m_scene.New_DownLoadNotFile_ForTieTu(lineInfo);
 
                     // If a ZsLine element exists, its Exists value overrides the hasfoot attribute
                     // read earlier from the platform element.
@@ -602,7 +602,7 @@ namespace SolbeNex
                     if (get != null)
                     {
                         hitinfo.m_hitstate = HIT_STATE.HIT_KEY;
-                        hitinfo.m_hitobject = (DrawObject)this;
+                        hitinfo.m_hitobject = this;
                         hitinfo.m_hitpoint = get;
                         return hitinfo;
                     }
@@ -616,7 +616,7 @@ namespace SolbeNex
                                 if (region.IsVisible(p))
                                 {
                                     hitinfo.m_hitstate = HIT_STATE.HIT_RECT;
-                                    hitinfo.m_hitobject = (DrawObject)this;
+                                    hitinfo.m_hitobject = this;
                                     hitinfo.m_hitpoint = p;
                                     return hitinfo;
                                 }
@@ -637,7 +637,7 @@ namespace SolbeNex
                 if (region.IsVisible(p))
                 {
                     hitinfo.m_hitstate = HIT_STATE.HIT_RECT;
-                    hitinfo.m_hitobject = (DrawObject)this;
+                    hitinfo.m_hitobject = this;
                     hitinfo.m_hitpoint = p;
                 }
             }
