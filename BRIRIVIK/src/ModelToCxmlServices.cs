@@ -234,31 +234,31 @@ namespace BririVik
         {
             try
             {
-                OObject obj1 = new OObject();
-                obj1.Material = new Material();
-                obj1.Material.ColorName = part.ColorName;
-                obj1.Material.BaseName = part.BaseName;
-                obj1.VarList = new List<Var>();
-                obj1.Name = part.Name;
-                obj1.LinkCode = part.Number;
-                obj1.Oclass = "model";
-                obj1.ObjType = part.ObjType == null ? "配件" : part.ObjType;
-                obj1.CrmType = part.CrmType != null ? part.CrmType : part.ObjType;
-                obj1.CrmFlow = part.CrmFlow;
-                obj1.Memo = part.Memo;
+                OObject accessory = new OObject();
+                accessory.Material = new Material();
+                accessory.Material.ColorName = part.ColorName;
+                accessory.Material.BaseName = part.BaseName;
+                accessory.VarList = new List<Var>();
+                accessory.Name = part.Name;
+                accessory.LinkCode = part.Number;
+                accessory.Oclass = "model";
+                accessory.ObjType = part.ObjType == null ? "配件" : part.ObjType;
+                accessory.CrmType = part.CrmType != null ? part.CrmType : part.ObjType;
+                accessory.CrmFlow = part.CrmFlow;
+                accessory.Memo = part.Memo;
                 // Accessories default to IsReport "0", unlike panels, which default to "1".
-                obj1.IsReport = part.IsReport == null || part.IsReport == "" ? "0" : part.IsReport;
-                obj1.UnitName = part.Unit;
-                obj1.Specs = part.Spec;
-                obj1.Count = part.Count;
-                obj1.Brand = part.Brand;
-                obj1.VarList.AddRange(new List<Var>()
+                accessory.IsReport = part.IsReport == null || part.IsReport == "" ? "0" : part.IsReport;
+                accessory.UnitName = part.Unit;
+                accessory.Specs = part.Spec;
+                accessory.Count = part.Count;
+                accessory.Brand = part.Brand;
+                accessory.VarList.AddRange(new List<Var>()
                 {
                     new Var("成品长度",part.Height2!= null ? part.Height2 : "","Length"),
                     new Var("成品宽度",part.Width2 != null ? part.Width2 : "","Width"),
                     new Var("成品厚度",part.Depth2 != null ? part.Depth2 : "","Thickness")
                 });
-                return obj1;
+                return accessory;
             }
             catch (Exception ex)
             {
@@ -281,29 +281,29 @@ namespace BririVik
                     // hardware never becomes a line item here.
                     if (link.Name == null || (!link.Name.Contains("轨") && !link.Name.Contains("轨道") && !link.Name.Contains("槽")))
                     {
-                        OObject obj1 = new OObject();
-                        obj1.Material = new Material();
-                        obj1.VarList =  new List<Var>();
-                        obj1.Specs = link.Specs;
-                        obj1.Name = link.Name;
-                        obj1.LinkCode = link.Number;
-                        obj1.Oclass = "model";
-                        obj1.ObjType = link.ObjType != null ? link.ObjType : "链接五金";
-                        obj1.CrmType = link.CrmType != null ? link.CrmType : link.ObjType != null ? link.ObjType : "五金";
-                        obj1.CrmFlow = link.CrmFlow;
-                        obj1.Memo = link.Memo;
-                        obj1.IsReport = link.IsReport == null || link.IsReport == "" ? "0" : link.IsReport;
-                        obj1.UnitName = link.UnitName;
-                        obj1.Count = link.Count;
-                        obj1.Brand = link.Brand;
-                        obj1.IsReport = link.IsReport;
-                        obj1.MinAmount = link.MinAmount;
-                        obj1.Price = link.Price;
-                        obj1.SealsPrice = link.SealsPrice;
-                        obj1.FactoryPrice = link.FactoryPrice;
-                        obj1.CustomerPrice = link.CustomerPrice;
-                        obj1.CrmVis = link.CrmVis;
-                        returnList.Add(obj1);
+                        OObject linkObject = new OObject();
+                        linkObject.Material = new Material();
+                        linkObject.VarList =  new List<Var>();
+                        linkObject.Specs = link.Specs;
+                        linkObject.Name = link.Name;
+                        linkObject.LinkCode = link.Number;
+                        linkObject.Oclass = "model";
+                        linkObject.ObjType = link.ObjType != null ? link.ObjType : "链接五金";
+                        linkObject.CrmType = link.CrmType != null ? link.CrmType : link.ObjType != null ? link.ObjType : "五金";
+                        linkObject.CrmFlow = link.CrmFlow;
+                        linkObject.Memo = link.Memo;
+                        linkObject.IsReport = link.IsReport == null || link.IsReport == "" ? "0" : link.IsReport;
+                        linkObject.UnitName = link.UnitName;
+                        linkObject.Count = link.Count;
+                        linkObject.Brand = link.Brand;
+                        linkObject.IsReport = link.IsReport;
+                        linkObject.MinAmount = link.MinAmount;
+                        linkObject.Price = link.Price;
+                        linkObject.SealsPrice = link.SealsPrice;
+                        linkObject.FactoryPrice = link.FactoryPrice;
+                        linkObject.CustomerPrice = link.CustomerPrice;
+                        linkObject.CrmVis = link.CrmVis;
+                        returnList.Add(linkObject);
                     }
                 }
                 return returnList;
@@ -353,53 +353,53 @@ namespace BririVik
                                     {
                                         for (int h = 0; h < names.Length; h++)
                                         {
-                                            OObject obj1 = new OObject();
-                                            obj1.Material = new Material();
-                                            obj1.LinkParts = new LinkParts();
-                                            obj1.LinkParts.LinkList = new List<Link>();
-                                            obj1.CncCode = new CncCode();
-                                            obj1.VarList = new List<Var>();
-                                            obj1.Name = obj.Name;
-                                            obj1.NodeID = obj.NodeID;
-                                            obj1.UnitName = obj.UnitName;
-                                            obj1.IsReport = obj.IsReport == null || obj.IsReport == "" ? "1" : obj.IsReport;
-                                            obj1.id = obj.id;
-                                            obj1.Oclass = obj.Oclass;
-                                            obj1.Sect = null;
+                                            OObject segment = new OObject();
+                                            segment.Material = new Material();
+                                            segment.LinkParts = new LinkParts();
+                                            segment.LinkParts.LinkList = new List<Link>();
+                                            segment.CncCode = new CncCode();
+                                            segment.VarList = new List<Var>();
+                                            segment.Name = obj.Name;
+                                            segment.NodeID = obj.NodeID;
+                                            segment.UnitName = obj.UnitName;
+                                            segment.IsReport = obj.IsReport == null || obj.IsReport == "" ? "1" : obj.IsReport;
+                                            segment.id = obj.id;
+                                            segment.Oclass = obj.Oclass;
+                                            segment.Sect = null;
                                             var tempName = names[h];
                                             // A name such as "a_b" gives CrmName "a" and ObjType
                                             // "b" only when there is exactly one underscore.
                                             var temps = names[h].Split('_');
                                             if (tempName.Contains("_") && temps.Length == 2)
                                             {
-                                                obj1.CrmName = temps[0];
-                                                obj1.ObjType = temps[1];
+                                                segment.CrmName = temps[0];
+                                                segment.ObjType = temps[1];
                                             }
                                             else
                                             {
-                                                obj1.CrmName = names[h];
-                                                obj1.ObjType = obj.ObjType;
+                                                segment.CrmName = names[h];
+                                                segment.ObjType = obj.ObjType;
                                             }
 
-                                            obj1.CrmFlow = obj.CrmFlow;
-                                            obj1.CrmType = obj.CrmType;
-                                            obj1.LinkCode = obj.LinkCode;
+                                            segment.CrmFlow = obj.CrmFlow;
+                                            segment.CrmType = obj.CrmType;
+                                            segment.LinkCode = obj.LinkCode;
                                             if (obj.Material != null)
                                             {
-                                                obj1.Material.PartsNumber = obj.Material.PartsNumber;
-                                                obj1.Material.ColorName = obj.Material.ColorName;
-                                                obj1.Material.BaseMat = obj.Material.BaseMat;
-                                                obj1.Material.MapDir = obj.Material.MapDir;
-                                                obj1.Material.WccMapDir = obj.Material.WccMapDir;
-                                                obj1.Material.reflect = obj.Material.reflect;
-                                                obj1.Material.shininess = obj.Material.shininess;
-                                                obj1.Material.Height = obj.Material.Height;
-                                                obj1.Material.Width = obj.Material.Width;
-                                                obj1.Material.SHeight = obj.Material.SHeight;
-                                                obj1.Material.SWidth = obj.Material.SWidth;
+                                                segment.Material.PartsNumber = obj.Material.PartsNumber;
+                                                segment.Material.ColorName = obj.Material.ColorName;
+                                                segment.Material.BaseMat = obj.Material.BaseMat;
+                                                segment.Material.MapDir = obj.Material.MapDir;
+                                                segment.Material.WccMapDir = obj.Material.WccMapDir;
+                                                segment.Material.reflect = obj.Material.reflect;
+                                                segment.Material.shininess = obj.Material.shininess;
+                                                segment.Material.Height = obj.Material.Height;
+                                                segment.Material.Width = obj.Material.Width;
+                                                segment.Material.SHeight = obj.Material.SHeight;
+                                                segment.Material.SWidth = obj.Material.SWidth;
                                             }
                                             var varobj = new Var(obj.VarList[0].Name, valuelist[h], obj.VarList[0].NickName, null);
-                                            obj1.VarList.Add(varobj);
+                                            segment.VarList.Add(varobj);
                                             if (obj.VarList.Count > 1)
                                             {
                                                 // Without SectWidth this reads VarList[2], which
@@ -407,19 +407,19 @@ namespace BririVik
                                                 // two are checked.
                                                 string tempwidth = obj.Transform != null && obj.Transform.SectWidth != null ? obj.Transform.SectWidth : obj.VarList[2].Value;
                                                 var varobj2 = new Var(obj.VarList[1].Name, tempwidth, obj.VarList[1].NickName, null);
-                                                obj1.VarList.Add(varobj2);
+                                                segment.VarList.Add(varobj2);
                                             }
                                             if (obj.VarList.Count > 2)
                                             {
                                                 var varobj2 = new Var(obj.VarList[2].Name, obj.VarList[2].Value, obj.VarList[2].NickName,  null);
-                                                obj1.VarList.Add(varobj2);
+                                                segment.VarList.Add(varobj2);
                                             }
                                             //处理门板的金具
                                             if (h == 0 && obj.LinkParts != null)
                                             {
                                                 foreach (var link in obj.LinkParts.LinkList)
                                                 {
-                                                    obj1.LinkParts.LinkList.Add(new Link()
+                                                    segment.LinkParts.LinkList.Add(new Link()
                                                     {
                                                         Name = link.Name,
                                                         UnitName = link.UnitName,
@@ -434,11 +434,11 @@ namespace BririVik
                                             }
                                             if (h == 0 && obj.PartsList != null && obj.PartsList.Parts != null && obj.PartsList.Parts.Count != 0)
                                             {
-                                                obj1.PartsList = new PartsList();
-                                                obj1.PartsList.Parts = new List<Parts>();
+                                                segment.PartsList = new PartsList();
+                                                segment.PartsList.Parts = new List<Parts>();
                                                 foreach (var parts in obj.PartsList.Parts)
                                                 {
-                                                    obj1.PartsList.Parts.Add(new Parts()
+                                                    segment.PartsList.Parts.Add(new Parts()
                                                     {
                                                         Name = parts.Name,
                                                         NodeID = parts.NodeID,
@@ -461,18 +461,18 @@ namespace BririVik
                                                     {
                                                         if (h == 1)
                                                         {
-                                                            obj1.CncCode.Code = obj.CncCode.Code;
-                                                            obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                            obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                            segment.CncCode.Code = obj.CncCode.Code;
+                                                            segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                            segment.CncCode.Code2 = obj.CncCode.Code2;
                                                         }
                                                     }
                                                     else
                                                     {
                                                         if (h == 3)
                                                         {
-                                                            obj1.CncCode.Code = obj.CncCode.Code;
-                                                            obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                            obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                            segment.CncCode.Code = obj.CncCode.Code;
+                                                            segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                            segment.CncCode.Code2 = obj.CncCode.Code2;
                                                         }
                                                     }
                                                 }
@@ -482,25 +482,25 @@ namespace BririVik
                                                     {
                                                         if (h == 0)
                                                         {
-                                                            obj1.CncCode.Code = obj.CncCode.Code;
-                                                            obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                            obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                            segment.CncCode.Code = obj.CncCode.Code;
+                                                            segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                            segment.CncCode.Code2 = obj.CncCode.Code2;
                                                         }
                                                     }
                                                     else
                                                     {
                                                         if (h == 2)
                                                         {
-                                                            obj1.CncCode.Code = obj.CncCode.Code;
-                                                            obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                            obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                            segment.CncCode.Code = obj.CncCode.Code;
+                                                            segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                            segment.CncCode.Code2 = obj.CncCode.Code2;
                                                         }
                                                     }
                                                 }
 
                                             }
 
-                                            linkpartsList.Add(obj1);
+                                            linkpartsList.Add(segment);
                                         }
                                         single.ObjectList[i] = null;
                                     }
@@ -573,79 +573,79 @@ namespace BririVik
                                 // values must match one-to-one, or names[h] would run out.
                                 for (int h = 0; h < valuelist.Length; h++)
                                 {
-                                    OObject obj1 = new OObject();
-                                    obj1.Material = new Material();
-                                    obj1.LinkParts = new LinkParts();
-                                    obj1.LinkParts.LinkList = new List<Link>();
-                                    obj1.CncCode = new CncCode();
-                                    obj1.VarList = new List<Var>();
-                                    obj1.Name = obj.Name;
-                                    obj1.IsReport = obj.IsReport == null || obj.IsReport == "" ? "1" : obj.IsReport;
-                                    obj1.NodeID = obj.NodeID;
-                                    obj1.UnitName = obj.UnitName;
-                                    obj1.ObjType = obj.ObjType;
-                                    obj1.id = obj.id;
-                                    obj1.Oclass = "hbar";
-                                    obj1.CrmFlow = obj.CrmFlow;
-                                    obj1.CrmType = obj.CrmType;
-                                    obj1.LinkCode = obj.LinkCode;
-                                    obj1.CrmVis = obj.CrmVis;
+                                    OObject segment = new OObject();
+                                    segment.Material = new Material();
+                                    segment.LinkParts = new LinkParts();
+                                    segment.LinkParts.LinkList = new List<Link>();
+                                    segment.CncCode = new CncCode();
+                                    segment.VarList = new List<Var>();
+                                    segment.Name = obj.Name;
+                                    segment.IsReport = obj.IsReport == null || obj.IsReport == "" ? "1" : obj.IsReport;
+                                    segment.NodeID = obj.NodeID;
+                                    segment.UnitName = obj.UnitName;
+                                    segment.ObjType = obj.ObjType;
+                                    segment.id = obj.id;
+                                    segment.Oclass = "hbar";
+                                    segment.CrmFlow = obj.CrmFlow;
+                                    segment.CrmType = obj.CrmType;
+                                    segment.LinkCode = obj.LinkCode;
+                                    segment.CrmVis = obj.CrmVis;
                                     if (obj.Material != null)
                                     {
-                                        obj1.Material.PartsNumber = obj.Material.PartsNumber;
-                                        obj1.Material.ColorName = obj.Material.ColorName;
-                                        obj1.Material.BaseMat = obj.Material.BaseMat;
-                                        obj1.Material.BaseName = obj.Material.BaseName;
-                                        obj1.Material.MapDir = obj.Material.MapDir;
-                                        obj1.Material.WccMapDir = obj.Material.WccMapDir;
-                                        obj1.Material.reflect = obj.Material.reflect;
-                                        obj1.Material.shininess = obj.Material.shininess;
-                                        obj1.Material.Height = obj.Material.Height;
-                                        obj1.Material.Width = obj.Material.Width;
-                                        obj1.Material.SHeight = obj.Material.SHeight;
-                                        obj1.Material.SWidth = obj.Material.SWidth;
+                                        segment.Material.PartsNumber = obj.Material.PartsNumber;
+                                        segment.Material.ColorName = obj.Material.ColorName;
+                                        segment.Material.BaseMat = obj.Material.BaseMat;
+                                        segment.Material.BaseName = obj.Material.BaseName;
+                                        segment.Material.MapDir = obj.Material.MapDir;
+                                        segment.Material.WccMapDir = obj.Material.WccMapDir;
+                                        segment.Material.reflect = obj.Material.reflect;
+                                        segment.Material.shininess = obj.Material.shininess;
+                                        segment.Material.Height = obj.Material.Height;
+                                        segment.Material.Width = obj.Material.Width;
+                                        segment.Material.SHeight = obj.Material.SHeight;
+                                        segment.Material.SWidth = obj.Material.SWidth;
                                     }
                                     if (obj.CrmName.Contains("*"))
                                     {
-                                        obj1.CrmName = names[0];
+                                        segment.CrmName = names[0];
                                     }
                                     else
                                     {
-                                        obj1.CrmName = names[h];
+                                        segment.CrmName = names[h];
                                     }
                                     var varobj = new Var(obj.VarList[0].Name, valuelist[h], obj.VarList[0].NickName, null);
-                                    obj1.VarList.Add(varobj);
+                                    segment.VarList.Add(varobj);
                                     if (obj.VarList.Count > 1)
                                     {
                                         var varobj2 = new Var(obj.VarList[1].Name, obj.Transform != null && obj.Transform.SectWidth != null ? obj.Transform.SectWidth : obj.VarList[1].Value, obj.VarList[1].NickName, obj.VarList[1].ValueList);
-                                        obj1.VarList.Add(varobj2);
+                                        segment.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 2)
                                     {
                                         var varobj2 = new Var(obj.VarList[2].Name, obj.VarList[2].Value, obj.VarList[2].NickName, obj.VarList[2].ValueList);
-                                        obj1.VarList.Add(varobj2);
+                                        segment.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 3)
                                     {
                                         var varobj2 = new Var(obj.VarList[3].Name, obj.VarList[3].Value, obj.VarList[3].NickName, obj.VarList[3].ValueList);
-                                        obj1.VarList.Add(varobj2);
+                                        segment.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 4)
                                     {
                                         var varobj2 = new Var(obj.VarList[4].Name, obj.VarList[4].Value, obj.VarList[4].NickName, obj.VarList[4].ValueList);
-                                        obj1.VarList.Add(varobj2);
+                                        segment.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 5)
                                     {
                                         var varobj2 = new Var(obj.VarList[5].Name, obj.VarList[5].Value, obj.VarList[5].NickName, obj.VarList[5].ValueList);
-                                        obj1.VarList.Add(varobj2);
+                                        segment.VarList.Add(varobj2);
                                     }
                                     //处理门板的金具
                                     if (h == 0 && obj.LinkParts != null)
                                     {
                                         foreach (var link in obj.LinkParts.LinkList)
                                         {
-                                            obj1.LinkParts.LinkList.Add(new Link()
+                                            segment.LinkParts.LinkList.Add(new Link()
                                             {
                                                 Name = link.Name,
                                                 UnitName = link.UnitName,
@@ -660,11 +660,11 @@ namespace BririVik
                                     }
                                     if (h == 0 && obj.PartsList != null && obj.PartsList.Parts != null && obj.PartsList.Parts.Count != 0)
                                     {
-                                        obj1.PartsList = new PartsList();
-                                        obj1.PartsList.Parts = new List<Parts>();
+                                        segment.PartsList = new PartsList();
+                                        segment.PartsList.Parts = new List<Parts>();
                                         foreach (var parts in obj.PartsList.Parts)
                                         {
-                                            obj1.PartsList.Parts.Add(new Parts()
+                                            segment.PartsList.Parts.Add(new Parts()
                                             {
                                                 Name = parts.Name,
                                                 NodeID = parts.NodeID,
@@ -691,18 +691,18 @@ namespace BririVik
                                             {
                                                 if (h == 1)
                                                 {
-                                                    obj1.CncCode.Code = obj.CncCode.Code;
-                                                    obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                    obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                    segment.CncCode.Code = obj.CncCode.Code;
+                                                    segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                    segment.CncCode.Code2 = obj.CncCode.Code2;
                                                 }
                                             }
                                             else
                                             {
                                                 if (h == 3)
                                                 {
-                                                    obj1.CncCode.Code = obj.CncCode.Code;
-                                                    obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                    obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                    segment.CncCode.Code = obj.CncCode.Code;
+                                                    segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                    segment.CncCode.Code2 = obj.CncCode.Code2;
                                                 }
                                             }
                                         }
@@ -712,24 +712,24 @@ namespace BririVik
                                             {
                                                 if (h == 0)
                                                 {
-                                                    obj1.CncCode.Code = obj.CncCode.Code;
-                                                    obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                    obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                    segment.CncCode.Code = obj.CncCode.Code;
+                                                    segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                    segment.CncCode.Code2 = obj.CncCode.Code2;
                                                 }
                                             }
                                             else
                                             {
                                                 if (h == 2)
                                                 {
-                                                    obj1.CncCode.Code = obj.CncCode.Code;
-                                                    obj1.CncCode.Code1 = obj.CncCode.Code1;
-                                                    obj1.CncCode.Code2 = obj.CncCode.Code2;
+                                                    segment.CncCode.Code = obj.CncCode.Code;
+                                                    segment.CncCode.Code1 = obj.CncCode.Code1;
+                                                    segment.CncCode.Code2 = obj.CncCode.Code2;
                                                 }
                                             }
                                         }
 
                                     }
-                                    linkpartsList.Add(obj1);
+                                    linkpartsList.Add(segment);
                                 }
                                 // The original is replaced by null rather than removed, so the
                                 // index-based loop does not skip the next object; the segments are
@@ -795,24 +795,24 @@ namespace BririVik
                 List<OObject> linkpartsList = new List<OObject>();
                 foreach (var part in partList)
                 {
-                    OObject obj1 = new OObject();
-                    obj1.Material = new Material();
-                    obj1.Material.ColorName = part.ColorName;
-                    obj1.Material.BaseName = part.BaseName;
-                    obj1.VarList = new List<Var>();
-                    obj1.Name = part.Name;
-                    obj1.LinkCode = part.Number;
-                    obj1.Oclass = "model";
-                    obj1.ObjType = part.ObjType;
-                    obj1.CrmType = part.CrmType != null ? part.CrmType : part.ObjType;
-                    obj1.CrmFlow = part.CrmFlow;
-                    obj1.Memo = part.Memo;
-                    obj1.IsReport = part.IsReport;
-                    obj1.UnitName = part.Unit;
-                    obj1.Specs = part.Spec;
-                    obj1.Count = part.Count;
-                    obj1.Brand = part.Brand;
-                    linkpartsList.Add(obj1);
+                    OObject accessory = new OObject();
+                    accessory.Material = new Material();
+                    accessory.Material.ColorName = part.ColorName;
+                    accessory.Material.BaseName = part.BaseName;
+                    accessory.VarList = new List<Var>();
+                    accessory.Name = part.Name;
+                    accessory.LinkCode = part.Number;
+                    accessory.Oclass = "model";
+                    accessory.ObjType = part.ObjType;
+                    accessory.CrmType = part.CrmType != null ? part.CrmType : part.ObjType;
+                    accessory.CrmFlow = part.CrmFlow;
+                    accessory.Memo = part.Memo;
+                    accessory.IsReport = part.IsReport;
+                    accessory.UnitName = part.Unit;
+                    accessory.Specs = part.Spec;
+                    accessory.Count = part.Count;
+                    accessory.Brand = part.Brand;
+                    linkpartsList.Add(accessory);
                 }
                 if (linkpartsList.Count > 0)
                 {
@@ -849,22 +849,22 @@ namespace BririVik
             }
             try
             {
-                OObject obj1 = new OObject();
-                obj1.Material = new Material();
-                obj1.VarList = new List<Var>();
-                obj1.Oclass = "panel";
-                obj1.IsReport = "0";
-                obj1.Name = obj.Material.GlassName;
-                obj1.CrmName = "玻璃";
-                obj1.ObjType = "玻璃";
-                obj1.UnitName = "平方";
-                obj1.Material.ColorName = obj.Material.GlassName;
-                obj1.Material.PartsNumber = obj.Material.Glass;
-                obj1.Material.Width = obj.Material.Width;
-                obj1.Material.Height = obj.Material.Height;
+                OObject glass = new OObject();
+                glass.Material = new Material();
+                glass.VarList = new List<Var>();
+                glass.Oclass = "panel";
+                glass.IsReport = "0";
+                glass.Name = obj.Material.GlassName;
+                glass.CrmName = "玻璃";
+                glass.ObjType = "玻璃";
+                glass.UnitName = "平方";
+                glass.Material.ColorName = obj.Material.GlassName;
+                glass.Material.PartsNumber = obj.Material.Glass;
+                glass.Material.Width = obj.Material.Width;
+                glass.Material.Height = obj.Material.Height;
                 // The glass copies the panel's sizes by position: 0 length, 1 width, 3 edge, 4 and
                 // 5 cutting sizes. Thickness is fixed at 5, and missing positions become "".
-                obj1.VarList = new List<Var>()
+                glass.VarList = new List<Var>()
                 {
                     new Var("成品长度",obj.VarList.Count > 0 ? obj.VarList[0].Value : "","Length"),
                     new Var("成品宽度",obj.VarList.Count > 1 ? obj.VarList[1].Value : "","Width"),
@@ -873,7 +873,7 @@ namespace BririVik
                     new Var("开料长度",obj.VarList.Count > 4 ? obj.VarList[4].Value : "","kLength"),
                     new Var("开料宽度",obj.VarList.Count > 5 ? obj.VarList[5].Value : "","kWidth")
                 };
-                return obj1;
+                return glass;
             }
             catch (Exception ex)
             {
@@ -1286,12 +1286,12 @@ namespace BririVik
                 List<SubGroup> SubGroupList = single.SubGroups.SubGroup.Where(a => a.Name == "抽面").ToList();
                 if (SubGroupList.Count > 0 && SubGroupList[0].Parts != null && SubGroupList[0].Parts.Count > 0)
                 {
-                    SingleGroup single1 = new SingleGroup();
-                    single1.IsReport = "0";
-                    single1.GoodsType = "抽面";
-                    single1.NodeID = single.NodeID;
-                    single1.LinkCode = single.LinkCode;
-                    single1.SubType = "抽面";
+                    SingleGroup faceGroup = new SingleGroup();
+                    faceGroup.IsReport = "0";
+                    faceGroup.GoodsType = "抽面";
+                    faceGroup.NodeID = single.NodeID;
+                    faceGroup.LinkCode = single.LinkCode;
+                    faceGroup.SubType = "抽面";
                     // Without a Face, one is built from the subgroup's sizes and colours, falling
                     // back to the drawer's own colour. The new group's colour fields are then left
                     // unset in that branch, and only its sizes and name come from the Face.
@@ -1311,21 +1311,21 @@ namespace BririVik
                     {
                         // An existing Face keeps its sizes; colours prefer the subgroup, then the
                         // Face, then the drawer itself.
-                        single1.ColorName = SubGroupList[0].ColorName != null && SubGroupList[0].ColorName != "" ? SubGroupList[0].ColorName : (single.Face.ColorName == null || single.Face.ColorName == "" ? single.ColorName : single.Face.ColorName);
-                        single1.ColorNumber = SubGroupList[0].ColorNumber != null && SubGroupList[0].ColorNumber != "" ? SubGroupList[0].ColorNumber : single.Face.ColorNumber;
-                        single1.BaseMat = SubGroupList[0].BaseMat != null && SubGroupList[0].BaseMat != "" ? SubGroupList[0].BaseMat : single.Face.BaseMat;
-                        single1.BaseName = SubGroupList[0].BaseName != null && SubGroupList[0].BaseName != "" ? SubGroupList[0].BaseName : (single.Face.BaseName == null || single.Face.BaseName == "" ? single.BaseName : single.Face.BaseName);
+                        faceGroup.ColorName = SubGroupList[0].ColorName != null && SubGroupList[0].ColorName != "" ? SubGroupList[0].ColorName : (single.Face.ColorName == null || single.Face.ColorName == "" ? single.ColorName : single.Face.ColorName);
+                        faceGroup.ColorNumber = SubGroupList[0].ColorNumber != null && SubGroupList[0].ColorNumber != "" ? SubGroupList[0].ColorNumber : single.Face.ColorNumber;
+                        faceGroup.BaseMat = SubGroupList[0].BaseMat != null && SubGroupList[0].BaseMat != "" ? SubGroupList[0].BaseMat : single.Face.BaseMat;
+                        faceGroup.BaseName = SubGroupList[0].BaseName != null && SubGroupList[0].BaseName != "" ? SubGroupList[0].BaseName : (single.Face.BaseName == null || single.Face.BaseName == "" ? single.BaseName : single.Face.BaseName);
                     }
-                    single1.Name = single.Face.Name;
-                    single1.Width = single.Face.WWidth;
-                    single1.Height = single.Face.WHeight;
-                    single1.Depth = single.Face.WDepth;
-                    single1.UnitName = SubGroupList[0].UnitName;
-                    single1.CrmType = SubGroupList[0].CrmType;
-                    single1.CrmFlow = SubGroupList[0].CrmFlow;
-                    single1.CrmVis = "1";
+                    faceGroup.Name = single.Face.Name;
+                    faceGroup.Width = single.Face.WWidth;
+                    faceGroup.Height = single.Face.WHeight;
+                    faceGroup.Depth = single.Face.WDepth;
+                    faceGroup.UnitName = SubGroupList[0].UnitName;
+                    faceGroup.CrmType = SubGroupList[0].CrmType;
+                    faceGroup.CrmFlow = SubGroupList[0].CrmFlow;
+                    faceGroup.CrmVis = "1";
                     //2. 生成抽面下的其他的集合和单组Style （foreach）
-                    single1.ObjectList = new List<OObject>();
+                    faceGroup.ObjectList = new List<OObject>();
                     foreach (var parts in SubGroupList[0].Parts)
                     {
                         for (int j = 0; j < single.ObjectList.Count; j++)
@@ -1335,81 +1335,81 @@ namespace BririVik
                             {
                                 if (obj.NodeID == parts.NodeID)
                                 {
-                                    OObject obj2 = new OObject();
-                                    obj2.Transform = new Transform();
+                                    OObject faceObject = new OObject();
+                                    faceObject.Transform = new Transform();
                                     //处理数据来源
-                                    obj2.Transform = obj.Transform;
-                                    obj2.IsReport = obj.IsReport == null || obj.IsReport == "" ? "0" : obj.IsReport;
-                                    obj2.Name = obj.Name;
-                                    obj2.NodeID = obj.NodeID;
-                                    obj2.UnitName = obj.UnitName;
-                                    obj2.ObjType = obj.ObjType;
-                                    obj2.id = obj.id;
-                                    obj2.Oclass = obj.Oclass;
-                                    obj2.CrmType = obj.CrmType;
-                                    obj2.CrmFlow = obj.CrmFlow;
-                                    obj2.LinkCode = obj.LinkCode;
-                                    obj2.Sect = obj.Sect;
-                                    obj2.CrmName = obj.CrmName;
-                                    obj2.CrmVis = obj.CrmVis;
-                                    obj2.Memo = obj.Memo;
-                                    obj2.DrawerFace = obj.DrawerFace;
+                                    faceObject.Transform = obj.Transform;
+                                    faceObject.IsReport = obj.IsReport == null || obj.IsReport == "" ? "0" : obj.IsReport;
+                                    faceObject.Name = obj.Name;
+                                    faceObject.NodeID = obj.NodeID;
+                                    faceObject.UnitName = obj.UnitName;
+                                    faceObject.ObjType = obj.ObjType;
+                                    faceObject.id = obj.id;
+                                    faceObject.Oclass = obj.Oclass;
+                                    faceObject.CrmType = obj.CrmType;
+                                    faceObject.CrmFlow = obj.CrmFlow;
+                                    faceObject.LinkCode = obj.LinkCode;
+                                    faceObject.Sect = obj.Sect;
+                                    faceObject.CrmName = obj.CrmName;
+                                    faceObject.CrmVis = obj.CrmVis;
+                                    faceObject.Memo = obj.Memo;
+                                    faceObject.DrawerFace = obj.DrawerFace;
                                     if (obj.Material != null)
                                     {
-                                        obj2.Material = new Material();
-                                        obj2.Material.PartsNumber = obj.Material.PartsNumber;
-                                        obj2.Material.ColorName = obj.Material.ColorName;
-                                        obj2.Material.BaseMat = obj.Material.BaseMat;
-                                        obj2.Material.BaseName = obj.Material.BaseName;
-                                        obj2.Material.MapDir = obj.Material.MapDir;
-                                        obj2.Material.WccMapDir = obj.Material.WccMapDir;
-                                        obj2.Material.reflect = obj.Material.reflect;
-                                        obj2.Material.shininess = obj.Material.shininess;
-                                        obj2.Material.Height = obj.Material.Height;
-                                        obj2.Material.Width = obj.Material.Width;
-                                        obj2.Material.SHeight = obj.Material.SHeight;
-                                        obj2.Material.SWidth = obj.Material.SWidth;
+                                        faceObject.Material = new Material();
+                                        faceObject.Material.PartsNumber = obj.Material.PartsNumber;
+                                        faceObject.Material.ColorName = obj.Material.ColorName;
+                                        faceObject.Material.BaseMat = obj.Material.BaseMat;
+                                        faceObject.Material.BaseName = obj.Material.BaseName;
+                                        faceObject.Material.MapDir = obj.Material.MapDir;
+                                        faceObject.Material.WccMapDir = obj.Material.WccMapDir;
+                                        faceObject.Material.reflect = obj.Material.reflect;
+                                        faceObject.Material.shininess = obj.Material.shininess;
+                                        faceObject.Material.Height = obj.Material.Height;
+                                        faceObject.Material.Width = obj.Material.Width;
+                                        faceObject.Material.SHeight = obj.Material.SHeight;
+                                        faceObject.Material.SWidth = obj.Material.SWidth;
                                     }
-                                    obj2.VarList = new List<Var>();
+                                    faceObject.VarList = new List<Var>();
                                     // VarList[0] is read without a count check, so an object with
                                     // an empty VarList throws and the whole drawer split returns
                                     // null.
                                     var varobj = new Var(obj.VarList[0].Name, obj.VarList[0].Value, obj.VarList[0].NickName, obj.VarList[0].ValueList);
-                                    obj2.VarList.Add(varobj);
+                                    faceObject.VarList.Add(varobj);
                                     if (obj.VarList.Count > 1)
                                     {
                                         // SectWidth, when present, overrides the width variable,
                                         // matching the door-segment handling.
                                         var varobj2 = new Var(obj.VarList[1].Name, obj.Transform != null && obj.Transform.SectWidth != null ? obj.Transform.SectWidth : obj.VarList[1].Value, obj.VarList[1].NickName, obj.VarList[1].ValueList);
-                                        obj2.VarList.Add(varobj2);
+                                        faceObject.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 2)
                                     {
                                         var varobj2 = new Var(obj.VarList[2].Name, obj.VarList[2].Value, obj.VarList[2].NickName, obj.VarList[2].ValueList);
-                                        obj2.VarList.Add(varobj2);
+                                        faceObject.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 3)
                                     {
                                         var varobj2 = new Var(obj.VarList[3].Name, obj.VarList[3].Value, obj.VarList[3].NickName, obj.VarList[3].ValueList);
-                                        obj2.VarList.Add(varobj2);
+                                        faceObject.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 4)
                                     {
                                         var varobj2 = new Var(obj.VarList[4].Name, obj.VarList[4].Value, obj.VarList[4].NickName, obj.VarList[4].ValueList);
-                                        obj2.VarList.Add(varobj2);
+                                        faceObject.VarList.Add(varobj2);
                                     }
                                     if (obj.VarList.Count > 5)
                                     {
                                         var varobj2 = new Var(obj.VarList[5].Name, obj.VarList[5].Value, obj.VarList[5].NickName, obj.VarList[5].ValueList);
-                                        obj2.VarList.Add(varobj2);
+                                        faceObject.VarList.Add(varobj2);
                                     }
                                     if (obj.LinkParts != null)
                                     {
-                                        obj2.LinkParts = new LinkParts();
-                                        obj2.LinkParts.LinkList = new List<Link>();
+                                        faceObject.LinkParts = new LinkParts();
+                                        faceObject.LinkParts.LinkList = new List<Link>();
                                         foreach (var link in obj.LinkParts.LinkList)
                                         {
-                                            obj2.LinkParts.LinkList.Add(new Link()
+                                            faceObject.LinkParts.LinkList.Add(new Link()
                                             {
                                                 Name = link.Name,
                                                 UnitName = link.UnitName,
@@ -1424,38 +1424,38 @@ namespace BririVik
                                     }
                                     if (obj.PartsList != null && obj.PartsList.Parts != null && obj.PartsList.Parts.Count != 0)
                                     {
-                                        obj2.PartsList = new PartsList();
-                                        obj2.PartsList.Parts = new List<Parts>();
-                                        foreach (var parts1 in obj.PartsList.Parts)
+                                        faceObject.PartsList = new PartsList();
+                                        faceObject.PartsList.Parts = new List<Parts>();
+                                        foreach (var objectParts in obj.PartsList.Parts)
                                         {
                                             // The source parts are marked hidden on the original
                                             // list as they are copied.
-                                            parts1.CrmVis = "0";
-                                            obj2.PartsList.Parts.Add(new Parts()
+                                            objectParts.CrmVis = "0";
+                                            faceObject.PartsList.Parts.Add(new Parts()
                                             {
-                                                Name = parts1.Name,
-                                                NodeID = parts1.NodeID,
-                                                ObjType = parts1.ObjType,
-                                                GoodsType = parts1.GoodsType,
-                                                Count = parts1.Count,
-                                                Memo = parts1.Memo,
-                                                Unit = parts1.Unit,
-                                                Spec = parts1.Spec,
-                                                Number = parts1.Number,
-                                                Brand = parts1.Brand,
+                                                Name = objectParts.Name,
+                                                NodeID = objectParts.NodeID,
+                                                ObjType = objectParts.ObjType,
+                                                GoodsType = objectParts.GoodsType,
+                                                Count = objectParts.Count,
+                                                Memo = objectParts.Memo,
+                                                Unit = objectParts.Unit,
+                                                Spec = objectParts.Spec,
+                                                Number = objectParts.Number,
+                                                Brand = objectParts.Brand,
                                             });
                                         }
                                     }
                                     if (obj.CncCode != null)
                                     {
-                                        obj2.CncCode = new CncCode();
-                                        obj2.CncCode.Code = obj.CncCode.Code;
-                                        obj2.CncCode.Code1 = obj.CncCode.Code1;
-                                        obj2.CncCode.Code2 = obj.CncCode.Code2;
-                                        obj2.CncCode.ProType = obj.CncCode.ProType;
+                                        faceObject.CncCode = new CncCode();
+                                        faceObject.CncCode.Code = obj.CncCode.Code;
+                                        faceObject.CncCode.Code1 = obj.CncCode.Code1;
+                                        faceObject.CncCode.Code2 = obj.CncCode.Code2;
+                                        faceObject.CncCode.ProType = obj.CncCode.ProType;
                                     }
 
-                                    single1.ObjectList.Add(obj2);
+                                    faceGroup.ObjectList.Add(faceObject);
 
                                     // The source slot is set to null rather than removed, so
                                     // indexes stay stable for the remaining parts in the outer
@@ -1465,7 +1465,7 @@ namespace BririVik
                             }
                         }
                     }
-                    return single1;
+                    return faceGroup;
                 }
             }
             catch (Exception ex)
