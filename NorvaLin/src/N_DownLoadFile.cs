@@ -268,7 +268,7 @@ namespace NorvaLin
                         {
                             long totalDownloadedByte = 0;
                             byte[] by = new byte[1024];
-                            int osize = st.Read(by, 0, (int)by.Length);
+                            int osize = st.Read(by, 0, by.Length);
                             while (osize > 0)
                             {
                                 // A pause set by SmartDownload.WaitSomeTime is applied once and
@@ -280,7 +280,7 @@ namespace NorvaLin
                                 }
                                 totalDownloadedByte = osize + totalDownloadedByte;
                                 so.Write(by, 0, osize);
-                                osize = st.Read(by, 0, (int)by.Length);
+                                osize = st.Read(by, 0, by.Length);
 
                                 // Percent of Content-Length, e.g. 512000 of 1024000 bytes gives
                                 // 50. Content-Length is -1 when the server omits it, which makes

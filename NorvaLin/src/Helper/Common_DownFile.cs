@@ -65,12 +65,12 @@ namespace NorvaLin.Helper
                         {
                             long totalDownloadedByte = 0;
                             byte[] by = new byte[1024];
-                            int osize = st.Read(by, 0, (int)by.Length);
+                            int osize = st.Read(by, 0, by.Length);
                             while (osize > 0)
                             {
                                 totalDownloadedByte = osize + totalDownloadedByte;
                                 so.Write(by, 0, osize);
-                                osize = st.Read(by, 0, (int)by.Length);
+                                osize = st.Read(by, 0, by.Length);
                             }
                         }
                     }
