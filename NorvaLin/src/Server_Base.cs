@@ -43,8 +43,8 @@ namespace NorvaLin
             // Reads with the system ANSI code page; group XML paths are rewritten to the design's
             // side folder before opening.
             var data = File.ReadAllText(filePath, System.Text.Encoding.Default);
-            var data2 = ReDataGuiXml(data, "", filePath);
-            return OpenCFDF_From_String(data2, filePath);
+            var resolvedData = ReDataGuiXml(data, "", filePath);
+            return OpenCFDF_From_String(resolvedData, filePath);
         }
 
         /// <summary>
@@ -119,8 +119,8 @@ namespace NorvaLin
         {
             // Resolved group paths are applied to the text in memory, and its line breaks are removed.
             var data = File.ReadAllText(filePath, System.Text.Encoding.Default);
-            var data2 = ReDataGuiXml(data, "", filePath);
-            var HouseData = data2.Replace("\r", "").Replace("\n", "");
+            var resolvedData = ReDataGuiXml(data, "", filePath);
+            var HouseData = resolvedData.Replace("\r", "").Replace("\n", "");
             return OpenCx3d_From_String(HouseData, filePath);
         }
 
@@ -215,20 +215,20 @@ namespace NorvaLin
         /// Splits on '!', replaces each XmlFile value with the path SearchGuiXml finds, then joins
         /// the segments back, leaving a trailing '!'.
         /// </summary>
-        private string ReDataGuiXml(string data0, string datastr, string CurrentFilePath)
+        private string ReDataGuiXml(string data, string datastr, string CurrentFilePath)
         {
-            string[] dataxString = data0.Split(new char[] { '!' });
+            string[] dataxString = data.Split(new char[] { '!' });
             for (int i = 0; i < dataxString.Count(); i++)
             {
                 String tmp = dataxString[i];
-                string reline1 = GetLineHelper.GetLineVar(tmp, "XmlFile");
+                string xmlFile = GetLineHelper.GetLineVar(tmp, "XmlFile");
                 // The value is replaced by an empty string when no matching group file exists.
-                if (reline1 != "" && CurrentFilePath != "")
+                if (xmlFile != "" && CurrentFilePath != "")
                 {
                     //查找到组文件
-                    string newPath = SearchGuiXml(reline1, CurrentFilePath);
+                    string newPath = SearchGuiXml(xmlFile, CurrentFilePath);
                     //字符串替换
-                    tmp = tmp.Replace(reline1, newPath);
+                    tmp = tmp.Replace(xmlFile, newPath);
                 }
                 //重新组合字符串
                 datastr += tmp + "!";
@@ -346,11 +346,11 @@ namespace NorvaLin
             if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string pathFile = sfd.FileName;
-                string exePath2 = exePath + "CxpFile";
-                Directory.CreateDirectory(exePath2);
+                string cxpFolder = exePath + "CxpFile";
+                Directory.CreateDirectory(cxpFolder);
                 // Extracts to CxpFile\<archive name>, clearing any earlier extraction of the same
                 // archive.
-                string pathDir = exePath2 + "\\" + Path.GetFileNameWithoutExtension(pathFile);
+                string pathDir = cxpFolder + "\\" + Path.GetFileNameWithoutExtension(pathFile);
                 if (Directory.Exists(pathDir))
                 {
                     Directory.Delete(pathDir, true);

@@ -31,11 +31,11 @@ namespace NorvaLin.Online_Business.Common_Business
             List<string> retStr = new List<string>();
             foreach (Online_ZhengTiFengGe_XML model in dts)
             {
-                using (List<Online_ZhengTiFengGe_ZJ>.Enumerator enumerator2 = model.ZJs.GetEnumerator())
+                using (List<Online_ZhengTiFengGe_ZJ>.Enumerator enumerator = model.ZJs.GetEnumerator())
                 {
-                    while (enumerator2.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        Online_ZhengTiFengGe_ZJ zj = enumerator2.Current;
+                        Online_ZhengTiFengGe_ZJ zj = enumerator.Current;
                         string id = zj.Id.Trim(new char[] { 'm' });
                         // Find returns null only when no equal id exists, so this acts as a
                         // duplicate check.
@@ -61,9 +61,9 @@ namespace NorvaLin.Online_Business.Common_Business
             {
                 // A ComposeGroup without a BigClass attribute is treated as code "0".
                 string bigclass = this._xml.Select_XMLNode_Value_ByAttribute(element, "BigClass", "0");
-                XmlNode node2 = this._xml.Select_XMLSignNode_ByName(element, "Material");
-                string materialpath = this._xml.Select_XMLNode_Value_ByAttribute(node2, "urlpath", "");
-                string materialname = this._xml.Select_XMLNode_Value_ByAttribute(node2, "name", "");
+                XmlNode materialNode = this._xml.Select_XMLSignNode_ByName(element, "Material");
+                string materialpath = this._xml.Select_XMLNode_Value_ByAttribute(materialNode, "urlpath", "");
+                string materialname = this._xml.Select_XMLNode_Value_ByAttribute(materialNode, "name", "");
                 XmlNodeList nodes = this._xml.Select_Element_XmlNode_ByName(element, "SingleGroup");
                 List<Online_ZhengTiFengGe_ZJ> singledt = this.GetSingleGroupDT(nodes, bigclass);
                 allsingledt.AddRange(singledt);
@@ -164,17 +164,17 @@ namespace NorvaLin.Online_Business.Common_Business
             {
                 // Accepts either a wrapper node holding a nested SingleGroup or the SingleGroup
                 // itself.
-                XmlNode node2 = this._xml.Select_Sign_Element_XmlNode_ByName(node, "SingleGroup");
-                if (node2 == null)
+                XmlNode singleGroup = this._xml.Select_Sign_Element_XmlNode_ByName(node, "SingleGroup");
+                if (singleGroup == null)
                 {
-                    node2 = node;
+                    singleGroup = node;
                 }
-                string goodtype = this._xml.Select_XMLNode_Value_ByAttribute(node2, "GoodsType", "");
-                string photopath = this._xml.Select_XMLNode_Value_ByAttribute(node2, "Photo", "");
-                string goodname = this._xml.Select_XMLNode_Value_ByAttribute(node2, "Name", "");
-                XmlNode node3 = this._xml.Select_Sign_Element_XmlNode_ByName(node2, "Material");
-                string materialpath = this._xml.Select_XMLNode_Value_ByAttribute(node3, "urlpath", "");
-                string materialname = this._xml.Select_XMLNode_Value_ByAttribute(node3, "name", "");
+                string goodtype = this._xml.Select_XMLNode_Value_ByAttribute(singleGroup, "GoodsType", "");
+                string photopath = this._xml.Select_XMLNode_Value_ByAttribute(singleGroup, "Photo", "");
+                string goodname = this._xml.Select_XMLNode_Value_ByAttribute(singleGroup, "Name", "");
+                XmlNode materialNode = this._xml.Select_Sign_Element_XmlNode_ByName(singleGroup, "Material");
+                string materialpath = this._xml.Select_XMLNode_Value_ByAttribute(materialNode, "urlpath", "");
+                string materialname = this._xml.Select_XMLNode_Value_ByAttribute(materialNode, "name", "");
                 // Parts lacking a photo or a material url are silently left out.
                 if (!string.IsNullOrEmpty(photopath) && !string.IsNullOrEmpty(materialpath))
                 {
@@ -183,9 +183,9 @@ namespace NorvaLin.Online_Business.Common_Business
                     // Convert.ToInt32 throw.
                     if (goodname == "角线")
                     {
-                        XmlNodeList nodes2 = this._xml.Select_Sign_Element_XmlNode_ByName(node2, "Material")?.ChildNodes;
-                        XmlNode node4 = this._xml.Select_XMLNode_ByAttribute(nodes2, "NickName", "PosType");
-                        if (Convert.ToInt32(this._xml.Select_XMLNode_Value_ByAttribute(node4, "Value", "0")) == 0)
+                        XmlNodeList materialVars = this._xml.Select_Sign_Element_XmlNode_ByName(singleGroup, "Material")?.ChildNodes;
+                        XmlNode posTypeVar = this._xml.Select_XMLNode_ByAttribute(materialVars, "NickName", "PosType");
+                        if (Convert.ToInt32(this._xml.Select_XMLNode_Value_ByAttribute(posTypeVar, "Value", "0")) == 0)
                         {
                             goodname = "顶角线";
                         }

@@ -180,7 +180,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                 int index = item.Key.IndexOf(auth);
                 url = interPicUrl + item.Key.Substring(index + auth.Length);
 
-                string fileName1 = Path.GetFileName(url);
+                string urlFileName = Path.GetFileName(url);
                 string value = Path.GetFileName(item.Value);
                 // Images are saved under webbase by the imagefile name, not the url name; an entry
                 // with no imagefile has an empty name.
@@ -201,9 +201,9 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                 int index = item.IndexOf(auth);
                 url = interPicUrl + item.Substring(index + auth.Length);
 
-                string fileName1 = Path.GetFileName(url);
-                string pno1 = Path.GetFileNameWithoutExtension(url);
-                string newPath = WebSetting.exePath + @"\webproduct\" + fileName1;
+                string packageFile = Path.GetFileName(url);
+                string packageName = Path.GetFileNameWithoutExtension(url);
+                string newPath = WebSetting.exePath + @"\webproduct\" + packageFile;
                 if (!File.Exists(newPath))
                 {
                     WebHelper.DownloadFile(newPath, url);
@@ -211,7 +211,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                     // after the file.
                     if (File.Exists(newPath) && !Path.GetExtension(newPath).Contains("jpg"))
                     {
-                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno1, UnrarHelper.ArchivePassword);
+                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + packageName, UnrarHelper.ArchivePassword);
                     }
                 }
             }
@@ -248,7 +248,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
             else if (type.Contains(".cxp"))
             {
                 string newPath = WebSetting.exePath + @"\webproduct\" + pno + type;
-                string path1 = WebSetting.exePath + @"\webproduct\" + pno;
+                string unpackDir = WebSetting.exePath + @"\webproduct\" + pno;
                 if (!File.Exists(newPath))
                 {
                     // Falls back to downloading from webPath when the cache has no copy.
@@ -257,14 +257,14 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                         WebHelper.DownloadFile(newPath, webPath);
                     }
                 }
-                if (!Directory.Exists(path1))
+                if (!Directory.Exists(unpackDir))
                 {
                     isNeedUp = true;
-                    UnrarHelper.UnZipFile(newPath, path1, UnrarHelper.ArchivePassword);
+                    UnrarHelper.UnZipFile(newPath, unpackDir, UnrarHelper.ArchivePassword);
                 }
-                if (Directory.Exists(path1))
+                if (Directory.Exists(unpackDir))
                 {
-                    DirectoryInfo dir = new DirectoryInfo(path1);
+                    DirectoryInfo dir = new DirectoryInfo(unpackDir);
                     FileInfo file = dir.GetFiles().FirstOrDefault<FileInfo>(m => m.Name.Contains(".xml"));
                     if (file != null)
                     {
@@ -331,7 +331,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                 int index = item.Key.IndexOf(auth);
                 url = interPicUrl + item.Key.Substring(index + auth.Length);
 
-                string fileName1 = Path.GetFileName(url);
+                string urlFileName = Path.GetFileName(url);
                 string value = Path.GetFileName(item.Value);
                 string newPath = WebSetting.exePath + @"\webbase\" + value;
                 if (!File.Exists(newPath))
@@ -349,15 +349,15 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
                 int index = item.IndexOf(auth);
                 url = interPicUrl + item.Substring(index + auth.Length);
 
-                string fileName1 = Path.GetFileName(url);
-                string pno1 = Path.GetFileNameWithoutExtension(url);
-                string newPath = WebSetting.exePath + @"\webproduct\" + fileName1;
+                string packageFile = Path.GetFileName(url);
+                string packageName = Path.GetFileNameWithoutExtension(url);
+                string newPath = WebSetting.exePath + @"\webproduct\" + packageFile;
                 if (!File.Exists(newPath))
                 {
                     WebHelper.DownloadFile(newPath, url);
                     if (File.Exists(newPath) && !Path.GetExtension(newPath).Contains("jpg"))
                     {
-                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + pno1, UnrarHelper.ArchivePassword);
+                        UnrarHelper.UnZipFile(newPath, WebSetting.exePath + @"\webproduct\" + packageName, UnrarHelper.ArchivePassword);
                     }
                 }
             }
