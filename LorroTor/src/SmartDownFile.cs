@@ -639,10 +639,10 @@ namespace LorroTor
                 return false;
             }
             List<GropAttri> gList = g.objectList;
-            foreach (GropAttri g1 in gList)
+            foreach (GropAttri part in gList)
             {
                 //组成零件的文件路径
-                var url = g1.urlpath;
+                var url = part.urlpath;
                 //组成零件的文件的文件名
                 var fileName_g = Path.GetFileName(url);
                 //组成零件的文件在本地的路径
@@ -735,9 +735,9 @@ namespace LorroTor
                     var g = XMLConvertFromFile<group>(path);
                     List<GropAttri> gList = g.objectList;
                     r = true;
-                    foreach (GropAttri g1 in gList)
+                    foreach (GropAttri part in gList)
                     {
-                        var url = g1.urlpath;
+                        var url = part.urlpath;
                         var fileName_g = Path.GetFileName(url);
                         var savePath_g = Cache_Path + @"Package\" + fileName_g;
                         // Only the existence of each part file is checked, with no checksum. Any
@@ -773,13 +773,13 @@ namespace LorroTor
                 var g = XMLConvertFromFile<group>(path);
                 List<GropAttri> gList = g.objectList;
                 haveAllFile = true;
-                foreach (GropAttri g1 in gList)
+                foreach (GropAttri part in gList)
                 {
-                    var modelfile = Path.GetFileNameWithoutExtension(g1.modelfile);//(MonoMaterial)无后缀
+                    var modelfile = Path.GetFileNameWithoutExtension(part.modelfile);//(MonoMaterial)无后缀
                     // Parts with the same modelfile name are listed once. The first entry wins.
                     if (!qqkeyValueDic.ContainsKey(modelfile))
                     {
-                        var url = g1.urlpath;
+                        var url = part.urlpath;
                         var fileName_g = Path.GetFileName(url);
                         var savePath_g = Cache_Path + @"Package\" + fileName_g;
                         if (!File.Exists(savePath_g))
@@ -840,7 +840,7 @@ namespace LorroTor
                         long downByteLength = 0;
                         byte[] buffer = new byte[1024];
                         int bytesRead = httpStream.Read(buffer, 0, buffer.Length);
-                        DateTime day00 = System.DateTime.Now;
+                        DateTime startTime = System.DateTime.Now;
                         TimeSpan usedtime = new TimeSpan();
                         // Down_Speed is in kilobytes per second, so the default 500 gives 512000
                         // bytes per second. A Down_Speed of 0 makes dataLength zero, and the
@@ -852,12 +852,12 @@ namespace LorroTor
                             stream.Write(buffer, 0, bytesRead);
                             bytesRead = httpStream.Read(buffer, 0, buffer.Length);
                             //限速代码
-                            usedtime = System.DateTime.Now.Subtract(day00);
+                            usedtime = System.DateTime.Now.Subtract(startTime);
                             // Bytes allowed so far at the limit. For example, 2.5 s elapsed at
                             // 512000 bytes/s allows 1,280,000 bytes. Any count above that triggers
                             // a wait.
-                            var s00 = usedtime.TotalSeconds * dataLength;
-                            if (downByteLength > s00)//大于已经限速的时候执行限速等待
+                            var allowedBytes = usedtime.TotalSeconds * dataLength;
+                            if (downByteLength > allowedBytes)//大于已经限速的时候执行限速等待
                             {
                                 // Integer division: downByteLength / dataLength is a whole number
                                 // of seconds, so with the default 500 KB/s (512000 bytes),
