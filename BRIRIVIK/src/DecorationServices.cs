@@ -59,8 +59,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
-                return resinfo;
+                return JsonConvert.DeserializeObject<ResultInfo>(json);
             }
         }
 
@@ -85,8 +84,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
-                return resinfo;
+                return JsonConvert.DeserializeObject<ResultInfo>(json);
             }
         }
         /// <summary>
@@ -136,8 +134,7 @@ namespace BririVik
              else
              {
                  json = JsonConvert.DeserializeObject<string>(json);
-                 ModelProductList resinfo = JsonConvert.DeserializeObject<ModelProductList>(json);
-                 return resinfo;
+                 return JsonConvert.DeserializeObject<ModelProductList>(json);
              }
                 
 
@@ -207,8 +204,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
-                return resinfo;
+                return JsonConvert.DeserializeObject<ResultInfo>(json);
             }
         }
         /// <summary>
@@ -236,8 +232,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
-                return resinfo;
+                return JsonConvert.DeserializeObject<ResultInfo>(json);
             }
         }
         /// <summary>
@@ -259,8 +254,7 @@ namespace BririVik
             {
                 json = json.Replace("\\", "");
                 json = json.Substring(1, json.Length - 2);
-                ResultInfo resinfo = JsonConvert.DeserializeObject<ResultInfo>(json);
-                return resinfo;
+                return JsonConvert.DeserializeObject<ResultInfo>(json);
             }
         }
         /// <summary>
@@ -308,8 +302,7 @@ namespace BririVik
             else
             {
                 json = JsonConvert.DeserializeObject<string>(json);
-                ModelProductList resinfo = JsonConvert.DeserializeObject<ModelProductList>(json);
-                return resinfo;
+                return JsonConvert.DeserializeObject<ModelProductList>(json);
             }
 
 

@@ -232,8 +232,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/JobList", data);
 			if (str == "")
 				return new ResultClass<List<JobList>>();
-			var result = JsonConvert.DeserializeObject<ResultClass<List<JobList>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<JobList>>>(str);
 		}
 
 		public static ResultClass<List<JobList>> RegionList()
@@ -245,8 +244,7 @@ namespace BRIRIVIK
 			var str = WebHelper.HttpPost(WebSetting.WebInterUrl + "Base_Manage/Home/RegionList", data);
 			if (str == "")
 				return new ResultClass<List<JobList>>();
-			var result = JsonConvert.DeserializeObject<ResultClass<List<JobList>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<JobList>>>(str);
 		}
 
 
@@ -686,8 +684,7 @@ namespace BRIRIVIK
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_ProductType/GetTreeDataList", data, parameter);
 			// No empty-reply check; parsing runs on whatever PostMoths returns.
-			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_ProductType>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<DZ_ProductType>>>(str);
 		}
 
 
@@ -794,8 +791,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Products/GetUpOrUserDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_Products>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<DZ_Products>>>(str);
 		}
 
 
@@ -817,8 +813,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Products/GetTheDownloadData", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<DZ_Products>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<DZ_Products>>(str);
 		}
 		/// <summary>
 		/// 得到 在线构件，数据。使用接口缓存机制
@@ -935,8 +930,7 @@ namespace BRIRIVIK
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_ColorType/GetDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_ColorType>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<DZ_ColorType>>>(str);
 		}
 
 
@@ -959,8 +953,7 @@ namespace BRIRIVIK
 				parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 
 				var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Color/GetTheData", data, parameter);
-				var result = JsonConvert.DeserializeObject<ResultClass<DZ_Color>>(str);
-				return result;
+				return JsonConvert.DeserializeObject<ResultClass<DZ_Color>>(str);
 			}
 			catch (Exception)
 			{
@@ -1046,8 +1039,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_Color/GetDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_Color>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<DZ_Color>>>(str);
 		}
 
 		public static List<ColorMatThcik> GetBaseThickGuoLv(string bigclass, string colorID)
@@ -1090,8 +1082,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_BaseMat/GetDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<BaseMatWeb>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<BaseMatWeb>>>(str);
 		}
 
 		#endregion
@@ -1113,8 +1104,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_SourceFunctionType/GetDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<SourceFunctionType>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<SourceFunctionType>>>(str);
 		}
 
 
@@ -1138,8 +1128,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_SourceMaterialType/GetTreeDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<SourceMaterialType>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<SourceMaterialType>>>(str);
 		}
 
 		/// <summary>
@@ -1167,8 +1156,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_SourceMaterial/GetDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<DZ_SourceMaterial>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<DZ_SourceMaterial>>>(str);
 		}
 		#endregion
 
@@ -1187,8 +1175,7 @@ namespace BRIRIVIK
 			var parameter = new Dictionary<string, string>();
 			parameter.Add("Authorization", "Bearer " + WebSetting.LoginResultData.Token);
 			var str = WebHelper.PostMoths(WebSetting.WebInterUrl + "Cx3d_DesignBasics/DZ_TechnologyFile/GetDownDataList", data, parameter);
-			var result = JsonConvert.DeserializeObject<ResultClass<List<TechnologyFile>>>(str);
-			return result;
+			return JsonConvert.DeserializeObject<ResultClass<List<TechnologyFile>>>(str);
 		}
 
 

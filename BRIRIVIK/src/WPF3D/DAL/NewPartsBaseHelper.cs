@@ -351,8 +351,7 @@ WHERE (((M.PMTypeID)=" + ToIdLiteral(strPMTypeID) + ") AND ((B.PSTypeID)=[P].[PS
         /// <param name="isVis">是否过滤没有内容的组</param>
         public static List<TablePartsType> GetTablePartsTypeTree(string BigClass,string SubClass, string ColorSets, string PartsSubType, bool isVis, bool IsPmType)
         {
-            List<TablePartsType> trees =  OverWrite_GetTablePartsTypeTree(BigClass, SubClass, ColorSets, PartsSubType, isVis, IsPmType);
-            return trees;
+            return OverWrite_GetTablePartsTypeTree(BigClass, SubClass, ColorSets, PartsSubType, isVis, IsPmType);
         }
 
         /// <summary>
