@@ -14,7 +14,6 @@ public class EnumHelper
 
     public static string GetEnumNameByKey<T>(int key)
     {
-        var s = Enum.GetName(typeof(T), key);
-        return s;
+        return Enum.GetName(typeof(T), key);
     }
 }

@@ -157,8 +157,7 @@ namespace WPF3D.Helper
                 FileInfo finfo = new FileInfo(path);
                 // Bytes to megabytes, for example 3145728 bytes gives 3.0; an unreadable path
                 // gives 0.
-                var leng = Convert.ToDouble(finfo.Length) / 1024 / 1024;
-                return leng;
+                return Convert.ToDouble(finfo.Length) / 1024 / 1024;
             }
             catch (Exception)
             {
