@@ -4,8 +4,7 @@ namespace NorvaLin.Helper
     {
         public static System.Diagnostics.FileVersionInfo GetDllVersion(string filePath)
         {
-            System.Diagnostics.FileVersionInfo myFileVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(filePath);
-            return myFileVersion;
+            return System.Diagnostics.FileVersionInfo.GetVersionInfo(filePath);
         }
     }
 }

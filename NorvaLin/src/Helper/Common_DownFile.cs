@@ -134,8 +134,7 @@ namespace NorvaLin.Helper
         /// <returns></returns>
         public static string Get_FileName(string path)
         {
-            var val = Path.GetFileName(path);
-            return val;
+            return Path.GetFileName(path);
         }
         /// <summary>
         /// 获取不包括后缀的文件路径

@@ -16,8 +16,7 @@ namespace NorvaLin.Helper
         public static string Get_BaseUrl (string url)
         {
             var oldUri = new Uri(url);
-            var newurl = url.Replace(oldUri.AbsolutePath,"");
-            return newurl;
+            return url.Replace(oldUri.AbsolutePath,"");
         }
     }
 }

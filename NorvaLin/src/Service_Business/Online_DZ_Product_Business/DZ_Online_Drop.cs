@@ -307,8 +307,7 @@ namespace NorvaLin.Service_Business.Online_DZ_Product_Business
             {
                 element.SetAttribute("LinkCode", linkCode);
             }
-            string content = ConvertXmlToString(doc);
-            return content;
+            return ConvertXmlToString(doc);
         }
         /// <summary>
         /// Downloads the images and packages referenced anywhere below the root, skipping files
