@@ -65,12 +65,12 @@ namespace NorvaLin.Helper
                         {
                             long totalDownloadedByte = 0;
                             byte[] by = new byte[1024];
-                            int osize = st.Read(by, 0, (int)by.Length);
+                            int osize = st.Read(by, 0, by.Length);
                             while (osize > 0)
                             {
                                 totalDownloadedByte = osize + totalDownloadedByte;
                                 so.Write(by, 0, osize);
-                                osize = st.Read(by, 0, (int)by.Length);
+                                osize = st.Read(by, 0, by.Length);
                             }
                         }
                     }
@@ -134,8 +134,7 @@ namespace NorvaLin.Helper
         /// <returns></returns>
         public static string Get_FileName(string path)
         {
-            var val = Path.GetFileName(path);
-            return val;
+            return Path.GetFileName(path);
         }
         /// <summary>
         /// 获取不包括后缀的文件路径
