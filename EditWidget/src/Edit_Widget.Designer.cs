@@ -38,7 +38,7 @@ namespace EditWidget
             this.DeleteSignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MoveConvarsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.刷新画布ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ImgPan = new WindowsFormsControlLibrary1.PanelLib2();
+            this.ImgPan = new EditWidget.PanelLib2();
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.button1 = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using WindowsFormsControlLibrary1;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using ScenseBase;

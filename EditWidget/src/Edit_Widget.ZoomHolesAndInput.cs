@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WindowsFormsControlLibrary1;
 
 namespace EditWidget
 {

@@ -41,7 +41,7 @@ namespace EditWidget
         private ToolStripMenuItem DeleteSignToolStripMenuItem;
         private ToolStripMenuItem MoveConvarsToolStripMenuItem;
         private ToolStripMenuItem 刷新画布ToolStripMenuItem;
-        private WindowsFormsControlLibrary1.PanelLib2 ImgPan;
+        private EditWidget.PanelLib2 ImgPan;
         private Splitter splitter1;
         private Button button1;
         private Label label1;
