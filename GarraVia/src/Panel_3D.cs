@@ -904,12 +904,12 @@ namespace GarraVia
     /// CheckForIllegalCrossThreadCalls is static. Setting it here turns off the cross-thread check
     /// for every control in the process, from the first construction on.
     /// </summary>
-    public class UserControl1 : System.Windows.Forms.UserControl
+    public class ProgressBarControl : System.Windows.Forms.UserControl
     {
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ProgressBar progressBar2;
 
-        public UserControl1()
+        public ProgressBarControl()
         {
             InitializeComponent();
             CheckForIllegalCrossThreadCalls = false;
@@ -936,12 +936,12 @@ namespace GarraVia
             this.progressBar2.Size = new System.Drawing.Size(441, 51);
             this.progressBar2.TabIndex = 1;
             // 
-            // UserControl1
+            // ProgressBarControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.progressBar2);
-            this.Name = "UserControl1";
+            this.Name = "ProgressBarControl";
             this.Size = new System.Drawing.Size(437, 116);
             this.ResumeLayout(false);
 
