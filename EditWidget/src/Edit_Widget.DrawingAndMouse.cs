@@ -58,8 +58,8 @@ namespace EditWidget
 						// Each factor makes the shape span 80% of one panel side. The smaller one
 						// wins, so the shape fits both ways. For example, a 800x600 panel and a
 						// 400x100 shape give 4.8 for height and 1.6 for width, so Zoom is 1.6.
-						double Zoom1 = (double)(ImgPan.Height * 0.8 / Y);// 获取当前缩放值
-						double Zoom2 = (double)(ImgPan.Width * 0.8 / X);// 获取当前缩放值
+						double Zoom1 = ImgPan.Height * 0.8 / Y;// 获取当前缩放值
+						double Zoom2 = ImgPan.Width * 0.8 / X;// 获取当前缩放值
 						if (Zoom1 > Zoom2)
 						{
 							Zoom = Convert.ToSingle(Zoom2);

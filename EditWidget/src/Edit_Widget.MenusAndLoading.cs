@@ -519,8 +519,7 @@ namespace EditWidget
             {
                 if (OptionCXPoint != null)
                 {
-                    bool flag = float.TryParse(X_TxtBox.Text, out float tmpFloat);
-                    if (flag)
+                    if (float.TryParse(X_TxtBox.Text, out float distance))
                     {
                         List<CX_Point> LastAndNextPoints = GetPreviousAndNextPoint(OptionPictureImg.CXPoints, OptionCXPoint);
                         // The list must hold the previous, current and next point. When the point
@@ -533,8 +532,8 @@ namespace EditWidget
                             PointF DestPoint = LastAndNextPoints[1].PPoint;
                             // The typed distance is in drawing units, so it is scaled to canvas
                             // units before the point moves.
-                            tmpFloat *= Zoom;
-                            PointF resultPoint = CalTool.Get_PointMovePoint(OrgPoint, DestPoint, tmpFloat);
+                            distance *= Zoom;
+                            PointF resultPoint = CalTool.Get_PointMovePoint(OrgPoint, DestPoint, distance);
                             OptionCXPoint.PPoint = resultPoint;
                             // Points are recalculated after any coordinate change so the image's
                             // derived data follows the moved point.
@@ -554,8 +553,7 @@ namespace EditWidget
             {
                 if (OptionCXPoint != null)
                 {
-                    bool flag = float.TryParse(Y_TxtBox.Text, out float tmpFloat);
-                    if (flag)
+                    if (float.TryParse(Y_TxtBox.Text, out float distance))
                     {
                         List<CX_Point> LastAndNextPoints = GetPreviousAndNextPoint(OptionPictureImg.CXPoints, OptionCXPoint);
                         if (LastAndNextPoints.Count == 3)//上个和下个都存在
@@ -564,8 +562,8 @@ namespace EditWidget
                             // next then current, which is the reverse order from the X box.
                             PointF OrgPoint = LastAndNextPoints[1].PPoint;
                             PointF DestPoint = LastAndNextPoints[2].PPoint;
-                            tmpFloat *= Zoom;
-                            PointF resultPoint = CalTool.Get_PointMovePoint(DestPoint, OrgPoint, tmpFloat);
+                            distance *= Zoom;
+                            PointF resultPoint = CalTool.Get_PointMovePoint(DestPoint, OrgPoint, distance);
                             OptionCXPoint.PPoint = resultPoint;
                             OptionPictureImg.N_ReCal_Points();
                             ImgPan.Invalidate();

@@ -489,7 +489,6 @@ namespace EditWidget
             for (int i = 0; i < num; i++)
             {
                 Ljiao += Jiao_B;
-                PointF CPointA = new PointF(R * (float)Math.Cos(Ljiao) + Xmid, -R * (float)Math.Sin(Ljiao) + Ymid);
                 HolePoints.Add(new CX_Point()
                 {
                     PId = i,
@@ -700,9 +699,7 @@ namespace EditWidget
             {
                 if (OptionCXPoint != null)
                 {
-                    bool w_num;
-                    w_num = float.TryParse(TxtX.Text, out float Return_aa);
-                    if (w_num)
+                    if (float.TryParse(TxtX.Text, out float Return_aa))
                     {
                         SetInputValues("X", Return_aa, "");
                     }
@@ -716,9 +713,7 @@ namespace EditWidget
             {
                 if (OptionCXPoint != null)
                 {
-                    bool w_num;
-                    w_num = float.TryParse(TxtY.Text, out float Return_aa);
-                    if (w_num)
+                    if (float.TryParse(TxtY.Text, out float Return_aa))
                     {
                         SetInputValues("Y", Return_aa, "");
                     }
