@@ -238,7 +238,7 @@ namespace GarraVia
         public void AutoSaveFile()
         {
             string apppath = m_sence.getAppPath() + "\\autobackup";
-            DirectoryInfo folder = Directory.CreateDirectory(apppath);
+            Directory.CreateDirectory(apppath);
             while (m_sence.N_Paramets.N_AutoSave)
             {
                 //按设定的分钟数存储一次
@@ -267,7 +267,7 @@ namespace GarraVia
                                 {
                                     //发自动保存命令，让3d客户端直接保存数据
                                     string sendCommandStr = "CommandId=5104&CommandData=" + offpath;
-                                    Panel_3D.SendCopyData(((IntPtr)Panel_3D.HCxD3dWND).ToInt64().ToString(), sendCommandStr);
+                                    Panel_3D.SendCopyData(Panel_3D.HCxD3dWND.ToInt64().ToString(), sendCommandStr);
                                 }
                             }
                         }

@@ -940,12 +940,12 @@ namespace GarraVia
                 {
                     using (Stream stream = new FileStream(strLocalFilePath, FileMode.Create))
                     {
-                        byte[] array = new byte[1024];
-                        int num = responseStream.Read(array, 0, array.Length);
-                        while (num > 0)
+                        byte[] buffer = new byte[1024];
+                        int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
+                        while (bytesRead > 0)
                         {
-                            stream.Write(array, 0, num);
-                            num = responseStream.Read(array, 0, array.Length);
+                            stream.Write(buffer, 0, bytesRead);
+                            bytesRead = responseStream.Read(buffer, 0, buffer.Length);
                         }
                     }
                 }
