@@ -94,28 +94,28 @@ namespace Pano3D
             using (RegistryKey registryKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "").OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\"))
             {
                 string[] subKeyNames = registryKey.GetSubKeyNames();
-                foreach (string text in subKeyNames)
+                foreach (string keyName in subKeyNames)
                 {
-                    if (text.StartsWith("v"))
+                    if (keyName.StartsWith("v"))
                     {
-                        RegistryKey nETFramework = registryKey.OpenSubKey(text);
-                        string text2 = (string)nETFramework.GetValue("Version", "");
-                        if (string.Compare(text2, dotVersion) > 0)
+                        RegistryKey frameworkKey = registryKey.OpenSubKey(keyName);
+                        string keyVersion = (string)frameworkKey.GetValue("Version", "");
+                        if (string.Compare(keyVersion, dotVersion) > 0)
                         {
-                            dotVersion = text2;
+                            dotVersion = keyVersion;
                         }
                         // Keys without their own Version value are searched one level deeper in
                         // their subkeys.
-                        if (text2 == "")
+                        if (keyVersion == "")
                         {
-                            string[] subKeyNames2 = nETFramework.GetSubKeyNames();
-                            foreach (string name in subKeyNames2)
+                            string[] childKeyNames = frameworkKey.GetSubKeyNames();
+                            foreach (string name in childKeyNames)
                             {
-                                RegistryKey registryKey2 = nETFramework.OpenSubKey(name);
-                                text2 = (string)registryKey2.GetValue("Version", "");
-                                if (string.Compare(text2, dotVersion) > 0)
+                                RegistryKey childKey = frameworkKey.OpenSubKey(name);
+                                keyVersion = (string)childKey.GetValue("Version", "");
+                                if (string.Compare(keyVersion, dotVersion) > 0)
                                 {
-                                    dotVersion = text2;
+                                    dotVersion = keyVersion;
                                 }
                             }
                         }
