@@ -481,15 +481,15 @@ namespace Pano3D.MainMenuInfo.PicRender
                     //左上角按下拖动
                     if (isDengBiLi)
                     {
-                        double f1 = width - moveX;
-                        double f2 = height - moveY;
-                        double f11 = f1 / width;
-                        double f22 = f2 / height;
+                        double newWidth = width - moveX;
+                        double newHeight = height - moveY;
+                        double widthScale = newWidth / width;
+                        double heightScale = newHeight / height;
 
-                        double f3 = f11 > f22 ? f22 : f11;
+                        double scale = widthScale > heightScale ? heightScale : widthScale;
 
-                        moveX = width - width * f3;
-                        moveY = height - height * f3;
+                        moveX = width - width * scale;
+                        moveY = height - height * scale;
                         
                     }
 
@@ -504,15 +504,15 @@ namespace Pano3D.MainMenuInfo.PicRender
                     //右下角按下拖动
                     if (isDengBiLi)
                     {
-                        double f1 = width - moveX;
-                        double f2 = height - moveY;
-                        double f11 = f1 / width;
-                        double f22 = f2 / height;
+                        double newWidth = width - moveX;
+                        double newHeight = height - moveY;
+                        double widthScale = newWidth / width;
+                        double heightScale = newHeight / height;
                         
-                        double f3 = f11 > f22 ? f22 : f11;
+                        double scale = widthScale > heightScale ? heightScale : widthScale;
 
-                        moveX = width - width * f3;
-                        moveY = height - height * f3;
+                        moveX = width - width * scale;
+                        moveY = height - height * scale;
                     }
 
                     width = width + moveX;
@@ -523,15 +523,15 @@ namespace Pano3D.MainMenuInfo.PicRender
                     //左下角按下拖动
                     if (isDengBiLi)
                     {
-                        double f1 = width - moveX;
-                        double f2 = height + moveY;
-                        double f11 = f1 / width;
-                        double f22 = f2 / height;
+                        double newWidth = width - moveX;
+                        double newHeight = height + moveY;
+                        double widthScale = newWidth / width;
+                        double heightScale = newHeight / height;
 
-                        double f3 = f11 > f22 ? f22 : f11;
+                        double scale = widthScale > heightScale ? heightScale : widthScale;
 
-                        moveX = width - width * f3;
-                        moveY = -height + height * f3;
+                        moveX = width - width * scale;
+                        moveY = -height + height * scale;
                     }
                     width = width - moveX;
                     height = height + moveY;
@@ -543,15 +543,15 @@ namespace Pano3D.MainMenuInfo.PicRender
                     //右上角按下拖动
                     if (isDengBiLi)
                     {
-                        double f1 = width - moveX;
-                        double f2 = height + moveY;
-                        double f11 = f1 / width;
-                        double f22 = f2 / height;
+                        double newWidth = width - moveX;
+                        double newHeight = height + moveY;
+                        double widthScale = newWidth / width;
+                        double heightScale = newHeight / height;
 
-                        double f3 = f11 > f22 ? f22 : f11;
+                        double scale = widthScale > heightScale ? heightScale : widthScale;
 
-                        moveX = width - width * f3;
-                        moveY = -height + height * f3;
+                        moveX = width - width * scale;
+                        moveY = -height + height * scale;
                     }
                     width = width + moveX;
                     height = height - moveY;
@@ -601,16 +601,16 @@ namespace Pano3D.MainMenuInfo.PicRender
             double Image_Top_Size = (Grid_Img_Height - Image_Height) / 2;
 
             //获取图片放大倍数
-            double value1 = (double)Opt_MatData.Width / Image_Width;
-            double value2 = (double)Opt_MatData.Height / Image_Height;
+            double scaleX = (double)Opt_MatData.Width / Image_Width;
+            double scaleY = (double)Opt_MatData.Height / Image_Height;
 
             //计算实际裁剪尺寸
             //裁剪框距左边的实际尺寸开始
-            int Cut_LeftSize = Convert.ToInt32((Cut_Border.Margin.Left - Image_Left_Size) * value1);
-            int Cut_TopSize = Convert.ToInt32((Cut_Border.Margin.Top - Image_Top_Size) * value2);
+            int Cut_LeftSize = Convert.ToInt32((Cut_Border.Margin.Left - Image_Left_Size) * scaleX);
+            int Cut_TopSize = Convert.ToInt32((Cut_Border.Margin.Top - Image_Top_Size) * scaleY);
 
-            int Cut_Width = Convert.ToInt32(Cut_Border.Width * value1);
-            int Cut_Height = Convert.ToInt32(Cut_Border.Height * value2);
+            int Cut_Width = Convert.ToInt32(Cut_Border.Width * scaleX);
+            int Cut_Height = Convert.ToInt32(Cut_Border.Height * scaleY);
 
             // The end edges are clamped to the Mat size before the start edges are clamped to 0,
             // so a box hanging off the left or top keeps its original end edge and is only trimmed
@@ -1247,16 +1247,16 @@ namespace Pano3D.MainMenuInfo.PicRender
             double Image_Top_Size = (Grid_Img_Height - Image_Height) / 2;
 
             //获取图片放大倍数
-            double value1 = (double)Opt_MatData.Width / Image_Width;
-            double value2 = (double)Opt_MatData.Height / Image_Height;
+            double scaleX = (double)Opt_MatData.Width / Image_Width;
+            double scaleY = (double)Opt_MatData.Height / Image_Height;
 
             //计算实际裁剪尺寸
             //裁剪框距左边的实际尺寸开始
-            int Cut_LeftSize = Convert.ToInt32((Cut_Border.Margin.Left - Image_Left_Size) * value1);
-            int Cut_TopSize = Convert.ToInt32((Cut_Border.Margin.Top - Image_Top_Size) * value2);
+            int Cut_LeftSize = Convert.ToInt32((Cut_Border.Margin.Left - Image_Left_Size) * scaleX);
+            int Cut_TopSize = Convert.ToInt32((Cut_Border.Margin.Top - Image_Top_Size) * scaleY);
 
-            int Cut_Width = Convert.ToInt32((Cut_Border.Width) * value1);
-            int Cut_Height = Convert.ToInt32((Cut_Border.Height) * value2);
+            int Cut_Width = Convert.ToInt32((Cut_Border.Width) * scaleX);
+            int Cut_Height = Convert.ToInt32((Cut_Border.Height) * scaleY);
             Cut_LeftSize = Cut_LeftSize < 0 ? 0 : Cut_LeftSize;
             Cut_TopSize = Cut_TopSize < 0 ? 0 : Cut_TopSize;
 
@@ -1296,18 +1296,18 @@ namespace Pano3D.MainMenuInfo.PicRender
             double Image_Top_Size = (Grid_Img_Height - Image_Height) / 2;
 
             //获取图片放大倍数
-            double value1 = (double)Opt_MatData.Width / Image_Width;
-            double value2 = (double)Opt_MatData.Height / Image_Height;
+            double scaleX = (double)Opt_MatData.Width / Image_Width;
+            double scaleY = (double)Opt_MatData.Height / Image_Height;
             foreach (var item in wenzis)
             {
                 var bor = item.borderS;
                 //计算实际裁剪尺寸
                 //裁剪框距左边的实际尺寸开始
-                int Cut_LeftSize = Convert.ToInt32((bor.Margin.Left - Image_Left_Size) * value1);
-                int Cut_TopSize = Convert.ToInt32((bor.Margin.Top - Image_Top_Size) * value2);
+                int Cut_LeftSize = Convert.ToInt32((bor.Margin.Left - Image_Left_Size) * scaleX);
+                int Cut_TopSize = Convert.ToInt32((bor.Margin.Top - Image_Top_Size) * scaleY);
 
-                int Cut_Width = Convert.ToInt32((bor.Width) * value1);
-                int Cut_Height = Convert.ToInt32((bor.Height) * value2);
+                int Cut_Width = Convert.ToInt32((bor.Width) * scaleX);
+                int Cut_Height = Convert.ToInt32((bor.Height) * scaleY);
 
                 Cut_LeftSize = Cut_LeftSize < 0 ? 0 : Cut_LeftSize;
                 Cut_TopSize = Cut_TopSize < 0 ? 0 : Cut_TopSize;
