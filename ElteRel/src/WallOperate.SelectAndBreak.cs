@@ -589,7 +589,7 @@ namespace ElteRel
                                 PointH startpt1 = new PointH();
 
                                 // The start is set to the first crossing found between
-                                // neighbouring walls in the hit chain. If no pair crossFound,
+                                // neighbouring walls in the hit chain. If no pair crosses,
                                 // startpt1 keeps its default value from new PointH().
                                 for (int i = 0; i < m_lastwallarray.Count - 1; i++)
                                 {

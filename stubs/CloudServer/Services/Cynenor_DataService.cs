@@ -1,4 +1,5 @@
-// WCF service ICynenor_Data (basicHttpBinding, http://tempuri.org/ namespace) as the clients in MilaviaTest, tordatra and LabelDesign call it.
+// WCF service ICynenor_Data (basicHttpBinding, http://tempuri.org/ namespace) as its clients call it
+// (MilaviaTest, tordatra, LabelDesign).
 // Operations here: UpLoadFileForCutPlan (MilaviaTest: zipped NC batch, streamed MessageContract UpFileStream).
 // Stored as <data>/CutPlan/<Value>.zip; the reply is the UpFileResult message contract (headers IsSuccess, Message).
 using System;
