@@ -198,6 +198,18 @@ namespace LabelDesign.Tests
             }
         }
 
+        // the material list shows each line's base material under 基材
+        [Fact]
+        public void MaterialList_BaseColumnShowsTheBaseMaterial()
+        {
+            string path = Path.Combine(folder.Work, "materials.xls");
+            Helper.ExcelHelper.CreateMaterialList(path, new List<Model.DataModel> { new Model.DataModel { PiciCode = "B001", SapName = "白", BaseName = "颗粒板", Thick = "18", Count = 2 } });
+            using (var file = File.OpenRead(path))
+            {
+                Assert.Equal("颗粒板", new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0).GetRow(1).GetCell(2).StringCellValue);
+            }
+        }
+
         [Fact]
         public void OneClickUpload_ServerStoresTheBatchMaterialRows()
         {

@@ -140,7 +140,7 @@ namespace LabelDesign.Helper
 
                 var cell = row.CreateCell(0); cell.CellStyle = cellStyle; cell.SetCellValue(model.PiciCode);
                 var cell2 = row.CreateCell(1); cell2.CellStyle = cellStyle; cell2.SetCellValue(model.SapName);
-                var cell3 = row.CreateCell(2); cell3.CellStyle = cellStyle; cell3.SetCellValue("0");
+                var cell3 = row.CreateCell(2); cell3.CellStyle = cellStyle; cell3.SetCellValue(model.BaseName);
                 // Count is written as a number, so the column can be summed in Excel.
                 var cell4 = row.CreateCell(3); cell4.CellStyle = cellStyle; cell4.SetCellValue(model.Count);
                 var cell5 = row.CreateCell(4); cell5.CellStyle = cellStyle; cell5.SetCellValue(model.SapCode);
