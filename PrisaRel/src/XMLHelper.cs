@@ -51,10 +51,11 @@ namespace PrisaRel
         {
             if (element != null)
             {
-                // needGetName is not used; the whole inner text of element is converted, and an
-                // empty string makes numeric conversions throw.
-                string vel = element.InnerText;
-                if (vel != null)
+                // The inner text of the first child element named needGetName is converted; a
+                // missing child or blank text keeps dt unchanged.
+                XmlElement c = element[needGetName];
+                string vel = c == null ? null : c.InnerText;
+                if (!string.IsNullOrWhiteSpace(vel))
                 {
                     dt = (T)Convert.ChangeType(vel, typeof(T));
                 }

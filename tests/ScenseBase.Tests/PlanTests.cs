@@ -328,6 +328,17 @@ namespace ScenseBase.Tests
             }
         }
 
+        // a value kept as the text of a named child element is read from that child, among several children
+        [Fact]
+        public void File_InnerTextIsReadFromTheNamedChild()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<wall><height>2800</height><thickness>240</thickness><note /></wall>");
+            float thickness = 0, note = 5;
+            Assert.Equal(240f, XMLHelper.New_GetXmlInnerText(doc.DocumentElement, "thickness", ref thickness));
+            Assert.Equal(5f, XMLHelper.New_GetXmlInnerText(doc.DocumentElement, "note", ref note));
+        }
+
         // an object whose class no tool knows is passed over when a plan is opened; the rest of the plan loads.
         [Fact]
         public void File_OpenSkipsObjectsOfUnknownClass()
