@@ -85,6 +85,17 @@ namespace tordatra.Tests
             Assert.Contains("RealRate=1", File.ReadAllText(Path.Combine(dir, "data", "config.ini")));
         }
 
+        // a saved tool opened in the tool dialog keeps its own direction, function and type
+        [Fact]
+        public void ToolDialogKeepsTheSavedToolSettings()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<Config><KnifeSet><Var ID=\"1\" Direction=\"Y\" Func=\"开料\" Type=\"排钻\" /></KnifeSet></Config>");
+            var tool = (XmlElement)doc.SelectSingleNode("Config/KnifeSet/Var");
+            using (new fmCNCEditSetting(tool, doc, new XmlDocument())) { }
+            Assert.Equal("Y 开料 排钻", tool.GetAttribute("Direction") + " " + tool.GetAttribute("Func") + " " + tool.GetAttribute("Type"));
+        }
+
         // the zipped configuration goes to the server under the company name; without one it is refused.
         [Fact]
         public void UploadConfiguration()

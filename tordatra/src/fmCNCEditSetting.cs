@@ -19,13 +19,13 @@ namespace tordatra
             if (toolNode == null)
             {
                 CreateNode();
+                // These defaults fire the SelectedIndexChanged handlers, so a new tool's Direction,
+                // Func and Type are set to "X", the first function and the first tool type. An
+                // existing node keeps its own values.
+                this.cbDirection.Text = "X";
+                this.cbFunction.Text = "钻孔";
+                this.cbType.Text = "铣刀";
             }
-            // These defaults fire the SelectedIndexChanged handlers, so Direction, Func and Type
-            // on the node are set to "X", the first function and the first tool type as soon as
-            // the dialog is built, even when an existing node was passed in.
-            this.cbDirection.Text = "X";
-            this.cbFunction.Text = "钻孔";
-            this.cbType.Text = "铣刀";
         }
         public XmlNode toolNode = null;
         public XmlDocument xmldoc = null;
