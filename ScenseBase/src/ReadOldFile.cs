@@ -32,11 +32,13 @@ namespace ScenseBase
             // as the 2D section.
             if (tp == Old_DataSours_TP.CXF旧文件)
             {
-                StreamReader sr = new StreamReader(Path, System.Text.Encoding.Default);
-                string text;
-                while ((text = sr.ReadLine()) != null)
+                using (StreamReader sr = new StreamReader(Path, System.Text.Encoding.Default))
                 {
-                    Context += text;
+                    string text;
+                    while ((text = sr.ReadLine()) != null)
+                    {
+                        Context += text;
+                    }
                 }
 
                 // Context is appended to and never reset here, so every call adds to the text

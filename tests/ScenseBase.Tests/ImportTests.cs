@@ -72,6 +72,19 @@ namespace ScenseBase.Tests
             }
         }
 
+        //旧文本户型文件读完即关闭
+        [Fact]
+        public void OldTextPlanFileIsClosedAfterReading()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plan-old.txt");
+            File.WriteAllText(path, "scale=10&v=1!name=自由墙1&xpos=0&ypos=0&zpos=0&rot=0&length=24&width=400&zheight=280");
+            using (PlanHost h = new PlanHost())
+            {
+                h.Scene.New_ReadOld_CXD(path, PrisaRel.Old_DataSours_TP.CXF旧文件);
+                using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+            }
+        }
+
         //XML 户型 (New_Read_3VJFile, 版本是客户类型): 版本相同才读, 墙, 柜体布局里的门, 墙上的窗和阳台 (Y 取反, 同墙)
         [Fact]
         public void XmlPlanImportsWhenTheVersionMatches()
