@@ -46,10 +46,11 @@ namespace EditWidget
             point.PExperR = this.PExperR;
             point.PExperX = this.PExperX;
             point.PExperY = this.PExperY;
-            // PPDic is shared by reference here, not duplicated, so moving an arc on the clone
-            // also moves it on the source. Z, BuJian_IsDuanDian and CanChange are not carried over
-            // and keep their defaults.
-            point.PPDic = this.PPDic;
+            // PPDic is copied, not shared, so moving or refitting an arc on the clone leaves the
+            // source as it was. Z, BuJian_IsDuanDian and CanChange are not carried over and keep
+            // their defaults.
+            point.PPDic = this.PPDic == null ? null : new PPDic() { PCenter = this.PPDic.PCenter, PContactOne = this.PPDic.PContactOne, PContactTwo = this.PPDic.PContactTwo,
+                PRadius = this.PPDic.PRadius, PCoorRageOne = this.PPDic.PCoorRageOne, PCoorRageTwo = this.PPDic.PCoorRageTwo };
             point.PPoint = this.PPoint;
             point.PSelect = this.PSelect;
             point.PType = this.PType;

@@ -216,6 +216,21 @@ namespace Edit_Widget.Tests
         }
 
         [Fact]
+        public void ArcCorner_CloneMoved_SourceArcStays()
+        {
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage("n1", "classname=dbar&size=600,400,18&shape=0,0,0,,,;600,0,0,,,;600,400,50,,,;0,400,0,,,&ObjID=0x10", "client", "1", Edit_CompType.ALL_MODE, "0x10");
+                object img = Field<System.Collections.IList>(w, "CXPictureImgs")[0];
+                object arc = ((System.Collections.IEnumerable)Member(img, "CXPoints")).Cast<object>().Single(p => Member(p, "PType").ToString() == "InScribe");
+                var center = (System.Drawing.PointF)Member(Member(arc, "PPDic"), "PCenter");
+                object clones = img.GetType().GetMethod("Get_Clong_Points").Invoke(img, null);
+                arc.GetType().GetMethod("MoveCXPoints").Invoke(null, new object[] { clones, 10f, 10f });
+                Assert.Equal(center, (System.Drawing.PointF)Member(Member(arc, "PPDic"), "PCenter"));
+            });
+        }
+
+        [Fact]
         public void SquareHole_AddedThroughInputDialog_CentredOnBoard()
         {
             WithWidget((form, w) =>
