@@ -116,19 +116,6 @@ namespace GARVILIO
         {
             if (this.m_flag != 1) return;
             if (this.radioButtonleftdim.Checked != true) return;
-            // The right spinner is refreshed from the door's position before the move, and because
-            // radioButtonrightdim is unchecked its own handler returns at once, so the two
-            // handlers do not call each other.
-            float doorrightdim = (float)CalTool.GetLineLength(m_door.getWall().getEndpoint(), m_door.insertPt) - m_door.Doorwidth / 2;
-            if ((decimal)doorrightdim < numericUpDownrightdim.Minimum)
-            {
-                numericUpDownrightdim.Minimum = (decimal)doorrightdim;
-            }
-            if ((decimal)doorrightdim > numericUpDownrightdim.Maximum)
-            {
-                numericUpDownrightdim.Maximum = (decimal)doorrightdim;
-            }
-            numericUpDownrightdim.Value = (decimal)doorrightdim;
             float tempx = (float)CalTool.GetLineLength(m_door.getWall().getStartpoint(), m_door.insertPt);
             // Scales the start-to-insert vector to the new jamb distance plus half the width, so
             // the door slides along the same direction. With tempx 1000 and a new left distance
@@ -142,6 +129,19 @@ namespace GARVILIO
             PointH ptoffset = new PointH(m_door.Center.X + (point1.X - m_door.insertPt.X), m_door.Center.Y + (point1.Y - m_door.insertPt.Y));
             m_door.insertPt = point1;
             m_door.Move(ptoffset);
+            // The right spinner is refreshed from the door's position after the move, and because
+            // radioButtonrightdim is unchecked its own handler returns at once, so the two
+            // handlers do not call each other.
+            float doorrightdim = (float)CalTool.GetLineLength(m_door.getWall().getEndpoint(), m_door.insertPt) - m_door.Doorwidth / 2;
+            if ((decimal)doorrightdim < numericUpDownrightdim.Minimum)
+            {
+                numericUpDownrightdim.Minimum = (decimal)doorrightdim;
+            }
+            if ((decimal)doorrightdim > numericUpDownrightdim.Maximum)
+            {
+                numericUpDownrightdim.Maximum = (decimal)doorrightdim;
+            }
+            numericUpDownrightdim.Value = (decimal)doorrightdim;
             // The door geometry, the wall's point list and the scene are rebuilt in this order
             // after every step.
             m_door.lineToDoor();
@@ -153,6 +153,15 @@ namespace GARVILIO
         {
             if (this.m_flag != 1) return;
             if (this.radioButtonrightdim.Checked != true) return;
+            // Mirror of the left handler, measured from the wall end point instead of the start
+            // point.
+            float tempx = (float)CalTool.GetLineLength(m_door.insertPt, m_door.getWall().getEndpoint());
+            float tempy = (m_door.insertPt.X - m_door.getWall().getEndpoint().X) * ((float)this.numericUpDownrightdim.Value + m_door.Doorwidth / 2) / tempx;
+            float tempz = (m_door.insertPt.Y - m_door.getWall().getEndpoint().Y) * ((float)this.numericUpDownrightdim.Value + m_door.Doorwidth / 2) / tempx;
+            PointH point1 = new PointH(m_door.getWall().getEndpoint().X + tempy, m_door.getWall().getEndpoint().Y + tempz);
+            PointH ptoffset = new PointH(m_door.Center.X + (point1.X - m_door.insertPt.X), m_door.Center.Y + (point1.Y - m_door.insertPt.Y));
+            m_door.insertPt = point1;
+            m_door.Move(ptoffset);
             float doorleftdim = (float)CalTool.GetLineLength(m_door.getWall().getStartpoint(), m_door.insertPt) - m_door.Doorwidth / 2;
             if ((decimal)doorleftdim < numericUpDownleftdim.Minimum)
             {
@@ -163,15 +172,6 @@ namespace GARVILIO
                 numericUpDownleftdim.Maximum = (decimal)doorleftdim;
             }
             numericUpDownleftdim.Value = (decimal)doorleftdim;
-            // Mirror of the left handler, measured from the wall end point instead of the start
-            // point.
-            float tempx = (float)CalTool.GetLineLength(m_door.insertPt, m_door.getWall().getEndpoint());
-            float tempy = (m_door.insertPt.X - m_door.getWall().getEndpoint().X) * ((float)this.numericUpDownrightdim.Value + m_door.Doorwidth / 2) / tempx;
-            float tempz = (m_door.insertPt.Y - m_door.getWall().getEndpoint().Y) * ((float)this.numericUpDownrightdim.Value + m_door.Doorwidth / 2) / tempx;
-            PointH point1 = new PointH(m_door.getWall().getEndpoint().X + tempy, m_door.getWall().getEndpoint().Y + tempz);
-            PointH ptoffset = new PointH(m_door.Center.X + (point1.X - m_door.insertPt.X), m_door.Center.Y + (point1.Y - m_door.insertPt.Y));
-            m_door.insertPt = point1;
-            m_door.Move(ptoffset);
             m_door.lineToDoor();
             m_door.getWall().DoorToPts();
             m_scence.draw();

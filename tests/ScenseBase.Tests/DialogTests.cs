@@ -134,6 +134,39 @@ namespace ScenseBase.Tests
             }
         }
 
+        //开口: 一端距离改过后换到另一端, 另一端从开口现在的位置起步
+        [Fact]
+        public void OpeningDialog_SideSwitchedAfterChange_StepsFromCurrentPlace()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                Wall top = house.getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+                h.Drop("DoorOperate", "开口", mid.X - 1000, mid.Y + 300);
+                DOOR kk = house.getObjList("door").Cast<DOOR>().Single();
+                Func<float> left = () => CalTool.GetLineLength(kk.getWall().getStartpoint(), kk.insertPt) - kk.Doorwidth / 2;
+                Func<float> right = () => CalTool.GetLineLength(kk.getWall().getEndpoint(), kk.insertPt) - kk.Doorwidth / 2;
+                float rightBefore = 0, rightAfter = 0, leftBefore = 0;
+                When<KaiKouFrom>(f =>
+                {
+                    Field<NumericUpDown>(f, "numericUpDownleftdim").Value += 100;
+                    rightBefore = right();
+                    Field<RadioButton>(f, "radioButtonrightdim").PerformClick();
+                    Field<NumericUpDown>(f, "numericUpDownrightdim").Value += 100;
+                    rightAfter = right();
+                    leftBefore = left();
+                    Field<RadioButton>(f, "radioButtonleftdim").PerformClick();
+                    Field<NumericUpDown>(f, "numericUpDownleftdim").UpButton();
+                    Field<Button>(f, "btnOK").PerformClick();
+                });
+                kk.onProperty();
+                Assert.Equal(rightBefore + 100, rightAfter, 1);
+                Assert.Equal(leftBefore + 1, left(), 1);
+            }
+        }
+
         //门, 窗, 标注, 地面, 家具的属性表列出对象本身
         [Fact]
         public void PropertySheetsShowTheirObject()
