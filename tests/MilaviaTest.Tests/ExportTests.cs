@@ -234,5 +234,29 @@ namespace MilaviaTest.Tests
                 Assert.Contains("G1 X477.0000 Y1200.0000 F6000", program);
             }
         }
+
+        [Fact]
+        public void JiDong_WideGrooveAlongX_StepsAcrossItsWidth()
+        {
+            string outDir = Path.Combine(folder.Work, "brand", "JiDongWide");
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            // a 20 wide groove along X on A2, from X 1000 to 1200 at Y 300: four passes of the 6 mm tool
+            data.Board[0].Panel[1].Drill.Add(new Drill { Name = "开槽", XA = "1000", YA = "300", XE = "1200", YE = "300", Diam = "20", Depth = "8", Face = "0", Length = "200" });
+            var cutDrill = new XmlDocument();
+            cutDrill.Load(Path.Combine(folder.Work, "samples", "Brand", "CutDrill.xml"));
+            var millingKnife = new XmlDocument();
+            millingKnife.Load(Path.Combine(folder.Work, "samples", "Brand", "MillingKnife.xml"));
+
+            DorriVel.BLL.DorriVel.CutXmlTranslateJiDongGCode(data, outDir, 20.0, cutDrill, millingKnife);
+
+            string program = File.ReadAllText(Path.Combine(outDir, "白18颗粒板_18_1.nc"), Encoding.GetEncoding("GB2312"));
+            // passes at 293, 299, 305 and 307 across the width, each within Y 1003 to 1197
+            Assert.Contains("G1 X293.0000 Y1197.0000 F6000", program);
+            Assert.Contains("G1 X299.0000 Y1197.0000 F6000", program);
+            Assert.Contains("G1 X305.0000 Y1003.0000 F6000", program);
+            Assert.Contains("G1 X307.0000 Y1197.0000 F6000", program);
+            Assert.DoesNotContain("Y1209.0000", program);
+        }
     }
 }

@@ -370,8 +370,8 @@ namespace DorriVel.BLL
                                                 else
                                                 {
 
-                                                    spin = spin + EketDrill;
-                                                    spin2 = spin2 + EketDrill;
+                                                    spin1 = spin1 + EketDrill;
+                                                    spin0 = spin0 + EketDrill;
                                                     if ((i - 1) % 2 == 1)
                                                     {
                                                       cutData.Add(DataModel.NCSetModel.G1 + " X" + spin0.ToString("0.0000") + " Y" + spin.ToString("0.0000")+ " F"+Read1);
