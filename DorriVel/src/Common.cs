@@ -1919,9 +1919,10 @@ namespace DorriVel
 
                 if (!string.IsNullOrEmpty(cutModel.CutName))
                 {
-                    // frontCutModel is dereferenced here, so a null frontCutModel with a matching
-                    // knife node throws. It is updated in place and returned, which carries tool
-                    // state to the next call.
+                    // With no current tool a new model is made. It is updated in place and
+                    // returned, which carries tool state to the next call.
+                    if (frontCutModel == null)
+                        frontCutModel = new CutToolModel();
                     if (cutModel.CutName != frontCutModel.CutName)
                     {
                         //如果调用的另外的铣刀需要添加调用信息 并设置铣切信息

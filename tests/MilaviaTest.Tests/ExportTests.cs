@@ -196,6 +196,22 @@ namespace MilaviaTest.Tests
             Assert.DoesNotContain("G0 Z-18.2", program);
         }
 
+        [Fact]
+        public void EdgeMilling_WithNoCurrentTool_LoadsTheCuttingTool()
+        {
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+            var cncfile = new System.Collections.Generic.List<string>();
+
+            var tool = DorriVel.Common.EdgeMillingPanelCycle(data.Board[0], settings, machine, cncfile, null, 0.2, 20, "板件上表面", "0");
+
+            Assert.Equal("T1", tool.CutName);
+            Assert.Contains(cncfile, line => line != null && line.StartsWith("M06 T1"));
+        }
+
         [Theory]
         [InlineData("RYF", "白18颗粒板_1.cnc", false)]
         [InlineData("KKUB481", "白18颗粒板_18_1.U00", true)]
