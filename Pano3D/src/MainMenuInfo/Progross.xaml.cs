@@ -70,12 +70,12 @@ namespace Pano3D.MainMenuInfo
         /// <param name="e">事件</param>
         private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // The offset is taken from the position at the moment of the press, before DragMove
-            // runs. DragMove blocks until the mouse button is released. SetLoction later adds
-            // these offsets to the parent's new position.
+            // DragMove blocks until the mouse button is released, so the offset is taken after it,
+            // from where the window was dropped. SetLoction later adds these offsets to the
+            // parent's new position.
+            this.DragMove();
             this.H_OffSet = this.Left - this.Parent_H;
             this.V_OffSet = this.Top - this.Parent_V;
-            this.DragMove();
         }
 
         /// <summary>

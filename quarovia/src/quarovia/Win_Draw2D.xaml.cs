@@ -62,11 +62,11 @@ namespace quarovia
 
         private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // Offset is taken before DragMove, so it records where the window was before this
-            // drag; the new position is only picked up on the next press.
+            // DragMove blocks until the button is released, so the offset taken after it records
+            // where the window was dropped.
+            this.DragMove();
             H_OffSet = this.Left - Parent_H;
             V_OffSet = this.Top - Parent_V;
-            this.DragMove();
         }
 
         /// <summary>

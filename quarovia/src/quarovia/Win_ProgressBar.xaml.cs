@@ -49,11 +49,11 @@ namespace quarovia
 
         private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // Same drag rule as Win_Draw2D: offset is measured before the move and applied by the
+            // Same drag rule as Win_Draw2D: offset is measured after the move and applied by the
             // next SetLoction.
+            this.DragMove();
             H_OffSet = this.Left - Parent_H;
             V_OffSet = this.Top - Parent_V;
-            this.DragMove();
         }
 
         /// <summary>

@@ -34,9 +34,9 @@ namespace quarovia
 
         private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
+            DragMove();
             H_OffSet = Left - Parent_H;
             V_OffSet = Top - Parent_V;
-            DragMove();
         }
 
 
