@@ -6,18 +6,18 @@ namespace quarovia
 {
     public class BlinkAnimation : System.Windows.Media.Animation.Animatable
     {
-        #region Public Static Fields
-
-        public static readonly BlinkAnimation Instance = new BlinkAnimation();
-
-        #endregion //Public Static Fields
-
         #region Public Static Properties
 
         public static readonly DependencyProperty BlinkOpacityProperty = DependencyProperty.Register("BlinkOpacity",
             typeof(double), typeof(BlinkAnimation), new PropertyMetadata(0.0));
 
         #endregion //Public Static Properties
+
+        #region Public Static Fields
+
+        public static readonly BlinkAnimation Instance = new BlinkAnimation();
+
+        #endregion //Public Static Fields
 
         #region Public Properties
 
@@ -50,8 +50,8 @@ namespace quarovia
                 keyframe.KeyFrames.Add(dKeyFrame);
                 keyframe.KeyFrames.Add(dKeyFrame2);
 
-                // Static fields initialize in declaration order, so while Instance is being built
-                // this property is still null. The check keeps BeginAnimation from receiving null.
+                // Static fields initialize in declaration order, so the property is registered
+                // before Instance is built. The check keeps BeginAnimation from receiving null.
                 if (BlinkOpacityProperty != null) BeginAnimation(BlinkOpacityProperty, keyframe);
             }
             catch (Exception ex)
