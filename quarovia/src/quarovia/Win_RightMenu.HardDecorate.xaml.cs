@@ -401,7 +401,7 @@ namespace quarovia
             RightMenuServices rightMenuServices = new RightMenuServices();
             ModelProductList modelList = rightMenuServices.SelectPartsBase(pageIndex, typeid, searchName, AppSettingUser.SerialCode, strIsAsc, strOrderBy, "", "", 0);
             // On an empty result with IsClear the panel is emptied and the method returns. Without
-            // IsClear it goes on to the loop with modelList as it is.
+            // IsClear a missing result or list returns with the items kept; an empty list goes on.
             if (modelList == null || modelList.DataList == null || modelList.DataList.Count == 0)
             {
                 if (IsClear)
@@ -414,6 +414,9 @@ namespace quarovia
             {
                 panel.Children.Clear();
             }
+
+            if (modelList == null || modelList.DataList == null)
+                return;
 
             foreach (var item in modelList.DataList)
             {
