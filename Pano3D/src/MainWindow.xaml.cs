@@ -205,7 +205,7 @@ namespace Pano3D
             SetOptPanelIndex(tabControl.SelectedIndex);
         }
         //窗口重新从网上下载资源
-        public void GetPanoChongXin(string JobId, string URL, string MD5)
+        public void GetPanoChongXin(string JobId, string URL, string MD5, bool retried = false)
         {
             try
             {
@@ -217,18 +217,19 @@ namespace Pano3D
                 }
                 WebRequest req = WebRequest.Create(URL);
                 HttpWebResponse response = (HttpWebResponse)req.GetResponse();
-                Stream stream = response.GetResponseStream();
-                System.Drawing.Image image = System.Drawing.Image.FromStream(stream);
-                image.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
-                MemoryStream ms = new MemoryStream();
-                image.Save(ms, ImageFormat.Jpeg);
-                image.Dispose();
-
-                // Hash of the saved file, compared to the expected one passed in.
-                string md5 = GetMD5HashFromFile(path);
-                if (md5 != MD5)
+                // The bytes are saved as sent, so the file hash can match the server's.
+                using (Stream stream = response.GetResponseStream())
+                using (FileStream fs = new FileStream(path, FileMode.Create))
                 {
-                    GetPanoChongXin(JobId, URL, MD5);
+                    stream.CopyTo(fs);
+                }
+
+                // Hash of the saved file, compared to the expected one passed in; a mismatch is
+                // downloaded once more.
+                string md5 = GetMD5HashFromFile(path);
+                if (md5 != MD5 && !retried)
+                {
+                    GetPanoChongXin(JobId, URL, MD5, true);
                 }
             }
             catch (Exception ex)
