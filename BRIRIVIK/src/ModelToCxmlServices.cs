@@ -64,7 +64,7 @@ namespace BririVik
                 }
                 if (sceneBom.SelParts != null && sceneBom.SelParts.PartsList != null && sceneBom.SelParts.PartsList.Count > 0)
                 {
-                    DealWidthScenBomParts(sceneBom.SelParts.PartsList);
+                    DealWidthScenBomParts(sceneBom.SelParts.PartsList, sceneBom.ComposeGroupList);
                 }
                 // Product materials are expanded first, so the accessory, drawer-front and
                 // door-segment objects added by ProductParts are also normalized by the loops
@@ -786,9 +786,9 @@ namespace BririVik
         }
 
         /// <summary>
-        /// Converts scene-level accessories into objects and wraps them in a scene accessory group.
+        /// Converts scene-level accessories into objects and adds them to the scene as a scene accessory group.
         /// </summary>
-        private static void DealWidthScenBomParts(List<Parts> partList)
+        private static void DealWidthScenBomParts(List<Parts> partList, List<ComposeGroup> composeGroupList)
         {
             try
             {
@@ -826,6 +826,7 @@ namespace BririVik
                     obj.ObjectList = new List<OObject>();
                     obj.ObjectList.AddRange(linkpartsList);
                     compose.SingleGroupList.Add(obj);
+                    composeGroupList.Add(compose);
                 }
             }
             catch (Exception ex)

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using BririVik;
+using ReportDataModel.DataModel;
+using ReportDataModel.DocumentStructModel;
 using Xunit;
 
 namespace BRIRIVIK.Tests
@@ -34,6 +37,23 @@ namespace BRIRIVIK.Tests
             {
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void SceneParts_AreKeptAsSceneAccessoryGroup()
+        {
+            var scene = new SceneBOM
+            {
+                Rooms = "主卧",
+                SelParts = new SelParts { PartsList = new List<Parts> { new Parts { Name = "挂衣杆", Number = "P1", Count = "2" } } },
+                ComposeGroupList = new List<ComposeGroup>()
+            };
+
+            scene = ModelToCxmlServices.ProcessingAllDocument(scene);
+
+            var group = Assert.Single(scene.ComposeGroupList);
+            Assert.Equal("场景配件", group.GoodsType);
+            Assert.Equal("挂衣杆", Assert.Single(Assert.Single(group.SingleGroupList).ObjectList).Name);
         }
     }
 }
