@@ -249,11 +249,11 @@ namespace BririVik
                  new OleDbParameter("@UserName", name ?? ""), new OleDbParameter("@PassWord", password ?? ""));
         }
 
-        public static int ChangePassword(string oldpwd,string password)
+        public static int ChangePassword(string name,string oldpwd,string password)
         {
-            return Convert.ToInt32(AccessHelper.ExecuteNonQuery("update [TableUser] set [PassWord]=? where [PassWord]=? "
+            return Convert.ToInt32(AccessHelper.ExecuteNonQuery("update [TableUser] set [PassWord]=? where [UserName]=? and [PassWord]=? "
                 , "\\standard\\db\\standard.mdb", "<ACCESS_DB_PASSWORD>",
-                new OleDbParameter("@NewPassWord", password ?? ""), new OleDbParameter("@OldPassWord", oldpwd ?? "")));
+                new OleDbParameter("@NewPassWord", password ?? ""), new OleDbParameter("@UserName", name ?? ""), new OleDbParameter("@OldPassWord", oldpwd ?? "")));
 
         }
     }

@@ -47,13 +47,15 @@ namespace BRIRIVIK.Tests
             using (new LocalDbFiles())
             {
                 ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro(Standard, "insert into TableUser(UserName,PassWord) values('admin','old')");
+                ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro(Standard, "insert into TableUser(UserName,PassWord) values('guest','old')");
                 ZenroroStandardServices.ExecuteNonQuery_Table_Zenroro("\\db\\PRODUCT.cdb", "insert into TableUser(UserName,UserPassWord) values('o''neil','pw')");
 
                 Assert.NotNull(ZenroroStandardServices.UserLogin("admin", "old"));
                 Assert.Null(ZenroroStandardServices.UserLogin("admin", "new"));
-                Assert.Equal(1, ZenroroStandardServices.ChangePassword("old", "new"));
+                Assert.Equal(1, ZenroroStandardServices.ChangePassword("admin", "old", "new"));
                 Assert.NotNull(ZenroroStandardServices.UserLogin("admin", "new"));
                 Assert.Null(ZenroroStandardServices.UserLogin("admin", "old"));
+                Assert.NotNull(ZenroroStandardServices.UserLogin("guest", "old"));
 
                 Assert.Equal(1, ChangeLogoServicers.SelectTableUser("o'neil", "pw").Rows.Count);
                 Assert.Equal(0, ChangeLogoServicers.SelectTableUser("o'neil", "' or ''='").Rows.Count);
