@@ -125,7 +125,7 @@ namespace BRIRIVIK.Tests
 
         private static Assembly presentationCore;
 
-        private static Assembly EmptyImageSource(object sender, ResolveEventArgs e)
+        internal static Assembly EmptyImageSource(object sender, ResolveEventArgs e)
         {
             if (!e.Name.StartsWith("PresentationCore,")) return null;
             if (presentationCore == null)

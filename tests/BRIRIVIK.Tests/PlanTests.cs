@@ -1,9 +1,13 @@
+using System;
 using System.IO;
 using System.Linq;
 using BririVik;
 using JallaNex;
 using LorriVo;
+using LorriVo.Model_OnlineProduct;
 using LorriVo.OnlineDecor;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BRIRIVIK.Tests
@@ -73,6 +77,24 @@ namespace BRIRIVIK.Tests
             Assert.Single(DecorationServices.GetPlanList(sn, plan.ID.ToString()).DataList);
             Assert.Equal("true", DecorationServices.DeletePlan(sn, plan.ID.ToString()).Result);
             Assert.Equal("false", DecorationServices.DeletePlan(sn, plan.ID.ToString()).Result);
+        }
+
+        [Fact]
+        public void OnlineProductPlanPage_KeepsThePlanFields()
+        {
+            // OnlineProduct_PlanInfo holds an ImageSource: it loads with the empty stand-in type
+            AppDomain.CurrentDomain.AssemblyResolve += LocalDatabaseTests.EmptyImageSource;
+            try
+            {
+                var page = JsonConvert.DeserializeObject<OnlineProduct_PlanInfoList>(
+                    "{\"TotalCount\":1,\"DataList\":[{\"Id\":\"7\",\"Name\":\"客厅方案\",\"ImgPath\":\"plan/7.jpg\"}]}");
+                JToken plan = JObject.FromObject(page)["DataList"][0];
+                Assert.Equal(new[] { "7", "客厅方案", "plan/7.jpg" }, new[] { (string)plan["Id"], (string)plan["Name"], (string)plan["ImgPath"] });
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.AssemblyResolve -= LocalDatabaseTests.EmptyImageSource;
+            }
         }
     }
 }

@@ -86,6 +86,6 @@ namespace LorriVo.Model_OnlineProduct
         /// <summary>
         /// 数据列表
         /// </summary>
-        public List<ModelProducts> DataList { get; set; }
+        public List<OnlineProduct_PlanInfo> DataList { get; set; }
     }
 }
