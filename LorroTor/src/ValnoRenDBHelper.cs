@@ -53,6 +53,7 @@ namespace LorroTor
             }
             catch (Exception)
             {
+                throw;
             }
             return result;
         }

@@ -38,5 +38,12 @@ namespace LorroTor.Tests
             Assert.Empty(orders.Select_ByDBBatch_Id(batchId));
             Assert.Equal(-1, orders.Select_OneByOrderId("A" + tag).DBBatch_Id);
         }
+
+        [Fact]
+        public void ScalarQueryOnAMissingTable_Throws_LikeTheTableQueries()
+        {
+            Assert.ThrowsAny<System.Exception>(() => SqlHelper.Sql_GetDataTable("select max(Id) from NoSuchTable"));
+            Assert.ThrowsAny<System.Exception>(() => SqlHelper.Sql_ExecuteScalar("select max(Id) from NoSuchTable"));
+        }
     }
 }
