@@ -141,9 +141,10 @@ namespace BririVik
         }
 
         /// <summary>
-        /// Uploads every chunk under the given number. On success resDT gets the last reply's
-        /// UrlPath, and on an exception it gets the exception message. The result is true whenever
-        /// no exception is thrown, because Status is never checked.
+        /// Uploads every chunk under the given number, stopping at the first reply whose Status is
+        /// false. resDT gets the last reply's UrlPath, and on an exception the exception message.
+        /// The result is the last reply's Status, so it is false when a chunk fails or no chunk is
+        /// sent.
         /// </summary>
         public static bool N_UpProFile(string fullname, string mess, string number, out string resDT)
         {
@@ -172,13 +173,17 @@ namespace BririVik
                     // Extension "cxp" and src_type "2" are fixed. Each chunk overwrites model, so
                     // only the final reply is kept.
                     model = client.CUpload(md5, model.FileName, bdata, sectionindex, pagetotal, fs.Length, "2", "cxp", mess);
+                    if (!model.Status)
+                    {
+                        break;
+                    }
                 }
                 resDT = model.UrlPath;
                 br.Dispose();
                 br.Close();
                 fs.Dispose();
                 fs.Close();
-                bol = true;
+                bol = model.Status;
             }
             catch (Exception ex)
             {

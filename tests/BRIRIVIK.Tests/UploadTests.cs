@@ -123,6 +123,10 @@ namespace BRIRIVIK.Tests
             Assert.True(UploadModelCynenorServices.New_UpModelFile(cxb, "zenlenor", "GT-100", out res), res);
             Assert.Equal(System.IO.File.ReadAllBytes(cxb), System.IO.File.ReadAllBytes(Path.Combine(cloud.DataFolder, "Model", "zenlenor", "GT-100.cxp")));
             Assert.Equal("GT-100", Path.GetFileNameWithoutExtension(new Uri(UploadModelCynenorServices.CUpload(cxb, "zenlenor", "GT-100")).Query));
+            Assert.True(UploadModelCynenorServices.N_UpProFile(cxb, "zenlenor", "GT-101", out res), res);
+            Assert.Equal(System.IO.File.ReadAllBytes(cxb), new WebClient().DownloadData(res));
+            // an empty file sends no part and gets no link
+            Assert.False(UploadModelCynenorServices.N_UpProFile(Sample("empty.cxp", 0), "zenlenor", "GT-102", out res));
 
             var picture = new BririVik.PartsProduct.UpLoadMaterialModel
             {
