@@ -89,12 +89,13 @@ namespace ElteRel
             m_GroundCenterPoint.Clear();
             Wall fan = m_walls[0];
             Wall newfan = null;
+            List<Wall> chained = new List<Wall>() { fan };
             m_GroundCenterPoint.Add(fan.getStartpoint());
             PointH nextpoint = fan.getEndpoint();
             while (fan!=null)
             {
                 PointH next = null;
-                newfan = FindNextWall(nextpoint, fan, m_walls, ref next);
+                newfan = FindNextWall(nextpoint, fan, m_walls, ref next, chained);
                 if (newfan == null)
                 {
                     break;
@@ -116,18 +117,19 @@ namespace ElteRel
             {
                 Wall firt = m_walls[0];
                 Wall next = null;
+                // The walk runs over m_walls itself, so visited walls are tracked in their own list.
+                List<Wall> chained = new List<Wall>() { firt };
                 AddPoint(firt.getStartpoint());
                 PointH end = firt.getEndpoint();
                 while (firt != null)
                 {
                     PointH outnnext = null;
-                    next = FindNextWall(end, firt, m_walls, ref outnnext);
+                    next = FindNextWall(end, firt, m_walls, ref outnnext, chained);
                     if (next == null)
                     {
                         break;
                     }
                     end = outnnext;
-                    m_walls.Add(next);
                     AddPoint(firt.getEndpoint());
                     AddPoint(outnnext);
                     firt = next;

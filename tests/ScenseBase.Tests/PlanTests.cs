@@ -108,6 +108,21 @@ namespace ScenseBase.Tests
             }
         }
 
+        // a room handed its walls one by one (as a copied room is) traces its outline from them: four corners, still four walls.
+        [Fact]
+        public void Walls_RoomOutlineFromItsWalls()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                Room room = new Room(h.Scene, "房间");
+                h.Scene.getWallList().ForEach(room.AddWall);
+
+                Assert.Equal(4, room.YYF_GetRoomCenterPoint().Count);
+                Assert.Equal(4, room.getwalls().Count);
+            }
+        }
+
         // a floor drawn point by point, finished with the right button; its type set in the property sheet;
         // a texture dropped on it; a corner dragged.
         [Fact]
