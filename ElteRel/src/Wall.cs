@@ -811,7 +811,9 @@ namespace ElteRel
                 m_windowids.Add(Convert.ToInt32(strwindow[i]));
             }
 
-            XmlElement balconyxml = (XmlElement)m_objectself.SelectSingleNode("balcony");
+            // The window ids are also saved in an element named "balcony", the first one, so the
+            // balcony ids are taken from the element that carries them.
+            XmlElement balconyxml = (XmlElement)m_objectself.SelectSingleNode("balcony[@balconyids]");
             String[] strbalconyxml = balconyxml.GetAttribute("balconyids").Split(',');
             for (int i = 0; i < strbalconyxml.Length; i++)
             {

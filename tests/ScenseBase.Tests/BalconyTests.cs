@@ -63,5 +63,21 @@ namespace ScenseBase.Tests
                 AssertSame(before, loaded.BalconyFourPts);
             }
         }
+
+        //墙上的阳台存盘再打开, 墙仍带着它
+        [Fact]
+        public void WallKeepsItsBalconyOnSaveOpen()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                Assert.Contains(DropOnTopWall(h, "阳台"), h.Scene.getWallList().SelectMany(w => w.New_GetBalconyList()));
+                string xml = h.Scene.New_GetXMLString(false);
+
+                h.Scene.New_CreateObject();
+                Assert.True(h.Scene.New_LoadXMLString(xml));
+                BALCONY loaded = h.Scene.getcurhouse().getObjList("balcony").Cast<BALCONY>().Single();
+                Assert.Contains(loaded, h.Scene.getWallList().SelectMany(w => w.New_GetBalconyList()));
+            }
+        }
     }
 }
