@@ -930,16 +930,16 @@ namespace ElteRel
                     return;
                 }
                 PointH pt = new PointH();
-                // The wall is added and recorded before the crossing test. When the test below
-                // fails and returns, the wall stays in the house without an end set.
-                addWall(m_CurWall);
-                m_arraylist.Add(m_CurWall);
+                // The wall is added and recorded only once its line crosses the target wall's.
+                // When the test fails the click is ignored and the wall stays the one being drawn.
                 bool crosses = CalTool.Get2LineCrossPt(targetWall.getStartpoint(),
                            targetWall.getEndpoint(), m_CurWall.getStartpoint(), m_CurWall.getEndpoint(), true, ref pt);
                 if (!crosses)
                 {
                     return;
                 }
+                addWall(m_CurWall);
+                m_arraylist.Add(m_CurWall);
                 m_CurWall.setendPoint(pt);
                 if (m_lastwall != null)
                 {

@@ -188,5 +188,27 @@ namespace ScenseBase.Tests
                 Assert.Equal(w.getStartpoint().X, w.getEndpoint().X, 0);
             }
         }
+
+        //输入长度画到房间上墙的墙身上, 与它平行没有交点: 两次确定都不加墙
+        [Fact]
+        public void TypedWallAlongAWallIsNotAdded()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                Wall top = h.Scene.getWallList().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH left = top.getStartpoint().X < top.getEndpoint().X ? top.getStartpoint() : top.getEndpoint();
+                h.SendCommand("WallOperate", "createOutWall");
+                h.ClickAt(left.X - 2000, left.Y + 60);
+                h.Scene.ActCommand("fromcreatewall");
+                FormCreateWall f = Application.OpenForms.OfType<FormCreateWall>().Single();
+                Field<TextBox>(f, "textBoxlength").Text = "3000";
+                Field<TextBox>(f, "textBoxangle").Text = "0";
+                Field<Button>(f, "buttonok").PerformClick();
+                Field<Button>(f, "buttonok").PerformClick();
+                f.Close();
+                Assert.Equal(4, h.Scene.getWallList().Count);
+            }
+        }
     }
 }
