@@ -624,7 +624,7 @@ namespace ElteRel
                 }
                 else if (m_CreateState == WALL_CREATE_STATE.Wall_Create_AloneWall_Next)
                 {
-                    this.m_CurWall.setendPoint(m_scene.YF_AddFirstPoint);
+                    this.m_CurWall.setendPoint(m_MousePoint);
                     this.m_CurWall.Fill_Center_Wall();
                     this.addWall(m_CurWall);
                     this.m_CurWall.New_SetShowDim(false, false);

@@ -92,6 +92,22 @@ namespace ScenseBase.Tests
             }
         }
 
+        // a free-standing wall given its length as typed runs that long from its first point towards the mouse.
+        [Fact]
+        public void Walls_FreeStandingWallTakesTypedLength()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("WallOperate", "createGuWall");
+                h.Click(300, 300);
+                h.Scene.mousemove(MOUSE_TYPE.None, 500, 300);
+                ((WallOperate)h.Scene.getOperateror("WallOperate")).N_TextAddWall(2000);
+
+                Wall wall = Assert.Single(AllWalls(h));
+                Assert.Equal(2000f, CalTool.GetLineLength(wall.getStartpoint(), wall.getEndpoint()), 0);
+            }
+        }
+
         // a 3000 x 4000 room from parameters: four centre-line walls, one room, the floor inside the 240 walls.
         [Fact]
         public void Walls_RoomFromParameters()
