@@ -92,6 +92,22 @@ namespace ScenseBase.Tests
             }
         }
 
+        // a free-standing wall given its length as typed runs that long from its first point towards the mouse.
+        [Fact]
+        public void Walls_FreeStandingWallTakesTypedLength()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("WallOperate", "createGuWall");
+                h.Click(300, 300);
+                h.Scene.mousemove(MOUSE_TYPE.None, 500, 300);
+                ((WallOperate)h.Scene.getOperateror("WallOperate")).N_TextAddWall(2000);
+
+                Wall wall = Assert.Single(AllWalls(h));
+                Assert.Equal(2000f, CalTool.GetLineLength(wall.getStartpoint(), wall.getEndpoint()), 0);
+            }
+        }
+
         // a 3000 x 4000 room from parameters: four centre-line walls, one room, the floor inside the 240 walls.
         [Fact]
         public void Walls_RoomFromParameters()
@@ -105,6 +121,21 @@ namespace ScenseBase.Tests
                 Assert.Equal(14000f, walls.Sum(w => CalTool.GetLineLength(w.getStartpoint(), w.getEndpoint())), 0);
                 Assert.Single(h.Scene.getcurhouse().getRoomList());
                 Assert.Equal((3000 - 240) * (4000 - 240) / 1e6, Assert.Single(Floors(h)).areal, 2);
+            }
+        }
+
+        // a room handed its walls one by one (as a copied room is) traces its outline from them: four corners, still four walls.
+        [Fact]
+        public void Walls_RoomOutlineFromItsWalls()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                Room room = new Room(h.Scene, "房间");
+                h.Scene.getWallList().ForEach(room.AddWall);
+
+                Assert.Equal(4, room.YYF_GetRoomCenterPoint().Count);
+                Assert.Equal(4, room.getwalls().Count);
             }
         }
 
