@@ -258,7 +258,7 @@ namespace EditWidget
 
         /// <summary>
         /// Shifts every point of the outline by (X,Y). Inner arcs carry their centre and tangent
-        /// points along. OutScribe and Scribe arcs keep their stored centre here.
+        /// points along. OutScribe and Scribe arcs carry their centre along.
         /// </summary>
         public static List<CX_Point> MoveCXPoints(List<CX_Point> CXPoints, float X, float Y)
         {
@@ -275,6 +275,8 @@ namespace EditWidget
                         x.PPDic.PContactTwo = new PointF(x.PPDic.PContactTwo.X + X, x.PPDic.PContactTwo.Y + Y);
                         break;
                     case CX_Point_Type.OutScribe:
+                    case CX_Point_Type.Scribe:
+                        x.PPDic.PCenter = new PointF(x.PPDic.PCenter.X + X, x.PPDic.PCenter.Y + Y);
                         break;
 
 
