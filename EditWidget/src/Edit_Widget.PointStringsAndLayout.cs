@@ -302,6 +302,7 @@ namespace EditWidget
             str += "&Holes=" + GetData_Hold_DiaoDing(org, ref holeids, ref holeorgPT, ref holetypes);
             str += "&HoleIDs=" + holeids;
             str += "&HolePos=" + holeorgPT;
+            str += "&HoleTypes=" + holetypes;
             return str;
         }
         private string GetData_Shape_DiaoDing(PointF org)
@@ -322,12 +323,13 @@ namespace EditWidget
         private string GetData_Hold_DiaoDing(PointF org, ref string holdidsString, ref string holdorgPT, ref string holdTypes)
         {
             string str = "";
-            // Ids, points and origins are appended in the same list order, so Set_Holes can pair
+            // Ids, types, points and origins are appended in the same list order, so Set_Holes can pair
             // them back by index.
             List<CX_PictureImg> cxpics = CXPictureImgs.FindAll((x) => x.ImgType == CX_ImgType.SquareHole || x.ImgType == CX_ImgType.RoundHole);
             foreach (CX_PictureImg item in cxpics)
             {
                 holdidsString += item.InPut_Id + ",";
+                holdTypes += (item.ImgType == CX_ImgType.RoundHole ? "1" : "0") + ",";
                 // This works on a copy, so the ref update inside the loop leaves the stored
                 // InPut_OrginPT unchanged.
                 PointF org_pt = new PointF(item.InPut_OrginPT.X, item.InPut_OrginPT.Y);
@@ -342,6 +344,7 @@ namespace EditWidget
             }
             str = str.TrimEnd('!');
             holdidsString = holdidsString.TrimEnd(',');
+            holdTypes = holdTypes.TrimEnd(',');
             holdorgPT = holdorgPT.TrimEnd('!');
             return str;
         }

@@ -252,5 +252,46 @@ namespace Edit_Widget.Tests
                 Assert.Equal(new[] { 350.0, 250 }, pts[2].Take(2).Select(v => Math.Round(v)));
             });
         }
+
+        // a whole outline shifted carries the centres of its outer arc corner and of its round hole along
+        [Fact]
+        public void OuterArcAndRoundHole_OutlineShifted_CentresFollow()
+        {
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage("n1", "classname=dbar&size=600,400,18&shape=0,0,0,,,;599.95,194.76,0,,,;559.81,350,0,,,A;450,459.81,0,,,;0,459.81,0,,,"
+                    + "&holes=1;100,100,20,,,&ObjID=0x10", "client", "1", Edit_CompType.ALL_MODE, "0x10");
+                foreach (string type in new[] { "OutScribe", "Scribe" })
+                {
+                    object img = Field<System.Collections.IList>(w, "CXPictureImgs").Cast<object>()
+                        .First(i => ((System.Collections.IEnumerable)Member(i, "CXPoints")).Cast<object>().Any(p => Member(p, "PType").ToString() == type));
+                    object points = Member(img, "CXPoints");
+                    object arc = ((System.Collections.IEnumerable)points).Cast<object>().First(p => Member(p, "PType").ToString() == type);
+                    var center = (System.Drawing.PointF)Member(Member(arc, "PPDic"), "PCenter");
+                    arc.GetType().GetMethod("MoveCXPoints").Invoke(null, new object[] { points, 10f, 20f });
+                    Assert.Equal(new System.Drawing.PointF(center.X + 10, center.Y + 20), (System.Drawing.PointF)Member(Member(arc, "PPDic"), "PCenter"));
+                }
+            });
+        }
+
+        // the types of a ceiling's holes are written back, so the result loads again with every hole
+        [Fact]
+        public void Ceiling_Confirmed_WritesHoleTypesAndReloadsHoles()
+        {
+            string result = null;
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage_DiaoDing("n2", "nodetype=2&width=2000&length=3000&height=100&edgetype=0&shape=0,0,0,,,;2000,0,0,,,;2000,3000,0,,,;0,3000,0,,,"
+                    + "&holes=0,0,300,,,!-200,-100,0,,,;200,-100,0,,,;200,100,0,,,;-200,100,0,,,&holeids=h1,h2&holepos=1000,1500,0!500,800,0&holetypes=1,0");
+                result = w.CX_GetPointsMessage();
+            });
+            Assert.Equal("1,0", Parse(result)["HoleTypes"]);
+            WithWidget((form, w) =>
+            {
+                w.CX_SetPointsMessage_DiaoDing("n2", "width=2000&length=3000&edgetype=0&" + result.Replace("Shape=", "shape=").Replace("Holes=", "holes=")
+                    .Replace("HoleIDs=", "holeids=").Replace("HolePos=", "holepos=").Replace("HoleTypes=", "holetypes="));
+                Assert.Equal(2, Parse(w.CX_GetPointsMessage())["Holes"].Split('!').Length);
+            });
+        }
     }
 }
