@@ -853,8 +853,8 @@ namespace TorriRen
 				this.m_angle = -this.m_angle;
 				return;
 			}
-			// Scene.PI is taken from the drawing angle even though m_angle holds degrees.
-			this.m_angle = Scene.PI - this.m_angle;
+			// m_angle holds degrees, so the other mirror gives 180 minus the angle.
+			this.m_angle = 180f - this.m_angle;
 		}
 		/// <summary>
 		/// A command holds fields split by ';'. The first field is the type and the others are

@@ -407,5 +407,17 @@ namespace ScenseBase.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // a drawn symbol mirrored left to right turns to 180 degrees minus its angle, as its owner's angle does
+        [Fact]
+        public void Symbol_MirroredLeftToRight_AngleIsPiMinusAngle()
+        {
+            TorriRen.BaseDraw dwg = new TorriRen.BaseDraw();
+            dwg.setAngle(0.5f);
+            dwg.mirror(new PointH(0, 0), Mirror_Type.Mirror_X);
+            Assert.Equal(Math.PI - 0.5, dwg.getAngle(), 4);
+            dwg.mirror(new PointH(0, 0), Mirror_Type.Mirror_Y);
+            Assert.Equal(0.5 - Math.PI, dwg.getAngle(), 4);
+        }
     }
 }
