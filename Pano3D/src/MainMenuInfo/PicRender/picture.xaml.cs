@@ -52,6 +52,8 @@ namespace Pano3D.MainMenuInfo.PicRender
 
         public string N_WenZiImagePath = AppDomain.CurrentDomain.BaseDirectory + "\\Logo\\WenZi.png";
 
+        public string N_DengGuangPath = AppDomain.CurrentDomain.BaseDirectory + "\\DengGuang\\";
+
         public double Logo_Width = 0;
         public double Logo_Height = 0;
         public List<New_JobModel> allJobs = null;
@@ -1538,7 +1540,8 @@ namespace Pano3D.MainMenuInfo.PicRender
             ImgsHeight.Height = rightPanel.ActualHeight - 200;
             // Reloads the list on every click, so allDGs is rebuilt and earlier brightness and
             // duration edits are lost.
-            ReadFileDengGuang(@"C:\Users\admin\OneDrive\桌面\tif2");
+            Directory.CreateDirectory(N_DengGuangPath);
+            ReadFileDengGuang(N_DengGuangPath);
             LoadDGImg();
         }
 
@@ -1547,7 +1550,7 @@ namespace Pano3D.MainMenuInfo.PicRender
         /// </summary>
         public void LoadDengGuangImage(Mat mat1)
         {
-            Mat mainMat = new Mat(@"C:\Users\admin\OneDrive\桌面\tif\effectsResult.tif", ImreadModes.Color);
+            Mat mainMat = new Mat(N_DengGuangPath + "effectsResult.tif", ImreadModes.Color);
             Mat dstMat = new Mat();
             Cv2.AddWeighted(mainMat, 0.8, mat1, 0.2, 0, dstMat);
             ImageJob.Source = dstMat.ToBitmapSource();
@@ -1972,10 +1975,13 @@ namespace Pano3D.MainMenuInfo.PicRender
                 dengguangs.Children.Add(rdo);
             }
             // Exactly one file named effectsResult is expected. Without one, Main_DG is null and
-            // the next line throws.
+            // the main brightness is left as it is.
             var mainmatitem = allDGs.Find(x => x.ImgType == 1);
             Main_DG = mainmatitem;
-            obj_dg_liang_Main.Value = Main_DG.Brightness;
+            if (Main_DG != null)
+            {
+                obj_dg_liang_Main.Value = Main_DG.Brightness;
+            }
             if (dengguangs.Children.Count > 0)
             {
                 RadioButton rdo = dengguangs.Children[0] as RadioButton;
@@ -2065,11 +2071,15 @@ namespace Pano3D.MainMenuInfo.PicRender
 
         private void CreateVideo(object sender, RoutedEventArgs e)
         {
+            if (Main_DG == null)
+            {
+                return;
+            }
             // The frame size is taken from the first file in directory order, which may be the
             // main image. The VideoWriter expects every frame at that size.
             OpenCvSharp.Size size = allDGs[0].GetMat().Size();
 
-            VideoWriter writer = new VideoWriter(@"C:\Users\admin\OneDrive\桌面\aa.avi",
+            VideoWriter writer = new VideoWriter(N_DengGuangPath + "aa.avi",
                             VideoWriter.FourCC("XVID"), 20, size);
 
             var items = allDGs.FindAll(x => x.ImgType == 0);
