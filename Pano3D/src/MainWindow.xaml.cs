@@ -10,6 +10,7 @@ using Pano3D.SidebarMenuInfo.CloudRendering;
 using Pano3D.LandeTec;
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -141,7 +142,7 @@ namespace Pano3D
         /// <summary>
         /// 存储效果图任务ID
         /// </summary>
-        private Dictionary<string, bool> XiaoGuo_JobId = new Dictionary<string, bool>();
+        private ConcurrentDictionary<string, bool> XiaoGuo_JobId = new ConcurrentDictionary<string, bool>();
         /// <summary>
         /// 全部效果图集合
         /// </summary>
@@ -1406,8 +1407,8 @@ namespace Pano3D
                     }
                 }
 
-                // Flags are changed after the loop over XiaoGuo_JobId ends. Changing a Dictionary
-                // value while enumerating it throws InvalidOperationException on .NET Framework.
+                // Flags are changed after the loop over XiaoGuo_JobId ends. It is a concurrent
+                // dictionary because page loads on the UI thread add ids while this loop runs.
                 foreach (var item in overIds)
                 {
                     XiaoGuo_JobId[item] = false;
@@ -1728,7 +1729,7 @@ namespace Pano3D
             {
                 if (!XiaoGuo_JobId.Keys.Contains(JobID))
                 {
-                    XiaoGuo_JobId.Add(JobID, true);
+                    XiaoGuo_JobId.TryAdd(JobID, true);
                 }
             }
             // Default placeholder, used for statuses not listed below.
@@ -2043,7 +2044,7 @@ namespace Pano3D
             {
                 if (!XiaoGuo_JobId.Keys.Contains(JobID))
                 {
-                    XiaoGuo_JobId.Add(JobID, true);
+                    XiaoGuo_JobId.TryAdd(JobID, true);
 
                 }
             }
