@@ -107,10 +107,13 @@ namespace GARVILIO
             {
                 maxKK();
             }
-            // Runs after maxKK so its width is picked up; a non-numeric entry makes float.Parse
-            // throw.
-            m_door.Doorwidth = float.Parse(textboxwidth.Text);//宽度
-            m_door.DoorHeight = float.Parse(textboxheight.Text);//高度
+            // Runs after maxKK so its width is picked up; a field with empty or non-numeric text
+            // keeps its current value.
+            float value;
+            if (float.TryParse(textboxwidth.Text, out value))
+                m_door.Doorwidth = value;//宽度
+            if (float.TryParse(textboxheight.Text, out value))
+                m_door.DoorHeight = value;//高度
         }
         private void numericUpDownleftdim_ValueChanged(object sender, EventArgs e)
         {

@@ -243,5 +243,33 @@ namespace ScenseBase.Tests
                 Assert.Equal(4, h.Scene.getWallList().Count);
             }
         }
+
+        //开口: 宽度空着按确认, 宽度不变, 高度照填
+        [Fact]
+        public void OpeningDialog_EmptyWidth_KeepsWidthAndTakesHeight()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                House house = h.Scene.getcurhouse();
+                Wall top = house.getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+                h.Drop("DoorOperate", "开口", mid.X - 1000, mid.Y + 300);
+                DOOR kk = house.getObjList("door").Cast<DOOR>().Single();
+                float width = kk.Doorwidth;
+                Exception error = null;
+                When<KaiKouFrom>(f =>
+                {
+                    Field<TextBox>(f, "textboxwidth").Text = "";
+                    Field<TextBox>(f, "textboxheight").Text = "2000";
+                    try { Field<Button>(f, "btnOK").PerformClick(); }
+                    catch (Exception e) { error = e; f.Close(); }
+                });
+                kk.onProperty();
+                Assert.Null(error);
+                Assert.Equal(width, kk.Doorwidth);
+                Assert.Equal(2000, kk.DoorHeight);
+            }
+        }
     }
 }
