@@ -32,6 +32,7 @@ namespace ScenseBase
             // as the 2D section.
             if (tp == Old_DataSours_TP.CXF旧文件)
             {
+                Context = "";
                 using (StreamReader sr = new StreamReader(Path, System.Text.Encoding.Default))
                 {
                     string text;
@@ -41,8 +42,6 @@ namespace ScenseBase
                     }
                 }
 
-                // Context is appended to and never reset here, so every call adds to the text
-                // already held.
                 var txtcontext = Context.Split(new string[] { "|||" }, StringSplitOptions.None);
 
                 string sectionData = txtcontext[0];

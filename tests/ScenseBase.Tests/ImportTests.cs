@@ -145,5 +145,23 @@ namespace ScenseBase.Tests
                 Assert.Equal("wall=0 floor=0 door=0 window=0", Rooms(h));
             }
         }
+
+        //同一个读取对象再读另一个旧文本户型文件, 读到的是新文件
+        [Fact]
+        public void OldTextPlanReaderReadsTheNextFileItIsGiven()
+        {
+            string first = Path.Combine(Path.GetTempPath(), "plan-old-1.txt"), second = Path.Combine(Path.GetTempPath(), "plan-old-2.txt");
+            File.WriteAllText(first, "scale=10&v=1!name=自由墙1&xpos=0&ypos=0&zpos=0&rot=0&length=24&width=400&zheight=280|||");
+            File.WriteAllText(second, "scale=10&v=1!name=自由墙1&xpos=0&ypos=0&zpos=0&rot=0&length=24&width=600&zheight=280|||");
+            using (PlanHost h = new PlanHost())
+            {
+                ReadOldFile reader = new ReadOldFile { m_sence = h.Scene };
+                reader.ReadFile(first, PrisaRel.Old_DataSours_TP.CXF旧文件);
+                h.Scene.New_CreateObject();
+                reader.ReadFile(second, PrisaRel.Old_DataSours_TP.CXF旧文件);
+                Wall w = h.Scene.getcurhouse().getObjList("wall").Cast<Wall>().Single();
+                Assert.Equal(6000, CalTool.GetLineLength(w.getStartpoint(), w.getEndpoint()), 0);
+            }
+        }
     }
 }
