@@ -728,7 +728,7 @@ namespace ElteRel
             // Items are written in the fixed order 1..6 by savetoxml, so positions here are
             // zero-based against that order.
             m_LeftSide = int.Parse(((XmlElement)itemList[2]).GetAttribute("visible")) == 1 ? true : false;
-            m_RightSide = int.Parse(((XmlElement)itemList[3]).GetAttribute("visible")) == 1 ? true : false;
+            m_RightSide = int.Parse(((XmlElement)itemList[4]).GetAttribute("visible")) == 1 ? true : false;
 
             #region 最新增加的数据
             //获取原有墙体数据填充

@@ -407,5 +407,27 @@ namespace ScenseBase.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // an open chain of two walls is saved and opened again: the first wall keeps its free start capped and its joined end open.
+        [Fact]
+        public void File_WallKeepsEachEndCapFlagOnSaveOpen()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("WallOperate", "createOutWall");
+                foreach (Point p in new[] { new Point(200, 150), new Point(400, 150), new Point(400, 300) })
+                    h.Click(p.X, p.Y);
+                h.Click(400, 300, MouseButtons.Right);
+                Wall first = AllWalls(h).Single(w => AllWalls(h).All(o => o == w || !o.getEndpoint().Equals(w.getStartpoint()) && !o.getStartpoint().Equals(w.getStartpoint())));
+                Assert.True(first.getLeftSide() && !first.getRightSide());
+                string xml = h.Scene.New_GetXMLString(false);
+
+                h.Scene.New_CreateObject();
+                Assert.True(h.Scene.New_LoadXMLString(xml));
+                Wall loaded = AllWalls(h).Single(w => w.getStartpoint().Equals(first.getStartpoint()));
+                Assert.True(loaded.getLeftSide());
+                Assert.False(loaded.getRightSide());
+            }
+        }
     }
 }
