@@ -3477,7 +3477,7 @@ namespace ElteRel
                     {
                         // Openings are repositioned before the endpoint is overwritten, because
                         // the move works from the old and new positions of that end.
-                        YYF_MoveObject(_wallTemp.getEndpoint(), standardPt, newPt);
+                        _wallTemp.YYF_MoveObject(_wallTemp.getEndpoint(), standardPt, newPt);
                     }
 
                     _wallTemp.setstartPoint(new ScenseBase.PointH(newPt.X, newPt.Y));
@@ -3493,7 +3493,7 @@ namespace ElteRel
                 {
                     if (_wallTemp.m_doorlist.Count != 0 || _wallTemp.m_windowlist.Count != 0 || _wallTemp.m_balconylist.Count != 0)
                     {
-                        YYF_MoveObject(_wallTemp.getStartpoint(), standardPt, newPt);
+                        _wallTemp.YYF_MoveObject(_wallTemp.getStartpoint(), standardPt, newPt);
                     }
 
                     _wallTemp.setendPoint(new ScenseBase.PointH(newPt.X, newPt.Y));

@@ -429,5 +429,25 @@ namespace ScenseBase.Tests
                 Assert.False(loaded.getRightSide());
             }
         }
+
+        // a corner shared by two walls is moved through the wall without openings: the window on the other wall follows that wall.
+        [Fact]
+        public void Edit_MovedSharedCornerTakesTheNeighboursWindowAlong()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                Wall top = AllWalls(h).OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+                h.Drop("windowoperate", "普通推拉窗", mid.X + 800, mid.Y + 300);
+                SymeVex.WINDOW window = h.Scene.getcurhouse().getObjList("window").Cast<SymeVex.WINDOW>().Single();
+                PointH corner = top.getStartpoint().Clone();
+                Wall side = AllWalls(h).First(w => w != top && (w.getStartpoint().Equals(corner) || w.getEndpoint().Equals(corner)));
+
+                side.Pointcalcal(corner, new PointH(corner.X, corner.Y - 500));
+                Assert.Equal(corner.Y - 500, top.getStartpoint().Y, 0);
+                Assert.Equal(0, CalTool.GetLengthPtToLine(top.getStartpoint(), top.getEndpoint(), window.insertPt), 0);
+            }
+        }
     }
 }
