@@ -192,9 +192,10 @@ namespace ElteRel
 
                 }
 			}
-			numwalllinewidth.Value=(decimal)m_wall.linewidth;
+			// The boxes show real-world widths; the wall keeps them in screen units, as the ValueChanged handlers store them.
+			numwalllinewidth.Value=(decimal)(m_wall.linewidth/m_scene.FacttoScreen(1));
 
-			numwallwidth.Value=(decimal)m_wall.wallwidth;
+			numwallwidth.Value=(decimal)(m_wall.wallwidth/m_scene.FacttoScreen(1));
 			//墙长
 			m_walllength=CalTool.GetLineLength(m_wall.getStartpoint(),m_wall.getEndpoint());
 			m_startPt=new PointH(m_wall.getStartpoint().X,m_wall.getStartpoint().Y);

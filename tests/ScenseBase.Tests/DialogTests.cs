@@ -243,5 +243,27 @@ namespace ScenseBase.Tests
                 Assert.Equal(4, h.Scene.getWallList().Count);
             }
         }
+
+        // with a plan scale of 2 the wall dialog's width boxes show real widths: one step up adds one step in real width.
+        [Fact]
+        public void WallDialogStepKeepsThePlanScale()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                Wall top = h.Scene.getcurhouse().getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                typeof(Scene).GetField("m_Scensemmrate", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(h.Scene, 2f);
+                float width = top.wallwidth, line = top.linewidth;
+                When<WallPropertyForm>(f =>
+                {
+                    Field<NumericUpDown>(f, "numwallwidth").UpButton();
+                    Field<NumericUpDown>(f, "numwalllinewidth").UpButton();
+                    Field<Button>(f, "btnOK").PerformClick();
+                });
+                top.onProperty();
+                Assert.Equal(width + h.Scene.FacttoScreen(2), top.wallwidth);
+                Assert.Equal(line + h.Scene.FacttoScreen(2), top.linewidth);
+            }
+        }
     }
 }
