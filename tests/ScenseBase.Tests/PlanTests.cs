@@ -419,5 +419,47 @@ namespace ScenseBase.Tests
             dwg.mirror(new PointH(0, 0), Mirror_Type.Mirror_Y);
             Assert.Equal(0.5 - Math.PI, dwg.getAngle(), 4);
         }
+
+        // an open chain of two walls is saved and opened again: the first wall keeps its free start capped and its joined end open.
+        [Fact]
+        public void File_WallKeepsEachEndCapFlagOnSaveOpen()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("WallOperate", "createOutWall");
+                foreach (Point p in new[] { new Point(200, 150), new Point(400, 150), new Point(400, 300) })
+                    h.Click(p.X, p.Y);
+                h.Click(400, 300, MouseButtons.Right);
+                Wall first = AllWalls(h).Single(w => AllWalls(h).All(o => o == w || !o.getEndpoint().Equals(w.getStartpoint()) && !o.getStartpoint().Equals(w.getStartpoint())));
+                Assert.True(first.getLeftSide() && !first.getRightSide());
+                string xml = h.Scene.New_GetXMLString(false);
+
+                h.Scene.New_CreateObject();
+                Assert.True(h.Scene.New_LoadXMLString(xml));
+                Wall loaded = AllWalls(h).Single(w => w.getStartpoint().Equals(first.getStartpoint()));
+                Assert.True(loaded.getLeftSide());
+                Assert.False(loaded.getRightSide());
+            }
+        }
+
+        // a corner shared by two walls is moved through the wall without openings: the window on the other wall follows that wall.
+        [Fact]
+        public void Edit_MovedSharedCornerTakesTheNeighboursWindowAlong()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                Wall top = AllWalls(h).OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).First();
+                PointH mid = CalTool.GetPointCenter(top.getStartpoint(), top.getEndpoint());
+                h.Drop("windowoperate", "普通推拉窗", mid.X + 800, mid.Y + 300);
+                SymeVex.WINDOW window = h.Scene.getcurhouse().getObjList("window").Cast<SymeVex.WINDOW>().Single();
+                PointH corner = top.getStartpoint().Clone();
+                Wall side = AllWalls(h).First(w => w != top && (w.getStartpoint().Equals(corner) || w.getEndpoint().Equals(corner)));
+
+                side.Pointcalcal(corner, new PointH(corner.X, corner.Y - 500));
+                Assert.Equal(corner.Y - 500, top.getStartpoint().Y, 0);
+                Assert.Equal(0, CalTool.GetLengthPtToLine(top.getStartpoint(), top.getEndpoint(), window.insertPt), 0);
+            }
+        }
     }
 }
