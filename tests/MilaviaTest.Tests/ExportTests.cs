@@ -274,5 +274,31 @@ namespace MilaviaTest.Tests
             Assert.Contains("G1 X307.0000 Y1197.0000 F6000", program);
             Assert.DoesNotContain("Y1209.0000", program);
         }
+
+        [Theory]
+        [InlineData("KKUB481", "白18颗粒板_18_1.U00")]
+        [InlineData("GuangLiDa", "白18颗粒板_18_1.nc")]
+        public void WideGrooveAlongX_StepsAcrossItsWidth(string brand, string firstSheet)
+        {
+            string outDir = Path.Combine(folder.Work, "brand", brand + "Wide");
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            // the same 20 wide groove along X as for JiDong: passes at 293, 299, 305 and 307
+            data.Board[0].Panel[1].Drill.Add(new Drill { Name = "开槽", XA = "1000", YA = "300", XE = "1200", YE = "300", Diam = "20", Depth = "8", Face = "0", Length = "200" });
+            var cutDrill = new XmlDocument();
+            cutDrill.Load(Path.Combine(folder.Work, "samples", "Brand", "CutDrill.xml"));
+            var millingKnife = new XmlDocument();
+            millingKnife.Load(Path.Combine(folder.Work, "samples", "Brand", "MillingKnife.xml"));
+
+            typeof(DorriVel.BLL.DorriVel).GetMethod("CutXmlTranslate" + brand + "GCode")
+                .Invoke(null, new object[] { data, outDir, 20.0, cutDrill, millingKnife });
+
+            string program = File.ReadAllText(Path.Combine(outDir, firstSheet), Encoding.GetEncoding("GB2312"));
+            Assert.Contains("G1 X293.0000 Y1197.0000 F6000", program);
+            Assert.Contains("G1 X299.0000 Y1197.0000 F6000", program);
+            Assert.Contains("G1 X305.0000 Y1003.0000 F6000", program);
+            Assert.Contains("G1 X307.0000 Y1197.0000 F6000", program);
+            Assert.DoesNotContain("Y1209.0000", program);
+        }
     }
 }

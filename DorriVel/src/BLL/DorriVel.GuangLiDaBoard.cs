@@ -396,8 +396,8 @@ namespace DorriVel.BLL
                                                     }
 
 
-                                                    YA1 += HollowDiamCXV;
-                                                    YE1 += HollowDiamCXV;
+                                                    XA1 += HollowDiamCXV;
+                                                    XA2 += HollowDiamCXV;
 
                                                     //回刀返回
                                                     if ((i - 1) % 2 == 1)
