@@ -300,5 +300,25 @@ namespace MilaviaTest.Tests
             Assert.Contains("G1 X307.0000 Y1197.0000 F6000", program);
             Assert.DoesNotContain("Y1209.0000", program);
         }
+
+        [Theory]
+        [InlineData("顺时针", 0, 100)]
+        [InlineData("逆时针", 100, 0)]
+        public void GLOutline_CutDirection_FollowsTheRequestOnACounterclockwiseOutline(string direction, double x, double y)
+        {
+            var square = new System.Collections.Generic.List<DorriVel.Model.Position>
+            {
+                new DorriVel.Model.Position { X = 0, Y = 0 }, new DorriVel.Model.Position { X = 100, Y = 0 },
+                new DorriVel.Model.Position { X = 100, Y = 100 }, new DorriVel.Model.Position { X = 0, Y = 100 },
+            };
+
+            var cut = (System.Collections.Generic.List<DorriVel.Model.Position>)typeof(DorriVel.BLL.DorriVel)
+                .GetMethod("CutDirectionOLD", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { square, direction, "" });
+
+            // after the entry point on the first edge, the cut goes from (0,0) to the next corner
+            Assert.Equal(x, cut[1].X);
+            Assert.Equal(y, cut[1].Y);
+        }
     }
 }

@@ -355,16 +355,16 @@ namespace DorriVel.BLL
             }
             else { isClockwise = false; }
             newPositions.Add(points[0]);
-            // The order is reversed only for a counterclockwise request on a clockwise outline.
-            // Every other case keeps the input order.
-            if (direction=="逆时针"&&isClockwise) //需要改成逆时针
+            // The order is reversed when the request runs against the outline: counterclockwise
+            // on a clockwise outline, or clockwise on a counterclockwise one.
+            if (direction=="逆时针"&&isClockwise||direction=="顺时针"&&!isClockwise)
             {
                 for (int i=points.Count-1;i>0;i--)
                 {
                     newPositions.Add(points[i]);
                 }
               }
-            else //需要是顺时针
+            else
             {
                 for (int i = 1; i < points.Count; i++)
                 {
