@@ -1926,7 +1926,7 @@ namespace DorriVel
                     if (cutModel.CutName != frontCutModel.CutName)
                     {
                         //如果调用的另外的铣刀需要添加调用信息 并设置铣切信息
-                        cncfile.Add(frontCutModel.EndCmd);
+                        AddCmdInfo(frontCutModel.EndCmdList, cncfile, "");
                         AddCmdInfo(cutModel.FrontCmdList, cncfile, "");
                         cncfile.Add(cutModel.CallTool + " " + cutModel.CutName + AppSettings.Sigle);
                         AddCmdInfo(cutModel.BackCmdList, cncfile, "");

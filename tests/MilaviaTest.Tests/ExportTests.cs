@@ -212,6 +212,60 @@ namespace MilaviaTest.Tests
             Assert.Contains(cncfile, line => line != null && line.StartsWith("M06 T1"));
         }
 
+        [Fact]
+        public void RowDrills_ToolChangeEndsTheOldToolAndPairsEachHoleOnce()
+        {
+            string outDir = Path.Combine(folder.Work, "out", "RowDrills");
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            // a second 8 mm hole on A1; on B1 three 5 mm holes in a row, 32 apart
+            data.Board[0].Panel[0].Drill.Add(new Drill { Name = "孔", XA = "310", YA = "300", XE = "310", YE = "300", Diam = "8", Depth = "13", Face = "0", Length = "0" });
+            foreach (string x in new[] { "100", "132", "164" })
+                data.Board[1].Panel[0].Drill.Add(new Drill { Name = "孔", XA = x, YA = "200", XE = x, YE = "200", Diam = "5", Depth = "12", Face = "0", Length = "0" });
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            // two more 5 mm heads beside T2, 32 and 64 along X
+            var knives = settings.SelectSingleNode("Config/KnifeSet");
+            knives.InnerXml += "<Var ID=\"4\" Knife=\"T4\" Diam=\"5\" X=\"32\" Y=\"0\" Type=\"排钻\" Func=\"钻孔\" CallTool=\"M06\" />"
+                + "<Var ID=\"5\" Knife=\"T5\" Diam=\"5\" X=\"64\" Y=\"0\" Type=\"排钻\" Func=\"钻孔\" CallTool=\"M06\" />";
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+            string doubleRow = AppSettings.IsEnableDoubleRowDrill;
+            AppSettings.IsEnableDoubleRowDrill = "1";
+            try
+            {
+                CNCTranslate.CutXmlTranslateGCode(data, outDir, 20, settings, machine);
+            }
+            finally
+            {
+                AppSettings.IsEnableDoubleRowDrill = doubleRow;
+            }
+
+            // T2's end command before T3 is called, T3's after its last hole
+            string sheet1 = File.ReadAllText(Path.Combine(outDir, "1白颗粒板18.nc"));
+            Assert.Matches(@"M06 T2(\s+G[01] [^\n]*)+\s+M05\s+M03 S6000\s+M06 T3(\s+G[01] [^\n]*)+\s+M05\s+M03 S18000", sheet1);
+            // 100 and 132 drilled as a pair by T2 and T4; 164 alone by T2, not paired again with 100
+            string sheet2 = File.ReadAllText(Path.Combine(outDir, "2白颗粒板18.nc"));
+            Assert.Contains("M06 T2T4", sheet2);
+            Assert.DoesNotContain("T5", sheet2);
+        }
+
+        [Fact]
+        public void EdgeMilling_ToolChange_EndsTheOldToolFirst()
+        {
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+            var cncfile = new System.Collections.Generic.List<string>();
+            var groove = new DorriVel.Model.CutToolModel { CutName = "T4", CutDiam = "10", CutFunc = "开料,开槽", EndCmdList = new System.Collections.Generic.List<string> { "M09" } };
+
+            DorriVel.Common.EdgeMillingPanelCycle(data.Board[0], settings, machine, cncfile, groove, 0.2, 20, "板件上表面", "0");
+
+            Assert.Equal(new[] { "M09", "M03 S18000", "M06 T1" }, cncfile.Take(3));
+        }
+
         [Theory]
         [InlineData("RYF", "白18颗粒板_1.cnc", false)]
         [InlineData("KKUB481", "白18颗粒板_18_1.U00", true)]

@@ -210,9 +210,13 @@ namespace DorriVel.BLL
                 }
 
                 // Front commands and the tool call are written only when the tool name changes
-                // from the previous hole.
+                // from the previous hole, after the end commands of the previous tool.
                 if (cut != curCutToolModel.CutName)
                 {
+                    if (cut != "")
+                    {
+                        Common.AddCmdInfo(curCutToolModel.EndCmdList, cncfile, "");//结束指今
+                    }
                     Common.GetCutCommandInfo(curCutToolModel, drill.CutNode);
 
                     Common.AddCmdInfo(curCutToolModel.FrontCmdList, cncfile, "");//前置指令
@@ -280,11 +284,6 @@ namespace DorriVel.BLL
                 // After each hole, the tool retracts to the safe height aq.
                 cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0000") + AppSettings.Sigle);
                 drill.IsDealWidth = true;
-                // This point is reached after the holes have been written.
-                if (cut != curCutToolModel.CutName && cut != "")
-                {
-                    Common.AddCmdInfo(curCutToolModel.EndCmdList, cncfile, "");//结束指今
-                }
                 // The last tool's end commands are not written here.
                 cut = curCutToolModel.CutName;
             }
@@ -311,9 +310,10 @@ namespace DorriVel.BLL
                 if (drill.IsDealWidth)
                     continue;
 
-                // The candidate list includes the hole itself. That match has a spacing of 0,
-                // which cannot equal a nonzero head spacing, so it never forms a pair.
-                List<Drill> list = newList.Where(a => a.XA == drill.XA || a.YA == drill.YA).ToList();
+                // The candidate list leaves out holes already handled but includes the hole
+                // itself. That match has a spacing of 0, which cannot equal a nonzero head
+                // spacing, so it never forms a pair.
+                List<Drill> list = newList.Where(a => (a.XA == drill.XA || a.YA == drill.YA) && !a.IsDealWidth).ToList();
 
                 bool isDeal = false;
                 if (list.Count > 0)
