@@ -266,6 +266,30 @@ namespace MilaviaTest.Tests
             Assert.Equal(new[] { "M09", "M03 S18000", "M06 T1" }, cncfile.Take(3));
         }
 
+        [Fact]
+        public void Output4_LabelFileNamesTheNextLabelFile()
+        {
+            string outDir = Path.Combine(folder.Work, "out", "Output4");
+            Directory.CreateDirectory(outDir);
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+            string output = AppSettings.OutPut;
+            AppSettings.OutPut = "4";
+            try
+            {
+                CNCTranslate.CutXmlTranslateGCode(data, outDir, 20, settings, machine);
+            }
+            finally
+            {
+                AppSettings.OutPut = output;
+            }
+
+            Assert.Contains("{|T|P_2白颗粒板18.nc}", File.ReadAllText(Path.Combine(outDir, "P_1白颗粒板18.nc")));
+        }
+
         [Theory]
         [InlineData("RYF", "白18颗粒板_1.cnc", false)]
         [InlineData("KKUB481", "白18颗粒板_18_1.U00", true)]

@@ -875,9 +875,12 @@ namespace DorriVel.BLL
                 }
                 if (nncname.Contains("@"))
                 {
-                    // The next board's name gets the "P_" prefix only when it held a placeholder,
-                    // so a plain generated name stays without it.
-                    nncname = "P_" + DealWidthParams(nncname, nextBoard, data);
+                    nncname = DealWidthParams(nncname, nextBoard, data);
+                }
+                // The next board's name gets the "P_" prefix of the label files.
+                if (nncname != "")
+                {
+                    nncname = "P_" + nncname;
                 }
 
                 DealWidthLableNCFile2(outputfile + "P_" + nc, data, border, nc, nncname);
