@@ -2027,22 +2027,30 @@ namespace DorriVel
                     pointb.X = width; pointb.Y = -curR;
                 }
 
+                var ax = AppSettings.NegativeX == "-" && pointa.X < 0 ? System.Math.Abs(pointa.X).ToString("0.0") : AppSettings.NegativeX + pointa.X.ToString("0.0");
+                var ay = AppSettings.NegativeY == "-" && pointa.Y < 0 ? System.Math.Abs(pointa.Y).ToString("0.0") : AppSettings.NegativeY + pointa.Y.ToString("0.0");
+                var bx = AppSettings.NegativeX == "-" && pointb.X < 0 ? System.Math.Abs(pointb.X).ToString("0.0") : AppSettings.NegativeX + pointb.X.ToString("0.0");
+                var by = AppSettings.NegativeY == "-" && pointb.Y < 0 ? System.Math.Abs(pointb.Y).ToString("0.0") : AppSettings.NegativeY + pointb.Y.ToString("0.0");
+
                 //下刀点
-                cncfile.Add(NCSetModel.G0 + " X" + AppSettings.NegativeX + pointa.X.ToString("0.0") + " Y" + AppSettings.NegativeY + pointa.Y.ToString("0.0") + AppSettings.Sigle);
+                cncfile.Add(NCSetModel.G0 + " X" + ax + " Y" + ay + AppSettings.Sigle);
                 cncfile.Add(NCSetModel.G1 + " Z" + myAddDepth + " F" + AppSettings.LinecutSpreed + AppSettings.Sigle);
-                cncfile.Add(NCSetModel.G1 + " X" + AppSettings.NegativeX + pointb.X.ToString("0.0") + " Y" + AppSettings.NegativeY + pointb.Y.ToString("0.0") + AppSettings.Sigle);
+                cncfile.Add(NCSetModel.G1 + " X" + bx + " Y" + by + AppSettings.Sigle);
                 cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0") + AppSettings.Sigle);
             }
 
             //下刀点
             var x1 = AppSettings.NegativeX + startPoint.X.ToString("0.0");
             // A negative axis prefix on a negative value would give "--". Those values are printed
-            // as their absolute value, so the sign flips. The curPoint and endPoint X values skip
-            // this check.
+            // as their absolute value, so the sign flips.
             if (AppSettings.NegativeX == "-" && startPoint.X < 0)
             {
                 x1 = System.Math.Abs(startPoint.X).ToString("0.0");
             }
+
+            var x2 = AppSettings.NegativeX == "-" && curPoint.X < 0 ? System.Math.Abs(curPoint.X).ToString("0.0") : AppSettings.NegativeX + curPoint.X.ToString("0.0");
+
+            var x3 = AppSettings.NegativeX == "-" && endPoint.X < 0 ? System.Math.Abs(endPoint.X).ToString("0.0") : AppSettings.NegativeX + endPoint.X.ToString("0.0");
 
             var y1 = AppSettings.NegativeY + startPoint.Y.ToString("0.0");
             if (AppSettings.NegativeY == "-" && startPoint.Y < 0)
@@ -2065,8 +2073,8 @@ namespace DorriVel
             //开刀
             cncfile.Add(NCSetModel.G0 + " X" + x1 + " Y" + y1 + AppSettings.Sigle);
             cncfile.Add(NCSetModel.G1 + " Z" + myAddDepth + " F" + AppSettings.LinecutSpreed + AppSettings.Sigle);
-            cncfile.Add(NCSetModel.G1 + " X" + AppSettings.NegativeX + curPoint.X.ToString("0.0") + " Y" + y2 + AppSettings.Sigle);
-            cncfile.Add(NCSetModel.G1 + " X" + AppSettings.NegativeX + endPoint.X.ToString("0.0") + " Y" + y3 + AppSettings.Sigle);
+            cncfile.Add(NCSetModel.G1 + " X" + x2 + " Y" + y2 + AppSettings.Sigle);
+            cncfile.Add(NCSetModel.G1 + " X" + x3 + " Y" + y3 + AppSettings.Sigle);
             cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0") + AppSettings.Sigle);
 
             return frontCutModel;
@@ -2428,7 +2436,10 @@ namespace DorriVel
                         if (xl.IsBreakPoint)
                         {
                             // A break point at the start moves to it and to next in rapid moves,
-                            // then plunges at next. The first edge is not cut.
+                            // then plunges at next. The first edge is not cut, so the closing move
+                            // ends at the start.
+                            firstPos.X = xl.X;
+                            firstPos.Y = xl.Y;
                             cncfile.Add(NCSetModel.G0 + " Z" + aq.ToString("0.0") + AppSettings.Sigle);
                             string curValue = AppSettings.NegativeX == "-" && xl.X < 0 ? System.Math.Abs(xl.X).ToString("0.0") : AppSettings.NegativeX + xl.X.ToString("0.0");
 

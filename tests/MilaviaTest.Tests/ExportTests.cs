@@ -290,6 +290,47 @@ namespace MilaviaTest.Tests
             Assert.Contains("{|T|P_2白颗粒板18.nc}", File.ReadAllText(Path.Combine(outDir, "P_1白颗粒板18.nc")));
         }
 
+        [Fact]
+        public void CuttingPaths_StartAtABreakPointOrNegativeX_StayOnThePart()
+        {
+            // an outline starting at a break point closes at its start, not at the origin
+            var cncfile = new System.Collections.Generic.List<string>();
+            var outline = new System.Collections.Generic.List<DorriVel.Model.Position>
+            {
+                new DorriVel.Model.Position { X = 100, Y = 100, IsBreakPoint = true },
+                new DorriVel.Model.Position { X = 100, Y = 200 },
+                new DorriVel.Model.Position { X = 300, Y = 200 },
+                new DorriVel.Model.Position { X = 300, Y = 100 },
+            };
+            DorriVel.Common.WriteCNC(outline, cncfile, false, 20, 0, 18, "板件上表面");
+            Assert.DoesNotContain(cncfile, line => line.Contains("X0.0 Y0.0"));
+            Assert.StartsWith("G1 X100.0 Y100.0", cncfile[cncfile.Count - 2]);
+
+            // edge milling on the negative X axis: one minus sign at most
+            var data = LocalCacheFactoy.FromFile<Config>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "AutoCut.xml"));
+            var settings = new XmlDocument();
+            settings.Load(Path.Combine(folder.Work, "Config", "CommonNCSetting.xml"));
+            var machine = new XmlDocument();
+            machine.Load(Path.Combine(folder.Work, "Config", "NCMachineType.xml"));
+            cncfile.Clear();
+            string negativeX = AppSettings.NegativeX, groveEdge = AppSettings.GroveEdge, zeroEdge = NCSetModel.FlipCutZeroEdge;
+            AppSettings.NegativeX = "-";
+            AppSettings.GroveEdge = "3";
+            NCSetModel.FlipCutZeroEdge = "1";
+            try
+            {
+                DorriVel.Common.EdgeMillingPanelCycle(data.Board[0], settings, machine, cncfile, null, 0.2, 20, "板件上表面", "0");
+            }
+            finally
+            {
+                AppSettings.NegativeX = negativeX;
+                AppSettings.GroveEdge = groveEdge;
+                NCSetModel.FlipCutZeroEdge = zeroEdge;
+            }
+            Assert.Contains("G1 X3.0 Y-3.0", cncfile);
+            Assert.DoesNotContain(cncfile, line => line != null && line.Contains("--"));
+        }
+
         [Theory]
         [InlineData("RYF", "白18颗粒板_1.cnc", false)]
         [InlineData("KKUB481", "白18颗粒板_18_1.U00", true)]
