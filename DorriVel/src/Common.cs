@@ -328,7 +328,7 @@ namespace DorriVel
             var resultPoints = new List<Position>();
             //添加需要的元素
             resultPoints.Add(GetPositionFormat(arrayLists[0]));
-            if (direction == "逆时针" && antiClockwise)
+            if (direction == "逆时针" && antiClockwise || direction == "顺时针" && !antiClockwise)
             {
                 for (var i = arrayLists.Count - 1; i > 0; i--)
                 {
@@ -552,7 +552,7 @@ namespace DorriVel
             var resultPoints = new List<Position>();
             //添加需要的元素
             resultPoints.Add(GetPositionFormat(arrayLists[0]));
-            if (direction == "逆时针" && antiClockwise)
+            if (direction == "逆时针" && antiClockwise || direction == "顺时针" && !antiClockwise)
             {
                 for (var i = arrayLists.Count - 1; i > 0; i--)
                 {
@@ -760,7 +760,7 @@ namespace DorriVel
 
             //添加需要的元素
             arrayLists.Add(points[0]);
-            if (direction == "逆时针" && antiClockwise)
+            if (direction == "逆时针" && antiClockwise || direction == "顺时针" && !antiClockwise)
             {
                 for (var i = points.Count - 1; i > 0; i--)
                 {
@@ -842,7 +842,7 @@ namespace DorriVel
             var resultPoints = new List<Position>();
             //添加需要的元素
             resultPoints.Add(GetPositionFormat(arrayLists[0]));
-            if (direction == "逆时针" && antiClockwise)
+            if (direction == "逆时针" && antiClockwise || direction == "顺时针" && !antiClockwise)
             {
                 for (var i = arrayLists.Count - 1; i > 0; i--)
                 {
@@ -1087,7 +1087,7 @@ namespace DorriVel
             var resultPoints = new List<Position>();
             //添加需要的元素
             resultPoints.Add(GetPositionFormat(arrayLists[0]));
-            if (direction == "逆时针" && antiClockwise)
+            if (direction == "逆时针" && antiClockwise || direction == "顺时针" && !antiClockwise)
             {
                 for (var i = arrayLists.Count - 1; i > 0; i--)
                 {

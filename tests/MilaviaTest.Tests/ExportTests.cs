@@ -439,5 +439,29 @@ namespace MilaviaTest.Tests
             Assert.Equal(x, cut[1].X);
             Assert.Equal(y, cut[1].Y);
         }
+
+        [Theory]
+        [InlineData("顺时针", 1)]
+        [InlineData("逆时针", -1)]
+        public void Common_CutDirection_FollowsTheRequestOnACounterclockwiseOutline(string direction, int areaSign)
+        {
+            var square = new System.Collections.Generic.List<DorriVel.Model.Position>
+            {
+                new DorriVel.Model.Position { X = 0, Y = 0 }, new DorriVel.Model.Position { X = 100, Y = 0 },
+                new DorriVel.Model.Position { X = 100, Y = 100 }, new DorriVel.Model.Position { X = 0, Y = 100 },
+            };
+            var start = new System.Collections.Generic.Dictionary<double, double> { { 0, 0 } };
+
+            // entry points lie on an edge, so the winding of each result is that of its cut
+            foreach (var cut in new[] {
+                DorriVel.Common.CutDirection(square, direction),
+                DorriVel.Common.CutDirection(start, square, direction),
+                DorriVel.Common.CutDirection(new System.Collections.Generic.Dictionary<string, double> { { "XMin", 0 } }, square, direction),
+                DorriVel.Common.CutDirection2(start, square, direction),
+                DorriVel.Common.NewCutDirection(start, square, direction) })
+            {
+                Assert.Equal(areaSign, Math.Sign(DorriVel.Drawing.Arc.Get_Pline_Area(cut)));
+            }
+        }
     }
 }
