@@ -421,29 +421,9 @@ namespace MilaviaTest.Tests
         }
 
         [Theory]
-        [InlineData("顺时针", 0, 100)]
-        [InlineData("逆时针", 100, 0)]
-        public void GLOutline_CutDirection_FollowsTheRequestOnACounterclockwiseOutline(string direction, double x, double y)
-        {
-            var square = new System.Collections.Generic.List<DorriVel.Model.Position>
-            {
-                new DorriVel.Model.Position { X = 0, Y = 0 }, new DorriVel.Model.Position { X = 100, Y = 0 },
-                new DorriVel.Model.Position { X = 100, Y = 100 }, new DorriVel.Model.Position { X = 0, Y = 100 },
-            };
-
-            var cut = (System.Collections.Generic.List<DorriVel.Model.Position>)typeof(DorriVel.BLL.DorriVel)
-                .GetMethod("CutDirectionOLD", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-                .Invoke(null, new object[] { square, direction, "" });
-
-            // after the entry point on the first edge, the cut goes from (0,0) to the next corner
-            Assert.Equal(x, cut[1].X);
-            Assert.Equal(y, cut[1].Y);
-        }
-
-        [Theory]
         [InlineData("顺时针", 1)]
         [InlineData("逆时针", -1)]
-        public void Common_CutDirection_FollowsTheRequestOnACounterclockwiseOutline(string direction, int areaSign)
+        public void CutDirection_FollowsTheRequestOnACounterclockwiseOutline(string direction, int areaSign)
         {
             var square = new System.Collections.Generic.List<DorriVel.Model.Position>
             {
@@ -458,7 +438,10 @@ namespace MilaviaTest.Tests
                 DorriVel.Common.CutDirection(start, square, direction),
                 DorriVel.Common.CutDirection(new System.Collections.Generic.Dictionary<string, double> { { "XMin", 0 } }, square, direction),
                 DorriVel.Common.CutDirection2(start, square, direction),
-                DorriVel.Common.NewCutDirection(start, square, direction) })
+                DorriVel.Common.NewCutDirection(start, square, direction),
+                (System.Collections.Generic.List<DorriVel.Model.Position>)typeof(DorriVel.BLL.DorriVel)
+                    .GetMethod("CutDirectionOLD", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    .Invoke(null, new object[] { square, direction, "" }) })
             {
                 Assert.Equal(areaSign, Math.Sign(DorriVel.Drawing.Arc.Get_Pline_Area(cut)));
             }
