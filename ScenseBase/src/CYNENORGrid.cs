@@ -305,20 +305,20 @@ namespace ScenseBase
             {
                 int x = (int)inpos.X;
                 int y = (int)inpos.Y;
-                int size = (int)m_GridUint;
+                float size = m_GridUint;
                 // Rounds to the nearest multiple of the unit, where an exact half rounds down. For
-                // example, with unit 10, 14 becomes 10, 15 becomes 10 and 16 becomes 20.
-                // Truncation toward zero means negative coordinates round toward zero. A GridUint
-                // below 1 makes size 0 and throws DivideByZeroException.
-                int xpos = x / size;
-                int x1 = x % size;
+                // example, with unit 10, 14 becomes 10, 15 becomes 10 and 16 becomes 20; with unit
+                // 2.5, 7 becomes 7.5. Truncation toward zero means negative coordinates round
+                // toward zero.
+                int xpos = (int)(x / size);
+                float x1 = x % size;
                 if (x1 > size / 2)
                 {
                     xpos++;
                 }
 
-                int ypos = y / size;
-                int y1 = y % size;
+                int ypos = (int)(y / size);
+                float y1 = y % size;
                 if (y1 > size / 2)
                 {
                     ypos++;

@@ -58,5 +58,24 @@ namespace ScenseBase.Tests
                 File.Delete(cxf);
             }
         }
+
+        // A grid unit below 1 mm (the settings allow down to 0.01) snaps without dividing by zero, and a unit with a
+        // fraction snaps to its own multiples, where initgrid draws the lines.
+        [Fact]
+        public void GridPos_FractionalUnit_SnapsToItsMultiples()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.Scene.grid.GridUint = 0.5f;
+                PointH p = h.Scene.GetGridPos(new PointH(3, 7));
+                Assert.Equal(3, p.X);
+                Assert.Equal(7, p.Y);
+
+                h.Scene.grid.GridUint = 2.5f;
+                p = h.Scene.GetGridPos(new PointH(7, 11));
+                Assert.Equal(7.5f, p.X);
+                Assert.Equal(10, p.Y);
+            }
+        }
     }
 }
