@@ -188,10 +188,10 @@ namespace ScenseBase
             int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
             return new RectangleF()
             {
-                Width = m_backmap.Width,
-                Height = m_backmap.Height,
-                X = iw,
-                Y = ih
+                Width = iw,
+                Height = ih,
+                X = -iw / 2,
+                Y = -ih / 2
             };
         }
         /// <summary>

@@ -1632,7 +1632,7 @@ namespace ScenseBase
             float length;
             if (ReadOldFile.Read_HouseImgRuleData(imgfilePath, out ruleFirstPT, out ruleEnd, out length))
             {
-                RectangleF imgLoc = m_grid.GetBackImgSize();
+                SizeF imgLoc = m_grid.N_GetSize();
                 // The stored ruler points are image pixels from the top-left. They are shifted to
                 // the image centre, converted to mm and scaled by the back-image scale.
                 int X1 = (int)(ScreenXtoMM(ruleFirstPT.X - imgLoc.Width / 2) * backMapScale);
@@ -3994,7 +3994,7 @@ namespace ScenseBase
                     float one_dis = MMXtoScreen(dis);
                     float scale = m_testbackmapLength / one_dis;
                     RectangleF imgLoc = m_grid.GetBackImgSize();
-                    bool tag = new ReadOldFile().Read_AutoHouse(this, BackHouseFilePath, scale, imgLoc.Location);
+                    bool tag = new ReadOldFile().Read_AutoHouse(this, BackHouseFilePath, scale, (PointF)imgLoc.Size);
                     if (tag)
                     {
                         YYF_MoveAllToCenter();
@@ -4064,10 +4064,9 @@ namespace ScenseBase
                 float widthMM = ScreenXtoMM(m_WindowSize.Width);
                 float heightMM = ScreenYtoMM(m_WindowSize.Height);
                 New_MoveSencePos = new PointH(widthMM / 2, heightMM / 2);
-                // GetBackImgSize puts the image size in mm into X and Y (Width and Height hold
-                // its pixel size), so the fit divides by X and Y; a zero X or Y divides by zero.
-                float scaleX = (widthMM - 2000) / getHouseallRect.X;
-                float scaleY = (heightMM - 2000) / getHouseallRect.Y;
+                // Fits the image's drawn size in mm with 2000 mm of margin.
+                float scaleX = (widthMM - 2000) / getHouseallRect.Width;
+                float scaleY = (heightMM - 2000) / getHouseallRect.Height;
                 New_showscale = Math.Min(scaleX, scaleY);
             }
         }

@@ -77,5 +77,34 @@ namespace ScenseBase.Tests
                 Assert.Equal(10, p.Y);
             }
         }
+
+        // GetBackImgSize gives the range the background is drawn over in the plan (centred on the scene origin,
+        // scaled by backMapScale, in mm), and fitting the view to it keeps a usable zoom when a ruler length of 0
+        // scales the image to nothing.
+        [Fact]
+        public void BackImgSize_IsTheDrawnRange_ZeroRulerKeepsTheView()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                string img = Path.Combine(Path.GetTempPath(), "plan-trace-range.png");
+                using (Bitmap bmp = new Bitmap(200, 100))
+                    bmp.Save(img, System.Drawing.Imaging.ImageFormat.Png);
+                Assert.True(h.Scene.newProject());
+                h.Scene.isShowBackMap = true;
+                h.Scene.loadbackmap(img);
+                h.Scene.backMapScale = 2;
+                RectangleF r = h.Scene.grid.GetBackImgSize();
+                Assert.Equal((int)(h.Scene.ScreenXtoMM(200) * 2), r.Width);
+                Assert.Equal((int)(h.Scene.ScreenYtoMM(100) * 2), r.Height);
+                Assert.Equal(-(int)r.Width / 2, r.X);
+                Assert.Equal(-(int)r.Height / 2, r.Y);
+
+                h.Scene.YYF_ShowRule(img);
+                h.Scene.YYF_RuleShowtext.Text = "0";
+                h.Scene.AuToCreateHouse(1);
+                Assert.False(h.Scene.bTestbackMapLength);
+                h.Scene.draw();
+            }
+        }
     }
 }
