@@ -148,8 +148,8 @@ namespace ScenseBase
         public void CreateBackMap(Graphics g)
         {
             // The pixel size of the image is converted to millimetres and multiplied by
-            // backMapScale. The image is then drawn rotated about the scene centre, with its
-            // top-left corner at that centre.
+            // backMapScale. The image is then drawn rotated about the scene centre and centred
+            // on it.
             Size s = m_scene.getScreen();//获取虚拟窗体尺寸
 
             if (isShowBackMap)//判断是否显示背景图片
@@ -171,7 +171,7 @@ namespace ScenseBase
 
                 g.TranslateTransform(fCenterx, fCentery);//将原点移动到图像的中心
                 g.RotateTransform(m_scene.backMapAngle);//当前坐标系合理当前角度顺时针旋转
-                g.DrawImage(m_backmap, new Rectangle(0, 0, iw, ih), 0, 0, m_backmap.Width, m_backmap.Height, GraphicsUnit.Pixel);
+                g.DrawImage(m_backmap, new Rectangle(x, y, iw, ih), 0, 0, m_backmap.Width, m_backmap.Height, GraphicsUnit.Pixel);
                 g.TranslateTransform(-fCenterx, -fCentery);//将原点移动到图像的左上角部位
                 g.ResetTransform();
                 g.Restore(s1);
@@ -195,8 +195,8 @@ namespace ScenseBase
             };
         }
         /// <summary>
-        /// Draws into the off-screen bitmap at scale 1, rotated about the origin and centred on
-        /// (0,0), so only one quarter of the image falls inside the bitmap.
+        /// Draws into the off-screen bitmap scaled by backMapScale, rotated about the bitmap's
+        /// centre and centred on it, as inDraw draws the background alone.
         /// </summary>
         public void CreateBackMap()
         {
@@ -207,8 +207,8 @@ namespace ScenseBase
                 {
                     return;
                 }
-                int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * 1);
-                int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * 1);
+                int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * backMapScale);
+                int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
                 //求出图片中心点
                 float fCenterx = m_scene.ScenseMMSize.Width/2;
                 float fCentery = m_scene.ScenseMMSize.Height/2;
@@ -218,10 +218,10 @@ namespace ScenseBase
                 GraphicsState s1 = m_ing.Save();
 
 
-                m_ing.TranslateTransform(0,0);
+                m_ing.TranslateTransform(fCenterx, fCentery);//将原点移动到图像的中心
                 m_ing.RotateTransform(m_scene.backMapAngle);//当前坐标系合理当前角度顺时针旋转
                 m_ing.DrawImage(m_backmap, new Rectangle(x, y, iw, ih), 0, 0, m_backmap.Width, m_backmap.Height, GraphicsUnit.Pixel);
-                m_ing.TranslateTransform(0, 0);
+                m_ing.TranslateTransform(-fCenterx, -fCentery);//将原点移动到图像的左上角部位
                 m_ing.ResetTransform();
                 m_ing.Restore(s1);
             }
