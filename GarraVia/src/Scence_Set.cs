@@ -358,6 +358,10 @@ namespace GarraVia
                     {
                         MessageBox.Show("另存失败");
                     }
+                    else
+                    {
+                        MessageBox.Show("保存失败");
+                    }
                     return false;
                 }
             }

@@ -159,12 +159,16 @@ namespace NorvaLin
                 result.ResultString = "户型无内容，保存失败";
                 result.Code = ResultCode.Fail;
             }
-            else
+            else if (Scence_Set.New_SaveFile(Path, false))
             {
-                Scence_Set.New_SaveFile(Path, false);
                 result.Code = ResultCode.Success;
                 result.ResultContext = Scence_Set.m_sence.N_OpenFileName;
                 result.ResultString = "保存成功";
+            }
+            else
+            {
+                result.ResultString = "保存失败";
+                result.Code = ResultCode.Fail;
             }
             return result;
 
@@ -324,6 +328,10 @@ namespace NorvaLin
                                 System.Windows.Forms.MessageBox.Show("导出失败,所选路径不能包含空格！");
                             }
                         }
+                    }
+                    else
+                    {
+                        System.Windows.Forms.MessageBox.Show("导出失败");
                     }
                 }
                 catch (Exception ee)
