@@ -148,8 +148,8 @@ namespace ScenseBase
         public void CreateBackMap(Graphics g)
         {
             // The pixel size of the image is converted to millimetres and multiplied by
-            // backMapScale. The image is then drawn rotated about the scene centre, with its
-            // top-left corner at that centre.
+            // backMapScale. The image is then drawn rotated about the scene centre and centred
+            // on it.
             Size s = m_scene.getScreen();//获取虚拟窗体尺寸
 
             if (isShowBackMap)//判断是否显示背景图片
@@ -171,7 +171,7 @@ namespace ScenseBase
 
                 g.TranslateTransform(fCenterx, fCentery);//将原点移动到图像的中心
                 g.RotateTransform(m_scene.backMapAngle);//当前坐标系合理当前角度顺时针旋转
-                g.DrawImage(m_backmap, new Rectangle(0, 0, iw, ih), 0, 0, m_backmap.Width, m_backmap.Height, GraphicsUnit.Pixel);
+                g.DrawImage(m_backmap, new Rectangle(x, y, iw, ih), 0, 0, m_backmap.Width, m_backmap.Height, GraphicsUnit.Pixel);
                 g.TranslateTransform(-fCenterx, -fCentery);//将原点移动到图像的左上角部位
                 g.ResetTransform();
                 g.Restore(s1);
@@ -188,15 +188,15 @@ namespace ScenseBase
             int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
             return new RectangleF()
             {
-                Width = m_backmap.Width,
-                Height = m_backmap.Height,
-                X = iw,
-                Y = ih
+                Width = iw,
+                Height = ih,
+                X = -iw / 2,
+                Y = -ih / 2
             };
         }
         /// <summary>
-        /// Draws into the off-screen bitmap at scale 1, rotated about the origin and centred on
-        /// (0,0), so only one quarter of the image falls inside the bitmap.
+        /// Draws into the off-screen bitmap scaled by backMapScale, rotated about the bitmap's
+        /// centre and centred on it, as inDraw draws the background alone.
         /// </summary>
         public void CreateBackMap()
         {
@@ -207,8 +207,8 @@ namespace ScenseBase
                 {
                     return;
                 }
-                int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * 1);
-                int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * 1);
+                int iw = (int)(m_scene.ScreenXtoMM(m_backmap.Width) * backMapScale);
+                int ih = (int)(m_scene.ScreenYtoMM(m_backmap.Height) * backMapScale);
                 //求出图片中心点
                 float fCenterx = m_scene.ScenseMMSize.Width/2;
                 float fCentery = m_scene.ScenseMMSize.Height/2;
@@ -218,10 +218,10 @@ namespace ScenseBase
                 GraphicsState s1 = m_ing.Save();
 
 
-                m_ing.TranslateTransform(0,0);
+                m_ing.TranslateTransform(fCenterx, fCentery);//将原点移动到图像的中心
                 m_ing.RotateTransform(m_scene.backMapAngle);//当前坐标系合理当前角度顺时针旋转
                 m_ing.DrawImage(m_backmap, new Rectangle(x, y, iw, ih), 0, 0, m_backmap.Width, m_backmap.Height, GraphicsUnit.Pixel);
-                m_ing.TranslateTransform(0, 0);
+                m_ing.TranslateTransform(-fCenterx, -fCentery);//将原点移动到图像的左上角部位
                 m_ing.ResetTransform();
                 m_ing.Restore(s1);
             }
@@ -305,20 +305,20 @@ namespace ScenseBase
             {
                 int x = (int)inpos.X;
                 int y = (int)inpos.Y;
-                int size = (int)m_GridUint;
+                float size = m_GridUint;
                 // Rounds to the nearest multiple of the unit, where an exact half rounds down. For
-                // example, with unit 10, 14 becomes 10, 15 becomes 10 and 16 becomes 20.
-                // Truncation toward zero means negative coordinates round toward zero. A GridUint
-                // below 1 makes size 0 and throws DivideByZeroException.
-                int xpos = x / size;
-                int x1 = x % size;
+                // example, with unit 10, 14 becomes 10, 15 becomes 10 and 16 becomes 20; with unit
+                // 2.5, 7 becomes 7.5. Truncation toward zero means negative coordinates round
+                // toward zero.
+                int xpos = (int)(x / size);
+                float x1 = x % size;
                 if (x1 > size / 2)
                 {
                     xpos++;
                 }
 
-                int ypos = y / size;
-                int y1 = y % size;
+                int ypos = (int)(y / size);
+                float y1 = y % size;
                 if (y1 > size / 2)
                 {
                     ypos++;
