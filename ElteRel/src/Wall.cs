@@ -398,10 +398,10 @@ namespace ElteRel
             newWall.setend2point(getend2point().Clone());
             newWall.SetTyple(getwallstyle());
             newWall.N_Angle = N_Angle;
-            newWall.N_ArcPoint = N_ArcPoint; 
-            newWall.N_ArcPoint_1 = N_ArcPoint_1;
-            newWall.N_ArcPoint_2 = N_ArcPoint_2;
-            newWall.N_Center = N_Center;
+            newWall.N_ArcPoint = N_ArcPoint.Clone();
+            newWall.N_ArcPoint_1 = N_ArcPoint_1.Clone();
+            newWall.N_ArcPoint_2 = N_ArcPoint_2.Clone();
+            newWall.N_Center = N_Center.Clone();
             newWall.linewidth = m_linewidth;
             newWall.linecolor = m_linecolor;
             newWall.wallcolor = m_wallcolor;

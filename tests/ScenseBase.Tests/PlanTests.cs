@@ -461,5 +461,30 @@ namespace ScenseBase.Tests
                 Assert.Equal(0, CalTool.GetLengthPtToLine(top.getStartpoint(), top.getEndpoint(), window.insertPt), 0);
             }
         }
+
+        // an arc wall is copied and the copy's arc point and ends are moved: the first wall keeps its arc and centre.
+        [Fact]
+        public void Edit_CopiedArcWallIsReshapedAlone()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 300, 300);
+                Wall arc = h.Scene.getWallList()[0];
+                Point a = h.ToScreen(arc.getStartpoint()), b = h.ToScreen(arc.getEndpoint());
+                h.Click((a.X + b.X) / 2, (a.Y + b.Y) / 2);
+                h.Scene.New_ClickMessage.N_WallType = "Arc_Wall";
+                h.Scene.New_UpObjValue(false);
+                PointH arcPt = arc.N_ArcPoint.Clone(), center = arc.N_Center.Clone();
+                float radius = arc.N_ArcPoint.N_Radius;
+
+                Wall copy = (Wall)arc.clone();
+                copy.New_ReCal_Arc_Wall(CalTool.Get_PointMovePoint(center, arcPt, 2 * CalTool.GetLineLength(center, arcPt)));
+                copy.setstartPoint(new PointH(arc.getStartpoint().X + 500, arc.getStartpoint().Y + 500));
+                copy.New_CalCenter();
+                Assert.True(arcPt.Equals(arc.N_ArcPoint));
+                Assert.Equal(radius, arc.N_ArcPoint.N_Radius);
+                Assert.True(center.Equals(arc.N_Center));
+            }
+        }
     }
 }
