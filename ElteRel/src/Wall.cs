@@ -1424,9 +1424,10 @@ namespace ElteRel
                     YYFMouseClickWall.New_CalCenter();
                     m_scene.YYF_AddShowGrandPoints(null);
                     TextBox yyf_sb = (TextBox)sender;
-                    // Convert.ToSingle throws on non-numeric text. This handler has no try block,
-                    // so bad input reaches the key event.
-                    Single yyf_new_import = Convert.ToSingle(yyf_sb.Text);
+                    // Non-numeric text leaves the walls as they are.
+                    Single yyf_new_import;
+                    if (!Single.TryParse(yyf_sb.Text, out yyf_new_import))
+                        return;
                     double thelen = ScenseBase.CalTool.GetLineLength(this.m_start1, this.m_end1);
                     // The typed face length minus the current face-1 length is the distance to
                     // move the selected wall along this wall's direction. For example, typing 3200
@@ -1490,7 +1491,9 @@ namespace ElteRel
                     m_scene.YYF_AddShowGrandPoints(null);
                     YYFMouseClickWall.New_CalCenter();
                     TextBox yyf_sb = (TextBox)sender;
-                    Single yyf_new_import = Convert.ToSingle(yyf_sb.Text);
+                    Single yyf_new_import;
+                    if (!Single.TryParse(yyf_sb.Text, out yyf_new_import))
+                        return;
                     double thelen = ScenseBase.CalTool.GetLineLength(this.m_start2, this.m_end2);
                     Single yyf_soflen = (float)(yyf_new_import - thelen);
                     float out_x = 0;
@@ -4786,7 +4789,9 @@ namespace ElteRel
                     if (this.N_WallType == PrisaRel.WallType.Arc_Wall)
                     {
                         TextBox ll = (TextBox)sender;
-                        float newinsert = Convert.ToSingle(ll.Text);
+                        float newinsert;
+                        if (!float.TryParse(ll.Text, out newinsert))
+                            return;
                         // Arc radii under 300 are rejected before the arc point is moved.
                         if (newinsert < 300)
                         {
@@ -4805,7 +4810,9 @@ namespace ElteRel
                             m_scene.YYF_AddShowGrandPoints(null);
                             YYFMouseClickWall.New_CalCenter();
                             TextBox yyf_sb = (TextBox)sender;
-                            Single yyf_new_import = Convert.ToSingle(yyf_sb.Text);
+                            Single yyf_new_import;
+                            if (!Single.TryParse(yyf_sb.Text, out yyf_new_import))
+                                return;
                             double thelen = ScenseBase.CalTool.GetLineLength(this.getStartpoint(), this.getEndpoint());
                             Single yyf_soflen = (float)(yyf_new_import - thelen);
                             float out_x = 0;

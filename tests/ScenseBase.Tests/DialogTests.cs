@@ -293,5 +293,36 @@ namespace ScenseBase.Tests
                 Assert.Equal(line + h.Scene.FacttoScreen(2), top.linewidth);
             }
         }
+
+        // text that is no number typed into a wall's length boxes (centre, both faces, arc) and Enter: nothing throws and the walls stay.
+        [Fact]
+        public void WallLengthBoxes_NonNumericText_KeepsTheWalls()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                WallOperate op = (WallOperate)h.Scene.getOperateror("WallOperate");
+                Wall[] walls = h.Scene.getcurhouse().getObjList("wall").Cast<Wall>().OrderBy(w => w.getStartpoint().Y + w.getEndpoint().Y).ToArray();
+                Wall top = walls.First(), arc = walls.Last();
+                Point a = h.ToScreen(arc.getStartpoint()), b = h.ToScreen(arc.getEndpoint());
+                h.Click((a.X + b.X) / 2, (a.Y + b.Y) / 2);
+                h.Scene.New_ClickMessage.N_WallType = "Arc_Wall";
+                h.Scene.New_UpObjValue(false);
+                Assert.Equal(PrisaRel.WallType.Arc_Wall, arc.N_WallType);
+                op.SetDim(top, true);
+                op.SetDim(arc, true);
+                Wall side = h.Scene.getcurhouse().getObjList("wall").Cast<Wall>().First(w => w.YYFMouseClickWall == top);
+                side.New_CalWallDim(true);
+                side.New_Set_Out_Norman_WallDim(true, true);
+                string before = h.Scene.New_GetXMLString(false);
+                MethodInfo keyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (BrileZo.TextLine box in new[] { side.m_textline, side.txtLine_Shang, side.txtLine_Xia, arc.m_textline })
+                {
+                    box.showtxt.Text = "3k";
+                    keyUp.Invoke(box.showtxt, new object[] { new KeyEventArgs(Keys.Return) });
+                }
+                Assert.Equal(before, h.Scene.New_GetXMLString(false));
+            }
+        }
     }
 }
