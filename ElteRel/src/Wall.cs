@@ -4192,8 +4192,8 @@ namespace ElteRel
                 double nintydegree = ScenseBase.CalTool.GetLineAngle(startpoint, endpoint) * 57.29577951308232;
 
                 // For horizontal or vertical neighbours that miss the moved line, a perpendicular
-                // connector is drawn toward the cursor. Other angles get no connector, and the
-                // returned point stays at (0,0).
+                // connector is drawn toward the cursor. Other angles get a connector from the
+                // neighbour's end square to the moved line.
                 if (nintydegree == 0 || Math.Round(nintydegree) == 180)
                 {
                     Wall newWall;
@@ -4249,6 +4249,18 @@ namespace ElteRel
                 else
                 {
                     double nintyvalue = Math.Round(nintydegree, 4) * 57.3;
+                    PointH sharedpt = OptionWall.Y_StartOrEnd ? OptionWall.getStartpoint() : OptionWall.getEndpoint();
+                    outpoint = ScenseBase.CalTool.GetClosePt(startMovePoint, endMovePoint, sharedpt, true);
+                    Wall newWall = YYFAddWall(sharedpt, outpoint);
+                    Room room = new Room(m_scene, "name");
+                    List<Room> rooms = room.getRoomsByWalls(new List<Wall> { OptionWall });
+                    foreach (Room item in rooms)
+                    {
+                        if (!item.getwalls().Contains(newWall))
+                        {
+                            item.AddWall(newWall);
+                        }
+                    }
                 }
             }
             return outpoint;

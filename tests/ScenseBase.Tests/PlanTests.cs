@@ -486,5 +486,29 @@ namespace ScenseBase.Tests
                 Assert.True(center.Equals(arc.N_Center));
             }
         }
+
+        // a slanted wall is broken in two and the first piece is moved square to itself: its far end follows the move
+        // and a short wall joins it back to the second piece.
+        [Fact]
+        public void Edit_MovedWallBesideASlantedWallInLineStaysJoined()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.SendCommand("WallOperate", "createOutWall");
+                h.Click(250, 250);
+                h.Click(550, 550);
+                h.Click(550, 550, MouseButtons.Right);
+                WallOperate op = (WallOperate)h.Scene.getOperateror("WallOperate");
+                Wall first = Assert.Single(AllWalls(h));
+                PointH joint = CalTool.GetPointCenter(first.getStartpoint(), first.getEndpoint());
+                op.addWall(op.breakWall(first, joint));
+                PointH mid = CalTool.GetPointCenter(first.getStartpoint(), first.getEndpoint());
+
+                op.YYFwallmove(mid, new PointH(mid.X + 300, mid.Y - 300), first);
+                Assert.Equal(joint.X + 300, first.getEndpoint().X, 0);
+                Assert.Equal(joint.Y - 300, first.getEndpoint().Y, 0);
+                Assert.Contains(AllWalls(h), w => w.getStartpoint().Equals(joint) && w.getEndpoint().Equals(first.getEndpoint()));
+            }
+        }
     }
 }
