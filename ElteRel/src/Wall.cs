@@ -398,10 +398,10 @@ namespace ElteRel
             newWall.setend2point(getend2point().Clone());
             newWall.SetTyple(getwallstyle());
             newWall.N_Angle = N_Angle;
-            newWall.N_ArcPoint = N_ArcPoint; 
-            newWall.N_ArcPoint_1 = N_ArcPoint_1;
-            newWall.N_ArcPoint_2 = N_ArcPoint_2;
-            newWall.N_Center = N_Center;
+            newWall.N_ArcPoint = N_ArcPoint.Clone();
+            newWall.N_ArcPoint_1 = N_ArcPoint_1.Clone();
+            newWall.N_ArcPoint_2 = N_ArcPoint_2.Clone();
+            newWall.N_Center = N_Center.Clone();
             newWall.linewidth = m_linewidth;
             newWall.linecolor = m_linecolor;
             newWall.wallcolor = m_wallcolor;
@@ -1424,9 +1424,10 @@ namespace ElteRel
                     YYFMouseClickWall.New_CalCenter();
                     m_scene.YYF_AddShowGrandPoints(null);
                     TextBox yyf_sb = (TextBox)sender;
-                    // Convert.ToSingle throws on non-numeric text. This handler has no try block,
-                    // so bad input reaches the key event.
-                    Single yyf_new_import = Convert.ToSingle(yyf_sb.Text);
+                    // Non-numeric text leaves the walls as they are.
+                    Single yyf_new_import;
+                    if (!Single.TryParse(yyf_sb.Text, out yyf_new_import))
+                        return;
                     double thelen = ScenseBase.CalTool.GetLineLength(this.m_start1, this.m_end1);
                     // The typed face length minus the current face-1 length is the distance to
                     // move the selected wall along this wall's direction. For example, typing 3200
@@ -1490,7 +1491,9 @@ namespace ElteRel
                     m_scene.YYF_AddShowGrandPoints(null);
                     YYFMouseClickWall.New_CalCenter();
                     TextBox yyf_sb = (TextBox)sender;
-                    Single yyf_new_import = Convert.ToSingle(yyf_sb.Text);
+                    Single yyf_new_import;
+                    if (!Single.TryParse(yyf_sb.Text, out yyf_new_import))
+                        return;
                     double thelen = ScenseBase.CalTool.GetLineLength(this.m_start2, this.m_end2);
                     Single yyf_soflen = (float)(yyf_new_import - thelen);
                     float out_x = 0;
@@ -4189,8 +4192,8 @@ namespace ElteRel
                 double nintydegree = ScenseBase.CalTool.GetLineAngle(startpoint, endpoint) * 57.29577951308232;
 
                 // For horizontal or vertical neighbours that miss the moved line, a perpendicular
-                // connector is drawn toward the cursor. Other angles get no connector, and the
-                // returned point stays at (0,0).
+                // connector is drawn toward the cursor. Other angles get a connector from the
+                // neighbour's end square to the moved line.
                 if (nintydegree == 0 || Math.Round(nintydegree) == 180)
                 {
                     Wall newWall;
@@ -4246,6 +4249,18 @@ namespace ElteRel
                 else
                 {
                     double nintyvalue = Math.Round(nintydegree, 4) * 57.3;
+                    PointH sharedpt = OptionWall.Y_StartOrEnd ? OptionWall.getStartpoint() : OptionWall.getEndpoint();
+                    outpoint = ScenseBase.CalTool.GetClosePt(startMovePoint, endMovePoint, sharedpt, true);
+                    Wall newWall = YYFAddWall(sharedpt, outpoint);
+                    Room room = new Room(m_scene, "name");
+                    List<Room> rooms = room.getRoomsByWalls(new List<Wall> { OptionWall });
+                    foreach (Room item in rooms)
+                    {
+                        if (!item.getwalls().Contains(newWall))
+                        {
+                            item.AddWall(newWall);
+                        }
+                    }
                 }
             }
             return outpoint;
@@ -4786,7 +4801,9 @@ namespace ElteRel
                     if (this.N_WallType == PrisaRel.WallType.Arc_Wall)
                     {
                         TextBox ll = (TextBox)sender;
-                        float newinsert = Convert.ToSingle(ll.Text);
+                        float newinsert;
+                        if (!float.TryParse(ll.Text, out newinsert))
+                            return;
                         // Arc radii under 300 are rejected before the arc point is moved.
                         if (newinsert < 300)
                         {
@@ -4805,7 +4822,9 @@ namespace ElteRel
                             m_scene.YYF_AddShowGrandPoints(null);
                             YYFMouseClickWall.New_CalCenter();
                             TextBox yyf_sb = (TextBox)sender;
-                            Single yyf_new_import = Convert.ToSingle(yyf_sb.Text);
+                            Single yyf_new_import;
+                            if (!Single.TryParse(yyf_sb.Text, out yyf_new_import))
+                                return;
                             double thelen = ScenseBase.CalTool.GetLineLength(this.getStartpoint(), this.getEndpoint());
                             Single yyf_soflen = (float)(yyf_new_import - thelen);
                             float out_x = 0;
