@@ -207,6 +207,12 @@ namespace BrileZo
                 CustomText = CustomText.Replace("mm", "");
             }
 
+            // Older files carry neither attribute and keep the defaults: arrows on, shown.
+            temp = node.GetAttribute("linetype");
+            if (temp != "") m_lineType = (TEXTLINE_TYPE)int.Parse(temp);
+            temp = node.GetAttribute("textlineshow");
+            if (temp != "") m_textlineshow = bool.Parse(temp);
+
             return true;
         }
 
@@ -228,6 +234,8 @@ namespace BrileZo
             node.SetAttribute("autotextstring", m_autotextstring.ToString());
             // The same attribute names are read back by loadfromxml.
             node.SetAttribute("customtext", m_customtext.ToString());
+            node.SetAttribute("linetype", ((int)m_lineType).ToString());
+            node.SetAttribute("textlineshow", m_textlineshow.ToString());
 
             return Module;
         }

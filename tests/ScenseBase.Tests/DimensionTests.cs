@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Xml;
 using BrileZo;
 using ElteRel;
 using System.Windows.Forms;
@@ -38,6 +41,47 @@ namespace ScenseBase.Tests
                 h.SendCommand("TextLineOperate", "clear");
                 Assert.Empty(house.getTextLineList());
                 h.Scene.draw();
+            }
+        }
+
+        //关了箭头又隐藏的标注, 存盘再打开仍是如此; 没有这两项的旧文件照旧带箭头显示
+        [Fact]
+        public void File_DimensionKeepsArrowAndVisibilityOnSaveOpen()
+        {
+            using (PlanHost h = new PlanHost())
+            {
+                h.CreateRoom(3000, 4000, 400, 300);
+                PointH a = ((Ground)h.Scene.getcurhouse().getObjList("floor").Single()).Points[0];
+                h.Scene.isMoveSence = false;
+                h.SendCommand("TextLineOperate", "createtextline");
+                h.ClicksFrom(MouseButtons.None, a, 100, 300, 700, 300);
+                TextLine dim = h.Scene.getcurhouse().getTextLineList().Cast<TextLine>().Single();
+                dim.hasArrow = false;
+                dim.Visible = false;
+                string cxf = Path.Combine(Path.GetTempPath(), "plan2d-" + Guid.NewGuid().ToString("N") + ".cxf");
+                File.WriteAllText(cxf, h.Scene.N_EnCodeData("Normal", h.Scene.New_GetXMLString(false)));
+
+                h.Scene.New_CreateObject();
+                string xml = "";
+                Assert.True(h.Scene.N_DeCodeData("Normal", cxf, ref xml));
+                File.Delete(cxf);
+                Assert.True(h.Scene.New_LoadXMLString(xml));
+                TextLine loaded = h.Scene.getcurhouse().getTextLineList().Cast<TextLine>().Single();
+                Assert.False(loaded.hasArrow);
+                Assert.False(loaded.Visible);
+
+                XmlDocument old = new XmlDocument();
+                old.LoadXml(xml);
+                foreach (XmlElement line in old.SelectNodes("//textline"))
+                {
+                    line.RemoveAttribute("linetype");
+                    line.RemoveAttribute("textlineshow");
+                }
+                h.Scene.New_CreateObject();
+                Assert.True(h.Scene.New_LoadXMLString(old.OuterXml));
+                TextLine older = h.Scene.getcurhouse().getTextLineList().Cast<TextLine>().Single();
+                Assert.True(older.hasArrow);
+                Assert.True(older.Visible);
             }
         }
     }
