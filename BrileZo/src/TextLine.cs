@@ -158,6 +158,8 @@ namespace BrileZo
             dim.m_lineColor = this.m_lineColor;
             dim.m_autotextstring = this.m_autotextstring;
             dim.m_customtext = this.m_customtext;
+            dim.m_lineType = this.m_lineType;
+            dim.m_textlineshow = this.m_textlineshow;
             dim.DimSetting();
 
             return dim;

@@ -44,7 +44,7 @@ namespace ScenseBase.Tests
             }
         }
 
-        //关了箭头又隐藏的标注, 存盘再打开仍是如此; 没有这两项的旧文件照旧带箭头显示
+        //关了箭头又隐藏的标注, 存盘再打开, 复制整屋后仍是如此; 没有这两项的旧文件照旧带箭头显示
         [Fact]
         public void File_DimensionKeepsArrowAndVisibilityOnSaveOpen()
         {
@@ -69,6 +69,11 @@ namespace ScenseBase.Tests
                 TextLine loaded = h.Scene.getcurhouse().getTextLineList().Cast<TextLine>().Single();
                 Assert.False(loaded.hasArrow);
                 Assert.False(loaded.Visible);
+                h.Scene.CopyCurHouse();
+                TextLine copy = h.Scene.getcurhouse().getTextLineList().Cast<TextLine>().Single();
+                Assert.NotSame(loaded, copy);
+                Assert.False(copy.hasArrow);
+                Assert.False(copy.Visible);
 
                 XmlDocument old = new XmlDocument();
                 old.LoadXml(xml);
