@@ -215,26 +215,29 @@ namespace LorroTor
                         }
                     }
                     #endregion
-                    // When everything is already on disk and a row exists, nothing is written and
-                    // the callback is not registered, so the action is never invoked for that Pno.
+                    // When everything is already on disk, a row is written only if none exists,
+                    // and the callback is invoked at once with the cached paths, as a finished
+                    // download would.
                     if (!forcRedown)
                     {
+                        cacheFile.Save_Image_Path = savePath_image;
+                        cacheFile.Save_PackAge_Path = savePath_package;
+                        cacheFile.DownFinish = "true";
+                        cacheFile.HaveErr = "false";
                         if (fileModel == null)
                         {
-                            cacheFile.Save_Image_Path = savePath_image;
-                            cacheFile.Save_PackAge_Path = savePath_package;
-                            cacheFile.DownFinish = "true";
-                            cacheFile.HaveErr = "false";
                             opt.Base_Insert_To_Catch<Cache_FileModel>(cacheFile);
                         }
+                        SmartDownFile.AddAction(cacheFile.Pno, action);
+                        SmartDownFile.InvokeAction(cacheFile.Pno, cacheFile);
                     }
                     else
                     {
                         if (fileModel == null)
                         {
                             opt.Base_Insert_To_Catch<Cache_FileModel>(cacheFile);
-                            // Callbacks are registered only when a download is queued. They fire
-                            // later from DownLoadData on the background loop.
+                            // A queued download's callback fires later from DownLoadData on the
+                            // background loop.
                             SmartDownFile.AddAction(cacheFile.Pno, action);
                         }
                         else

@@ -64,5 +64,25 @@ namespace LorroTor.Tests
             }
             Directory.Delete(data, true);
         }
+
+        // an image already in the cache answers its callback at once, when first added and when added again
+        [Fact]
+        public void Image_AlreadyOnDisk_CallsBackWithItsPath()
+        {
+            SmartDownFile.Use_Cache = true;
+            string name = "I" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string image = SmartDownFile.Cache_Path + @"Image\" + name + ".png";
+            Directory.CreateDirectory(SmartDownFile.Cache_Path + @"Image\");
+            File.WriteAllBytes(image, new byte[] { 1, 2, 3 });
+
+            for (int i = 0; i < 2; i++)
+            {
+                Cache_FileModel finished = null;
+                SmartDownFile.AddDTToDB_Image("http://127.0.0.1/img/" + name + ".png", m => finished = m);
+                Assert.NotNull(finished);
+                Assert.Equal(image, finished.Save_Image_Path);
+            }
+            Assert.Equal(image, SmartDownFile.GetFileModel_ImagePath(name));
+        }
     }
 }
