@@ -183,6 +183,16 @@ namespace quarovia.MainMenuInfo
                     return;
                 }
 
+                Test_Val<double> res1 = StyleHelper.Test_TextBox<double>(Obj_Duck, "请正确输入暗部数值");
+                if (!res1.success)
+                {
+                    return;
+                }
+                Test_Val<double> res2 = StyleHelper.Test_TextBox<double>(Obj_Bright, "请正确输入亮部数值");
+                if (!res2.success)
+                {
+                    return;
+                }
                 //进度条开始长度
                 ShowHiddenThis(false);
               
@@ -196,16 +206,6 @@ namespace quarovia.MainMenuInfo
                 bool? checkall = checkAll.IsChecked;
                 bool? radpanorama = radPanorama.IsChecked;
 
-                Test_Val<double> res1 = StyleHelper.Test_TextBox<double>(Obj_Duck, "请正确输入暗部数值");
-                if (!res1.success)
-                {
-                    return;
-                }
-                Test_Val<double> res2 = StyleHelper.Test_TextBox<double>(Obj_Bright, "请正确输入亮部数值");
-                if (!res2.success)
-                {
-                    return;
-                }
 
 
                 string sharOpen = opt_zengqiang.IsChecked == true ? "1" : "0";
