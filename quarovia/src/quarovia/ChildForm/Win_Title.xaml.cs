@@ -280,11 +280,10 @@ namespace quarovia.ChildForm
                 image.EndInit();
 
                 ImageBehavior.SetAnimatedSource(img, image);
+                img.Visibility = Visibility.Visible;
             }
             else
             {
-                // The image is collapsed here but nothing made visible again, so after a tip
-                // without an image later tips also show none.
                 img.Visibility = Visibility.Collapsed;
             }
         }
