@@ -557,7 +557,7 @@ namespace Pano3D
 
 
         //效果图-从网上重新下载资源并添加法水印
-        public void GetXiaoGuoFor(string JobId, string path, string MD5)
+        public void GetXiaoGuoFor(string JobId, string path, string MD5, bool retried = false)
         {
             try
             {
@@ -599,11 +599,13 @@ namespace Pano3D
                     // The MD5 check runs before watermarking. Once the logo is drawn, the file no
                     // longer matches the server hash.
                     req.Abort();
-                    // An empty hash from a read error never equals MD5.
+                    // An empty hash from a read error never equals MD5. A mismatch is downloaded
+                    // once more, and that call watermarks the file.
                     string md5 = GetMD5HashFromFile(customer);
-                    if (MD5 != md5)
+                    if (MD5 != md5 && !retried)
                     {
-                        GetXiaoGuoFor(JobId, path, MD5);
+                        GetXiaoGuoFor(JobId, path, MD5, true);
+                        return;
                     }
 
                     string DiLogo = exePath;
