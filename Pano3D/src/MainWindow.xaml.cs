@@ -2538,9 +2538,10 @@ namespace Pano3D
                     {
                         if (V.Contains("ZenroroCRMMessage"))
                         {
-                            // Keeps only the second '_'-separated piece. If the CRM data itself
-                            // contains '_', everything after that second underscore is dropped.
-                            ZenroroCRMMessage = V.Split('_')[1];
+                            // Keeps everything after the first '_', so '_' inside the CRM data stays;
+                            // a message without '_' carries no data.
+                            int sep = V.IndexOf('_');
+                            ZenroroCRMMessage = sep < 0 ? "" : V.Substring(sep + 1);
                         }
                     }
                     break;
