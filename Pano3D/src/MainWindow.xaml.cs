@@ -1555,8 +1555,8 @@ namespace Pano3D
         /// <summary>
         /// Replaces the effect-image page. XGJ_IsDown is a re-entry guard shared with the scroll
         /// loader: while one request is in flight, others are ignored rather than queued. The flag
-        /// is only cleared inside the Dispatcher callback, so an exception in the worker leaves it
-        /// set.
+        /// is cleared inside the Dispatcher callback, or after a failed load in the BeginInvoke
+        /// callback.
         /// </summary>
         public void N_Get_XiaoGuoTu_Data(string selectName, int PageCount, int PageIndex)
         {
@@ -1580,7 +1580,15 @@ namespace Pano3D
                     Bind_Show_XiaoGuo_Image(N_Show_XiaoGuoImages);
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _loading.Visibility = Visibility.Collapsed; XGJ_IsDown = false; }));
+                }
+            }, null);
         }
         /// <summary>
         /// Appends the next page for scroll paging. The page index was already incremented by the
@@ -1609,7 +1617,15 @@ namespace Pano3D
                     XGJ_IsDown = false;
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _loading.Visibility = Visibility.Collapsed; XGJ_IsDown = false; }));
+                }
+            }, null);
 
         }
 
@@ -1942,13 +1958,21 @@ namespace Pano3D
                     N_Show_QuanJinImages.Clear();
                     N_Show_QuanJinImages = N_SetShowQuanJinImage(retList, paidui);
                     Bind_Show_QuanJin_Image(N_Show_QuanJinImages);
-                    // The guard is cleared only inside the UI callback, after the panel has been
-                    // rebound.
+                    // The guard is cleared inside the UI callback after the panel has been rebound,
+                    // or after a failed load in the BeginInvoke callback.
                     QJT_IsDown = false;
                     _QJloading.Visibility = Visibility.Collapsed;
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _QJloading.Visibility = Visibility.Collapsed; QJT_IsDown = false; }));
+                }
+            }, null);
         }
         /// <summary>
         /// Appends the next panorama page for scroll paging.
@@ -1977,7 +2001,15 @@ namespace Pano3D
                     _QJloading.Visibility = Visibility.Collapsed;
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _QJloading.Visibility = Visibility.Collapsed; QJT_IsDown = false; }));
+                }
+            }, null);
         }
         /// <summary>
         /// Same caching rule as N_SetShowXiaoGuoImage, for panoramas. Company is set from the
