@@ -10,16 +10,17 @@ namespace Pano3D
         /// <summary>
         /// 调取服务器数据 
         /// </summary>
-        public void N_Get_Data(string selectName,int PageCount,int PageIndex)
+        public List<tb_Jobs> N_Get_Data(string selectName,int PageCount,int PageIndex)
         {
             Action _getdata = () =>
             {
             };
             _getdata.BeginInvoke(null, null);
 
-            // Fetches one page of jobs for the current software and client on the calling thread;
-            // the second argument is fixed at 1.
+            // Fetches one page of jobs for the current software and client on the calling thread
+            // and returns it; the second argument is fixed at 1.
             List<tb_Jobs> cloudOnline = new SqlService().GetJobList(AppSetting.Software, 1, selectName, AppSetting.Client, PageCount, PageIndex);
+            return cloudOnline;
         }
     }
 }
