@@ -193,6 +193,8 @@ namespace quarovia.MainMenuInfo
                 {
                     return;
                 }
+                int Width = int.Parse(textPicWidth.Text.ToString().Trim());
+                int Height = int.Parse(textPicHeight.Text.ToString().Trim());
                 //进度条开始长度
                 ShowHiddenThis(false);
               
@@ -200,8 +202,6 @@ namespace quarovia.MainMenuInfo
                 // action end it at 100.
                 OwnerWindows.Panel_3D_OnProgressBar_Load3D_Next(5, "上传渲染文件中");
 
-                int Width = int.Parse(textPicWidth.Text.ToString().Trim());
-                int Height = int.Parse(textPicHeight.Text.ToString().Trim());
                 string PName = textPName.Text.Trim();
                 bool? checkall = checkAll.IsChecked;
                 bool? radpanorama = radPanorama.IsChecked;
