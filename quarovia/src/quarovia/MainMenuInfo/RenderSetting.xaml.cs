@@ -319,6 +319,7 @@ namespace quarovia.MainMenuInfo
                         {
                             OnShowErrMessage?.Invoke("服务访问出错！");
                         }
+                        this.OwnerWindows.Panel_3D_OnProgressBar_Load3D_End(100, "上传失败");
 
                         return;
 
