@@ -557,7 +557,7 @@ namespace Pano3D
 
 
         //效果图-从网上重新下载资源并添加法水印
-        public void GetXiaoGuoFor(string JobId, string path, string MD5)
+        public void GetXiaoGuoFor(string JobId, string path, string MD5, bool retried = false)
         {
             try
             {
@@ -599,11 +599,13 @@ namespace Pano3D
                     // The MD5 check runs before watermarking. Once the logo is drawn, the file no
                     // longer matches the server hash.
                     req.Abort();
-                    // An empty hash from a read error never equals MD5.
+                    // An empty hash from a read error never equals MD5. A mismatch is downloaded
+                    // once more, and that call watermarks the file.
                     string md5 = GetMD5HashFromFile(customer);
-                    if (MD5 != md5)
+                    if (MD5 != md5 && !retried)
                     {
-                        GetXiaoGuoFor(JobId, path, MD5);
+                        GetXiaoGuoFor(JobId, path, MD5, true);
+                        return;
                     }
 
                     string DiLogo = exePath;
@@ -1553,8 +1555,8 @@ namespace Pano3D
         /// <summary>
         /// Replaces the effect-image page. XGJ_IsDown is a re-entry guard shared with the scroll
         /// loader: while one request is in flight, others are ignored rather than queued. The flag
-        /// is only cleared inside the Dispatcher callback, so an exception in the worker leaves it
-        /// set.
+        /// is cleared inside the Dispatcher callback, or after a failed load in the BeginInvoke
+        /// callback.
         /// </summary>
         public void N_Get_XiaoGuoTu_Data(string selectName, int PageCount, int PageIndex)
         {
@@ -1578,7 +1580,15 @@ namespace Pano3D
                     Bind_Show_XiaoGuo_Image(N_Show_XiaoGuoImages);
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _loading.Visibility = Visibility.Collapsed; XGJ_IsDown = false; }));
+                }
+            }, null);
         }
         /// <summary>
         /// Appends the next page for scroll paging. The page index was already incremented by the
@@ -1607,7 +1617,15 @@ namespace Pano3D
                     XGJ_IsDown = false;
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _loading.Visibility = Visibility.Collapsed; XGJ_IsDown = false; }));
+                }
+            }, null);
 
         }
 
@@ -1940,13 +1958,21 @@ namespace Pano3D
                     N_Show_QuanJinImages.Clear();
                     N_Show_QuanJinImages = N_SetShowQuanJinImage(retList, paidui);
                     Bind_Show_QuanJin_Image(N_Show_QuanJinImages);
-                    // The guard is cleared only inside the UI callback, after the panel has been
-                    // rebound.
+                    // The guard is cleared inside the UI callback after the panel has been rebound,
+                    // or after a failed load in the BeginInvoke callback.
                     QJT_IsDown = false;
                     _QJloading.Visibility = Visibility.Collapsed;
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _QJloading.Visibility = Visibility.Collapsed; QJT_IsDown = false; }));
+                }
+            }, null);
         }
         /// <summary>
         /// Appends the next panorama page for scroll paging.
@@ -1975,7 +2001,15 @@ namespace Pano3D
                     _QJloading.Visibility = Visibility.Collapsed;
                 }));
             };
-            cc.BeginInvoke(null, null);
+            // A failed load clears the guard here, so later loads still run.
+            cc.BeginInvoke(ar =>
+            {
+                try { cc.EndInvoke(ar); }
+                catch (Exception)
+                {
+                    this.Dispatcher.Invoke(new dosomething(() => { _QJloading.Visibility = Visibility.Collapsed; QJT_IsDown = false; }));
+                }
+            }, null);
         }
         /// <summary>
         /// Same caching rule as N_SetShowXiaoGuoImage, for panoramas. Company is set from the
@@ -2536,9 +2570,10 @@ namespace Pano3D
                     {
                         if (V.Contains("ZenroroCRMMessage"))
                         {
-                            // Keeps only the second '_'-separated piece. If the CRM data itself
-                            // contains '_', everything after that second underscore is dropped.
-                            ZenroroCRMMessage = V.Split('_')[1];
+                            // Keeps everything after the first '_', so '_' inside the CRM data stays;
+                            // a message without '_' carries no data.
+                            int sep = V.IndexOf('_');
+                            ZenroroCRMMessage = sep < 0 ? "" : V.Substring(sep + 1);
                         }
                     }
                     break;

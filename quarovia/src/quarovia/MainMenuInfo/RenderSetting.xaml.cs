@@ -183,19 +183,6 @@ namespace quarovia.MainMenuInfo
                     return;
                 }
 
-                //进度条开始长度
-                ShowHiddenThis(false);
-              
-                // Progress starts at 5 while the scene file uploads. Failure paths inside the
-                // action end it at 100.
-                OwnerWindows.Panel_3D_OnProgressBar_Load3D_Next(5, "上传渲染文件中");
-
-                int Width = int.Parse(textPicWidth.Text.ToString().Trim());
-                int Height = int.Parse(textPicHeight.Text.ToString().Trim());
-                string PName = textPName.Text.Trim();
-                bool? checkall = checkAll.IsChecked;
-                bool? radpanorama = radPanorama.IsChecked;
-
                 Test_Val<double> res1 = StyleHelper.Test_TextBox<double>(Obj_Duck, "请正确输入暗部数值");
                 if (!res1.success)
                 {
@@ -206,6 +193,19 @@ namespace quarovia.MainMenuInfo
                 {
                     return;
                 }
+                int Width = int.Parse(textPicWidth.Text.ToString().Trim());
+                int Height = int.Parse(textPicHeight.Text.ToString().Trim());
+                //进度条开始长度
+                ShowHiddenThis(false);
+              
+                // Progress starts at 5 while the scene file uploads. Failure paths inside the
+                // action end it at 100.
+                OwnerWindows.Panel_3D_OnProgressBar_Load3D_Next(5, "上传渲染文件中");
+
+                string PName = textPName.Text.Trim();
+                bool? checkall = checkAll.IsChecked;
+                bool? radpanorama = radPanorama.IsChecked;
+
 
 
                 string sharOpen = opt_zengqiang.IsChecked == true ? "1" : "0";
@@ -319,6 +319,7 @@ namespace quarovia.MainMenuInfo
                         {
                             OnShowErrMessage?.Invoke("服务访问出错！");
                         }
+                        this.OwnerWindows.Panel_3D_OnProgressBar_Load3D_End(100, "上传失败");
 
                         return;
 
