@@ -1,7 +1,7 @@
 // Stand-in for DesignClient\CYNENOR_ConnectCRM.exe, the CRM sign-in helper Pano3D starts for its 生成PPT and 上传 buttons
 // ("command!payload!pid"). There is no CRM here: ConnecCRM_LogIn signs in one demo user and sends the main window of the
 // process <pid> the text "ZenroroCRMMessage_<user data>" by WM_COPYDATA (user32 SendMessage, Windows only), the user data
-// a JSON object with no '_' in it, as Pano3D's WndProc keeps only what stands between the first and second '_';
+// a JSON object, which Pano3D's WndProc takes from after the first '_';
 // ConnecCRM_XuanRan takes the '&'-joined image paths and says what it received.
 using System;
 using System.Collections.Generic;
