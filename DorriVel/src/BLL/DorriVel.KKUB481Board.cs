@@ -223,9 +223,9 @@ namespace DorriVel.BLL
                             if (KnifeName != "" || xunhuan != "0")
                             {
                                 AllocateCutWidth = Convert.ToDouble(xunhuan);
-                                // For slotting, the tool's Diam value is written on its own line,
+                                // For slotting, the tool's name is written on its own line,
                                 // followed by the qg block.
-                                strList.Add(xunhuan);
+                                strList.Add(KnifeName);
                                 strList.Add(qg);
                                 isBeforeSQ = true;
                                 SaveKnife = KnifeName;
