@@ -217,14 +217,13 @@ namespace DorriVel.BLL
                                    
                                 }
                             // The groove header is written if either the knife name or the
-                            // diameter is set. The diameter text goes out on its own line before
-                            // qg.
+                            // diameter is set. The knife name goes out on its own line before qg.
                             if (cloKinfe != "" || cloDiam !="0")
                             {
                                 // EketDrill holds the current tool diameter. The routing stage
                                 // reuses it unless a different routing knife replaces it.
                                 EketDrill = Convert.ToDouble(cloDiam);
-                             cutData.Add(cloDiam);
+                             cutData.Add(cloKinfe);
                              cutData.Add(qg);
                               IsDamoKinfe = true;
                               // The groove knife is recorded as the last tool, so the routing
@@ -467,15 +466,17 @@ namespace DorriVel.BLL
             string clDiam = vmn1_ != null ? vmn1_.Attributes.GetNamedItem("Diam").Value : "";
 
             // This picks the routing tool. If grooving already ran, its header qg is already
-            // written and the groove diameter is kept unless the routing knife differs. Otherwise
-            // qg is written here. With no routing knife configured the method returns and no file
-            // is written.
+            // written and the groove knife is kept unless the routing knife differs, which is then
+            // called and its diameter used. Otherwise qg is written here. With no routing knife
+            // configured the method returns and no file is written.
             if (IsDamoKinfe)
             {
                 if (KKinfe !="")
                 {
                     if (KKinfe != qkl)
                     {
+                     cutData.Add("T0\n");
+                     cutData.Add(KKinfe + "\n");
                      EketDrill = Convert.ToDouble(clDiam);
                     }
 
