@@ -367,6 +367,9 @@ namespace MilaviaTest.Tests
                 Assert.Contains("G1 X477.0000 Y1000.0000 F6000", program);
                 Assert.Contains("G0 X63.0000 Y1200.0000", program);
                 Assert.Contains("G1 X477.0000 Y1200.0000 F6000", program);
+                // the groove tool T4 is called by its number, then the cutting tool T1 for the panels
+                Assert.Matches(@"\nT4\s[\s\S]*\nT1\s", program);
+                Assert.DoesNotMatch(@"\n6\r?\n", program);
             }
         }
 

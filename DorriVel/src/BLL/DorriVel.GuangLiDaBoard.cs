@@ -242,7 +242,7 @@ namespace DorriVel.BLL
                             if (HollowDiamCXNode != "" || HollowDiamCXValueNode != "0")
                             {
                                 HollowDiamCX = Convert.ToDouble(HollowDiamCXValueNode);
-                                fileString.Add(HollowDiamCXValueNode);
+                                fileString.Add(HollowDiamCXNode);
                                 ///铣刀 开槽指令 
                                 fileString.Add(qg);
                                 //修改换刀判断值；
@@ -496,9 +496,9 @@ namespace DorriVel.BLL
             XmlNode QiaoNodeKK = xmldoc.SelectSingleNode("Config/KnifeSet/Var[contains(@Type,'开料')]");
             string KaiLiaoDrillNumber = QiaoNodeKK != null ? QiaoNodeKK.Attributes.GetNamedItem("Knife").Value : "";
             string KaiLiaoDrillDiam = QiaoNodeKK != null ? QiaoNodeKK.Attributes.GetNamedItem("Diam").Value : "";
-            // When grooves were milled, the groove cut code was already emitted, so only the
-            // cutter diameter is switched when the cut-out tool differs; otherwise the cut code is
-            // written here.
+            // When grooves were milled, the groove cut code was already emitted, so the cut-out
+            // tool is called and its diameter used only when it differs from the groove tool;
+            // otherwise the cut code is written here.
             if (hasDilGroove)
             {
                 if (KaiLiaoDrillNumber != "")
@@ -506,6 +506,8 @@ namespace DorriVel.BLL
                     //开料铣刀与槽孔铣刀不一致则需要重新换枪
                     if (KaiLiaoDrillNumber != DilGrooveKnift)
                     {
+                        fileString.Add("T0\n");
+                        fileString.Add(KaiLiaoDrillNumber + "\n");
                         HollowDiamCX = Convert.ToDouble(KaiLiaoDrillDiam);
                     }
                 }
