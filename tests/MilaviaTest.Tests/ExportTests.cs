@@ -449,5 +449,21 @@ namespace MilaviaTest.Tests
                 Assert.Equal(areaSign, Math.Sign(DorriVel.Drawing.Arc.Get_Pline_Area(cut)));
             }
         }
+
+        [Fact]
+        public void CoincidentPoints_ACornerListedTwiceStaysOnce()
+        {
+            var corner = new DorriVel.Model.Position { X = 100, Y = 100 };
+            var square = new System.Collections.Generic.List<DorriVel.Model.Position>
+            {
+                new DorriVel.Model.Position { X = 0, Y = 0 }, new DorriVel.Model.Position { X = 100, Y = 0 },
+                corner, new DorriVel.Model.Position { X = 100, Y = 100 }, new DorriVel.Model.Position { X = 0, Y = 100 },
+            };
+
+            var points = DorriVel.Drawing.Arc.DealWidthCoincidencePoint(square);
+
+            Assert.Equal(4, points.Count);
+            Assert.Contains(corner, points);
+        }
     }
 }

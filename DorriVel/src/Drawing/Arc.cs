@@ -2632,9 +2632,9 @@ namespace DorriVel.Drawing
         }
 
         /// <summary>
-        /// Drops straight vertices that sit within 0.1 on both axes of a neighbour, wrapping at the
-        /// ends. Both members of such a pair are dropped, since each sees the other. Arc vertices
-        /// are always kept. Result objects are the input objects.
+        /// Drops straight vertices that sit within 0.1 on both axes of the vertex before them, or of
+        /// an arc vertex after them, wrapping at the ends, so one of a repeated straight vertex
+        /// stays. Arc vertices are always kept. Result objects are the input objects.
         /// </summary>
         public static List<Position> DealWidthCoincidencePoint(List<Position> nlist)
         {
@@ -2653,7 +2653,7 @@ namespace DorriVel.Drawing
                 {
                     continue;
                 }
-                if (Math.Abs(next.X - cur.X) < 0.1 && Math.Abs(next.Y - cur.Y) < 0.1)
+                if (next.R > 0 && Math.Abs(next.X - cur.X) < 0.1 && Math.Abs(next.Y - cur.Y) < 0.1)
                 {
                     continue;
                 }
