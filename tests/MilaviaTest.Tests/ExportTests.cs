@@ -367,6 +367,9 @@ namespace MilaviaTest.Tests
                 Assert.Contains("G1 X477.0000 Y1000.0000 F6000", program);
                 Assert.Contains("G0 X63.0000 Y1200.0000", program);
                 Assert.Contains("G1 X477.0000 Y1200.0000 F6000", program);
+                // the groove tool T4 is called by its number, then the cutting tool T1 for the panels
+                Assert.Matches(@"\nT4\s[\s\S]*\nT1\s", program);
+                Assert.DoesNotMatch(@"\n6\r?\n", program);
             }
         }
 
@@ -445,6 +448,22 @@ namespace MilaviaTest.Tests
             {
                 Assert.Equal(areaSign, Math.Sign(DorriVel.Drawing.Arc.Get_Pline_Area(cut)));
             }
+        }
+
+        [Fact]
+        public void CoincidentPoints_ACornerListedTwiceStaysOnce()
+        {
+            var corner = new DorriVel.Model.Position { X = 100, Y = 100 };
+            var square = new System.Collections.Generic.List<DorriVel.Model.Position>
+            {
+                new DorriVel.Model.Position { X = 0, Y = 0 }, new DorriVel.Model.Position { X = 100, Y = 0 },
+                corner, new DorriVel.Model.Position { X = 100, Y = 100 }, new DorriVel.Model.Position { X = 0, Y = 100 },
+            };
+
+            var points = DorriVel.Drawing.Arc.DealWidthCoincidencePoint(square);
+
+            Assert.Equal(4, points.Count);
+            Assert.Contains(corner, points);
         }
     }
 }
