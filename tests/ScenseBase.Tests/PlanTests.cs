@@ -302,6 +302,18 @@ namespace ScenseBase.Tests
             }
         }
 
+        // a 3000 x 4000 room whose first wall is turned into an arc from the property panel
+        static Wall ArcWallOfNewRoom(PlanHost h)
+        {
+            h.CreateRoom(3000, 4000, 300, 300);
+            Wall arc = h.Scene.getWallList()[0];
+            Point a = h.ToScreen(arc.getStartpoint()), b = h.ToScreen(arc.getEndpoint());
+            h.Click((a.X + b.X) / 2, (a.Y + b.Y) / 2);
+            h.Scene.New_ClickMessage.N_WallType = "Arc_Wall";
+            h.Scene.New_UpObjValue(false);
+            return arc;
+        }
+
         // a room whose first wall is turned into an arc is saved and opened again: the floor outline has the arc
         // point between the arc wall's two inner corners, so the floor is not crossed (a crossed one loses area).
         [Fact]
@@ -309,12 +321,7 @@ namespace ScenseBase.Tests
         {
             using (PlanHost h = new PlanHost())
             {
-                h.CreateRoom(3000, 4000, 300, 300);
-                Wall arc = h.Scene.getWallList()[0];
-                Point a = h.ToScreen(arc.getStartpoint()), b = h.ToScreen(arc.getEndpoint());
-                h.Click((a.X + b.X) / 2, (a.Y + b.Y) / 2);
-                h.Scene.New_ClickMessage.N_WallType = "Arc_Wall";
-                h.Scene.New_UpObjValue(false);
+                Wall arc = ArcWallOfNewRoom(h);
                 Assert.Equal(WallType.Arc_Wall, arc.N_WallType);
                 float area = Assert.Single(Floors(h)).areal;
                 string xml = h.Scene.New_GetXMLString(false);
@@ -468,12 +475,7 @@ namespace ScenseBase.Tests
         {
             using (PlanHost h = new PlanHost())
             {
-                h.CreateRoom(3000, 4000, 300, 300);
-                Wall arc = h.Scene.getWallList()[0];
-                Point a = h.ToScreen(arc.getStartpoint()), b = h.ToScreen(arc.getEndpoint());
-                h.Click((a.X + b.X) / 2, (a.Y + b.Y) / 2);
-                h.Scene.New_ClickMessage.N_WallType = "Arc_Wall";
-                h.Scene.New_UpObjValue(false);
+                Wall arc = ArcWallOfNewRoom(h);
                 PointH arcPt = arc.N_ArcPoint.Clone(), center = arc.N_Center.Clone();
                 float radius = arc.N_ArcPoint.N_Radius;
 
